@@ -1,0 +1,29 @@
+using DevExpress.XtraNavBar;
+
+namespace BaseLibNet2020
+{
+	/// <summary>
+	/// Replaces navigation-bar texts; only four ids get a text.
+	/// </summary>
+	internal class DomainEventArgs : NavBarLocalizer
+	{
+		public override string GetLocalizedString(NavBarStringId id)
+		{
+			switch (id)
+			{
+			case NavBarStringId.NavPaneMenuShowMoreButtons:
+				return AddinStream.UncheckDisk(17365);
+			case NavBarStringId.NavPaneMenuShowFewerButtons:
+				return AddinStream.UncheckDisk(17404);
+			case NavBarStringId.NavPaneMenuAddRemoveButtons:
+				return AddinStream.UncheckDisk(17447);
+			case NavBarStringId.NavPaneChevronHint:
+				return AddinStream.UncheckDisk(17502);
+			// Every other id yields an empty string, not the library default, so unlisted captions
+			// show blank.
+			default:
+				return "";
+			}
+		}
+	}
+}

@@ -1,0 +1,361 @@
+using DevExpress.XtraEditors;
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace TeltaZo
+{
+    /// <summary>
+    /// Form that registers itself with the shell as a desktop toolbar docked to one screen edge.
+    /// </summary>
+    public class AppBar : XtraForm
+    {
+        private bool appBarRegistered;
+        /// <summary>
+        /// Zero until the first successful RegisterBar; until then WndProc compares against zero.
+        /// </summary>
+        private int callbackMessage;
+
+        [DllImport("SHELL32", EntryPoint = "SHAppBarMessage", CallingConvention = CallingConvention.StdCall)]
+        private static extern uint SHAppBarMessage(int dwMessage, ref AppBarData pData);
+
+        [DllImport("USER32", EntryPoint = "GetSystemMetrics")]
+        private static extern int GetSystemMetrics(int index);
+
+        [DllImport("User32.dll", EntryPoint = "MoveWindow", ExactSpelling = true, CharSet = CharSet.Auto)]
+        private static extern bool MoveWindow(IntPtr hWnd, int x, int y, int width, int height, bool repaint);
+
+        [DllImport("User32.dll", EntryPoint = "RegisterWindowMessage", CharSet = CharSet.Auto)]
+        private static extern int RegisterWindowMessage(string message);
+
+        public AppBar()
+        {
+        }
+
+        /// <summary>
+        /// Returns or sets a value that indicates whether the appBar must be registered.
+        /// </summary>
+        public virtual bool mustRegister
+        {
+            get
+            {
+                // Indica se necessita la registrazione come appBar
+                return BaseLibNet2020.ConfigStream.UncheckDisk(3160) != 0;
+            }
+        }
+
+        /// <summary>
+        /// Returns the edge of the screen toward which this appBar be docked.
+        /// </summary>
+        protected virtual Edge edge
+        {
+            get
+            {
+                return (Edge)BaseLibNet2020.ConfigStream.UncheckDisk(3164);
+            }
+        }
+
+        /// <summary>
+        /// Returns the percentage of work area size on the edge of the screen toward which this appBar be docked.
+        /// </summary>
+        protected virtual double percentageSize
+        {
+            get
+            {
+                return BaseLibNet2020.ConfigStream.ub(3168);
+            }
+        }
+
+        /// <summary>
+        /// Must run after the window handle exists, since the shell message carries hWnd.
+        /// </summary>
+        public void RegisterBar()
+        {
+            if (!BaseLibNet2020.FormLoader.UncheckDisk(this))
+            {
+                return;
+            }
+
+            // A bar docked to no edge is not registered and keeps its current size.
+            if ((int)BaseLibNet2020.ActivatorStack.UncheckDisk(this) == BaseLibNet2020.ConfigStream.UncheckDisk(3176))
+            {
+                return;
+            }
+
+            System.Drawing.Size screenSize;
+
+            // Register the height of width of the appBar.
+            switch (BaseLibNet2020.ActivatorStack.UncheckDisk(this))
+            {
+                case Edge.Left:
+                case Edge.Right:
+                    screenSize = BaseLibNet2020.PluginContext.UncheckDisk();
+                    // Thickness is a fraction of the screen: a 1920 pixel width at 0.1 gives 192
+                    // pixels.
+                    BaseLibNet2020.CommandFactory.UncheckDisk(this, (int)(BaseLibNet2020.IconCollection.UncheckDisk(ref screenSize) * BaseLibNet2020.DomainCollection.UncheckDisk(this)));
+                    break;
+
+                case Edge.Top:
+                case Edge.Bottom:
+                    screenSize = BaseLibNet2020.PluginContext.UncheckDisk();
+                    BaseLibNet2020.IconAttribute.BuildQueue(this, (int)(BaseLibNet2020.QueueOptions.UncheckDisk(ref screenSize) * BaseLibNet2020.DomainCollection.UncheckDisk(this)));
+                    break;
+
+                default:
+                    break;
+            }
+
+            AppBarData barData = default;
+            // cbSize must hold the native size of APPBARDATA or the shell rejects the call.
+            barData.cbSize = Marshal.SizeOf(barData);
+            barData.hWnd = BaseLibNet2020.WindowConverter.UncheckDisk(this);
+
+            if (!appBarRegistered)
+            {
+                // The callback message id is obtained once and reused; re-registering would create
+                // a second bar.
+                callbackMessage = RegisterWindowMessage(BaseLibNet2020.AddinStream.UncheckDisk(2041));
+                barData.uCallbackMessage = callbackMessage;
+
+                // Register the bar as a new appBar.
+                uint newResult = SHAppBarMessage(BaseLibNet2020.ConfigStream.UncheckDisk(3180), ref barData);
+                appBarRegistered = BaseLibNet2020.ConfigStream.UncheckDisk(3184) != 0;
+
+                // A new bar has no reserved space yet, so it is positioned immediately after
+                // registration.
+                SetPosition();
+            }
+            else
+            {
+                // Register appBar coordinates.
+                uint activateResult = SHAppBarMessage(BaseLibNet2020.ConfigStream.UncheckDisk(3188), ref barData);
+                appBarRegistered = BaseLibNet2020.ConfigStream.UncheckDisk(3192) != 0;
+            }
+        }
+
+        /// <summary>
+        /// Query, correct, set, then move: the shell may shrink the requested rectangle, and only
+        /// the rectangle returned by the set call is used for the window.
+        /// </summary>
+        private void SetPosition()
+        {
+            if (!BaseLibNet2020.FormLoader.UncheckDisk(this))
+            {
+                return;
+            }
+
+            AppBarData barData;
+            barData = default(AppBarData);
+            barData.cbSize = Marshal.SizeOf(barData);
+            barData.hWnd = BaseLibNet2020.WindowConverter.UncheckDisk(this);
+            barData.uEdge = (int)BaseLibNet2020.ActivatorStack.UncheckDisk(this);
+
+            System.Drawing.Size screenSize;
+
+            // Edge values follow the shell ABE constants: 0 left, 1 top, 2 right, 3 bottom.
+            if ((int)BaseLibNet2020.ActivatorStack.UncheckDisk(this) == 0 || (int)BaseLibNet2020.ActivatorStack.UncheckDisk(this) == BaseLibNet2020.ConfigStream.UncheckDisk(3196))
+            {
+                int newSize = BaseLibNet2020.SelectionConverter.UncheckDisk(this);
+
+                // Tutta l'area standard
+                barData.rc.top = BaseLibNet2020.ConfigStream.UncheckDisk(3200);
+                screenSize = BaseLibNet2020.PluginContext.UncheckDisk();
+                barData.rc.bottom = BaseLibNet2020.QueueOptions.UncheckDisk(ref screenSize);
+
+                if ((int)BaseLibNet2020.ActivatorStack.UncheckDisk(this) == 0)
+                {
+                    barData.rc.left = BaseLibNet2020.ConfigStream.UncheckDisk(3204);
+                    barData.rc.right = newSize;
+                }
+                else
+                {
+                    screenSize = BaseLibNet2020.PluginContext.UncheckDisk();
+                    barData.rc.right = BaseLibNet2020.IconCollection.UncheckDisk(ref screenSize);
+                    // Right-docked bar: with right at 1920 and width 200, left becomes 1720.
+                    barData.rc.left = barData.rc.right - newSize;
+                }
+            }
+            else
+            {
+                // Calcolo lo spazio dell'altezza
+                int newSize = BaseLibNet2020.ImageContext.BuildQueue(this);
+
+                // Tutta l'area in larghezza
+                barData.rc.left = BaseLibNet2020.ConfigStream.UncheckDisk(3208);
+                screenSize = BaseLibNet2020.PluginContext.UncheckDisk();
+                barData.rc.right = BaseLibNet2020.IconCollection.UncheckDisk(ref screenSize);
+
+                if ((int)BaseLibNet2020.ActivatorStack.UncheckDisk(this) == BaseLibNet2020.ConfigStream.UncheckDisk(3212))
+                {
+                    barData.rc.top = BaseLibNet2020.ConfigStream.UncheckDisk(3216);
+                    barData.rc.bottom = newSize;
+                }
+                else
+                {
+                    screenSize = BaseLibNet2020.PluginContext.UncheckDisk();
+                    barData.rc.bottom = BaseLibNet2020.QueueOptions.UncheckDisk(ref screenSize);
+                    // Bottom-docked bar: with bottom at 1080 and height 40, top becomes 1040.
+                    barData.rc.top = barData.rc.bottom - newSize;
+                }
+            }
+
+            // Registrazione effettiva delle proprietà dell'AppBar.
+            uint queryResult = SHAppBarMessage(BaseLibNet2020.ConfigStream.UncheckDisk(3220), ref barData);
+
+            // Adjust to the new size since Win95 or WinNT4 somehow adjusts the size by itself.
+            switch (BaseLibNet2020.ActivatorStack.UncheckDisk(this))
+            {
+                case Edge.Left:
+                    barData.rc.right = barData.rc.left + BaseLibNet2020.SelectionConverter.UncheckDisk(this);
+                    break;
+
+                case Edge.Right:
+                    barData.rc.left = barData.rc.right - BaseLibNet2020.SelectionConverter.UncheckDisk(this);
+                    break;
+
+                case Edge.Top:
+                    barData.rc.bottom = barData.rc.top + BaseLibNet2020.ImageContext.BuildQueue(this);
+                    break;
+
+                case Edge.Bottom:
+                    barData.rc.top = barData.rc.bottom - BaseLibNet2020.ImageContext.BuildQueue(this);
+                    break;
+
+                default:
+                    break;
+            }
+
+            // Spostamento, se necessario, dell'AppBar
+            uint setPosResult = SHAppBarMessage(BaseLibNet2020.ConfigStream.UncheckDisk(3224), ref barData);
+
+            // Visualizzo la finestra appBar
+            bool moved = MoveWindow(barData.hWnd, barData.rc.left, barData.rc.top, barData.rc.right - barData.rc.left, barData.rc.bottom - barData.rc.top, BaseLibNet2020.ConfigStream.UncheckDisk(3228) != 0);
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            if (!BaseLibNet2020.FormLoader.UncheckDisk(this))
+            {
+                BaseLibNet2020.ImageResolver.UncheckDisk(this, ref m);
+                return;
+            }
+
+            // Only the registered shell callback is handled here; every other message goes
+            // straight to the base procedure.
+            if (BaseLibNet2020.ActivityProvider.UncheckDisk(ref m) == callbackMessage)
+            {
+                IntPtr notification = BaseLibNet2020.PaneHelper.UncheckDisk(ref m);
+                if (BaseLibNet2020.OutlineContext.UncheckDisk(ref notification) == BaseLibNet2020.ConfigStream.UncheckDisk(3232))
+                {
+                    // The shell reports that reserved screen space changed, so the bar
+                    // recalculates and reclaims its edge.
+                    SetPosition();
+                }
+            }
+            // Base handling always runs, including after a callback, so normal form behaviour is
+            // kept.
+            BaseLibNet2020.ImageResolver.UncheckDisk(this, ref m);
+        }
+
+        protected override CreateParams CreateParams
+        {
+            get
+            {
+                if (!BaseLibNet2020.FormLoader.UncheckDisk(this))
+                {
+                    return BaseLibNet2020.NodeList.UncheckDisk(this);
+                }
+
+                CreateParams cp = BaseLibNet2020.NodeList.UncheckDisk(this);
+                // Style bits are cleared through masks before the extended style is set, changing
+                // how the shell treats the window.
+                BaseLibNet2020.TextFileContext.UncheckDisk(cp, BaseLibNet2020.IconOptions.UncheckDisk(cp) & BaseLibNet2020.ConfigStream.UncheckDisk(3236));
+                BaseLibNet2020.TextFileContext.UncheckDisk(cp, BaseLibNet2020.IconOptions.UncheckDisk(cp) & BaseLibNet2020.ConfigStream.UncheckDisk(3240));
+                BaseLibNet2020.ImageType.UncheckDisk(cp, BaseLibNet2020.ConfigStream.UncheckDisk(3244));
+                return cp;
+            }
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            BaseLibNet2020.DeviceEventArgs.UncheckDisk(this, e);
+            BaseLibNet2020.IconEditor.UncheckDisk(this);
+        }
+
+        protected override void OnClosed(EventArgs e)
+        {
+            BaseLibNet2020.LineHelper.UncheckDisk(this, e);
+            BaseLibNet2020.IconEditor.UncheckDisk(this);
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+            BaseLibNet2020.OptionsContext.UncheckDisk(this, e);
+            if (!appBarRegistered)
+            {
+                return;
+            }
+            // Resizes before registration are ignored; otherwise SetPosition would reserve space
+            // for an unregistered window.
+            SetPosition();
+        }
+
+        /// <summary>
+        /// Returns the edge of screen toward which an appBar can be docked.
+        /// </summary>
+        public enum Edge
+        {
+            None = -1,
+            Left = 0,
+            Top = 1,
+            Right = 2,
+            Bottom = 3
+        }
+
+        /// <summary>
+        /// Tipi di serrvizio esposto dalla DLL Shell visibili
+        /// </summary>
+        private enum AppBarMessage : int
+        {
+            ABM_NEW = 0,
+            ABM_REMOVE = 1,
+            ABM_QUERYPOS = 2,
+            ABM_SETPOS = 3,
+            ABM_GETSTATE = 4,
+            ABM_GETTASKBARPOS = 5,
+            ABM_ACTIVATE = 6,
+            ABM_GETAUTOHIDEBAR = 7,
+            ABM_SETAUTOHIDEBAR = 8,
+            ABM_WINDOWPOSCHANGED = 9,
+            ABM_SETSTATE = 10
+        }
+
+        private enum AppBarNotification : int
+        {
+            ABN_STATECHANGE = 0,
+            ABN_POSCHANGED = 1,
+            ABN_FULLSCREENAPP = 2,
+            ABN_WINDOWARRANGE = 3
+        }
+
+        // Win32 SHAppBarMessage() structure
+        private struct Rect
+        {
+            public int left;
+            public int top;
+            public int right;
+            public int bottom;
+        }
+
+        // Win32 SHAppBarMessage() structure.
+        private struct AppBarData
+        {
+            public int cbSize;
+            public IntPtr hWnd;
+            public int uCallbackMessage;
+            public int uEdge;
+            public Rect rc;
+            public IntPtr lParam;
+        }
+    }
+}

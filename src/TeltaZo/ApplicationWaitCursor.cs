@@ -1,0 +1,59 @@
+using System;
+using System.Windows.Forms;
+
+namespace TeltaZo {
+	/// <summary>
+	/// Every Application.Idle resets the delay, so the cursor appears only while the UI thread
+	/// stays busy longer than Delay.
+	/// </summary>
+	public class ApplicationWaitCursor : IMessageFilter {
+		private ApplicationWaitCursor() {
+		}
+		private static CursorWait cursorWait = new CursorWait(Cursors.WaitCursor, false);
+		private static EventHandler timerTick = null;
+		private static ApplicationWaitCursor filter = null;
+
+		static ApplicationWaitCursor() {
+			filter = new ApplicationWaitCursor();
+			timerTick = new EventHandler(CheckCursor);
+		}
+
+		public static Cursor Cursor {
+			get { return cursorWait.Cursor; }
+			set {
+				// The hooks are added only when going from disabled to a cursor and removed only
+				// when going to null, so repeated sets never register twice.
+				if (value != null && !cursorWait.Enabled) {
+					Application.Idle += timerTick;
+					Application.AddMessageFilter(filter);
+				} else if (value == null && cursorWait.Enabled) {
+					Application.Idle -= timerTick;
+					Application.RemoveMessageFilter(filter);
+				}
+				cursorWait.Cursor = value;
+				cursorWait.Enabled = (value != null);
+			}
+		}
+
+		public static TimeSpan Delay {
+			get { return cursorWait.Delay; }
+			set { cursorWait.Delay = value; }
+		}
+
+		private static void CheckCursor(object sender, EventArgs e) {
+			cursorWait.Reset();
+		}
+
+		bool IMessageFilter.PreFilterMessage(ref Message m) {
+			// Message 512 disables the wait cursor and any other message enables it again;
+			// returning false never consumes the message.
+			if (m.Msg == 512)
+				cursorWait.Enabled = false;
+			else
+				cursorWait.Enabled = true;
+			return false;
+		}
+
+
+	}
+}

@@ -1,0 +1,504 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+
+namespace TeltaZo {
+  public partial class AutoFieldsControl : PanelControl, ISupportInitialize {
+    void UncheckDisk(ControlCollection controls, TextFileStack group, int indent, int startTop, out int height, bool addSpacing) {
+      var painter = new IconInvoker {
+        activeManager = group
+      };
+      int left = Padding.Left;
+      int top = startTop;
+      int posX = left + indent;
+      int usedColumns = 0;
+      var container = controls;
+      var sizes = hp;
+      var columns = d_;
+      int rowHeight = 0;
+      GroupControl groupButton = BaseLibNet2020.DatabaseOptions.activeManager;
+      PanelControl groupPanel = BaseLibNet2020.Builder.activeManager;
+      if (painter.activeManager.UncheckDisk) {
+        top += BaseLibNet2020.ConfigStream.UncheckDisk(3656);
+        var owner = painter;
+        var panel = BaseLibNet2020.DiskSerializer.UncheckDisk();
+        panel.BorderStyle = (BorderStyles)BaseLibNet2020.ConfigStream.UncheckDisk(3660);
+        panel.Top = top;
+        panel.Height = BaseLibNet2020.ConfigStream.UncheckDisk(3664);
+        panel.Left = left + BaseLibNet2020.ConfigStream.UncheckDisk(3668);
+        panel.Width = ClientSize.Width - BaseLibNet2020.ConfigStream.UncheckDisk(3672);
+        owner.om = panel;
+        painter.om.Paint += painter.UncheckDisk;
+        controls.Add(painter.om);
+        top += painter.om.Height + BaseLibNet2020.ConfigStream.UncheckDisk(3676);
+      }
+
+      bool captionRow = (byte)BaseLibNet2020.ConfigStream.UncheckDisk(3680) != 0;
+      bool spaced = (byte)BaseLibNet2020.ConfigStream.UncheckDisk(3684) != 0;
+      foreach(var field in group.nt) {
+        // Caption dei gruppi.
+        if (field.oh is SeparatorDefinitionAttribute) {
+          // Introduco gli spazi necessari se il campo non è il primo.
+          if (rowHeight > BaseLibNet2020.ConfigStream.UncheckDisk(3688)) {
+            // Close the row in progress before the caption, so the caption goes below the tallest
+            // field above it.
+            top += rowHeight; // Spazio basato sull'altezza massima dei campi nel blocco.
+            rowHeight = 0;
+          }
+
+          usedColumns = 0;
+          posX = left + indent;
+          var separatorLabel = BaseLibNet2020.EditorList.UncheckDisk(field.od);
+          separatorLabel.Location = new Point(posX, top + BaseLibNet2020.ConfigStream.UncheckDisk(3700));
+          // Separator captions span the full width of all columns.
+          separatorLabel.Width = sizes[columns - 1];
+          container.Add(field.od);
+          top += BaseLibNet2020.ConfigStream.UncheckDisk(3708);
+          continue;
+        }
+
+        if (field.nodeHeader > BaseLibNet2020.ConfigStream.UncheckDisk(3712)) {
+          // Introduco gli spazi necessari se il campo
+          // non è il primo e non ci sono spazi aggiunti in precedenza.
+          if (!spaced) {
+            top += BaseLibNet2020.ConfigStream.UncheckDisk(3716);
+          }
+
+          usedColumns = 0;
+          posX = left + indent;
+          if (rowHeight > 0) {
+            // A pending row is closed before the horizontal line is drawn, so the line never
+            // overlaps fields.
+            top += rowHeight + BaseLibNet2020.ConfigStream.UncheckDisk(3728) + BaseLibNet2020.ConfigStream.UncheckDisk(3732);
+            rowHeight = 0;
+          }
+
+          // Inserisco il separatore (orizzontale).
+          var line = BaseLibNet2020.QueueResolver.UncheckDisk();
+          line.Text = string.Empty;
+          line.AutoSizeMode = (LabelAutoSizeMode)BaseLibNet2020.ConfigStream.UncheckDisk(3740);
+          line.Location = new Point(posX, top);
+          // The line is as wide as the columns requested, capped at the group's column count.
+          line.Width = sizes[Math.Min(field.nodeHeader, columns) - BaseLibNet2020.ConfigStream.UncheckDisk(3744)];
+          line.Height = 2;
+          line.LineLocation = (LineLocation)BaseLibNet2020.ConfigStream.UncheckDisk(3752);
+          line.LineOrientation = (LabelLineOrientation)BaseLibNet2020.ConfigStream.UncheckDisk(3756);
+          line.LineVisible = BaseLibNet2020.ConfigStream.UncheckDisk(3760) != 0;
+          var lineControl = line;
+          container.Add(lineControl);
+          top += BaseLibNet2020.ConfigStream.UncheckDisk(3764); // Margine superiore separatore.
+          spaced = (byte)BaseLibNet2020.ConfigStream.UncheckDisk(3768) != 0;
+        }
+
+        // Stabilizzo la larghezza della label.
+        int labelSize;
+        if (field.od != null) {
+          if ((int)BaseLibNet2020.PluginSerializer.UncheckDisk(this) != BaseLibNet2020.ConfigStream.UncheckDisk(3772)
+            || BaseLibNet2020.EditorList.UncheckDisk(field.od) == null) {
+            labelSize = Math.Min(columns, field.nameHeader);
+          } else {
+            labelSize = 0;
+          }
+        }
+        else {
+          labelSize = 0x0; 
+        }
+        int labelColumns = labelSize;
+
+        int editColumns = Math.Min(columns, field.messageToken);
+        // Shrink the field until label and editor fit in the group's column count. Editor columns
+        // are taken away first, and a label column goes only if the pair still overflows. The
+        // final branch stops the loop when neither part can shrink any further, which would
+        // otherwise spin forever.
+        while(labelColumns + editColumns > columns) {
+          if (editColumns > BaseLibNet2020.ConfigStream.UncheckDisk(3784)) {
+            editColumns -= BaseLibNet2020.ConfigStream.UncheckDisk(3788);
+            if ((labelColumns + editColumns > columns) && (labelColumns > 0)) {
+              labelColumns -= 1;
+            }
+          } else if (labelColumns > 0) {
+            labelColumns -= 1;
+          } else {
+            break;
+          }
+        }
+
+        // Inserisco il control nella chart.
+        int offsetColumns = Math.Min(field.urlHeader, columns - labelColumns - editColumns);
+        // The left offset is a span of columns before the label. With no offset columns, a fixed
+        // width is used instead of indexing sizes.
+        int offsetWidth = offsetColumns > BaseLibNet2020.ConfigStream.UncheckDisk(3808)
+          ? sizes[offsetColumns] + BaseLibNet2020.ConfigStream.UncheckDisk(3816)
+          : BaseLibNet2020.ConfigStream.UncheckDisk(3812);
+
+        int fieldColumns = labelColumns + editColumns;
+        // Wrap to a new row when the field plus its left offset would go past the column count.
+        // Also wrap when the field asks for a new line, but only if the cursor has moved past the
+        // row start, so an already empty row is not skipped.
+        if (((usedColumns + fieldColumns + offsetColumns) > columns) || (field.of && posX > left + indent)) {
+          usedColumns = 0;
+          posX = left + indent;
+          top += !captionRow ? rowHeight + BaseLibNet2020.ConfigStream.UncheckDisk(3828) : BaseLibNet2020.ConfigStream.UncheckDisk(3824);
+          captionRow = (byte)BaseLibNet2020.ConfigStream.UncheckDisk(3832) != 0;
+          rowHeight = BaseLibNet2020.ConfigStream.UncheckDisk(3836);
+          spaced = (byte)BaseLibNet2020.ConfigStream.UncheckDisk(3840) != 0;
+        }
+
+        int cursor = posX + offsetWidth;
+        if (field.od != null) {
+          field.od.Location = new Point(cursor, top);
+          // The sizes array is indexed by column count minus one, so sizes[n - 1] is the width of
+          // a span of n columns. When there are no label columns, the caption takes the editor's
+          // span, which lets it sit above the editor.
+          field.od.Width = sizes[(labelColumns > 0) ? labelColumns - 1 : editColumns - 1];
+          field.od.Height = BaseLibNet2020.ToolboxSerializer.UncheckDisk(this);
+          if (!BaseLibNet2020.ClientAttribute.UncheckDisk(field.od.Text)) {
+            container.Add(field.od);
+          }
+
+          // Indentazione label.
+          if (labelColumns > 0) {
+            cursor += field.od.Width + BaseLibNet2020.ConfigStream.UncheckDisk(3860);
+          }
+
+          if (BaseLibNet2020.ServerResolver.UncheckDisk(field.od) != null) {
+            // Here the field's definition is taken to be a CaptionDefinitionAttribute; a
+            // definition of any other type would throw on the cast.
+            if (!((CaptionDefinitionAttribute)field.oh).mini) {
+              if (!captionRow) {
+                captionRow = (byte)BaseLibNet2020.ConfigStream.UncheckDisk(3864) != 0;
+                if (!spaced) {
+                  top += BaseLibNet2020.ConfigStream.UncheckDisk(3868);
+                }
+
+                // When a caption starts a row, the label is moved down by any spacing added just
+                // before it.
+                field.od.Top = top;
+              }
+
+              field.od.Height = BaseLibNet2020.ConfigStream.UncheckDisk(3872);
+              rowHeight = Math.Max(BaseLibNet2020.ConfigStream.UncheckDisk(3876), rowHeight);
+            }
+            else {
+              field.od.Top = top + BaseLibNet2020.ConfigStream.UncheckDisk(3880);
+              field.od.Height = BaseLibNet2020.ConfigStream.UncheckDisk(3884);
+              rowHeight = Math.Max(BaseLibNet2020.ToolboxSerializer.UncheckDisk(this), rowHeight);
+            }
+          }
+          else if (labelColumns > 0) {
+            rowHeight = MathUti.Max(BaseLibNet2020.ToolboxSerializer.UncheckDisk(this), field.od.Height, rowHeight);
+          }
+          else {
+            rowHeight = Math.Max(BaseLibNet2020.ToolboxSerializer.UncheckDisk(this) + field.od.Height, rowHeight);
+          }
+        }
+
+        if (field.oe != null) {
+          int editHeight = field.oe.Height;
+          CheckDefinitionAttribute check;
+          if (BaseLibNet2020.CommandToken.UncheckDisk(field.oe) != null) {
+            int lines = BaseLibNet2020.ViewInvoker.UncheckDisk((StringDefinitionAttribute)field.oh);
+            // A multi-line editor is as tall as its lines plus the gaps between them. For example,
+            // 3 lines at a line height of 20 give 60 plus two gaps.
+            editHeight = lines * BaseLibNet2020.ToolboxSerializer.UncheckDisk(this) + (lines - 1) * BaseLibNet2020.ConfigStream.UncheckDisk(3896);
+          }
+
+          // The row grows to its tallest member, so the next row starts below every control in
+          // this one.
+          rowHeight = Math.Max(editHeight, rowHeight);
+          field.oe.Height = editHeight;
+          // editColumns must be at least 1 here, or the index becomes -1.
+          int editWidth = sizes[editColumns - 0x1];
+          if ((check = field.oh as CheckDefinitionAttribute) != null
+            && !check.nativeLabel) {
+            int checkLeft = cursor;
+            // Without a native label, the check box is square: its width is set to its height.
+            field.oe.Width = field.oe.Height;
+            switch (check.alignment) {
+            case StringAlignment.Center:
+              // Centre the box in the editor span. For example, a span of 100 and a box of 20 give
+              // an offset of 40.
+              checkLeft += (editWidth - field.oe.Width) / 0x2;
+              break;
+            case StringAlignment.Far:
+              // Far alignment puts the box flush against the right edge of the span.
+              checkLeft += editWidth - field.oe.Width;
+              break;
+            default:
+              break;
+            }
+
+            field.oe.Location = new Point(checkLeft, top);
+          }
+          else {
+            RadioDefinitionAttribute radio;
+            if ((radio = field.oh as RadioDefinitionAttribute) != null
+              && !radio.nativeLabel) {
+              // Radio buttons follow the same square-and-align rule as check boxes.
+              int radioLeft = cursor;
+              field.oe.Width = field.oe.Height;
+              switch (radio.alignment) {
+              case StringAlignment.Center:
+                radioLeft += (editWidth - field.oe.Width) / BaseLibNet2020.ConfigStream.UncheckDisk(3908);
+                break;
+              case StringAlignment.Far:
+                radioLeft += editWidth - field.oe.Width;
+                break;
+              default:
+                break;
+              }
+
+              field.oe.Location = new Point(radioLeft, top);
+            }
+            else {
+              CustomControl custom;
+              if ((custom = field.oe as CustomControl) != null) {
+                // A custom control receives the column widths so that it can lay out its own parts
+                // on the same grid.
+                custom.sizes = sizes;
+              }  
+
+              field.oe.Location = new Point(cursor, top);
+              field.oe.Width = editWidth;
+            }
+          }
+
+          container.Add(field.oe);
+          cursor += (editWidth + BaseLibNet2020.ConfigStream.UncheckDisk(3912));
+        }
+
+        usedColumns += fieldColumns + offsetColumns;
+        posX = cursor;
+      }
+
+      // Close the last open row, so that its height is counted in the group height.
+      if (posX > 0) {
+        top += rowHeight;
+        rowHeight = 0;
+        spaced = (byte)BaseLibNet2020.ConfigStream.UncheckDisk(3924) != 0;
+      }
+
+      // Bottone in fondo al gruppo.
+      if (groupButton != null) {
+        top += captionRow ? BaseLibNet2020.ConfigStream.UncheckDisk(3932) : BaseLibNet2020.ConfigStream.UncheckDisk(3928);
+        controls.Add(groupButton);
+        groupButton.CalcBestSize();
+        groupButton.TabStop = BaseLibNet2020.ConfigStream.UncheckDisk(3936) != 0;
+        BaseLibNet2020.CommandLayout.UncheckDisk(groupButton);
+        // The button grows by the amount the laid-out content exceeds the panel height, so it
+        // encloses every field.
+        groupButton.Height = groupButton.Height + (top - groupPanel.Height);
+        height = groupButton.Height;
+      }
+      else {
+        // Without a group button, the reported height is just the vertical space consumed since
+        // startTop.
+        height = top - startTop;
+      }
+
+      ha = BaseLibNet2020.ConfigStream.UncheckDisk(3940) != 0;
+    }
+    /// <summary>
+    /// Builds the caption label for a definition. It returns null when there is no label text or
+    /// when the field's name, or its dummy name, is listed in nameHeader.
+    /// </summary>
+    LabelControl UncheckDisk(DataDefinitionAttribute definition) {
+      if (BaseLibNet2020.ClientAttribute.UncheckDisk(definition.label)) {
+        return null;
+      }
+
+      if (nameHeader.Contains(definition.name)) {
+        return null;
+      } 
+
+      var nativeLabeDefinitionAttribute = definition as LabelDefinitionAttribute;
+      if (nativeLabeDefinitionAttribute != null) {
+        if (!BaseLibNet2020.ClientAttribute.UncheckDisk(nativeLabeDefinitionAttribute.dummyName)) {
+          if (nameHeader.Contains(nativeLabeDefinitionAttribute.dummyName)) {
+            return null;
+          }
+        }
+      }
+      // Caption.
+      LabelControl label = BaseLibNet2020.QueueResolver.UncheckDisk();
+      label.AllowHtmlString = BaseLibNet2020.ConfigStream.UncheckDisk(4128) != 0;
+      label.AllowHtmlTextInToolTip = (DefaultBoolean)BaseLibNet2020.ConfigStream.UncheckDisk(4132);
+      label.Text = BaseLibNet2020.FunctionDesigner.UncheckDisk(definition.label, BaseLibNet2020.ConfigStream.UncheckDisk(4136) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(4140) != 0, hd);
+      label.UseMnemonic = BaseLibNet2020.ConfigStream.UncheckDisk(4144) != 0;
+      label.AutoSizeMode = (LabelAutoSizeMode)(BaseLibNet2020.PathProvider.UncheckDisk(definition.label, BaseLibNet2020.AddinStream.UncheckDisk(1790)) ? BaseLibNet2020.ConfigStream.UncheckDisk(4148) : BaseLibNet2020.ConfigStream.UncheckDisk(4152));
+      label.Appearance.ForeColor = BaseLibNet2020.OutlineList.UncheckDisk();
+      // The tooltip repeats the full caption, so text that the label cuts short can still be read.
+      label.ToolTip = label.Text;
+      label.Appearance.TextOptions.HAlignment = (int)BaseLibNet2020.PluginSerializer.UncheckDisk(this) == BaseLibNet2020.ConfigStream.UncheckDisk(4156)
+        ? (HorzAlignment)BaseLibNet2020.ConfigStream.UncheckDisk(4160)
+        : BaseLibNet2020.TreeNodeProvider.UncheckDisk(definition.labelAlignment);
+      label.Enabled = definition.enabled;
+      NumberDefinitionAttribute number;
+      if ((number = definition as NumberDefinitionAttribute) != null) {
+        if (!BaseLibNet2020.ClientAttribute.UncheckDisk(number.measureUnit)
+        && (int)number.unitTarget == BaseLibNet2020.ConfigStream.UncheckDisk(4164)) {
+          // The measure unit is appended to the caption only for numbers whose unit target matches
+          // this case.
+          label.Text += BaseLibNet2020.AddinStream.UncheckDisk(2188) + number.measureUnit + BaseLibNet2020.AddinStream.UncheckDisk(1516);
+        }
+      }
+
+      return label;
+    }
+    /// <summary>
+    /// Asks the host, through hv, whether a field should be shown. The handler receives the source,
+    /// the member and the name, and it may change visible before the result is read back. With no
+    /// handler or no name, a fixed default is returned.
+    /// </summary>
+    bool UncheckDisk(object source, MemberInfo member, string name) {
+      // Serve a nascondere i controlli, 
+      // a seconda del dato corrente in input restituisce
+      // true o false.
+      if (hv == null || BaseLibNet2020.ClientAttribute.UncheckDisk(name)) {
+        return BaseLibNet2020.ConfigStream.UncheckDisk(4168) != 0;
+      }
+
+      var args = new OnVisibleArgs {
+        o = source,
+        fi = member,
+        name = name,
+        visible = BaseLibNet2020.ConfigStream.UncheckDisk(4172) != 0
+      };
+      var visibleArgs = args;
+      hv(this, visibleArgs);
+      return visibleArgs.visible;
+    }
+    // Metodo chiamato in autofieldcontrol.
+    bool UncheckDisk(Stack<ClassDefinitionAttribute> classes, Dictionary<string, TextFileStack> groups, CheckDefinitionAttribute definition, string name, bool newLine, int separator, MemberInfo member, object source) {
+      // A non-empty gs acts as a list of allowed names: any other field is dropped.
+      if (gs.Count > BaseLibNet2020.ConfigStream.UncheckDisk(4652)) {
+        if (!gs.Contains(name)) {
+          return BaseLibNet2020.ConfigStream.UncheckDisk(4656) != 0;
+        }
+      }
+
+      if (this.nameHeader.Contains(name)) {
+        return BaseLibNet2020.ConfigStream.UncheckDisk(4660) != 0;
+      }
+
+      // When a source object is present, only names registered in gp are laid out.
+      if (!gp.ContainsKey(name) && source != null) {
+        return BaseLibNet2020.ConfigStream.UncheckDisk(4664) != 0;
+      }
+
+      CheckDefinitionAttribute overrideDefinition;
+      // A definition stored in gp for this name replaces the one from the attribute.
+      if ((overrideDefinition = BaseLibNet2020.CommandTree.UncheckDisk(gp, name) as CheckDefinitionAttribute) != null) {
+        definition = overrideDefinition;
+      }
+
+      // The class on top of the stack supplies the group defaults, with activeManager as the
+      // fallback when the stack is empty.
+      var classDefinition = DaltaraUti.PeekSecure(classes) ?? AutoFieldsControl.activeManager;
+      if (!definition.visible) {
+        return BaseLibNet2020.ConfigStream.UncheckDisk(4668) != 0;
+      }
+
+      // A field with no group label in either place falls into the group keyed by the empty
+      // string.
+      string groupName = definition.groupLabel ?? classDefinition.groupLabel ?? string.Empty;
+      TextFileStack group;
+      if (groups.ContainsKey(groupName)) {
+        group = groups[groupName];
+      }
+      else {
+        // Groups are created on first use and reused by name. The group index counts only for
+        // named groups.
+        var newGroup = new TextFileStack {
+          ns = classDefinition, 
+          activeManager = BaseLibNet2020.ClientAttribute.UncheckDisk(groupName) ? BaseLibNet2020.ConfigStream.UncheckDisk(4672) : definition.groupIndex,
+          nr = BaseLibNet2020.FunctionDesigner.UncheckDisk(groupName, BaseLibNet2020.ConfigStream.UncheckDisk(4676) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(4680) != 0, hd),
+          nameHeader = classDefinition.size
+        };
+        group = newGroup;
+        groups[groupName] = group;
+      }
+
+      if (BaseLibNet2020.DiskResolver.UncheckDisk(definition)) {
+        newLine = true;
+      }
+
+      if (definition.separatorSize > BaseLibNet2020.ConfigStream.UncheckDisk(4688)) {
+        separator = definition.separatorSize;
+      }
+
+      var field = new ActivityEventArgs(this) {
+        oa = source,
+        ob = member,
+        oh = definition,
+        nz = name
+      };
+
+      // Inserisco il campo. 
+      var checkEdit = new CheckEdit();
+      checkEdit.Text = string.Empty;
+      checkEdit.Tag = field;
+      checkEdit.ToolTip = BaseLibNet2020.FunctionDesigner.UncheckDisk(definition.tooltip, BaseLibNet2020.ConfigStream.UncheckDisk(4692) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(4696) != 0, hd);
+      checkEdit.AllowHtmlTextInToolTip = (DefaultBoolean)BaseLibNet2020.ConfigStream.UncheckDisk(4700);
+      checkEdit.Enabled = definition.enabled;
+      var edit = checkEdit;
+      BaseLibNet2020.DeploymentTree.UncheckDisk(edit, new EventHandler(PrintCommand));
+      edit.EditValueChanged += BuildQueue;
+      edit.KeyDown += UncheckDisk;
+      if (definition.nativeLabel) {
+        if (!BaseLibNet2020.ClientAttribute.UncheckDisk(definition.label)) {
+          edit.Properties.AllowHtmlDraw = (DefaultBoolean)BaseLibNet2020.ConfigStream.UncheckDisk(4704);
+          edit.AllowHtmlTextInToolTip = (DefaultBoolean)BaseLibNet2020.ConfigStream.UncheckDisk(4708);
+          edit.Text = BaseLibNet2020.FunctionDesigner.UncheckDisk(definition.label, BaseLibNet2020.ConfigStream.UncheckDisk(4712) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(4716) != 0, hd);
+          edit.Properties.GlyphAlignment = (HorzAlignment)(
+            definition.textOnTheRight
+            ? BaseLibNet2020.ConfigStream.UncheckDisk(4720)
+            : BaseLibNet2020.ConfigStream.UncheckDisk(4724));
+          edit.Properties.Appearance.TextOptions.HAlignment = (HorzAlignment)(
+            definition.alignment == StringAlignment.Near
+            ? BaseLibNet2020.ConfigStream.UncheckDisk(4740)
+            : ((int)definition.alignment == BaseLibNet2020.ConfigStream.UncheckDisk(4728)
+            ? BaseLibNet2020.ConfigStream.UncheckDisk(4736)
+            : BaseLibNet2020.ConfigStream.UncheckDisk(4732)));
+        }
+      } 
+
+      field.oe = edit;
+      field.oc = definition.index;
+      // A check box that draws its own text takes no label columns.
+      field.nameHeader = definition.nativeLabel ? BaseLibNet2020.ConfigStream.UncheckDisk(4744) : definition.labelSize;
+      field.messageToken = definition.editSize;
+      field.of = newLine;
+      field.nodeHeader = separator;
+      field.urlHeader = definition.leftOffsetSize;
+      newLine = false;
+      separator = BaseLibNet2020.ConfigStream.UncheckDisk(4752);
+      // La caption non è presente quando il campo è di tipo booleano.
+      if (!definition.nativeLabel) {
+        field.od = this.UncheckDisk((DataDefinitionAttribute)definition);
+      }
+
+      int position = BaseLibNet2020.ConfigStream.UncheckDisk(4756);
+      // Find the first field with a greater index, so the list stays sorted by index. A field with
+      // an equal index is inserted after the existing ones, keeping them in the order they were
+      // added.
+      for (position = 0; position < group.nt.Count; position += 1) {
+        int index = group.nt[position].oc;
+        if (definition.index < index) {
+          break;
+        }
+      }
+
+      field.UncheckDisk(go, false);
+      gm.Add(field);
+      group.nt.Insert(position, field);
+      return BaseLibNet2020.ConfigStream.UncheckDisk(4772) != 0;
+    }
+  }
+}

@@ -1,0 +1,481 @@
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.DXErrorProvider;
+using DevExpress.XtraEditors.Filtering;
+using DevExpress.XtraEditors.ViewInfo;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Localization;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using DevExpress.XtraLayout;
+using DevExpress.XtraLayout.Utils;
+using DevExpress.XtraSplashScreen;
+using DevExpress.XtraTab;
+using DevExpress.XtraTab.Drawing;
+using DevExpress.XtraTabbedMdi;
+using DevExpress.XtraTreeList.Nodes;
+using GlobalData;
+using DaltaraLib;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Data.SqlTypes;
+using System.Drawing;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using XPF;
+
+namespace TeltaZo
+{
+    public partial class AutoFieldsControl : PanelControl, ISupportInitialize
+    {
+        public partial class CheckDefinitionAttribute : DataDefinitionAttribute
+        {
+            /// <summary>
+            /// A name-only declaration creates an invisible check definition, since visible is
+            /// passed as false. Only the name is set; everything else keeps its default.
+            /// </summary>
+            public CheckDefinitionAttribute(string name)
+                : this(1, 1, default, default, false, 0, false, 0, true, default, 1, int.MaxValue, true)
+            {
+                this.name = name;
+            }
+        }
+
+        [AttributeUsage(AttributeTargets.Class | AttributeTargets.Property | AttributeTargets.Field, Inherited = true)]
+        public class RadioDefinitionAttribute : DataDefinitionAttribute
+        {
+            public StringAlignment alignment;
+
+            public int group;
+
+            public bool textOnTheRight;
+
+            public bool nativeLabel;
+
+            /// <summary>
+            /// Radio definitions are registered as STRING_FIELD, so the chosen option is written
+            /// back as text or parsed into an enum. The column size is always 1.
+            /// </summary>
+            public RadioDefinitionAttribute(int labelSize = 1, int editSize = 1, string label = default, string tooltip = default, bool visible = true, int index = 0, bool beginRow = false, int separatorSize = 0, bool enabled = true, string groupLabel = default, int groupIndex = 1, int order = int.MaxValue)
+                : base(FieldType.STRING_FIELD, labelSize, editSize, 1, label, tooltip, visible, index, beginRow, separatorSize, enabled, groupLabel, groupIndex, false, order, false, false)
+            {
+            }
+
+            /// <summary>
+            /// As with the other name-only overloads, visible is passed as false.
+            /// </summary>
+            public RadioDefinitionAttribute(string name)
+                : this(1, 1, default, default, false, 0, false, 0, true, default, 1, int.MaxValue)
+            {
+                this.name = name;
+            }
+        }
+
+        [AttributeUsage(AttributeTargets.Class | AttributeTargets.Property | AttributeTargets.Field, Inherited = true)]
+        public class CaptionDefinitionAttribute : DataDefinitionAttribute
+        {
+            public StringAlignment alignment;
+
+            public bool mini;
+
+            public bool bold;
+
+            public double fontScale;
+
+            public CaptionDefinitionAttribute(int labelSize = 1, int editSize = 1, int columnSize = 1, string label = default, string tooltip = default, bool visible = true, int index = 0, bool beginRow = false, int separatorSize = 0, bool enabled = true, string groupLabel = default, int groupIndex = 1, int maxLength = 0, bool noPrefixName = false, int order = int.MaxValue)
+                : base(FieldType.CAPTION_FIELD, labelSize, editSize, columnSize, label, tooltip, visible, index, beginRow, separatorSize, enabled, groupLabel, groupIndex, noPrefixName, order, false, false)
+            {
+            }
+
+            public CaptionDefinitionAttribute(string name, bool noPrefixName = false)
+                : this(1, 1, 1, default, default, false, 0, false, 0, true, default, 1, 0, noPrefixName, int.MaxValue)
+            {
+                this.name = name;
+            }
+
+            /// <summary>
+            /// Captions are display-only, so no data member has to back them.
+            /// </summary>
+            public override bool requiresField
+            {
+                get
+                {
+                    return false;
+                }
+            }
+        }
+
+        [AttributeUsage(AttributeTargets.Class | AttributeTargets.Property | AttributeTargets.Field, Inherited = true)]
+        public class LabelDefinitionAttribute : DataDefinitionAttribute
+        {
+            public StringAlignment alignment;
+
+            public string dummyName;
+
+            public LabelDefinitionAttribute(int labelSize = 1, int editSize = 1, int columnSize = 1, string label = default, string tooltip = default, bool visible = true, int index = 0, bool beginRow = false, int separatorSize = 0, bool enabled = true, string groupLabel = default, int groupIndex = 1, int maxLength = 0, bool noPrefixName = false, int order = int.MaxValue)
+                : base(FieldType.LABEL_FIELD, labelSize, editSize, columnSize, label, tooltip, visible, index, beginRow, separatorSize, enabled, groupLabel, groupIndex, noPrefixName, order, false, false)
+            {
+            }
+
+            public LabelDefinitionAttribute(string name, bool noPrefixName = false)
+                : this(1, 1, 1, default, default, false, 0, false, 0, true, default, 1, 0, noPrefixName, int.MaxValue)
+            {
+                this.name = name;
+            }
+
+            /// <summary>
+            /// Labels are display-only, so no data member has to back them.
+            /// </summary>
+            public override bool requiresField
+            {
+                get
+                {
+                    return false;
+                }
+            }
+        }
+
+        [AttributeUsage(AttributeTargets.Class | AttributeTargets.Property | AttributeTargets.Field, Inherited = true)]
+        public class DummyDefinitionAttribute : DataDefinitionAttribute
+        {
+            /// <summary>
+            /// By default a dummy takes no space, because its label, edit and column sizes are all
+            /// 0.
+            /// </summary>
+            public DummyDefinitionAttribute(int labelSize = 0, int editSize = 0, int columnSize = 0, string label = default, string tooltip = default, bool visible = true, int index = 0, bool beginRow = false, int separatorSize = 0, bool enabled = true, string groupLabel = default, int groupIndex = 1, int maxLength = 0, bool noPrefixName = false, int order = int.MaxValue)
+                : base(FieldType.DUMMY_FIELD, labelSize, editSize, columnSize, label, tooltip, visible, index, beginRow, separatorSize, enabled, groupLabel, groupIndex, noPrefixName, order, false, false)
+            {
+            }
+
+            /// <summary>
+            /// Unlike the main constructor, this overload uses sizes of 1 and a group index of 0.
+            /// It is also invisible, because visible is passed as false.
+            /// </summary>
+            public DummyDefinitionAttribute(string name, bool noPrefixName = false)
+                : this(1, 1, 1, default, default, false, 0, false, 0, true, default, 0, 0, noPrefixName, int.MaxValue)
+            {
+                this.name = name;
+            }
+        }
+
+        [AttributeUsage(AttributeTargets.Class | AttributeTargets.Property | AttributeTargets.Field, Inherited = true)]
+        public class SeparatorDefinitionAttribute : DataDefinitionAttribute
+        {
+            /// <summary>
+            /// A separator carries no value of its own; it only takes part in layout.
+            /// </summary>
+            public SeparatorDefinitionAttribute(int labelSize = 1, int editSize = 1, int columnSize = 1, string label = default, string tooltip = default, bool visible = true, int index = 0, bool beginRow = false, int separatorSize = 0, bool enabled = true, string groupLabel = default, int groupIndex = 1, int maxLength = 0, bool noPrefixName = false, int order = int.MaxValue)
+                : base(FieldType.SEPARATOR_FIELD, labelSize, editSize, columnSize, label, tooltip, visible, index, beginRow, separatorSize, enabled, groupLabel, groupIndex, noPrefixName, order, false, false)
+            {
+            }
+
+            public SeparatorDefinitionAttribute(string name, bool noPrefixName = false)
+                : this(1, 1, 1, default, default, false, 0, false, 0, true, default, 1, 0, noPrefixName, int.MaxValue)
+            {
+                this.name = name;
+            }
+        }
+
+        [AttributeUsage(AttributeTargets.Class | AttributeTargets.Property | AttributeTargets.Field, Inherited = true)]
+        public class CustomDefinitionAttribute : DataDefinitionAttribute
+        {
+            public bool isCombo;
+
+            /// <summary>
+            /// The column size is always passed to the base as 1, whatever columnSize is given
+            /// here.
+            /// </summary>
+            public CustomDefinitionAttribute(int labelSize = 1, int editSize = 1, int columnSize = 1, double min = double.NaN, double max = double.NaN, int decimals = int.MaxValue, string label = default, string tooltip = default, bool visible = true, int index = 0, bool beginRow = false, int separatorSize = 0, bool enabled = true, string groupLabel = default, object unitType = default, int groupIndex = 1, bool noPrefixName = false, int order = int.MaxValue)
+                : base(FieldType.CUSTOM_FIELD, labelSize, editSize, 1, label, tooltip, visible, index, beginRow, separatorSize, enabled, groupLabel, groupIndex, noPrefixName, order, false, false)
+            {
+            }
+
+            public CustomDefinitionAttribute(string name, bool noPrefixName = false)
+                : this(1, 1, 1, default, default, int.MaxValue, default, default, false, 0, false, 0, true, default, default, 1, noPrefixName, int.MaxValue)
+            {
+                this.name = name;
+            }
+        }
+
+        [AttributeUsage(AttributeTargets.Class | AttributeTargets.Property | AttributeTargets.Field, Inherited = true)]
+        public class ListDefinitionAttribute : DataDefinitionAttribute
+        {
+            public bool canAdd;
+
+            public bool canDelete;
+
+            public Type itemType;
+
+            /// <summary>
+            /// itemType names the element type of the list rows. The column size is always passed
+            /// to the base as 1.
+            /// </summary>
+            public ListDefinitionAttribute(Type itemType = default, int labelSize = 1, int editSize = 1, int columnSize = 1, double min = double.NaN, double max = double.NaN, int decimals = int.MaxValue, string label = default, string tooltip = default, bool visible = true, int index = 0, bool beginRow = false, int separatorSize = 0, bool enabled = true, string groupLabel = default, object unitType = default, int groupIndex = 1, bool noPrefixName = false, int order = int.MaxValue)
+                : base(FieldType.LIST_FIELD, labelSize, editSize, 1, label, tooltip, visible, index, beginRow, separatorSize, enabled, groupLabel, groupIndex, noPrefixName, order, false, false)
+            {
+                this.itemType = itemType;
+            }
+
+            /// <summary>
+            /// The name-only form is invisible, because visible is passed as false.
+            /// </summary>
+            public ListDefinitionAttribute(Type itemType, string name, bool noPrefixName = false)
+                : this(itemType, 1, 1, 1, default, default, int.MaxValue, default, default, false, 0, false, 0, true, default, default, 1, noPrefixName, int.MaxValue)
+            {
+                this.name = name;
+            }
+        }
+
+        internal class TextFileStack : IComparable<TextFileStack>
+        {
+            internal int activeManager;
+
+            internal string nr;
+
+            internal int nameHeader;
+
+            internal List<ActivityEventArgs> nt = new List<ActivityEventArgs>();
+
+            internal ClassDefinitionAttribute ns;
+
+            /// <summary>
+            /// True only when nr is null or empty.
+            /// </summary>
+            internal bool UncheckDisk
+            {
+                get
+                {
+                    return string.IsNullOrEmpty(nr) ? true : string.Equals(nr, default(string), StringComparison.OrdinalIgnoreCase);
+                }
+            }
+
+            /// <summary>
+            /// Orders by activeManager. A null other compares as equal rather than sorting first.
+            /// </summary>
+            public int CompareTo(TextFileStack other)
+            {
+                if (other == null || activeManager == other.activeManager)
+                {
+                    return 0;
+                }
+
+                return activeManager.CompareTo(other.activeManager);
+            }
+        }
+
+        internal class ImageList : IComparable<ImageList>
+        {
+            internal int activeManager;
+
+            internal XtraTabPage ny;
+
+            internal string nu;
+
+            internal string nameHeader;
+
+            internal List<ActivityEventArgs> nv = new List<ActivityEventArgs>();
+
+            internal Stack<ClassDefinitionAttribute> nx = new Stack<ClassDefinitionAttribute>();
+
+            internal Dictionary<string, TextFileStack> nw = new Dictionary<string, TextFileStack>();
+
+            /// <summary>
+            /// Pages sort by activeManager. A null other compares as equal.
+            /// </summary>
+            public int CompareTo(ImageList other)
+            {
+                if (other == null || activeManager == other.activeManager)
+                {
+                    return 0;
+                }
+
+                return activeManager.CompareTo(other.activeManager);
+            }
+        }
+
+        /// <summary>
+        /// Binds one generated editor (oe) to its member (ob) on the data object (oa). og is the
+        /// key used to look up the member's unit factor.
+        /// </summary>
+        internal class ActivityEventArgs
+        {
+            private AutoFieldsControl activeManager;
+
+            internal int currentCaption = 0;
+
+            internal string nz;
+
+            internal object oa;
+
+            internal MemberInfo ob;
+
+            internal int oc;
+
+            internal Control od;
+
+            internal BaseEdit oe;
+
+            internal int nameHeader;
+
+            internal int messageToken;
+
+            internal bool of;
+
+            internal int nodeHeader;
+
+            internal object og;
+
+            internal int urlHeader;
+
+            internal DataDefinitionAttribute oh;
+
+            internal ActivityEventArgs(AutoFieldsControl activeManager)
+            {
+                this.activeManager = activeManager;
+            }
+
+            /// <summary>
+            /// Writes the editor's current value back into the bound property of oa. The field must
+            /// be bound to a property, because ob is cast to PropertyInfo and any other member kind
+            /// throws InvalidCastException. Members marked IgnoreSerialization are skipped
+            /// entirely.
+            /// </summary>
+            internal void UncheckDisk(Dictionary<object, double> factors)
+            {
+                if (ob.HasAttribute<IgnoreSerializationAttribute>())
+                {
+                    return;
+                }
+
+                // The editor shows values multiplied by a unit factor, so the stored value is the
+                // shown value divided by that factor. For example, with a factor of 1000, an
+                // editor value of 2.5 is stored as 0.0025. If og is null, factors is null, or og
+                // is not a key in factors, the factor stays 1 and the value is stored unchanged.
+                double? scale = 1d;
+
+                if (og != default(object) && factors != default(Dictionary<object, double>))
+                {
+                    scale = factors.TryGetValue(og, out double factor) ? factor : 1d;
+                }
+
+                // Validating first makes the editor commit text that is still being typed into
+                // EditValue. Without it, the value read below could be the previous one.
+                if (oe != null)
+                {
+                    oe.DoValidate();
+                }
+
+                var memberType = ((PropertyInfo)ob).PropertyType;
+
+                // Convert.ToInt32 turns a null EditValue into 0 and rounds fractional values to
+                // the nearest even number. No unit factor is applied to integers.
+                if (memberType == typeof(int))
+                {
+                    ((PropertyInfo)ob).SetValue(oa, Convert.ToInt32(oe.EditValue));
+                }
+                else if (memberType == typeof(double))
+                {
+                    var doubleValue = Convert.ToDouble(oe.EditValue);
+
+                    if (scale.HasValue)
+                    {
+                        doubleValue /= scale.Value;
+                    }
+
+                    ((PropertyInfo)ob).SetValue(oa, doubleValue);
+                }
+                else if (memberType == typeof(decimal))
+                {
+                    decimal decimalValue = Convert.ToDecimal(oe.EditValue);
+
+                    if (scale.HasValue)
+                    {
+                        decimalValue /= (decimal)scale.Value;
+                    }
+
+                    ((PropertyInfo)ob).SetValue(oa, decimalValue);
+                }
+                else if (memberType == typeof(TrackBar))
+                {
+                    // The TrackBar instance itself is not replaced; only its Value is set. The
+                    // cast truncates toward zero, so 7.9 becomes 7. A value outside the bar's
+                    // Minimum to Maximum range makes TrackBar throw ArgumentOutOfRangeException.
+                    double trackValue = Convert.ToDouble(oe.EditValue);
+
+                    if (scale.HasValue)
+                    {
+                        trackValue /= scale.Value;
+                    }
+
+                    ((TrackBar)((PropertyInfo)ob).GetValue(oa)).Value = (int)trackValue;
+                }
+                else if (memberType.IsEnum)
+                {
+                    // The editor may hold either the enum member's name or the enum value itself.
+                    // Names are parsed case-insensitively, and a name that is not a member throws
+                    // ArgumentException. Any other value, including null, leaves the property
+                    // unchanged.
+                    object enumValue = default;
+
+                    string text = oe.EditValue as string;
+                    if (text != default)
+                    {
+                        enumValue = Enum.Parse(memberType, text, true);
+                    }
+                    else
+                    {
+                        System.Enum selected = oe.EditValue as System.Enum;
+
+                        if (selected != null)
+                        {
+                            enumValue = selected;
+                        }
+                    }
+
+                    if (enumValue != default(object))
+                    {
+                        ((PropertyInfo)ob).SetValue(oa, enumValue);
+                    }
+                }
+                else if (memberType == typeof(string))
+                {
+                    // The property never receives null, because a null or empty editor value is
+                    // stored as string.Empty.
+                    var text = string.Empty;
+                    EditDefault editDefault = oe as EditDefault;
+                    if (editDefault != null)
+                    {
+                        text = editDefault.EditValue == null || string.IsNullOrEmpty(editDefault.EditValue.ToString()) ? string.Empty : editDefault.EditValue.ToString();
+                    }
+                    else
+                    {
+                        text = oe.EditValue == null || string.IsNullOrEmpty(oe.EditValue.ToString()) ? string.Empty : oe.EditValue.ToString();
+                    }
+
+                    ((PropertyInfo)ob).SetValue(oa, text);
+                }
+                else if (memberType == typeof(bool))
+                {
+                    // A bool property requires a CheckEdit editor, and a Color property requires a
+                    // ColorEdit editor; any other editor throws InvalidCastException. Property
+                    // types not handled by any branch are left untouched.
+                    CheckEdit checkEdit = (CheckEdit)oe;
+                    ((PropertyInfo)ob).SetValue(oa, checkEdit.Checked);
+                }
+                else if (memberType == typeof(Color))
+                {
+                    ColorEdit colorEdit = (ColorEdit)oe;
+                    ((PropertyInfo)ob).SetValue(oa, colorEdit.Color);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,309 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.ComponentModel;
+using System.Reflection;
+using System.Linq;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraLayout;
+using DevExpress.XtraVerticalGrid;
+using DevExpress.XtraVerticalGrid.Rows;
+using DevExpress.XtraVerticalGrid.Editors;
+using DevExpress.XtraVerticalGrid.ViewInfo;
+using DevExpress.Utils;
+using DevExpress.Utils.Menu;
+using BaseLibNet2020;
+
+
+namespace TeltaZo
+{
+	public partial class AutoFieldsControl : PanelControl, ISupportInitialize
+	{
+		public enum FieldType
+		{
+			[TextAttribute("Auto")]
+			Auto,
+			[TextAttribute("Boolean")]
+			Boolean,
+			[TextAttribute("String")]
+			String,
+			[TextAttribute("Number")]
+			Number,
+			[TextAttribute("Select")]
+			Select,
+
+			[TextAttribute("Caption")]
+			Caption,
+			[TextAttribute("Dummy")]
+			Dummy,
+			[TextAttribute("Separator")]
+			Separator,
+			[TextAttribute("Label")]
+			Label,
+			[TextAttribute("Custom")]
+			Custom,
+		}
+		public enum ShowUnitTarget
+		{
+			[TextAttribute("None")]
+			None,
+			[TextAttribute("Label")]
+			Label,
+			[TextAttribute("Field")]
+			Field,
+			[TextAttribute("Combo")]
+			Combo,
+		}
+
+		internal partial class ActivityEventArgs
+		{
+			/// <summary>
+			/// Copies the member value of ob, read through oa, into the editor oe, applying any
+			/// scale and level set for the field.
+			/// </summary>
+			internal void UncheckDisk(Dictionary<object, double> factors, bool onlyIfChanged = false)
+			{
+				// Returns without touching the editor when the check on ob succeeds.
+				if (DriveSerializer.UncheckDisk(this.ob, ServerFactory.activeManager))
+				{
+					return;
+				}
+				// Scale and level start unset; each numeric branch below multiplies by scale only
+				// when it was set, and passes the result through level handling only when level
+				// was set.
+				double? scale = null;
+				FunctionSerializer.UncheckDisk(ref scale, ConfigStream.ub(12996));
+				int? level = null;
+				ConnectionConverter.UncheckDisk(ref level);
+				// The scale lookup in the factors table needs both og and factors; a null factors
+				// dictionary leaves the scale from the first call unchanged.
+				if (this.og != null && factors != null)
+				{
+					FunctionSerializer.UncheckDisk(ref scale, MenuItemSet.UncheckDisk(TextFileService.UncheckDisk(ConfigStream.ub(13004), this.og, factors, ConfigStream.UncheckDisk(13012) != 0)));
+				}
+				if (!OptionsEditor.UncheckDisk(this.currentCaption))
+				{
+					AddinTable.UncheckDisk(ref level, this.currentCaption);
+				}
+				// o keeps the DeviceType.activeManager value when no branch below matches the
+				// member type, and that value is what reaches the caption or editor.
+				object o = DeviceType.activeManager;
+				Type t = DomainContext.UncheckDisk(this.ob);
+				// Branches are tried in order and only the first matching type runs, so a later
+				// branch testing the same type as an earlier one is never reached.
+				if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ActivityLayout.UncheckDisk()))) o = AddinEditor.UncheckDisk(ComponentManager.UncheckDisk(this.ob, this.oa));
+				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(RegistryList.UncheckDisk()))) { double b = MenuItemSet.UncheckDisk(ComponentManager.UncheckDisk(this.ob, this.oa)); if (OptionsSite.UncheckDisk(ref scale)) { b *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = b; } else o = AssemblyDictionary.UncheckDisk(b, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13016) != 0); }
+				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ComponentContext.UncheckDisk()))) { double k = (double)PluginType.UncheckDisk(ViewHelper.UncheckDisk(ComponentManager.UncheckDisk(this.ob, this.oa))); if (OptionsSite.UncheckDisk(ref scale)) { k *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = k; } else o = AssemblyDictionary.UncheckDisk(k, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13020) != 0); }
+				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ComponentContext.UncheckDisk()))) { double n = (double)PluginType.UncheckDisk(ViewHelper.UncheckDisk(ComponentManager.UncheckDisk(this.ob, this.oa))); if (OptionsSite.UncheckDisk(ref scale)) { n *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = n; } else o = AssemblyDictionary.UncheckDisk(n, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13024) != 0); }
+				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(SelectionStream.UncheckDisk()))) { double r = ActionAttribute.UncheckDisk(OptionsManager.UncheckDisk(ComponentManager.UncheckDisk(this.ob, this.oa))); if (OptionsSite.UncheckDisk(ref scale)) { r *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = r; } else o = AssemblyDictionary.UncheckDisk(r, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13028) != 0); }
+				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(QueueAttribute.UncheckDisk()))) { o = MemoryInfo.UncheckDisk(ComponentManager.UncheckDisk(this.ob, this.oa)); if (o == null) { if (BookmarkManager.UncheckDisk(this.oe) != null) { CommandDictionary.UncheckDisk(this.oe, DeviceType.activeManager); EditorLayout.UncheckDisk(this.oe); } } }
+				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ClientToken.UncheckDisk()))) { bool b = StreamScope.UncheckDisk(ComponentManager.UncheckDisk(this.ob, this.oa)); CommandDictionary.UncheckDisk(this.oe, b); }
+				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(RegistryLayout.UncheckDisk()))) { Color c = MemoryOptions.UncheckDisk(ComponentManager.UncheckDisk(this.ob, this.oa)); CommandDictionary.UncheckDisk(this.oe, c); }
+				else if (DirectorySerializer.UncheckDisk(t)) { if (ContextEditor.UncheckDisk(this.oe) != null) { string s = BuilderAttribute.UncheckDisk(DialogHelper.UncheckDisk(ComponentManager.UncheckDisk(this.ob, this.oa))); o = s; if (o == null) { if (BookmarkManager.UncheckDisk(this.oe) != null) { CommandDictionary.UncheckDisk(this.oe, DeviceType.activeManager); EditorLayout.UncheckDisk(this.oe); } } CommandDictionary.UncheckDisk(this.oe, s); } }
+				// When a bar caption is resolved for this item, the value is shown there and the
+				// method returns before the flag swap and the editor update below.
+				BarCaption ctl = ServerResolver.UncheckDisk(this.od);
+				if (ctl != null)
+				{
+					// A null value reaches the caption as DialogLayout.activeManager rather than
+					// as null.
+					PaneContext.UncheckDisk(ctl, o != null ? AssistantToken.UncheckDisk(o) : DialogLayout.activeManager);
+					return;
+				}
+				// The flag is overwritten only for the editor update below and restored in the
+				// finally block, so an exception thrown while writing the editor value cannot
+				// leave it changed.
+				bool saved = this.activeManager.gr;
+				this.activeManager.gr = ConfigStream.UncheckDisk(13032) != 0;
+				try
+				{
+					if (o != null)
+					{
+						// With onlyIfChanged set, the editor is written only when it has no value
+						// yet or the two converted forms differ, so unchanged fields are not
+						// refreshed again.
+						if (!onlyIfChanged || BookmarkManager.UncheckDisk(this.oe) == null || IconList.UncheckDisk(AssistantToken.UncheckDisk(o), AssistantToken.UncheckDisk(BookmarkManager.UncheckDisk(this.oe))))
+						{
+							CommandDictionary.UncheckDisk(this.oe, o);
+							EditorLayout.UncheckDisk(this.oe);
+						}
+					}
+					else if (MenuConverter.UncheckDisk(this.ob, ServerFactory.activeManager) && this.oa != null)
+					{
+						CommandDictionary.UncheckDisk(this.oe, ComponentManager.UncheckDisk(this.ob, this.oa));
+					}
+				}
+				finally
+				{
+					this.activeManager.gr = saved;
+				}
+
+			}
+
+			/// <summary>
+			/// The display text is nz, which EmulatorStream also matches against its own string.
+			/// </summary>
+			public override string ToString()
+			{
+				return nz;
+			}
+		}
+		public delegate void OnInitEvent(object sender, OnInitArgs e);
+		public delegate void OnVisibleEvent(object sender, OnVisibleArgs e);
+		public delegate void OnEnabledEvent(object sender, OnEnabledArgs e);
+		public delegate void OnPopulateSelectEvent(object sender, OnPopulateSelectArgs e);
+		public delegate void OnDefaultValueEvent(object sender, OnDefaultValueArgs e);
+		public delegate void OnButtonClickEvent(object sender, OnButtonClickArgs e);
+		public delegate void OnChangeFieldEvent(object sender, OnChangeFieldArgs e);
+		public enum LabelPositionType { Left, Top };
+
+
+		/// <summary>
+		/// Describes a custom field kind; Create builds its editor from the target object, a size,
+		/// the field attributes and a default prefix.
+		/// </summary>
+		public abstract class CustomControlDefinition
+		{
+			public abstract string typeName { get; }
+			public abstract CustomControl Create(object o, int size, Dictionary<string, string> attributes, string prefixDefault);
+			/// <summary>
+			/// Derived definitions override this to change the default returned here.
+			/// </summary>
+			public virtual bool forceDummy
+			{
+				get { return ConfigStream.UncheckDisk(13040) != 0; }
+			}
+		}
+
+		/// <summary>
+		/// Editor base for custom fields; auto, name, fi and sizes are public fields set from
+		/// outside this class.
+		/// </summary>
+		public class CustomControl : BaseEdit
+		{
+			public AutoFieldsControl auto;
+			public string name;
+			public MemberInfo fi;
+			public List<int> sizes;
+
+			public CustomControl()
+			{
+
+			}
+
+			public virtual int size
+			{
+				get { return ConfigStream.UncheckDisk(13044); }
+			}
+			public virtual bool noDelay
+			{
+				get { return ConfigStream.UncheckDisk(13048) != 0; }
+			}
+		}
+		public class OnVisibleArgs : EventArgs
+		{
+			public string name;
+			public bool visible;
+			public MemberInfo fi;
+			public object o;
+		}
+		public class OnEnabledArgs : EventArgs
+		{
+			public string name;
+			public bool enabled;
+			public bool readOnly;
+			public MemberInfo fi;
+			public object o;
+		}
+
+		/// <summary>
+		/// Holds shared delegates and their handler methods so they are created once and reused.
+		/// </summary>
+		[Serializable]
+		internal sealed class g
+		{
+			public static Func<string, bool> oi;
+			public static Func<MemberInfo, bool> oj;
+			public static ButtonPressedEventHandler ok;
+			public static Func<ActivityEventArgs, bool> ol;
+			public static readonly g activeManager = MenuItemList.UncheckDisk();
+			public bool UncheckDisk(string text) { if (text.Contains((char)ConfigStream.UncheckDisk(13052))) return ConfigStream.UncheckDisk(13060) != 0; return text.Contains((char)ConfigStream.UncheckDisk(13056)); }
+			public bool UncheckDisk(MemberInfo member) { return PackageStack.UncheckDisk(member); }
+			/// <summary>
+			/// Handler with an empty body, so a button press routed here has no effect.
+			/// </summary>
+			public void UncheckDisk(object sender, ButtonPressedEventArgs e) { }
+			/// <summary>
+			/// An item that has both an editor and oa is decided by the check on ob; every other
+			/// item gets the fixed default.
+			/// </summary>
+			public bool UncheckDisk(ActivityEventArgs item) { if (item.oe != null) { if (item.oa != null) return MenuConverter.UncheckDisk(item.ob, ServerFactory.activeManager); } return ConfigStream.UncheckDisk(13064) != 0; }
+		}
+
+		class IconInvoker
+		{
+			public TextFileStack activeManager;
+			public PanelControl om;
+
+			/// <summary>
+			/// The font made here is released in finally even when drawing throws; a null font is
+			/// skipped.
+			/// </summary>
+			public void UncheckDisk(object sender, PaintEventArgs e)
+			{
+				Font fontF = AddinDictionary.UncheckDisk(OptionsSet.UncheckDisk(this.om), (FontStyle)ConfigStream.UncheckDisk(13068));
+				try
+				{
+					ConnectionScope.UncheckDisk(this.om, fontF, this.activeManager.nr, (StringAlignment)ConfigStream.UncheckDisk(13072), Padding.Empty, e);
+				}
+				finally
+				{
+					if (fontF != null) DeviceList.UncheckDisk(fontF);
+				}
+			}
+		}
+
+		class ProcessFactory
+		{
+			public string activeManager;
+			public Func<string, bool> oo;
+			/// <summary>
+			/// With no stored name every name gets the same fixed result; otherwise names are
+			/// compared with the stored one.
+			/// </summary>
+			public bool UncheckDisk(string name)
+			{
+				if (this.activeManager != null) return PartitionToken.UncheckDisk(name, this.activeManager);
+				return ConfigStream.UncheckDisk(13076) != 0;
+			}
+		}
+		class DockingPane
+		{
+			public string activeManager;
+			public Func<DataDefinitionAttribute, bool> op;
+
+			/// <summary>
+			/// The definition must not be null, since its name is read with no check.
+			/// </summary>
+			public bool UncheckDisk(DataDefinitionAttribute definition)
+			{
+				return PartitionToken.UncheckDisk(definition.name, this.activeManager);
+			}
+		}
+
+		class EmulatorStream
+		{
+			public string activeManager;
+
+			public bool UncheckDisk(ActivityEventArgs item)
+			{
+				return NodeAttribute.UncheckDisk(item.nz, this.activeManager);
+			}
+		}
+
+	}
+}

@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using DevExpress.Utils.Text;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.ViewInfo;
+using System.Drawing;
+using BaseLibNet2020;
+
+namespace TeltaZo {
+    /// <summary>
+    /// View info that rewrites the display text so each link gets the styling for its state.
+    /// </summary>
+    public class LinkLabelControlViewInfo : LabelControlViewInfo {
+        public LinkLabelControlViewInfo(BaseStyleControl control)
+            : base(control) {
+        }
+        public override string DisplayText {
+            get {
+                string displayText = AddinAttribute.UncheckDisk(this);
+
+                // Replaces each link's opening and link portion with one of three replacements:
+                // one for the selected link, one for a visited link, one for the rest. The
+                // selected state takes precedence over visited.
+                if(TemplateQueue.UncheckDisk(this).Links != null) {
+                    List<PaneStream>.Enumerator enumerator = ToolbarManager.UncheckDisk(TemplateQueue.UncheckDisk(this).Links);
+                    try
+                    {
+                        while (XmlFileEditor.UncheckDisk(ref enumerator))
+                        {
+                            PaneStream item = ActionQueue.UncheckDisk(ref enumerator);
+                            if (EmulatorService.UncheckDisk(item, TemplateQueue.UncheckDisk(this).SelectedLink))
+                            {
+                                displayText = ImageCollection.UncheckDisk(displayText, BitmapInfo.UncheckDisk(AddinStream.UncheckDisk(2193), item.Link, AddinStream.UncheckDisk(1304)), AddinStream.UncheckDisk(2259));
+                            }
+                            else if (item.Visited) { displayText = ImageCollection.UncheckDisk(displayText, BitmapInfo.UncheckDisk(AddinStream.UncheckDisk(2193), item.Link, AddinStream.UncheckDisk(1304)), AddinStream.UncheckDisk(2288)); }
+                            else { displayText = ImageCollection.UncheckDisk(displayText, BitmapInfo.UncheckDisk(AddinStream.UncheckDisk(2193), item.Link, AddinStream.UncheckDisk(1304)), AddinStream.UncheckDisk(2329)); }
+                            // Replaces the closing marker after each link. It runs inside the
+                            // loop, once per link.
+                            displayText = ImageCollection.UncheckDisk(displayText, AddinStream.UncheckDisk(2206), AddinStream.UncheckDisk(2360));
+                        }
+                    }
+                    finally
+                    {
+                        enumerator.Dispose();
+                    }
+                }
+
+                return displayText;
+            }
+        }
+        public LinkLabelControl OwnerControl {
+            get { return Queue.UncheckDisk(Group.UncheckDisk(this)); }
+        }
+
+        /// <summary>
+        /// Passes its arguments straight through and adds no logic of its own.
+        /// </summary>
+        public Size CalcTextSize(string Text, bool useHotkeyPrefix, LabelAutoSizeMode mode, int predWidth) {
+            return PageOptions.UncheckDisk(this, Text, useHotkeyPrefix, mode, predWidth);
+        }
+
+        protected internal StringInfo StringInfo {
+            get { return ConditionToken.UncheckDisk(this); }
+            set { GroupQueue.UncheckDisk(this, value); }
+        }
+    }
+}
