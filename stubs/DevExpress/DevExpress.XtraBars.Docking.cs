@@ -29,7 +29,6 @@ namespace DevExpress.XtraBars.Docking
 		public DockManager(ContainerControl form) { Form = form; }
 
 		public ContainerControl Form { get; }
-		public IReadOnlyList<DockPanel> Panels => panels;
 		public DockManagerSerializationOptions SerializationOptions { get; } = new DockManagerSerializationOptions();
 
 		/// <summary>A layout saved under another version raises LayoutUpgrade when it is restored.</summary>

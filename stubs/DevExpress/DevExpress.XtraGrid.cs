@@ -30,9 +30,6 @@ namespace DevExpress.XtraGrid
 				if (value != null) value.GridControl = this;
 			}
 		}
-
-		/// <summary>The grid shows no detail views, so the focused view is the main one.</summary>
-		public BaseView FocusedView => mainView;
 	}
 }
 
@@ -99,22 +96,13 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 namespace DevExpress.XtraGrid.Columns
 {
-	public partial class OptionsColumn
-	{
-		public bool ReadOnly { get; set; }
-	}
-
 	public partial class GridColumn : Component
 	{
 		int pendingIndex = -1;
 
 		public GridView View { get; internal set; }
 		public string FieldName { get; set; }
-		public string Caption { get; set; }
-		public string ToolTip { get; set; }
-		public object Tag { get; set; }
 		public int Width { get; set; } = 75;
-		public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
 
 		/// <summary>Position among the view's visible columns, -1 when hidden; setting it moves the others along.</summary>
 		public int VisibleIndex

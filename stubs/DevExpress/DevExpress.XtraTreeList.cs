@@ -64,7 +64,7 @@ namespace DevExpress.XtraTreeList
 
 		public TreeList()
 		{
-			Nodes = new TreeListNodes(this, null);
+			Nodes = new TreeListNodes();
 			Columns = new TreeListColumnCollection(this);
 			OptionsView = new TreeListOptionsView(this);
 			DoubleBuffered = true;
@@ -205,14 +205,6 @@ namespace DevExpress.XtraTreeList.Nodes
 	{
 		internal readonly List<TreeListNode> list = new List<TreeListNode>();
 
-		internal TreeListNodes(TreeList treeList, TreeListNode parentNode)
-		{
-			TreeList = treeList;
-			ParentNode = parentNode;
-		}
-
-		public TreeList TreeList { get; }
-		public TreeListNode ParentNode { get; }
 		public int Count => list.Count;
 		public TreeListNode this[int index] => list[index];
 		public IEnumerator<TreeListNode> GetEnumerator() => list.GetEnumerator();
@@ -229,7 +221,7 @@ namespace DevExpress.XtraTreeList.Nodes
 			Id = id;
 			ParentNode = parentNode;
 			Data = data;
-			Nodes = new TreeListNodes(treeList, this);
+			Nodes = new TreeListNodes();
 		}
 
 		internal object[] Data { get; }
