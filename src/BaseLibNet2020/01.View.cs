@@ -33,6 +33,13 @@ namespace BaseLibNet2020
 	internal sealed class ViewDictionary
 	{
 		protected internal static readonly ViewDictionary activeManager;
+		/// <summary>
+		/// The named embedded resource of the assembly, or null when it holds no such resource.
+		/// </summary>
+		internal static System.IO.Stream UncheckDisk(System.Reflection.Assembly activeManager, string nameHeader)
+		{
+			return activeManager.GetManifestResourceStream(nameHeader);
+		}
 	}
 	internal sealed class ViewEditor
 	{

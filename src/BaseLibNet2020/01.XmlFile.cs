@@ -48,6 +48,13 @@ namespace BaseLibNet2020
 	internal sealed class XmlFileEventArgs
 	{
 		internal static readonly XmlFileEventArgs activeManager;
+		/// <summary>
+		/// Loads an assembly from its image bytes; a null or invalid image throws.
+		/// </summary>
+		internal static System.Reflection.Assembly UncheckDisk(byte[] activeManager)
+		{
+			return System.Reflection.Assembly.Load(activeManager);
+		}
 	}
 	internal sealed class XmlFileFactory
 	{

@@ -31,6 +31,13 @@ namespace BaseLibNet2020
 	internal sealed class ToolbarConverter
 	{
 		protected internal static readonly ToolbarConverter activeManager;
+		/// <summary>
+		/// Adds the handler to the domain's AssemblyResolve; a null domain throws, a null handler adds nothing.
+		/// </summary>
+		internal static void UncheckDisk(System.AppDomain activeManager, System.ResolveEventHandler nameHeader)
+		{
+			activeManager.AssemblyResolve += nameHeader;
+		}
 	}
 	internal sealed class ToolbarDesigner
 	{

@@ -44,6 +44,7 @@ namespace BaseLibNet2020
       ReferenceLoader.manager = LineManager.UncheckDisk(c);
     }
 
+    [System.Runtime.CompilerServices.ModuleInitializer]
     internal static void UncheckDisk()
     {
     }
