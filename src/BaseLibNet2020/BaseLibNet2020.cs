@@ -199,6 +199,7 @@ namespace TeltaZo
       {
         T obj = this.source[key1];
         this._list[this._list.IndexOf(obj)] = item;
+        this.source[key1] = item;
       }
       else
       {
@@ -222,6 +223,7 @@ namespace TeltaZo
       {
         T obj = this.source[key1];
         this._list[this._list.IndexOf(obj)] = item;
+        this.source[key1] = item;
       }
       else
       {
@@ -274,9 +276,11 @@ namespace TeltaZo
         {
           T obj1 = this.source[key];
           this._list[this._list.IndexOf(obj1)] = obj;
+          this.source[key] = obj;
         }
         else
         {
+          this.source.Remove(this.GetKey(this._list[index]));
           this.source[key] = obj;
           base[index] = (object) obj;
         }
