@@ -1,14 +1,14 @@
 namespace BaseLibNet2020
 {
 	/// <summary>
-	/// This field is typed as TeltaZo.Angle rather than Toolbar.
+	/// This field is typed as Plot2014.Angle rather than Toolbar.
 	/// </summary>
 	internal sealed class Toolbar
 	{
 		/// <summary>
 		/// Writable static, null until assigned. Every caller shares the same value.
 		/// </summary>
-		internal static TeltaZo.Angle activeManager;
+		internal static Plot2014.Angle activeManager;
 	}
 	/// <summary>
 	/// The remaining Toolbar classes each hold one readonly self-typed field that is never set.
