@@ -673,10 +673,8 @@ namespace TeltaZo
         }
         private ShapeInfo FindShapeAt(Point location)
         {
-            // Y is flipped with the control height, while the rectangle and overlay code flip with
-            // the panel height. The two agree only while the panel fills the control with no
-            // border.
-            Point2d p = new Point2d(location.X, Height - location.Y);
+            // Y is flipped with the panel height, as in the rectangle and overlay code.
+            Point2d p = new Point2d(location.X, panel.Height - location.Y);
             ShapeInfo result = null;
             // maxZ starts at Defs.Null and is tested with IsNaN, so the first shape that has a hit
             // always wins the first comparison.
@@ -930,9 +928,9 @@ namespace TeltaZo
                     base.DoCircle(pSource, pTarget, radius, filled);
                     return;
                 }
-                // Circles are turned into 36-segment polygons so they can be picked. The radius is
-                // divided by zoom2D before the polygon is drawn.
-                Polyg3d pol = new Polyg3d(new Circle(pSource, radius / zoom2D, 36), 0.0);
+                // Circles are turned into 36-segment polygons so they can be picked. Like the other
+                // pick polygons, they are built in screen space: round pTarget with the screen radius.
+                Polyg3d pol = new Polyg3d(new Circle(new Point2d(pTarget.x, pTarget.y), radius, 36), 0.0);
                 pol.filled = filled;
                 DoPolyg(pol);
             }
@@ -1028,7 +1026,7 @@ namespace TeltaZo
                     base.DoCircle(pSource, pTarget, radius, filled);
                     return;
                 }
-                Polyg3d pol = new Polyg3d(new Circle(pSource, radius / zoom2D, 36), 0.0);
+                Polyg3d pol = new Polyg3d(new Circle(new Point2d(pTarget.x, pTarget.y), radius, 36), 0.0);
                 pol.filled = filled;
                 DoPolyg(pol);
             }
