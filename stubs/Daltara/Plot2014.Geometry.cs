@@ -206,7 +206,6 @@ namespace Plot2014
 			}
 		}
 		public int Count { get { return points.Count; } }
-		public Point3d this[int i] { get { return points[i]; } }
 		public void Add(Point3d p) { points.Add(p); }
 		/// <summary>The plane of the polygon, or null when its points are all on one line.</summary>
 		public Plane plane()
