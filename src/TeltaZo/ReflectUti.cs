@@ -130,5 +130,13 @@ namespace TeltaZo
 			var c = typeof(T).GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
 			return typeof(T).IsAbstract || c == null ? null : (T)c.Invoke(null);
 		}
+
+		/// <summary>
+		/// A copy of the items, taken at once, so the source can change while the copy is walked.
+		/// </summary>
+		public static List<T> Secure<T>(IEnumerable<T> items)
+		{
+			return items.ToList();
+		}
 	}
 }
