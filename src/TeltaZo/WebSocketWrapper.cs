@@ -249,7 +249,10 @@ namespace TeltaZo
                         }
                     }
                     while (!result.EndOfMessage);
-                    HandleMessage(builder);
+                    if (!closed)
+                    {
+                        HandleMessage(builder);
+                    }
                 }
                 if (closed)
                 {

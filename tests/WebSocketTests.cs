@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.IO;
+using System.Security.Cryptography;
+using System.Net.WebSockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using TeltaZo;
+using Xunit;
+
+namespace BaseLibNet2020.Tests
+{
+	public class WebSocketTests : IDisposable
+	{
+		private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		private readonly string uri;
+		private string header;
+
+		public WebSocketTests()
+		{
+			listener.Start();
+			uri = "ws://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/";
+			Task.Run(Serve);
+		}
+
+		public void Dispose()
+		{
+			listener.Stop();
+		}
+
+		/// <summary>
+		/// A small WebSocket server (Mono's HttpListener has no WebSocket upgrade). It answers each text
+		/// message with "echo:" and the text; "end" is first answered with "&lt;END&gt;", "later" after half
+		/// a second, and "close" closes the connection.
+		/// </summary>
+		private async Task Serve()
+		{
+			while (true)
+			{
+				TcpClient client;
+				try { client = await listener.AcceptTcpClientAsync(); }
+				catch { return; }
+				Task ignored = Task.Run(() => Talk(client));
+			}
+		}
+
+		private void Talk(TcpClient client)
+		{
+			using (client)
+			using (NetworkStream stream = client.GetStream())
+			{
+				StringBuilder request = new StringBuilder();
+				while (!request.ToString().EndsWith("\r\n\r\n"))
+					request.Append((char)stream.ReadByte());
+				string key = null;
+				foreach (string line in request.ToString().Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries))
+				{
+					int colon = line.IndexOf(':');
+					if (colon < 0)
+						continue;
+					string name = line.Substring(0, colon).Trim(), value = line.Substring(colon + 1).Trim();
+					if (name.Equals("Sec-WebSocket-Key", StringComparison.OrdinalIgnoreCase))
+						key = value;
+					if (name.Equals("X-Test", StringComparison.OrdinalIgnoreCase))
+						header = value;
+				}
+				string accept = Convert.ToBase64String(SHA1.Create().ComputeHash(Encoding.ASCII.GetBytes(key + "258EAFA5-E914-47DA-95CA-C5AB0DC85B11")));
+				byte[] answer = Encoding.ASCII.GetBytes("HTTP/1.1 101 Switching Protocols\r\nUpgrade: websocket\r\nConnection: Upgrade\r\nSec-WebSocket-Accept: " + accept + "\r\n\r\n");
+				stream.Write(answer, 0, answer.Length);
+				try
+				{
+					while (true)
+					{
+						int opcode = stream.ReadByte() & 15;
+						int length = stream.ReadByte() & 127;
+						if (length == 126)
+							length = (stream.ReadByte() << 8) | stream.ReadByte();
+						byte[] mask = Read(stream, 4), data = Read(stream, length);
+						for (int i = 0; i < data.Length; i++)
+							data[i] ^= mask[i % 4];
+						string text = Encoding.UTF8.GetString(data);
+						if (opcode == 8 || text == "close")
+						{
+							Frame(stream, 8, new byte[] { 3, 232 });
+							return;
+						}
+						if (text == "end")
+							Frame(stream, 1, Encoding.UTF8.GetBytes("<END>"));
+						if (text == "later")
+							Thread.Sleep(500);
+						Frame(stream, 1, Encoding.UTF8.GetBytes("echo:" + text));
+					}
+				}
+				catch (IOException)
+				{
+				}
+			}
+		}
+
+		private static byte[] Read(Stream stream, int count)
+		{
+			byte[] data = new byte[count];
+			for (int read = 0; read < count; )
+			{
+				int n = stream.Read(data, read, count - read);
+				if (n <= 0)
+					throw new IOException("closed");
+				read += n;
+			}
+			return data;
+		}
+
+		private static void Frame(Stream stream, int opcode, byte[] data)
+		{
+			stream.WriteByte((byte)(0x80 | opcode));
+			stream.WriteByte((byte)data.Length);
+			stream.Write(data, 0, data.Length);
+		}
+
+		[Fact]
+		public void ConnectsSendsReceivesAndReconnects()
+		{
+			int connects = 0, disconnects = 0;
+			BlockingCollection<string> messages = new BlockingCollection<string>();
+			Dictionary<string, string> headers = new Dictionary<string, string> { { "X-Test", "yes" } };
+			using (WebSocketWrapper socket = new WebSocketWrapper(uri, headers)
+				.OnConnect(s => Interlocked.Increment(ref connects))
+				.OnMessage((s, text) => messages.Add(text))
+				.OnDisconnect(s => Interlocked.Increment(ref disconnects))
+				.Connect())
+			{
+				Assert.Equal(WebSocketState.Open, socket.state);
+				Assert.True(TestWait.Until(() => connects == 1));
+				Assert.Equal("yes", header);
+
+				socket.SendMessage("hello");
+				Assert.True(messages.TryTake(out string reply, 10000));
+				Assert.Equal("echo:hello", reply);
+
+				// A reply awaited with ReceiveMessage does not reach OnMessage.
+				socket.SendMessage("later");
+				Assert.Equal("echo:later", socket.ReceiveMessage());
+
+				// "<END>" is dropped.
+				socket.SendMessage("end");
+				Assert.True(messages.TryTake(out reply, 10000));
+				Assert.Equal("echo:end", reply);
+
+				// The server closes: the wrapper reports it and connects again.
+				socket.SendMessage("close");
+				Assert.True(TestWait.Until(() => disconnects == 1 && connects == 2 && socket.state == WebSocketState.Open));
+				socket.SendMessage("again");
+				Assert.True(messages.TryTake(out reply, 10000));
+				Assert.Equal("echo:again", reply);
+				Assert.Equal(0, messages.Count);
+			}
+		}
+
+		[Fact]
+		public void SendingWithoutAConnectionThrows()
+		{
+			WebSocketWrapper socket = new WebSocketWrapper(uri, new Dictionary<string, string>());
+			Exception error = Assert.Throws<Exception>(() => socket.SendMessage("x"));
+			Assert.Equal("WS Socket is not connected!", error.Message);
+		}
+	}
+}
