@@ -175,10 +175,10 @@ namespace TeltaZo {
             // Settings from the catalogue are applied only when the definition name is set and
             // found; otherwise the control keeps its designer settings.
             if (!string.IsNullOrEmpty(this.fieldDefinition)) {
-                if (Fields.f_catalog.Contains(this.fieldDefinition)) {
-                    Fields.IDefinition fdef = Fields.f_catalog[this.fieldDefinition];
+                if (Fields.definitions.ContainsKey(this.fieldDefinition)) {
+                    Fields.IDefinition fdef = Fields.definitions[this.fieldDefinition];
                     if (fdef != null) {
-                        SirioControl.ApplydOptions(this, Fields.GetControlSettings(fdef));
+                        this.ApplySettings(fdef);
                     }
                 }
             }
@@ -188,10 +188,10 @@ namespace TeltaZo {
             get {
                 // Null in design mode, when no definition is set, when it is not in the catalogue,
                 // or when it is not numeric.
-                if (!string.IsNullOrEmpty(this.fieldDefinition) && Fields.f_catalog.Contains(this.fieldDefinition) && !IsInDesignMode) {
-                    Fields.INumeric fdef = Fields.f_catalog[this.fieldDefinition] as Fields.INumeric;
+                if (!string.IsNullOrEmpty(this.fieldDefinition) && Fields.definitions.ContainsKey(this.fieldDefinition) && !DraftHelper.IsInDesignMode(this)) {
+                    Fields.INumeric fdef = Fields.definitions[this.fieldDefinition] as Fields.INumeric;
                     if (fdef != null) {
-                        return Fields.GetUnit(fdef);
+                        return fdef.unit;
                     }
                 }
                 return null;
@@ -200,16 +200,16 @@ namespace TeltaZo {
         [System.ComponentModel.Browsable(false)]
         public int decimalsCount {
             get {
-                if (IsInDesignMode) {
+                if (DraftHelper.IsInDesignMode(this)) {
                     return Defs.Null;
                 }
                 if (!string.IsNullOrEmpty(this.fieldDefinition)) {
-                    if (Fields.f_catalog.Contains(this.fieldDefinition)) {
-                        Fields.INumeric fdef = Fields.f_catalog[this.fieldDefinition] as Fields.INumeric;
+                    if (Fields.definitions.ContainsKey(this.fieldDefinition)) {
+                        Fields.INumeric fdef = Fields.definitions[this.fieldDefinition] as Fields.INumeric;
                         if (fdef == null) {
                             return Defs.Null;
                         }
-                        return Fields.GetDecimalsCount(fdef);
+                        return fdef.decimals;
                     }
                     else {
                         return 0;
@@ -314,10 +314,10 @@ namespace TeltaZo {
         protected override void OnLoaded() {
             base.OnLoaded();
             if (!string.IsNullOrEmpty(this.fieldDefinition)) {
-                if (Fields.f_catalog.Contains(this.fieldDefinition)) {
-                    Fields.IDefinition fdef = Fields.f_catalog[this.fieldDefinition];
+                if (Fields.definitions.ContainsKey(this.fieldDefinition)) {
+                    Fields.IDefinition fdef = Fields.definitions[this.fieldDefinition];
                     if (fdef != null) {
-                        SirioControl.ApplydOptions(this, Fields.GetControlSettings(fdef));
+                        this.ApplySettings(fdef);
                     }
                 }
             }

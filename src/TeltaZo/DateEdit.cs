@@ -76,10 +76,10 @@ namespace TeltaZo {
         protected override void OnLoaded() {
             base.OnLoaded();
             if (!string.IsNullOrEmpty(this.fieldDefinition)) {
-                if (Fields.a_.ContainsKey(this.fieldDefinition)) {
-                    Fields.IDefinition definition = Fields.a_[this.fieldDefinition];
+                if (Fields.definitions.ContainsKey(this.fieldDefinition)) {
+                    Fields.IDefinition definition = Fields.definitions[this.fieldDefinition];
                     if (definition != null) {
-                        this.ToolTip = definition.Description;
+                        this.ToolTip = definition.tooltip;
                     }
                 }
             }

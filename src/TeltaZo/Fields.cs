@@ -56,6 +56,14 @@ namespace TeltaZo
             IEnumerable<string> items { get; }
         }
 
+        public interface IDate : IDefinition
+        {
+        }
+
+        public interface IColor : IDefinition
+        {
+        }
+
         /// <summary>
         /// Carries a field name only. Nothing in this code reads it.
         /// </summary>
@@ -173,6 +181,12 @@ namespace TeltaZo
 
             public bool readOnly { get; set; }
             public int maxLength { get; set; }
+
+            /// <summary>
+            /// The value the field takes while it works offline; null for a field that is not
+            /// offline.
+            /// </summary>
+            public string Default { get; set; }
 
             /// <summary>
             /// Enumerated lazily, so it reflects vItems at the time of enumeration. Changing vItems
@@ -404,6 +418,28 @@ namespace TeltaZo
 
         #endregion
 
+        /// <summary>
+        /// The definition registered under the name, or null.
+        /// </summary>
+        public static IDefinition GetDefinition(string name)
+        {
+            IDefinition definition;
+            using (lockObject)
+            {
+                return name != null && fieldsByName.TryGetValue(name, out definition) ? definition : null;
+            }
+        }
+
+        /// <summary>
+        /// A field is offline when its string definition gives the value it takes offline.
+        /// </summary>
+        public static bool IsOffline(string name)
+        {
+            String definition = GetDefinition(name) as String;
+            return definition != null && definition.Default != null;
+        }
+
+
         #region loadXml
 
         /// <summary>
@@ -478,6 +514,9 @@ namespace TeltaZo
                                         // int.Parse uses the current culture, while the double
                                         // attributes below use the invariant culture.
                                         sf.maxLength = int.Parse(attribute.Value);
+                                        break;
+                                    case "default":
+                                        sf.Default = attribute.Value;
                                         break;
                                     case "required":
                                         // bool.Parse accepts only "true" or "false", in any letter

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DevExpress.XtraEditors.ViewInfo;
 using System.ComponentModel;
 
 namespace TeltaZo
@@ -41,8 +40,8 @@ namespace TeltaZo
 			// controllo se sono un campo offline e mi riempio con il valore
 			// non lo faccio se sono uno "slave"
 			if (!Slave.IsSlave(FieldName)) {
-				if (Fields.Current.IsOffline(FieldName)) {
-					Fields.IDefinition defField = Fields.Current.GetDefinition(FieldName);
+				if (Fields.IsOffline(FieldName)) {
+					Fields.String defField = Fields.GetDefinition(FieldName) as Fields.String;
 					if (defField != null) {
 						EditValue = defField.Default;
 					}
@@ -86,7 +85,7 @@ namespace TeltaZo
 		[Browsable(false)]
 		public string ControlName
 		{
-			get { return SirioFieldsUtil.GetCtrlName(this); }
+			get { return SirioControl.GetControlName(this); }
 		}
 
 		[Browsable(false)]

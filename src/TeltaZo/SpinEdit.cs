@@ -121,8 +121,8 @@ namespace TeltaZo {
     protected override void OnLoaded() {
       base.OnLoaded();
 
-      if( !String.IsNullOrEmpty(this.FieldDefinition) && Fields.FieldDefinitions.ContainsKey(this.FieldDefinition) ) {
-        Fields.INumeric fd = Fields.FieldDefinitions[this.FieldDefinition] as Fields.INumeric;
+      if( !String.IsNullOrEmpty(this.FieldDefinition) && Fields.definitions.ContainsKey(this.FieldDefinition) ) {
+        Fields.INumeric fd = Fields.definitions[this.FieldDefinition] as Fields.INumeric;
         if( fd != null ) {
           this.Required = fd.required;
           // Equal min and max mean no range is set, so the editor limits stay as they are.
@@ -149,12 +149,12 @@ namespace TeltaZo {
     }
 
     /// <summary>
-    /// While suspended, neither the property update nor OnChange handlers run, and the base
+    /// While suspended, neither the modified mark nor OnChange handlers run, and the base
     /// notification is not raised either.
     /// </summary>
     protected override void RaiseEditValueChanged() {
       if( !this._suspendChanged ) {
-        SirioHelper.setProps(this);
+        SirioFieldsUtil.SetModified(this);
 
         // Copied to a local so a handler removed on another thread cannot leave a null between
         // test and call.
@@ -206,9 +206,9 @@ namespace TeltaZo {
 
         if( !String.IsNullOrEmpty(this.Unit) ) return this.Unit;
 
-        if( String.IsNullOrEmpty(this.FieldDefinition) || !Fields.FieldDefinitions.ContainsKey(this.FieldDefinition) ) return null; 
+        if( String.IsNullOrEmpty(this.FieldDefinition) || !Fields.definitions.ContainsKey(this.FieldDefinition) ) return null; 
 
-        Fields.INumeric fd = Fields.FieldDefinitions[this.FieldDefinition] as Fields.INumeric;
+        Fields.INumeric fd = Fields.definitions[this.FieldDefinition] as Fields.INumeric;
         return fd != null ? fd.unit : null;
       }
       set {
@@ -227,10 +227,10 @@ namespace TeltaZo {
 
         // No usable definition gives zero decimals, while a non-numeric definition gives the
         // Defs.Null marker.
-        if( String.IsNullOrEmpty(this.FieldDefinition) || !Fields.FieldDefinitions.ContainsKey(this.FieldDefinition) ) return 0;
+        if( String.IsNullOrEmpty(this.FieldDefinition) || !Fields.definitions.ContainsKey(this.FieldDefinition) ) return 0;
 
-        Fields.INumeric fd = Fields.FieldDefinitions[this.FieldDefinition] as Fields.INumeric;
-        return fd != null ? fd.nDecimals : Convert.ToInt32(Defs.Null);
+        Fields.INumeric fd = Fields.definitions[this.FieldDefinition] as Fields.INumeric;
+        return fd != null ? fd.decimals : Convert.ToInt32(Defs.Null);
       }
       set {
         this.Decimals = value;

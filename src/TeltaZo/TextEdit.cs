@@ -121,8 +121,8 @@ namespace TeltaZo {
       base.OnLoaded();
 
       if( !String.IsNullOrEmpty(this.FieldDefinition) ) {
-        if( Fields.FieldDefinitions.ContainsKey(this.FieldDefinition) ) {
-          Fields.IDefinition fd = Fields.FieldDefinitions[this.FieldDefinition];
+        if( Fields.definitions.ContainsKey(this.FieldDefinition) ) {
+          Fields.IDefinition fd = Fields.definitions[this.FieldDefinition];
           if( fd != null ) {
             this.Required = fd.required;
           }
@@ -134,9 +134,9 @@ namespace TeltaZo {
     public string unit {
       get {
         // Design mode, a missing key or a non-numeric definition all give no unit.
-        if( String.IsNullOrEmpty(this.FieldDefinition) || !Fields.FieldDefinitions.ContainsKey(this.FieldDefinition) || DraftHelper.IsInDesignMode(this) ) return null;
+        if( String.IsNullOrEmpty(this.FieldDefinition) || !Fields.definitions.ContainsKey(this.FieldDefinition) || DraftHelper.IsInDesignMode(this) ) return null;
 
-        Fields.INumeric fd = Fields.FieldDefinitions[this.FieldDefinition] as Fields.INumeric;
+        Fields.INumeric fd = Fields.definitions[this.FieldDefinition] as Fields.INumeric;
         return fd != null ? fd.unit : null;
       }
     }
@@ -148,20 +148,20 @@ namespace TeltaZo {
         // non-numeric one the Defs.Null marker.
         if( DraftHelper.IsInDesignMode(this) ) return Convert.ToInt32(Defs.Null);
 
-        if( String.IsNullOrEmpty(this.FieldDefinition) || !Fields.FieldDefinitions.ContainsKey(this.FieldDefinition) ) return 0;
+        if( String.IsNullOrEmpty(this.FieldDefinition) || !Fields.definitions.ContainsKey(this.FieldDefinition) ) return 0;
 
-        Fields.INumeric fd = Fields.FieldDefinitions[this.FieldDefinition] as Fields.INumeric;
-        return fd != null ? fd.nDecimals : Convert.ToInt32(Defs.Null);
+        Fields.INumeric fd = Fields.definitions[this.FieldDefinition] as Fields.INumeric;
+        return fd != null ? fd.decimals : Convert.ToInt32(Defs.Null);
       }
     }
 
     /// <summary>
-    /// While suspended, neither the property update nor OnChange handlers run, and the base
+    /// While suspended, neither the modified mark nor OnChange handlers run, and the base
     /// notification is not raised either.
     /// </summary>
     protected override void RaiseEditValueChanged() {
       if( !this._suspendChanged ) {
-        SirioHelper.setProps(this);
+        SirioFieldsUtil.SetModified(this);
 
         // Copied to a local so a handler removed on another thread cannot leave a null between
         // test and call.

@@ -10,8 +10,8 @@ namespace TeltaZo
     {
         XtraForm form;
         SimpleButton cancelButton;
-        TextEdit mainEditor;
-        LabelControl promptlabel;
+        DevExpress.XtraEditors.TextEdit mainEditor;
+        DevExpress.XtraEditors.LabelControl promptlabel;
         SimpleButton okButton;
 
         public XtraInputBox()

@@ -84,17 +84,17 @@ namespace TeltaZo
         protected override void OnCreateControl()
         {
             base.OnCreateControl();
-            if (!this.isDesignMode())
+            if (!DraftHelper.IsInDesignMode(this))
             {
-                if (Fields.a_.Contains(this))
+                if (!string.IsNullOrEmpty(fieldDef) && Fields.definitions.ContainsKey(fieldDef))
                 {
-                    Fields.IDefinition def = Fields.a_.Get(this);
+                    Fields.IDefinition def = Fields.definitions[fieldDef];
                     if (def != null)
                     {
-                        // Caption and settings are passed through Propper with DataDefault.String
-                        // as fallback, so a missing value does not set Text to null.
-                        Text = def.labelCaption.Propper(false, false, DataDefault.String);
-                        this.ApplySettings(def.settings.Propper(false, false, DataDefault.String));
+                        // The caption is passed through Propper with DataDefault.String as
+                        // fallback, so a missing label does not set Text to null.
+                        Text = def.label.Propper(false, false, DataDefault.String);
+                        this.ApplySettings(def);
                     }
                 }
             }

@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using DevExpress.XtraEditors.Controls;
 using System.Drawing.Imaging;
 using System.Drawing.Design;
-using DevExpress.XtraEditors.DXErrorProvider;
-using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
 
 namespace TeltaZo.Controls

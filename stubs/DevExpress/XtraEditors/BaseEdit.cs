@@ -1,0 +1,115 @@
+// Stand-in for the DevExpress WinForms suite: XtraEditors.BaseEdit, built on Windows Forms.
+using System;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+	/// <summary>
+	/// Base of the editors: keeps the edit value and the repository item (Properties). A derived
+	/// editor hosts a WinForms control for input and reports user edits through OnUserEdit.
+	/// </summary>
+	public partial class BaseEdit : Control
+	{
+		static readonly ToolTip toolTips = new ToolTip();
+
+		readonly RepositoryItem properties;
+		object editValue;
+		bool loaded;
+		string toolTip;
+
+		public BaseEdit()
+		{
+			properties = CreateRepositoryItem();
+			properties.OwnerEdit = this;
+		}
+
+		protected virtual RepositoryItem CreateRepositoryItem()
+		{
+			return new RepositoryItem();
+		}
+
+		public RepositoryItem Properties => properties;
+
+		/// <summary>
+		/// Setting a value equal to the current one changes nothing and raises no event.
+		/// </summary>
+		public virtual object EditValue
+		{
+			get { return editValue; }
+			set
+			{
+				if (Equals(editValue, value)) return;
+				editValue = value;
+				OnEditValueChanged();
+			}
+		}
+
+		public event EventHandler EditValueChanged;
+		public event EventHandler Modified;
+
+		/// <summary>
+		/// True once the user has changed the value.
+		/// </summary>
+		public bool IsModified { get; set; }
+
+		public bool ReadOnly => properties.ReadOnly;
+
+		public string ToolTip
+		{
+			get { return toolTip; }
+			set
+			{
+				toolTip = value;
+				toolTips.SetToolTip(this, value);
+			}
+		}
+
+		protected virtual void OnEditValueChanged()
+		{
+			RaiseEditValueChanged();
+		}
+
+		protected virtual void RaiseEditValueChanged()
+		{
+			EditValueChanged?.Invoke(this, EventArgs.Empty);
+		}
+
+		protected virtual void RaiseModified()
+		{
+			Modified?.Invoke(this, EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// A value entered by the user: the editor is marked modified, then takes the value.
+		/// </summary>
+		protected void OnUserEdit(object value)
+		{
+			IsModified = true;
+			RaiseModified();
+			EditValue = value;
+		}
+
+		/// <summary>
+		/// Called once, when the control is first created on its parent.
+		/// </summary>
+		protected virtual void OnLoaded()
+		{
+		}
+
+		protected override void OnCreateControl()
+		{
+			base.OnCreateControl();
+			if (loaded) return;
+			loaded = true;
+			OnLoaded();
+		}
+
+		/// <summary>
+		/// Called when a setting of Properties changes, so the hosted control follows it.
+		/// </summary>
+		protected internal virtual void OnPropertiesChanged()
+		{
+		}
+	}
+}
