@@ -9,8 +9,8 @@ namespace DevExpress.XtraEditors
 	public enum LabelAutoSizeMode { Default, Horizontal, Vertical, None }
 
 	/// <summary>
-	/// Label whose font and text alignment follow its Appearance; it sizes itself to its text
-	/// unless AutoSizeMode is None.
+	/// Transparent label whose font and text alignment follow its Appearance; it sizes itself to
+	/// its text unless AutoSizeMode is None.
 	/// </summary>
 	public partial class LabelControl : Label
 	{
@@ -21,6 +21,7 @@ namespace DevExpress.XtraEditors
 		{
 			appearance.Changed += (s, e) => ApplyAppearance();
 			AutoSize = true;
+			BackColor = Color.Transparent;
 		}
 
 		public AppearanceObject Appearance => appearance;
