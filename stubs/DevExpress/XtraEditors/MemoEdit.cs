@@ -12,6 +12,7 @@ namespace DevExpress.XtraEditors
 	{
 		public MemoEdit()
 		{
+			TextBox.AutoSize = false;
 			TextBox.Multiline = true;
 			TextBox.ScrollBars = ScrollBars.Vertical;
 			Size = new Size(100, 96);
@@ -23,5 +24,15 @@ namespace DevExpress.XtraEditors
 		}
 
 		public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
+
+		/// <summary>
+		/// Lays the box out again once it is created: Mono's TextBox takes back its single-line
+		/// height when its handle is made.
+		/// </summary>
+		protected override void OnCreateControl()
+		{
+			base.OnCreateControl();
+			PerformLayout();
+		}
 	}
 }

@@ -6,8 +6,8 @@ using DevExpress.XtraEditors.Repository;
 namespace DevExpress.XtraEditors
 {
 	/// <summary>
-	/// Number editor: typed text becomes a decimal kept within MinValue and MaxValue when they
-	/// differ.
+	/// Number editor: typed text becomes a decimal kept within MinValue and MaxValue while
+	/// MinValue is below MaxValue.
 	/// </summary>
 	public partial class SpinEdit : ButtonEdit
 	{
@@ -31,7 +31,7 @@ namespace DevExpress.XtraEditors
 
 		decimal Limit(decimal d)
 		{
-			if (Properties.MinValue == Properties.MaxValue) return d;
+			if (Properties.MinValue >= Properties.MaxValue) return d;
 			return Math.Min(Math.Max(d, Properties.MinValue), Properties.MaxValue);
 		}
 

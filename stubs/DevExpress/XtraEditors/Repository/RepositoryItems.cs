@@ -66,7 +66,7 @@ namespace DevExpress.XtraEditors.Repository
 		decimal maxValue;
 
 		/// <summary>
-		/// Equal MinValue and MaxValue mean no range.
+		/// No range is set unless MinValue is below MaxValue.
 		/// </summary>
 		public decimal MinValue
 		{
