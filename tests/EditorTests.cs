@@ -250,9 +250,10 @@ namespace BaseLibNet2020.Tests
 		public void BarCaption_PaintsCaption()
 		{
 			using (Form form = NewForm()) {
-				BarCaption bar = new BarCaption { Size = new Size(300, 30), Text = "Caption" };
+				BarCaption bar = new BarCaption { Size = new Size(300, 30) };
 				bar.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
 				Show(form, bar);
+				bar.Text = "Caption";
 				using (Bitmap bitmap = new Bitmap(300, 30)) {
 					bar.DrawToBitmap(bitmap, new Rectangle(0, 0, 300, 30));
 					Color back = SystemColors.ControlLight;

@@ -18,6 +18,20 @@ namespace DevExpress.XtraEditors
 
 		public AppearanceObject Appearance => appearance;
 
+		/// <summary>
+		/// A null caption, which a derived Text may give, becomes empty: Mono cannot create a
+		/// window with a null caption.
+		/// </summary>
+		protected override CreateParams CreateParams
+		{
+			get
+			{
+				CreateParams cp = base.CreateParams;
+				if (cp.Caption == null) cp.Caption = string.Empty;
+				return cp;
+			}
+		}
+
 		public virtual void BeginInit()
 		{
 			SuspendLayout();
