@@ -217,23 +217,27 @@ namespace BaseLibNet2020.Tests
 			}
 		}
 
-		static string RunInputBox(bool ok)
+		static string RunInputBox(bool ok, out string prompt)
 		{
+			string shownPrompt = null;
 			Stopwatch watch = Stopwatch.StartNew();
 			using (Timer timer = new Timer { Interval = 50 }) {
 				timer.Tick += (s, e) => {
 					Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Title" && f.Visible);
 					if (dialog == null) {
-						if (watch.Elapsed.TotalSeconds > 10) timer.Stop();
+						// Gives up after 10 s by closing whatever modal form is open.
+						if (watch.Elapsed.TotalSeconds > 10) Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal)?.Close();
 						return;
 					}
 					timer.Stop();
-					Assert.Equal("Enter a value", dialog.Controls.OfType<DevExpress.XtraEditors.LabelControl>().Single().Text);
+					shownPrompt = dialog.Controls.OfType<DevExpress.XtraEditors.LabelControl>().Single().Text;
 					Box(dialog.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Single()).Text = "typed";
 					((Button)(ok ? dialog.AcceptButton : dialog.CancelButton)).PerformClick();
 				};
 				timer.Start();
-				return XtraInputBox.Show("Enter a value", "Title", "default");
+				string result = XtraInputBox.Show("Enter a value", "Title", "default");
+				prompt = shownPrompt;
+				return result;
 			}
 		}
 
@@ -241,8 +245,10 @@ namespace BaseLibNet2020.Tests
 		[Fact]
 		public void XtraInputBox_ReturnsTypedTextOrDefault()
 		{
-			Assert.Equal("typed", RunInputBox(true));
-			Assert.Equal("default", RunInputBox(false));
+			string prompt;
+			Assert.Equal("typed", RunInputBox(true, out prompt));
+			Assert.Equal("Enter a value", prompt);
+			Assert.Equal("default", RunInputBox(false, out prompt));
 		}
 
 		// Job 5: BarCaption paints its background and its caption where its alignment puts it.
