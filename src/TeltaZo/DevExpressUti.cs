@@ -159,8 +159,8 @@ namespace TeltaZo
                     res = DateTimeToString(DateTime.Today.AddDays(1 - (int)DateTime.Today.DayOfWeek));
                     break;
                 case FunctionOperatorType.LocalDateTimeNextMonth:
-                    // On 15 March this gives 15 April minus 14 days, which is 1 April.
-                    res = DateTimeToString(DateTime.Today.AddMonths(1).AddDays(-(DateTime.Today.Day - 1)));
+                    // On 15 March this gives 1 March plus one month, which is 1 April.
+                    res = DateTimeToString(DateTime.Today.AddDays(-(DateTime.Today.Day - 1)).AddMonths(1));
                     break;
                 case FunctionOperatorType.LocalDateTimeNextWeek:
                     // Seven days after the Monday worked out for LocalDateTimeThisWeek; on a

@@ -43,6 +43,7 @@ namespace DevExpress.Skins
 		internal void Add(SkinElement element)
 		{
 			elements[element.ElementName] = element;
+			element.Skin = this;
 		}
 	}
 

@@ -1,0 +1,170 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using DevExpress.Data.Filtering;
+using DevExpress.Utils;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Docking;
+using DevExpress.XtraVerticalGrid;
+using TeltaZo;
+using Xunit;
+
+namespace BaseLibNet2020.Tests
+{
+	public class DevExpressUtiTests
+	{
+		static OperandProperty P(string name) => new OperandProperty(name);
+		static OperandValue V(object value) => new OperandValue(value);
+		static string Day(DateTime d) => "'" + d.ToString("yyyyMMdd") + " 00:00:00'";
+
+		class OtherCriteria : CriteriaOperator { }
+
+		[Fact]
+		public void FilterToWhereWritesTheFilterTreeAsWhereText()
+		{
+			var filter = new GroupOperator(GroupOperatorType.And,
+				new BinaryOperator(P("Qty"), V(5), BinaryOperatorType.GreaterOrEqual),
+				new GroupOperator(GroupOperatorType.Or,
+					new UnaryOperator(UnaryOperatorType.Not, new BinaryOperator(P("Name"), V("O'Brien"), BinaryOperatorType.Equal)),
+					new BinaryOperator(P("Done"), V(true), BinaryOperatorType.NotEqual)),
+				new UnaryOperator(UnaryOperatorType.IsNull, P("Note")),
+				new BinaryOperator(P("At"), V(new DateTime(2021, 3, 5, 14, 7, 0)), BinaryOperatorType.Less));
+
+			Assert.Equal("[[([Qty]) >= 5] AND [[ NOT [([Name]) = 'O''Brien']] OR [([Done]) <> 1]] AND [([Note]) ISNULL(] AND [([At]) < '20210305 14:07:00']]",
+				DevExpressUti.FilterToWhere(filter));
+			Assert.Null(DevExpressUti.FilterToWhere(null));
+		}
+
+		[Fact]
+		public void FilterToWhereWritesTheDateRangeFunctionsAsDates()
+		{
+			DateTime today = DateTime.Today;
+			string Fn(FunctionOperatorType type) => DevExpressUti.FilterToWhere(new FunctionOperator(type));
+
+			Assert.Equal(Day(today.AddDays(2)), Fn(FunctionOperatorType.LocalDateTimeDayAfterTomorrow));
+			Assert.Equal(Day(new DateTime(today.Year, 12, 31)), Fn(FunctionOperatorType.LocalDateTimeNextYear));
+			Assert.Equal(Day(new DateTime(today.Year, today.Month, 1).AddMonths(1)), Fn(FunctionOperatorType.LocalDateTimeNextMonth));
+			DateTime monday = today.AddDays(1 - (int)today.DayOfWeek);
+			Assert.Equal(DayOfWeek.Monday, monday.DayOfWeek);
+			Assert.Equal(Day(monday), Fn(FunctionOperatorType.LocalDateTimeThisWeek));
+			Assert.Equal(Day(monday.AddDays(7)), Fn(FunctionOperatorType.LocalDateTimeNextWeek));
+			Assert.Equal("([Due]) ISNULL(", DevExpressUti.FilterToWhere(new FunctionOperator(FunctionOperatorType.IsNull, P("Due"))));
+		}
+
+		[Fact]
+		public void FilterToWhereRefusesWhatItCannotWrite()
+		{
+			// like, contains, between and in have no SQL form here: the whole conversion fails
+			Assert.Throws<Exception>(() => DevExpressUti.FilterToWhere(new BinaryOperator(P("Name"), V("A%"), BinaryOperatorType.Like)));
+			Assert.Throws<Exception>(() => DevExpressUti.FilterToWhere(new FunctionOperator(FunctionOperatorType.Contains, P("Name"), V("A"))));
+			Assert.Throws<Exception>(() => DevExpressUti.FilterToWhere(new OtherCriteria()));
+			Assert.Throws<Exception>(() => DevExpressUti.FilterToWhere(V(1.5f)));
+		}
+
+		static DockManager Docked(Form form, out DockPanel left, out DockPanel bottom)
+		{
+			var manager = new DockManager(form);
+			left = manager.AddPanel(DockingStyle.Left);
+			left.Text = "Tools";
+			left.Width = 120;
+			bottom = manager.AddPanel(DockingStyle.Bottom);
+			bottom.Height = 80;
+			return manager;
+		}
+
+		[Fact]
+		public void ConfigSavesAndRestoresTheDockingLayoutButNotThePanelTexts()
+		{
+			using (var form = new Form())
+			{
+				var manager = Docked(form, out var left, out var bottom);
+				form.Show();
+				string layout = manager.Config();
+
+				left.Width = 300;
+				left.Text = "Renamed";
+				bottom.Dock = DockStyle.Top;
+				bottom.Visible = false;
+				manager.Config(layout);
+
+				Assert.Equal(120, left.Width);
+				Assert.Equal("Renamed", left.Text);
+				Assert.Equal(DockStyle.Bottom, bottom.Dock);
+				Assert.True(bottom.Visible);
+				manager.Config("");
+				manager.Config("broken");
+				Assert.Equal(120, left.Width);
+			}
+		}
+
+		[Fact]
+		public void ConfigSavesAndRestoresThePropertyGridLayout()
+		{
+			using (var grid = new PropertyGridControl { RowHeaderWidth = 150 })
+			{
+				string layout = grid.Config();
+				grid.RowHeaderWidth = 60;
+				grid.Config(layout);
+				Assert.Equal(150, grid.RowHeaderWidth);
+			}
+		}
+
+		[Fact]
+		public void RestoreLayoutFromXmlOrResetKeepsTheCurrentLayoutForAnOutdatedFile()
+		{
+			string file = Path.GetTempFileName();
+			try
+			{
+				using (var form = new Form())
+				{
+					var manager = Docked(form, out var left, out var bottom);
+					form.Show();
+					manager.LayoutVersion = "1";
+					left.Width = 200;
+					manager.SaveLayoutToXml(file);
+					left.Width = 120;
+
+					manager.RestoreLayoutFromXmlOrReset(file);
+					Assert.Equal(200, left.Width);
+
+					left.Width = 120;
+					manager.LayoutVersion = "2";
+					manager.RestoreLayoutFromXmlOrReset(file);
+					Assert.Equal(120, left.Width);
+
+					manager.RestoreLayoutFromXmlOrReset(file + ".missing");
+					Assert.Equal(120, left.Width);
+				}
+			}
+			finally { File.Delete(file); }
+		}
+
+		[Fact]
+		public void ClearErrorsClearsTheErrorsOfEveryEditorOnTheForm()
+		{
+			using (var form = new Form())
+			{
+				var panel = new Panel();
+				var inner = new TeltaZo.TextEdit { ErrorText = "required" };
+				var outer = new TeltaZo.TextEdit { ErrorText = "too long" };
+				panel.Controls.Add(inner);
+				form.Controls.Add(panel);
+				form.Controls.Add(outer);
+				DevExpressUti.ClearErrors(form);
+				Assert.Equal("", inner.ErrorText);
+				Assert.Equal("", outer.ErrorText);
+			}
+		}
+
+		[Fact]
+		public void ConvertersMapVisibilityAndAlignment()
+		{
+			Assert.Equal(BarItemVisibility.Always, true.ToBarVisibility());
+			Assert.Equal(BarItemVisibility.Never, false.ToBarVisibility());
+			Assert.Equal(HorzAlignment.Near, StringAlignment.Near.ToHorzAlignment());
+			Assert.Equal(HorzAlignment.Center, StringAlignment.Center.ToHorzAlignment());
+			Assert.Equal(HorzAlignment.Far, StringAlignment.Far.ToHorzAlignment());
+		}
+	}
+}
