@@ -54,15 +54,5 @@ namespace TeltaZo {
 				return property;
 			return type.GetField(name, flags);
 		}
-
-		/// <summary>
-		/// The value of a property or field of obj.
-		/// </summary>
-		public static object GetValue(this MemberInfo member, object obj) {
-			PropertyInfo property = member as PropertyInfo;
-			if (property != null)
-				return property.GetValue(obj, null);
-			return ((FieldInfo)member).GetValue(obj);
-		}
 	}
 }
