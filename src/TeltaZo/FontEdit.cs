@@ -85,13 +85,13 @@ namespace TeltaZo
         {
             base.OnLoaded();
 
-            if (!this.isDesignMode())
+            if (!DraftHelper.IsInDesignMode(this))
             {
-                if (Fields.a_.Contains(this))
+                if (!string.IsNullOrEmpty(fieldDef) && Fields.definitions.ContainsKey(fieldDef))
                 {
-                    Fields.IDefinition def = Fields.a_.Get(this);
+                    Fields.IDefinition def = Fields.definitions[fieldDef];
                     if (def != null)
-                        this.ApplySettings(def.settings);
+                        this.ApplySettings(def);
                 }
             }
         }
@@ -109,7 +109,7 @@ namespace TeltaZo
             if (disableChangeEvent)
                 return;
 
-            this.SignalDataChanged();
+            SirioFieldsUtil.SetModified(this);
         }
         /// <summary>
         /// Suspend and resume are a plain flag, not a counter: nested suspends end at the first

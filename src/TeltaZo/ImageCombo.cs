@@ -117,7 +117,7 @@ namespace TeltaZo
             // In the designer the bound type cannot be resolved, so string is reported instead.
             get
             {
-                if (this.isDesignMode())
+                if (DraftHelper.IsInDesignMode(this))
                     return typeof(string);
                 return this.FieldDataType();
             }
@@ -159,7 +159,7 @@ namespace TeltaZo
             if (disableChangeEvent)
                 return;
 
-            this.SignalDataChanged();
+            SirioFieldsUtil.SetModified(this);
             _OnChange?.Invoke(this, EventArgs.Empty);
         }
         /// <summary>

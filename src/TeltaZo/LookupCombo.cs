@@ -67,7 +67,7 @@ namespace TeltaZo
         {
             get
             {
-                if (this.isDesignMode())
+                if (DraftHelper.IsInDesignMode(this))
                     return typeof(string);
                 return this.FieldDataType();
             }
@@ -97,17 +97,17 @@ namespace TeltaZo
         {
             base.OnLoaded();
 
-            if (!this.isDesignMode())
+            if (!DraftHelper.IsInDesignMode(this))
             {
-                if (Fields.a_.Contains(this))
+                if (!string.IsNullOrEmpty(fieldDef) && Fields.definitions.ContainsKey(fieldDef))
                 {
-                    Fields.ISelect def = Fields.a_.Get(this) as Fields.ISelect;
+                    Fields.ISelect def = Fields.definitions[fieldDef] as Fields.ISelect;
                     if (def != null)
                     {
-                        this.ApplySettings(def.settings);
+                        this.ApplySettings(def);
                         // The design-mode check repeats the outer one, so at this point dataType
                         // comes from FieldDataType.
-                        Type dataType = this.isDesignMode() ? null : this.FieldDataType();
+                        Type dataType = DraftHelper.IsInDesignMode(this) ? null : this.FieldDataType();
                         // Only enum fields get a generated list; for any other type the data
                         // source set elsewhere is left as is.
                         if (dataType != null && dataType.IsEnum)
@@ -115,7 +115,7 @@ namespace TeltaZo
                             List<Tuple<string, object>> columns = new List<Tuple<string, object>>();
                             // Each column value is converted to the enum type, so the selected
                             // value is an enum, not the raw code in the definition.
-                            foreach ((string Name, object Value) col in def.cols)
+                            foreach ((string Name, object Value) col in def.items)
                                 columns.Add(Tuple.Create(col.Name, dataType.AssistedConvert(col.Value.AssistedString(), false, false)));
                             // The source is a list of (name, value) Tuple entries, and the member
                             // and column settings below are tied to that shape.
@@ -143,7 +143,7 @@ namespace TeltaZo
             if (disableChangeEvent)
                 return;
 
-            this.SignalDataChanged();
+            SirioFieldsUtil.SetModified(this);
         }
         /// <summary>
         /// A plain flag: nested suspends are ended by the first resume.

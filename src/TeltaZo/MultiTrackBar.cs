@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Skins;
 using DevExpress.LookAndFeel;
+using Plot2014;
 
 namespace TeltaZo {
     /// <summary>
@@ -114,7 +115,7 @@ namespace TeltaZo {
             int clientW = c.ClientSize.Width;
             int clientH = c.ClientSize.Height;
             Rectangle rect = new Rectangle(x, y, clientW, clientH);
-            SirioFieldsUtil.DrawCaption(caption, f, t, rect, alignment, padding, e);
+            SirioControl.DrawSkinElement(caption, f, t, rect, alignment, padding, e);
         }
     }
 }

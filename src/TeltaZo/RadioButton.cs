@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using DevExpress.XtraEditors.Controls;
 using System.Windows.Forms;
-using DevExpress.XtraEditors.ViewInfo;
 
 namespace TeltaZo
 {
@@ -39,7 +38,7 @@ namespace TeltaZo
 
 		public string ControlName
 		{
-			get { return SirioFieldsUtil.GetCtrlName(this); }
+			get { return SirioControl.GetControlName(this); }
 		}
 
 		public string TableName { get { return _tableName; } set { _tableName = value; } }
@@ -93,8 +92,8 @@ namespace TeltaZo
             // non lo faccio se sono uno "slave"
             if (!Slave.IsSlave(FieldName)){
                 // se sono un campo offline e valorizzo il campo con quello di default
-                if (Fields.Current.IsOffline(FieldName)){
-                    Fields.IDefinition defField = Fields.Current.GetDefinition(FieldName);
+                if (Fields.IsOffline(FieldName)){
+                    Fields.String defField = Fields.GetDefinition(FieldName) as Fields.String;
                     if (defField != null){
                         EditValue = defField.Default;
                     }

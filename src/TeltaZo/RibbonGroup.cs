@@ -55,7 +55,7 @@ namespace TeltaZo {
       base.Padding = new Padding(this.padding.Left, this.padding.Top, this.padding.Right, GroupCaptionHeight + this.padding.Bottom);
     }
 
-    string text;
+    string text = string.Empty;
     [Browsable(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
     public override string Text {
       get {
@@ -95,14 +95,14 @@ namespace TeltaZo {
       SkinElement group = skin[RibbonSkins.SkinTabPanel];
       int ribX = 10;
       int ribY = control.Size.Height - captionHeight;
-      group.Draw(null, null, new Rectangle(ribX, ribY, control.Size.Width, captionHeight), alignment, padding, e);
+      SirioControl.DrawSkinElement(group, null, null, new Rectangle(ribX, ribY, control.Size.Width, captionHeight), alignment, padding, e);
 
       SkinElement skinText = skin[RibbonSkins.SkinTabPanelGroupCaption];
       int txtX = 10;
       // With a 60-pixel control the caption starts at 60 - (20 + 4) = 36 and is 20 - 8 = 12 pixels
       // tall.
       int txtY = control.Size.Height - (GroupCaptionHeight + 4);
-      skinText.Draw(font, text, new Rectangle(txtX, txtY, control.Size.Width, GroupCaptionHeight - 8), alignment, padding, e);
+      SirioControl.DrawSkinElement(skinText, font, text, new Rectangle(txtX, txtY, control.Size.Width, GroupCaptionHeight - 8), alignment, padding, e);
     }
   }
 }

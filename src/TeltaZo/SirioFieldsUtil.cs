@@ -7,7 +7,7 @@ namespace TeltaZo
 	/// Value access for field controls: an editor's value is its EditValue, another control's its
 	/// text.
 	/// </summary>
-	public static class SirioFieldsUtil
+	public static partial class SirioFieldsUtil
 	{
 		public static object GetValue(Control control)
 		{
