@@ -1,7 +1,6 @@
-// Stand-in for the DevExpress WinForms suite: Skins.CommonSkins, the skin's named colours
+// Stand-in for the DevExpress WinForms suite: Skins: the skin's named colours
 // (SkinColors), SkinElementInfo and SkinElementPainter, and the active look and feel; the colours
 // are the Windows system colours of the same names, elements are drawn plainly with GDI+.
-using System.Collections.Generic;
 using System.Drawing;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils.Drawing;
@@ -29,21 +28,6 @@ namespace DevExpress.Skins
 	public partial class SkinElement
 	{
 		public Skin Skin { get; internal set; }
-	}
-
-	public partial class CommonSkins
-	{
-		static readonly Dictionary<UserLookAndFeel, Skin> skins = new Dictionary<UserLookAndFeel, Skin>();
-
-		/// <summary>The common skin of a look and feel, made once per look and feel.</summary>
-		public static Skin GetSkin(UserLookAndFeel lookAndFeel)
-		{
-			lock (skins)
-			{
-				if (!skins.TryGetValue(lookAndFeel, out var skin)) skins.Add(lookAndFeel, skin = new Skin());
-				return skin;
-			}
-		}
 	}
 
 	public partial class SkinElementInfo : ObjectInfoArgs
