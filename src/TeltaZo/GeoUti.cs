@@ -17,7 +17,13 @@ namespace TeltaZo
         /// Returns null when DaltaraGlobal.Current is unset. The concatenations below then append an
         /// empty key value.
         /// </summary>
-        static string key { get { if (DaltaraGlobal.Current == null) return null; else return DaltaraGlobal.Current.RealTimeConfig.MapKey; }}
+        /// <summary>
+        /// Address of the maps web service that every request starts with; point it elsewhere to
+        /// use another server with the same interface.
+        /// </summary>
+        public static string ServiceAddress = "https://maps.googleapis.com/maps/api/";
+
+        static string key { get { if (DaltaraGlobal.Current == null) return null; else return DaltaraGlobal.Current.GoogleApiKey; }}
 
         public class Location
         {
@@ -55,7 +61,7 @@ namespace TeltaZo
             try
             {
                 WebClient wc = new WebClient();
-                dynamic result = System.Web.Helpers.Json.Decode(wc.DownloadString("https://maps.googleapis.com/maps/api/geocode/json?sensor=false&key=" + key + "&address=" + DaltaraCommon.Format.UrlEncode(address) + ""));
+                dynamic result = System.Web.Helpers.Json.Decode(wc.DownloadString(ServiceAddress + "geocode/json?sensor=false&key=" + key + "&address=" + DaltaraCommon.Format.UrlEncode(address) + ""));
                 Location res = new Location();
                 // If the service returns no results, indexing [0] throws, and the catch turns that
                 // into a null return. A null result therefore means no match, a network failure,
@@ -88,7 +94,7 @@ namespace TeltaZo
                 // Coordinates are written with the NumberDecimalPoint format so the latlng pair
                 // always uses a dot separator whatever the current culture; a comma decimal would
                 // clash with the comma that separates latitude from longitude.
-                dynamic result = System.Web.Helpers.Json.Decode(wc.DownloadString("https://maps.googleapis.com/maps/api/geocode/json?sensor=false&key=" + key + "&latlng=" + 
+                dynamic result = System.Web.Helpers.Json.Decode(wc.DownloadString(ServiceAddress + "geocode/json?sensor=false&key=" + key + "&latlng=" + 
                     latitude.ToString(Utilities.NumberHelper.NumberDecimalPoint) + "," + longitude.ToString(Utilities.NumberHelper.NumberDecimalPoint) + ""));
 
                 // An empty result list returns null here, before any Address is built. Any other
@@ -192,7 +198,7 @@ namespace TeltaZo
 
             
             StringBuilder query = new StringBuilder();
-            StringBuilder imgquery = query.Append("https://maps.googleapis.com/maps/api/staticmap?sensor=false");
+            StringBuilder imgquery = query.Append(ServiceAddress + "staticmap?sensor=false");
 
             imgquery.Append("&center=" + mapInfo.lat.ToString(Utilities.NumberHelper.NumberDecimalPoint) + "," + mapInfo.lon.ToString(Utilities.NumberHelper.NumberDecimalPoint) + "");
 
