@@ -48,7 +48,7 @@ namespace TeltaZo
 			string extensions = string.Empty;
 			foreach (ImageCodecInfo imageCodecInfo in imageDecoders)
 			{
-				filter = filter + separator + string.Format(DaltaraGlobal.strings.FormUti, imageCodecInfo.FilenameExtension);
+				filter = filter + separator + string.Format(DaltaraGlobal.strings.FormUti.ImageFileFormat, imageCodecInfo.FilenameExtension);
 				filter = filter + "|" + imageCodecInfo.FilenameExtension;
 				// Patterns in one filter entry are joined with ";", while "|" splits description
 				// from pattern and entries from each other.
@@ -65,9 +65,9 @@ namespace TeltaZo
 			{
 				// Prepends the combined entry so it is listed first and selected by default;
 				// skipped when no decoder is installed, leaving no empty pattern.
-				filter = string.Format(DaltaraGlobal.strings.FormUti, extensions) + "|" + extensions + separator + filter;
+				filter = string.Format(DaltaraGlobal.strings.FormUti.ImageFileAll, extensions) + "|" + extensions + separator + filter;
 			}
-			filter = filter + separator + DaltaraGlobal.strings.FormUti + "|*.*";
+			filter = filter + separator + DaltaraGlobal.strings.FormUti.FileAll + "|*.*";
 			dialog.Filter = filter;
 		}
 	}
