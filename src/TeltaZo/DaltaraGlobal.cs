@@ -22,9 +22,9 @@ namespace TeltaZo
             {
                 IRDataField ird = (IRDataField)c;
                 List<string> list = null;
-                string myfield = ird.DataField;
-                if (!string.IsNullOrEmpty(ird.DataMember)) list = ird.DataMember.Split(new char[] { '.' }).ToList();
-                else if (!string.IsNullOrEmpty(ird.DataField)) { list = myfield.Split(new char[] { '.' }).ToList(); if (list != null) if (list.Count() >= 1) { myfield = list[list.Count() - 1]; list.RemoveAt(list.Count() - 1); } }
+                string myfield = ird.FieldName;
+                if (!string.IsNullOrEmpty(ird.TableName)) list = ird.TableName.Split(new char[] { '.' }).ToList();
+                else if (!string.IsNullOrEmpty(ird.FieldName)) { list = myfield.Split(new char[] { '.' }).ToList(); if (list != null) if (list.Count() >= 1) { myfield = list[list.Count() - 1]; list.RemoveAt(list.Count() - 1); } }
                 if (list != null)
                 {
                     if (list.Count() > 0)
@@ -61,7 +61,7 @@ namespace TeltaZo
                                     // Clearing first leaves at most this one binding on the
                                     // control when Link runs again for the same control.
                                     c.DataBindings.Clear();
-                                    c.DataBindings.Add("", tmp, myfield);
+                                    c.DataBindings.Add("EditValue", tmp, myfield);
                                 }
                             }
                         }

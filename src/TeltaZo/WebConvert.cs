@@ -9,7 +9,7 @@ namespace TeltaZo
 	/// <summary>
 	/// Turns values into the texts and objects that web requests use and return.
 	/// </summary>
-	public static class ConvertUti
+	public static class WebConvert
 	{
 		/// <summary>
 		/// The number in invariant digits.
