@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace DaltaraLib
 {
-	public static partial class ControlUti
+	public static partial class Placement
 	{
 		/// <summary>The outermost parent of the control; the control itself when it has no parent.</summary>
 		public static Control ParentTop(this Control control)
