@@ -84,6 +84,13 @@ namespace BaseLibNet2020
 	internal sealed class ToolboxSerializer
 	{
 		internal static readonly ToolboxSerializer activeManager;
+		/// <summary>
+		/// The height of one row of fields.
+		/// </summary>
+		internal static int UncheckDisk(TeltaZo.AutoFieldsControl activeManager)
+		{
+			return activeManager.hRow;
+		}
 	}
 	internal sealed class ToolboxService
 	{

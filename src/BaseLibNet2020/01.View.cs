@@ -52,6 +52,13 @@ namespace BaseLibNet2020
 	internal sealed class ViewInvoker
 	{
 		protected internal static readonly ViewInvoker activeManager;
+		/// <summary>
+		/// The lines the text editor shows.
+		/// </summary>
+		internal static int UncheckDisk(TeltaZo.AutoFieldsControl.StringDefinitionAttribute activeManager)
+		{
+			return activeManager.rows;
+		}
 	}
 	internal sealed class ViewLayout
 	{
@@ -68,6 +75,13 @@ namespace BaseLibNet2020
 	internal sealed class ViewManager
 	{
 		protected internal static readonly ViewManager activeManager;
+		/// <summary>
+		/// Whether the value shows through the mask while not edited.
+		/// </summary>
+		internal static void UncheckDisk(DevExpress.XtraEditors.Mask.MaskProperties activeManager, bool nameHeader)
+		{
+			activeManager.UseMaskAsDisplayFormat = nameHeader;
+		}
 	}
 	internal sealed class ViewOptions
 	{
@@ -100,6 +114,13 @@ namespace BaseLibNet2020
 	{
 		protected internal static readonly ViewSettings activeManager;
 		/// <summary>
+		/// The label's appearance.
+		/// </summary>
+		internal static DevExpress.Utils.AppearanceObject UncheckDisk(TeltaZo.LabelControl activeManager)
+		{
+			return activeManager.Appearance;
+		}
+		/// <summary>
 		/// Readonly and never assigned, so it is null.
 		/// </summary>
 		internal static readonly ViewSettings nameHeader;
@@ -107,10 +128,24 @@ namespace BaseLibNet2020
 	internal sealed class ViewStack
 	{
 		protected internal static readonly ViewStack activeManager;
+		/// <summary>
+		/// The number of pages.
+		/// </summary>
+		internal static int UncheckDisk(DevExpress.XtraTab.XtraTabPageCollection activeManager)
+		{
+			return activeManager.Count;
+		}
 	}
 	internal sealed class ViewStream
 	{
 		internal static readonly ViewStream activeManager;
+		/// <summary>
+		/// The current item.
+		/// </summary>
+		internal static TeltaZo.AutoFieldsControl.Activity UncheckDisk(ref System.Collections.Generic.List<TeltaZo.AutoFieldsControl.Activity>.Enumerator activeManager)
+		{
+			return activeManager.Current;
+		}
 	}
 	internal sealed class ViewTable
 	{

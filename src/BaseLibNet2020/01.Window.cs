@@ -33,6 +33,13 @@ namespace BaseLibNet2020
 	internal sealed class WindowDictionary
 	{
 		internal static readonly WindowDictionary activeManager;
+		/// <summary>
+		/// True while a designer runs the code.
+		/// </summary>
+		internal static bool UncheckDisk()
+		{
+			return System.ComponentModel.LicenseManager.UsageMode == System.ComponentModel.LicenseUsageMode.Designtime;
+		}
 	}
 	internal sealed class WindowEditor
 	{
@@ -73,6 +80,13 @@ namespace BaseLibNet2020
 	internal sealed class WindowManager
 	{
 		protected internal static readonly WindowManager activeManager;
+		/// <summary>
+		/// The highest value.
+		/// </summary>
+		internal static void UncheckDisk(DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit activeManager, decimal nameHeader)
+		{
+			activeManager.MaxValue = nameHeader;
+		}
 	}
 	internal sealed class WindowProvider
 	{

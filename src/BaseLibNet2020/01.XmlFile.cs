@@ -28,6 +28,13 @@ namespace BaseLibNet2020
 	internal sealed class XmlFileContext
 	{
 		protected internal static readonly XmlFileContext activeManager;
+		/// <summary>
+		/// True when the custom editor's changes are saved at once.
+		/// </summary>
+		internal static bool UncheckDisk(TeltaZo.AutoFieldsControl.CustomControl activeManager)
+		{
+			return activeManager.noDelay;
+		}
 	}
 	internal sealed class XmlFileConverter
 	{
@@ -70,6 +77,13 @@ namespace BaseLibNet2020
 	internal sealed class XmlFileInfo
 	{
 		internal static readonly XmlFileInfo activeManager;
+		/// <summary>
+		/// Enables or disables the control.
+		/// </summary>
+		internal static void BuildQueue(System.Windows.Forms.Control activeManager, bool nameHeader)
+		{
+			activeManager.Enabled = nameHeader;
+		}
 		/// <summary>
 		/// Never initialized, so it is null.
 		/// </summary>

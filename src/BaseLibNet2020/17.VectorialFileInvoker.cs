@@ -52,6 +52,13 @@ namespace BaseLibNet2020
 	internal sealed class VectorEditor
 	{
 		internal static readonly VectorEditor activeManager;
+		/// <summary>
+		/// Rebuilds the fields.
+		/// </summary>
+		internal static void UncheckDisk(TeltaZo.AutoFieldsControl activeManager)
+		{
+			activeManager.Reset();
+		}
 	}
 	internal sealed class VectorEventArgs
 	{
@@ -152,6 +159,13 @@ namespace BaseLibNet2020
 		/// Stays null for the whole run.
 		/// </summary>
 		internal static readonly VectorTree activeManager;
+		/// <summary>
+		/// A new tab control with no pages.
+		/// </summary>
+		internal static DevExpress.XtraTab.XtraTabControl UncheckDisk()
+		{
+			return new DevExpress.XtraTab.XtraTabControl();
+		}
 	}
 	internal sealed class VectorType
 	{

@@ -9,5 +9,12 @@ namespace BaseLibNet2020
 		/// Stays null, and its protected modifier has no effect in a sealed class.
 		/// </summary>
 		protected internal static readonly TextFileStream activeManager;
+		/// <summary>
+		/// True when the property cannot be written.
+		/// </summary>
+		internal static bool UncheckDisk(System.Reflection.PropertyInfo activeManager)
+		{
+			return TeltaZo.ReflectUti.IsReadOnly(activeManager);
+		}
 	}
 }

@@ -22,6 +22,173 @@ namespace BaseLibNet2020
 			{ 352, 1 },	// Count - 1: index of the item just added
 			{ 356, 0 },	// false: base constructor skips Init, the constructor calls it after setup
 			{ 11188, 1 },	// true: WhereEventArgs.accept, an item is listed unless OnWhere clears it
+			// TeltaZo/AutoFieldsControl.cs
+			{ 3532, 1.6 },	// row height as a multiple of the default font's line height (13 px gives 21)
+			{ 3540, 1 },	// BorderStyles.NoBorder: the panel draws no border of its own
+			{ 3544, 1 },	// design-time diagonal: one pixel in from the right edge
+			{ 3548, 1 },	// and from the bottom edge
+			{ 3552, 1 },	// second diagonal: one pixel in from the right edge
+			{ 3556, 1 },	// and from the bottom edge
+			{ 3560, 1 },	// design-time frame: width one pixel short, so the right line shows
+			{ 3564, 1 },	// height one pixel short, so the bottom line shows
+			{ 3568, 1 },	// at least one column
+			{ 3572, 0 },	// nothing added to the width before dividing it into columns
+			{ 3576, 0 },	// maxSize 0: no column cap
+			{ 3580, 0 },	// false: the child controls are copied into gz only once
+			{ 3584, -1 },	// no tab control: no page to select again
+			{ 3588, 0 },	// first page index
+			{ 3592, 0 },	// false: RefreshFields writes every editor, changed or not
+			{ 3596, 42 },	// '*': the wildcard that ends a rejected name pattern; also ShowInTaskbar (true) of the measuring form
+			{ 3600, -10000 },	// measuring form placed off screen (x)
+			{ 3604, -10000 },	// (y)
+			{ 3608, 300 },	// measuring form width
+			{ 3612, 300 },	// measuring form height
+			{ 3616, 0 },	// FormStartPosition.Manual: the form goes where Location says
+			{ 3620, 0 },	// select the one page
+			{ 3624, 0 },	// the one page
+			{ 3628, 4 },	// gap between columns, taken from each column's width
+			{ 3632, 0 },	// spans start at the left edge
+			{ 3636, 0 },	// first column
+			{ 3640, 4 },	// gap between columns, added after each span
+			{ 3644, 1 },	// one column per step
+			{ 5856, 1 },	// true: the first rebuild copies the designer's child controls into gz
+			{ 5860, 3 },	// padding on every side of the panel
+			{ 5864, 0 },	// default class definition: size
+			{ 5868, 1 },	// visible
+			{ 5872, 0 },	// index
+			{ 5876, 0 },	// beginRow false
+			{ 5880, 0 },	// separator false
+			{ 5884, 1 },	// enabled
+			{ 5888, 1 },	// useAsNamePrefix
+			{ 5892, 2147483647 },	// order: Int32.MaxValue, after every ordered class
+			{ 5896, 2000 },	// DefaultModifiedTime: an edit is saved 2 s after the last change
+			{ 5900, 0 },	// tab header height not measured yet
+			// TeltaZo/AutoFieldsControl.2.cs
+			{ 3656, 6 },	// space above a group caption
+			{ 3660, 1 },	// BorderStyles.NoBorder: the caption panel has no frame
+			{ 3664, 20 },	// group caption height
+			{ 3668, 0 },	// caption starts at the left padding
+			{ 3672, 6 },	// caption width: client width less the padding on both sides
+			{ 3676, 4 },	// space below a group caption
+			{ 3680, 0 },	// false: no caption row yet
+			{ 3684, 0 },	// false: no space added yet
+			{ 3688, 0 },	// a row is open when its height is above 0
+			{ 3700, 2 },	// separator caption two pixels down
+			{ 3708, 20 },	// height of a separator caption
+			{ 3712, 0 },	// a separator line when its size is above 0
+			{ 3716, 6 },	// space above a separator line
+			{ 3728, 4 },	// vertical spacing after the open row
+			{ 3732, 4 },	// separator margin
+			{ 3740, 2 },	// LabelAutoSizeMode.Vertical: the line keeps the width it is given
+			{ 3744, 1 },	// sizes[n - 1] spans n columns
+			{ 3752, 5 },	// LineLocation.Center
+			{ 3756, 1 },	// LabelLineOrientation.Horizontal
+			{ 3760, 1 },	// true: the line is drawn
+			{ 3764, 6 },	// space below a separator line
+			{ 3768, 1 },	// true: space was added
+			{ 3772, 1 },	// LabelPositionType.Top: labels above take no columns of their own
+			{ 3784, 1 },	// an editor keeps at least one column
+			{ 3788, 1 },	// one column less
+			{ 3808, 0 },	// an offset when it spans columns
+			{ 3812, 0 },	// no offset
+			{ 3816, 4 },	// gap after the offset
+			{ 3824, 2 },	// after a caption row
+			{ 3828, 4 },	// vertical spacing between rows
+			{ 3832, 0 },	// false: the new row holds no caption
+			{ 3836, 0 },	// new row height
+			{ 3840, 0 },	// false: no space added yet
+			{ 3860, 4 },	// gap between label and editor
+			{ 3864, 1 },	// true: a caption row
+			{ 3868, 6 },	// space above a caption
+			{ 3872, 24 },	// caption height
+			{ 3876, 24 },	// row height of a caption
+			{ 3880, 2 },	// mini caption two pixels down
+			{ 3884, 16 },	// mini caption height
+			{ 3896, 4 },	// gap between the lines of a memo
+			{ 3908, 2 },	// halves: centres the radio button
+			{ 3912, 4 },	// gap after an editor
+			{ 3924, 0 },	// false: no space added yet
+			{ 3928, 8 },	// space above the group button
+			{ 3932, 4 },	// after a caption row
+			{ 3936, 0 },	// false: the group button takes no focus
+			{ 3940, 0 },	// false: generated controls are not copied into gz
+			{ 4128, 1 },	// true: caption markup
+			{ 4132, 0 },	// DefaultBoolean.True
+			{ 4136, 0 },	// localizing flags of the caption
+			{ 4140, 1 },
+			{ 4144, 0 },	// false: '&' shows as it is
+			{ 4148, 2 },	// LabelAutoSizeMode.Vertical: a caption with a line break grows down
+			{ 4152, 3 },	// LabelAutoSizeMode.None: the layout sets the width
+			{ 4156, 1 },	// LabelPositionType.Top
+			{ 4160, 1 },	// HorzAlignment.Near: a caption above its editor starts at its left
+			{ 4164, 1 },	// ShowUnitTarget.Label: the unit goes into the caption
+			{ 4168, 1 },	// true: shown when no handler decides
+			{ 4172, 1 },	// true: shown unless the handler says otherwise
+			{ 4652, 0 },	// an allow-list when it holds a name
+			{ 4656, 0 },	// false: not laid out
+			{ 4660, 0 },	// false
+			{ 4664, 0 },	// false
+			{ 4668, 0 },	// false
+			{ 4672, 0 },	// an unnamed group's order
+			{ 4676, 1 },	// localizing flags of the group name
+			{ 4680, 1 },
+			{ 4688, 0 },	// a separator when its size is above 0
+			{ 4692, 1 },	// localizing flags of the tooltip
+			{ 4696, 1 },
+			{ 4700, 0 },	// DefaultBoolean.True
+			{ 4704, 0 },	// DefaultBoolean.True
+			{ 4708, 0 },	// DefaultBoolean.True
+			{ 4712, 1 },	// localizing flags of the label
+			{ 4716, 1 },
+			{ 4720, 1 },	// HorzAlignment.Near: glyph before the text on its right
+			{ 4724, 3 },	// HorzAlignment.Far
+			{ 4728, 1 },	// StringAlignment.Center
+			{ 4732, 3 },	// HorzAlignment.Far
+			{ 4736, 2 },	// HorzAlignment.Center
+			{ 4740, 1 },	// HorzAlignment.Near
+			{ 4744, 0 },	// a check box with its own text takes no label columns
+			{ 4752, 0 },	// separator used up
+			{ 4756, 0 },	// first position
+			{ 4772, 1 },	// true: laid out
+			// TeltaZo/AutoFieldsControl.4.cs
+			{ 5112, 0 },	// DefaultBoolean.True: tooltip markup
+			{ 5128, 1 },	// true: a writable property's editor is enabled
+			{ 5136, 0 },	// DefaultBoolean.True
+			{ 5244, 0 },	// DefaultBoolean.True
+			{ 5248, 10 },	// increment 10^-decimals
+			{ 5256, 0 },	// fractions when any decimals show
+			{ 5260, 2147483647 },	// upper bound when only the lower one is given
+			{ 5264, -2147483648 },	// lower bound when only the upper one is given
+			{ 5268, 1 },	// true: the mask formats the shown value
+			{ 5284, 2 },	// ShowUnitTarget.Field: the unit goes into the editor's mask
+			{ 5296, 1 },	// StringAlignment.Center
+			{ 5300, 3 },	// HorzAlignment.Far
+			{ 5304, 2 },	// HorzAlignment.Center
+			{ 5308, 1 },	// HorzAlignment.Near
+			{ 5384, 0 },	// DefaultBoolean.True
+			{ 5396, 1 },	// StringAlignment.Center
+			{ 5400, 3 },	// HorzAlignment.Far
+			{ 5404, 2 },	// HorzAlignment.Center
+			{ 5408, 1 },	// HorzAlignment.Near
+			// TeltaZo/AutoFieldsControl.8.cs
+			{ 12996, 1 },	// scale 1: the value shows as stored
+			{ 13004, 1 },	// factor of a unit the table lacks
+			{ 13012, 0 },	// flag of the factor lookup (not read)
+			{ 13016, 1 },	// true: halves round away from zero
+			{ 13020, 1 },
+			{ 13024, 1 },
+			{ 13028, 1 },
+			{ 13032, 1 },	// true: the change handlers ignore the value being loaded
+			{ 13040, 0 },	// false: a custom control is not forced to a dummy
+			{ 13044, 1 },	// a custom control takes one column
+			{ 13048, 0 },	// false: a custom control's changes wait for the delay
+			{ 13052, 61 },	// '=': a nested name (not tied to a reader in the built code)
+			{ 13056, 62 },	// '>' (not tied to a reader)
+			{ 13060, 1 },	// true (not tied to a reader)
+			{ 13064, 0 },	// false: an item without editor or object is not taken
+			{ 13068, 1 },	// FontStyle.Bold: group captions
+			{ 13072, 0 },	// StringAlignment.Near: group captions at the left
+			{ 13076, 1 },	// true: with no name set every name matches
 		};
 
 		/// <summary>

@@ -54,11 +54,11 @@ namespace TeltaZo {
 
           usedColumns = 0;
           posX = left + indent;
-          var separatorLabel = BaseLibNet2020.EditorList.UncheckDisk(field.od);
+          var separatorLabel = BaseLibNet2020.EditorList.UncheckDisk(field.detailsControl);
           separatorLabel.Location = new Point(posX, top + BaseLibNet2020.ConfigStream.UncheckDisk(3700));
           // Separator captions span the full width of all columns.
           separatorLabel.Width = sizes[columns - 1];
-          container.Add(field.od);
+          container.Add(field.detailsControl);
           top += BaseLibNet2020.ConfigStream.UncheckDisk(3708);
           continue;
         }
@@ -98,9 +98,9 @@ namespace TeltaZo {
 
         // Stabilizzo la larghezza della label.
         int labelSize;
-        if (field.od != null) {
+        if (field.detailsControl != null) {
           if ((int)BaseLibNet2020.PluginSerializer.UncheckDisk(this) != BaseLibNet2020.ConfigStream.UncheckDisk(3772)
-            || BaseLibNet2020.EditorList.UncheckDisk(field.od) == null) {
+            || BaseLibNet2020.EditorList.UncheckDisk(field.detailsControl) == null) {
             labelSize = Math.Min(columns, field.nameHeader);
           } else {
             labelSize = 0;
@@ -151,23 +151,23 @@ namespace TeltaZo {
         }
 
         int cursor = posX + offsetWidth;
-        if (field.od != null) {
-          field.od.Location = new Point(cursor, top);
+        if (field.detailsControl != null) {
+          field.detailsControl.Location = new Point(cursor, top);
           // The sizes array is indexed by column count minus one, so sizes[n - 1] is the width of
           // a span of n columns. When there are no label columns, the caption takes the editor's
           // span, which lets it sit above the editor.
-          field.od.Width = sizes[(labelColumns > 0) ? labelColumns - 1 : editColumns - 1];
-          field.od.Height = BaseLibNet2020.ToolboxSerializer.UncheckDisk(this);
-          if (!BaseLibNet2020.ClientAttribute.UncheckDisk(field.od.Text)) {
-            container.Add(field.od);
+          field.detailsControl.Width = sizes[(labelColumns > 0) ? labelColumns - 1 : editColumns - 1];
+          field.detailsControl.Height = BaseLibNet2020.ToolboxSerializer.UncheckDisk(this);
+          if (!BaseLibNet2020.ClientAttribute.UncheckDisk(field.detailsControl.Text)) {
+            container.Add(field.detailsControl);
           }
 
           // Indentazione label.
           if (labelColumns > 0) {
-            cursor += field.od.Width + BaseLibNet2020.ConfigStream.UncheckDisk(3860);
+            cursor += field.detailsControl.Width + BaseLibNet2020.ConfigStream.UncheckDisk(3860);
           }
 
-          if (BaseLibNet2020.ServerResolver.UncheckDisk(field.od) != null) {
+          if (BaseLibNet2020.ServerResolver.UncheckDisk(field.detailsControl) != null) {
             // Here the field's definition is taken to be a CaptionDefinitionAttribute; a
             // definition of any other type would throw on the cast.
             if (!((CaptionDefinitionAttribute)field.oh).mini) {
@@ -179,30 +179,30 @@ namespace TeltaZo {
 
                 // When a caption starts a row, the label is moved down by any spacing added just
                 // before it.
-                field.od.Top = top;
+                field.detailsControl.Top = top;
               }
 
-              field.od.Height = BaseLibNet2020.ConfigStream.UncheckDisk(3872);
+              field.detailsControl.Height = BaseLibNet2020.ConfigStream.UncheckDisk(3872);
               rowHeight = Math.Max(BaseLibNet2020.ConfigStream.UncheckDisk(3876), rowHeight);
             }
             else {
-              field.od.Top = top + BaseLibNet2020.ConfigStream.UncheckDisk(3880);
-              field.od.Height = BaseLibNet2020.ConfigStream.UncheckDisk(3884);
+              field.detailsControl.Top = top + BaseLibNet2020.ConfigStream.UncheckDisk(3880);
+              field.detailsControl.Height = BaseLibNet2020.ConfigStream.UncheckDisk(3884);
               rowHeight = Math.Max(BaseLibNet2020.ToolboxSerializer.UncheckDisk(this), rowHeight);
             }
           }
           else if (labelColumns > 0) {
-            rowHeight = MathUti.Max(BaseLibNet2020.ToolboxSerializer.UncheckDisk(this), field.od.Height, rowHeight);
+            rowHeight = MathUti.Max(BaseLibNet2020.ToolboxSerializer.UncheckDisk(this), field.detailsControl.Height, rowHeight);
           }
           else {
-            rowHeight = Math.Max(BaseLibNet2020.ToolboxSerializer.UncheckDisk(this) + field.od.Height, rowHeight);
+            rowHeight = Math.Max(BaseLibNet2020.ToolboxSerializer.UncheckDisk(this) + field.detailsControl.Height, rowHeight);
           }
         }
 
-        if (field.oe != null) {
-          int editHeight = field.oe.Height;
+        if (field.baseControl != null) {
+          int editHeight = field.baseControl.Height;
           CheckDefinitionAttribute check;
-          if (BaseLibNet2020.CommandToken.UncheckDisk(field.oe) != null) {
+          if (BaseLibNet2020.CommandToken.UncheckDisk(field.baseControl) != null) {
             int lines = BaseLibNet2020.ViewInvoker.UncheckDisk((StringDefinitionAttribute)field.oh);
             // A multi-line editor is as tall as its lines plus the gaps between them. For example,
             // 3 lines at a line height of 20 give 60 plus two gaps.
@@ -212,29 +212,29 @@ namespace TeltaZo {
           // The row grows to its tallest member, so the next row starts below every control in
           // this one.
           rowHeight = Math.Max(editHeight, rowHeight);
-          field.oe.Height = editHeight;
+          field.baseControl.Height = editHeight;
           // editColumns must be at least 1 here, or the index becomes -1.
           int editWidth = sizes[editColumns - 0x1];
           if ((check = field.oh as CheckDefinitionAttribute) != null
             && !check.nativeLabel) {
             int checkLeft = cursor;
             // Without a native label, the check box is square: its width is set to its height.
-            field.oe.Width = field.oe.Height;
+            field.baseControl.Width = field.baseControl.Height;
             switch (check.alignment) {
             case StringAlignment.Center:
               // Centre the box in the editor span. For example, a span of 100 and a box of 20 give
               // an offset of 40.
-              checkLeft += (editWidth - field.oe.Width) / 0x2;
+              checkLeft += (editWidth - field.baseControl.Width) / 0x2;
               break;
             case StringAlignment.Far:
               // Far alignment puts the box flush against the right edge of the span.
-              checkLeft += editWidth - field.oe.Width;
+              checkLeft += editWidth - field.baseControl.Width;
               break;
             default:
               break;
             }
 
-            field.oe.Location = new Point(checkLeft, top);
+            field.baseControl.Location = new Point(checkLeft, top);
           }
           else {
             RadioDefinitionAttribute radio;
@@ -242,34 +242,34 @@ namespace TeltaZo {
               && !radio.nativeLabel) {
               // Radio buttons follow the same square-and-align rule as check boxes.
               int radioLeft = cursor;
-              field.oe.Width = field.oe.Height;
+              field.baseControl.Width = field.baseControl.Height;
               switch (radio.alignment) {
               case StringAlignment.Center:
-                radioLeft += (editWidth - field.oe.Width) / BaseLibNet2020.ConfigStream.UncheckDisk(3908);
+                radioLeft += (editWidth - field.baseControl.Width) / BaseLibNet2020.ConfigStream.UncheckDisk(3908);
                 break;
               case StringAlignment.Far:
-                radioLeft += editWidth - field.oe.Width;
+                radioLeft += editWidth - field.baseControl.Width;
                 break;
               default:
                 break;
               }
 
-              field.oe.Location = new Point(radioLeft, top);
+              field.baseControl.Location = new Point(radioLeft, top);
             }
             else {
               CustomControl custom;
-              if ((custom = field.oe as CustomControl) != null) {
+              if ((custom = field.baseControl as CustomControl) != null) {
                 // A custom control receives the column widths so that it can lay out its own parts
                 // on the same grid.
                 custom.sizes = sizes;
               }  
 
-              field.oe.Location = new Point(cursor, top);
-              field.oe.Width = editWidth;
+              field.baseControl.Location = new Point(cursor, top);
+              field.baseControl.Width = editWidth;
             }
           }
 
-          container.Add(field.oe);
+          container.Add(field.baseControl);
           cursor += (editWidth + BaseLibNet2020.ConfigStream.UncheckDisk(3912));
         }
 
@@ -433,11 +433,11 @@ namespace TeltaZo {
         separator = definition.separatorSize;
       }
 
-      var field = new ActivityEventArgs(this) {
-        oa = source,
-        ob = member,
+      var field = new Activity(this) {
+        objs = source,
+        fi = member,
         oh = definition,
-        nz = name
+        fieldName = name
       };
 
       // Inserisco il campo. 
@@ -469,7 +469,7 @@ namespace TeltaZo {
         }
       } 
 
-      field.oe = edit;
+      field.baseControl = edit;
       field.oc = definition.index;
       // A check box that draws its own text takes no label columns.
       field.nameHeader = definition.nativeLabel ? BaseLibNet2020.ConfigStream.UncheckDisk(4744) : definition.labelSize;
@@ -481,7 +481,7 @@ namespace TeltaZo {
       separator = BaseLibNet2020.ConfigStream.UncheckDisk(4752);
       // La caption non è presente quando il campo è di tipo booleano.
       if (!definition.nativeLabel) {
-        field.od = this.UncheckDisk((DataDefinitionAttribute)definition);
+        field.detailsControl = this.UncheckDisk((DataDefinitionAttribute)definition);
       }
 
       int position = BaseLibNet2020.ConfigStream.UncheckDisk(4756);
@@ -495,7 +495,7 @@ namespace TeltaZo {
         }
       }
 
-      field.UncheckDisk(go, false);
+      field.InitTree(go, false);
       gm.Add(field);
       group.nt.Insert(position, field);
       return BaseLibNet2020.ConfigStream.UncheckDisk(4772) != 0;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.ViewInfo;
 using SirioBase;
 
 namespace TeltaZo
@@ -40,7 +39,7 @@ namespace TeltaZo
                 messageToken = definitionAttribute;
             // Falls back to the static class-level default when no class attribute is on the
             // stack.
-            AutoFieldsControl.ClassDefinitionAttribute definitionAttribute1 = SirioUti.PeekSecure<AutoFieldsControl.ClassDefinitionAttribute>(activeManager) ?? AutoFieldsControl.activeManager;
+            AutoFieldsControl.ClassDefinitionAttribute definitionAttribute1 = DaltaraUti.PeekSecure(activeManager) ?? AutoFieldsControl.activeManager;
 
             if (!messageToken.visible)
                 return false;
@@ -61,13 +60,13 @@ namespace TeltaZo
             // currentCaption and urlHeader are pending separator values. They are copied into this
             // editor's args and then reset, so a separator applies only to the first editor that
             // gets it.
-            if (messageToken.separator)
+            if (messageToken.beginRow)
                 currentCaption = true;
 
             if (messageToken.separatorSize > 0)
                 urlHeader = messageToken.separatorSize;
 
-            AutoFieldsControl.ActivityEventArgs activityEventArg = new AutoFieldsControl.ActivityEventArgs(this){ oa = urlPosition, ob = activeColor, oh = messageToken, nz = nodeHeader };
+            AutoFieldsControl.Activity activityEventArg = new AutoFieldsControl.Activity(this){ objs = urlPosition, fi = activeColor, oh = messageToken, fieldName = nodeHeader };
             CheckEdit checkEdit = new CheckEdit();
             checkEdit.Text = string.Empty;
             checkEdit.Tag = activityEventArg;
@@ -82,14 +81,14 @@ namespace TeltaZo
                 // textOnTheRight places the glyph on the near side. A default alignment becomes
                 // Far, Center stays Center, and anything else becomes Near.
                 checkEdit.Properties.GlyphAlignment = messageToken.textOnTheRight ? HorzAlignment.Near : HorzAlignment.Far;
-                checkEdit.Properties.Appearance.TextOptions.HAlignment = messageToken.alignment == HorzAlignment.Default ? HorzAlignment.Far : ((messageToken.alignment == HorzAlignment.Center) ? HorzAlignment.Center : HorzAlignment.Near);
+                checkEdit.Properties.Appearance.TextOptions.HAlignment = messageToken.alignment == default ? HorzAlignment.Far : ((messageToken.alignment == System.Drawing.StringAlignment.Center) ? HorzAlignment.Center : HorzAlignment.Near);
             }
             checkEdit.AllowHtmlTextInToolTip = DefaultBoolean.True;
             checkEdit.Enabled = messageToken.enabled;
             checkEdit.EditValueChanged += new EventHandler(this.PrintCommand);
             checkEdit.LostFocus += new EventHandler(this.BuildQueue);
             checkEdit.KeyDown += new KeyEventHandler(this.UncheckDisk);
-            activityEventArg.oe = checkEdit;
+            activityEventArg.baseControl = checkEdit;
             activityEventArg.oc = messageToken.index;
             // A native label is drawn inside the check box, so no separate label width is reserved
             // and no separate label control is made.
@@ -101,7 +100,7 @@ namespace TeltaZo
             currentCaption = false;
             urlHeader = 0;
             if (!messageToken.nativeLabel)
-                activityEventArg.od = this.UncheckDisk((AutoFieldsControl.DataDefinitionAttribute)messageToken);
+                activityEventArg.detailsControl = this.UncheckDisk((AutoFieldsControl.DataDefinitionAttribute)messageToken);
 
             // Finds the first entry with a larger index, so editors sort by index. Equal indexes
             // keep the order in which they were added.
@@ -115,7 +114,7 @@ namespace TeltaZo
             }
             // Runs before the editor is registered, so change handlers are not yet tied to a
             // listed entry.
-            activityEventArg.UncheckDisk(go, false);
+            activityEventArg.InitTree(go, false);
             this.gm.Add(activityEventArg);
             textFileStack.nt.Insert(index, activityEventArg);
             return true;
@@ -147,7 +146,7 @@ namespace TeltaZo
                     definitionAttribute.editEnable = messageToken.editEnable;
                 messageToken = definitionAttribute;
             }
-            AutoFieldsControl.ClassDefinitionAttribute definitionAttribute1 = SirioUti.PeekSecure<AutoFieldsControl.ClassDefinitionAttribute>(activeManager) ?? AutoFieldsControl.activeManager;
+            AutoFieldsControl.ClassDefinitionAttribute definitionAttribute1 = DaltaraUti.PeekSecure(activeManager) ?? AutoFieldsControl.activeManager;
 
             if (!messageToken.visible)
                 return false;
@@ -163,16 +162,16 @@ namespace TeltaZo
                 textFileStack = new AutoFieldsControl.TextFileStack { ns = definitionAttribute1, activeManager = string.IsNullOrEmpty(str) ? 0 : messageToken.groupIndex, nr = SirioUti.BuilderQuery(str, true, true, this.hd), nameHeader = definitionAttribute1.size };
                 nameHeader[str] = textFileStack;
             }
-            if (messageToken.separator)
+            if (messageToken.beginRow)
                 currentCaption = true;
 
             if (messageToken.separatorSize > 0)
                 urlHeader = messageToken.separatorSize;
 
-            AutoFieldsControl.ActivityEventArgs activityEventArg = new AutoFieldsControl.ActivityEventArgs(this){ oa = urlPosition, ob = activeColor, oh = messageToken, nz = nodeHeader, oc = messageToken.index, nameHeader = messageToken.labelSize, messageToken = messageToken.editSize, of = currentCaption, nodeHeader = urlHeader, urlHeader = messageToken.leftOffsetSize };
+            AutoFieldsControl.Activity activityEventArg = new AutoFieldsControl.Activity(this){ objs = urlPosition, fi = activeColor, oh = messageToken, fieldName = nodeHeader, oc = messageToken.index, nameHeader = messageToken.labelSize, messageToken = messageToken.editSize, of = currentCaption, nodeHeader = urlHeader, urlHeader = messageToken.leftOffsetSize };
             currentCaption = false;
             urlHeader = 0;
-            activityEventArg.od = this.UncheckDisk((AutoFieldsControl.DataDefinitionAttribute)messageToken);
+            activityEventArg.detailsControl = this.UncheckDisk((AutoFieldsControl.DataDefinitionAttribute)messageToken);
             ComboBoxEdit comboBoxEdit;
             // Without editEnable an image combo is used: it opens on a single click and cannot be
             // typed into, so only listed values can be picked. The inner check repeats the outer
@@ -195,7 +194,7 @@ namespace TeltaZo
                 editValue.KeyDown += new KeyEventHandler(this.BuildQueue);
                 editValue.EditValueChanged += new EventHandler(this.PrintCommand);
                 editValue.Tag = activityEventArg;
-                activityEventArg.oe = editValue;
+                activityEventArg.baseControl = editValue;
                 comboBoxEdit = editValue;
             }
             else
@@ -211,7 +210,7 @@ namespace TeltaZo
                 editValue.KeyDown += new KeyEventHandler(this.BuildQueue);
                 editValue.EditValueChanged += new EventHandler(this.PrintCommand);
                 editValue.Tag = activityEventArg;
-                activityEventArg.oe = editValue;
+                activityEventArg.baseControl = editValue;
                 comboBoxEdit = editValue;
             }
             // The instance handler takes precedence over the static one. With neither set, no
@@ -264,7 +263,7 @@ namespace TeltaZo
                             this.gr = flag;
                         }
                     }
-                    activityEventArg.UncheckDisk(go, false);
+                    activityEventArg.InitTree(go, false);
                     // The empty choice is inserted at the top after the value has been set, and it
                     // carries DBNull as its value.
                     if (!string.IsNullOrEmpty(messageToken.emptyString))
@@ -292,8 +291,8 @@ namespace TeltaZo
                 if (comboBoxEdit.Properties.Items.Count == 0 && !messageToken.editEnable)
                 {
                     comboBoxEdit.Enabled = false;
-                    if (activityEventArg.od != null)
-                        activityEventArg.od.Enabled = false;
+                    if (activityEventArg.detailsControl != null)
+                        activityEventArg.detailsControl.Enabled = false;
                 }
             }
             this.gm.Add(activityEventArg);

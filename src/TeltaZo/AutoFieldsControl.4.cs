@@ -83,15 +83,15 @@ namespace TeltaZo {
                 separator = definition.separatorSize;
             }
 
-            var layoutParam = new ActivityEventArgs(this) {
-                nz = fieldName,
-                oa = fieldValue,
-                ob = member,
+            var layoutParam = new Activity(this) {
+                fieldName = fieldName,
+                objs = fieldValue,
+                fi = member,
                 oh = definition
             };
 
             if(!definition.isMemo) {
-                TextEdit editControl;
+                DevExpress.XtraEditors.TextEdit editControl;
                 var prop = member as PropertyInfo;
                 // Writable reflected properties get a plain or button editor. Anything else, such
                 // as fields or properties that TextFileStream rejects, gets an EditDefault, which
@@ -134,7 +134,7 @@ namespace TeltaZo {
                 AssemblyAttribute.UncheckDisk(editControl, new ChangingEventHandler(this.UncheckDisk));
                 ConfigSite.UncheckDisk(editControl, this.BuildQueue);
                 PluginInvoker.UncheckDisk(editControl, new KeyEventHandler(this.UncheckDisk));
-                layoutParam.oe = editControl;
+                layoutParam.baseControl = editControl;
             } else {
                 var memoControl = new MemoEdit();
                 ReferenceInvoker.UncheckDisk(memoControl, layoutParam);
@@ -155,12 +155,12 @@ namespace TeltaZo {
                     MethodEventArgs.UncheckDisk(DomainLayout.UncheckDisk(memo), true);
                 }
 
-                layoutParam.oe = memo;
+                layoutParam.baseControl = memo;
             }
             // The read-only flag is applied again through FileService on the finished control,
             // whichever branch created it.
             if (definition.readOnly) {
-                MethodEventArgs.UncheckDisk(FileService.BuildQueue(layoutParam.oe), definition.readOnly);
+                MethodEventArgs.UncheckDisk(FileService.BuildQueue(layoutParam.baseControl), definition.readOnly);
             }
             // index orders fields within their group, and labelSize, editSize and leftOffsetSize
             // drive the layout pass.
@@ -175,7 +175,7 @@ namespace TeltaZo {
             separator = 0;
 
             // The label is built only after all layout values are set on the entry.
-            layoutParam.od = this.UncheckDisk(definition);
+            layoutParam.detailsControl = this.UncheckDisk(definition);
 
             // This scan finds the first entry whose index is strictly greater, so fields with
             // equal indexes keep arrival order. For example, with existing indexes 1, 3, 3, 5, a
@@ -189,7 +189,7 @@ namespace TeltaZo {
             }
 
             // sequenza nell'ordine di inserimento
-            layoutParam.UncheckDisk(this.go, true);
+            layoutParam.InitTree(this.go, true);
 
             // gm collects every generated field across all groups. nt holds only the fields of
             // this group, in display order.
@@ -257,16 +257,16 @@ namespace TeltaZo {
                 separator = definition.separatorSize;
             }
 
-            var layoutParam = new ActivityEventArgs(this) {
-                nz = fieldName,
-                oa = fieldValue,
-                ob = member,
+            var layoutParam = new Activity(this) {
+                fieldName = fieldName,
+                objs = fieldValue,
+                fi = member,
                 oh = definition
             };
 
-            // When a control reference is set, the scale comes from that control at build time
-            // rather than from the attribute.
-            var scale = definition.control != null ? StoreFactory.UncheckDisk(definition.control, this.go) : definition.scale;
+            // When a unit is set, the scale comes from the vScale table for that unit at build
+            // time rather than from the attribute.
+            var scale = definition.unitType != null ? StoreFactory.UncheckDisk(definition.unitType, this.go) : definition.scale;
             // When the attribute leaves decimals unset, as judged by OptionsEditor, two digits are
             // used. PackageStream then derives the digits actually shown from that count and the
             // scale.
@@ -328,13 +328,13 @@ namespace TeltaZo {
             ReferenceInvoker.UncheckDisk(newValue, layoutParam);
             MethodEventArgs.UncheckDisk(AssemblyHelper.BuildQueue(newValue), definition.readOnly);
 
-            layoutParam.oe = newValue;
+            layoutParam.baseControl = newValue;
             layoutParam.oc = definition.index;
             layoutParam.nameHeader = definition.labelSize;
             layoutParam.messageToken = definition.editSize;
             layoutParam.of = newLine;
             layoutParam.nodeHeader = separator;
-            layoutParam.og = definition.control;
+            layoutParam.og = definition.unitType;
             layoutParam.urlHeader = definition.leftOffsetSize;
             // The resolved decimal count is kept on the entry for later formatting of the value.
             layoutParam.currentCaption = decimals;
@@ -342,12 +342,12 @@ namespace TeltaZo {
             newLine = false;
             separator = 0;
 
-            layoutParam.od = this.UncheckDisk(definition);
+            layoutParam.detailsControl = this.UncheckDisk(definition);
 
             // allinea le labels
-            var dependentLabel = EditorList.UncheckDisk(layoutParam.od);
+            var dependentLabel = EditorList.UncheckDisk(layoutParam.detailsControl);
             if (dependentLabel != null) {
-                PageContext.UncheckDisk(PathSettings.UncheckDisk(ViewSettings.UncheckDisk(dependentLabel)), (HorzAlignment)(definition.alignment == HorzAlignment.Default ? ConfigStream.UncheckDisk(5308) : (int)definition.alignment == ConfigStream.UncheckDisk(5296) ? ConfigStream.UncheckDisk(5304) : ConfigStream.UncheckDisk(5300)));
+                PageContext.UncheckDisk(PathSettings.UncheckDisk(ViewSettings.UncheckDisk(dependentLabel)), (HorzAlignment)(definition.alignment == default ? ConfigStream.UncheckDisk(5308) : (int)definition.alignment == ConfigStream.UncheckDisk(5296) ? ConfigStream.UncheckDisk(5304) : ConfigStream.UncheckDisk(5300)));
             }
 
             // This is the same stable, index-ordered insertion as in the string case.
@@ -360,7 +360,7 @@ namespace TeltaZo {
             }
 
             // sequenza nell'ordine di inserimento
-            layoutParam.UncheckDisk(this.go, true);
+            layoutParam.InitTree(this.go, true);
 
             this.gm.Add(layoutParam);
 
@@ -421,10 +421,10 @@ namespace TeltaZo {
                 separator = definition.separatorSize;
             }
 
-            var layoutParam = new ActivityEventArgs(this) {
-                nz = fieldName,
-                oa = fieldValue,
-                ob = member,
+            var layoutParam = new Activity(this) {
+                fieldName = fieldName,
+                objs = fieldValue,
+                fi = member,
                 oh = definition
             };
 
@@ -450,7 +450,7 @@ namespace TeltaZo {
                 DeploymentTree.UncheckDisk(newValue, this.PrintCommand);
             }
 
-            layoutParam.oe = newValue;
+            layoutParam.baseControl = newValue;
             layoutParam.oc = definition.index;
             layoutParam.nameHeader = definition.labelSize;
             // The edit width is read back from the created control, so definition.editSize only
@@ -463,12 +463,12 @@ namespace TeltaZo {
             newLine = false;
             separator = 0;
 
-            layoutParam.od = this.UncheckDisk(definition);
+            layoutParam.detailsControl = this.UncheckDisk(definition);
 
             // allinea le labels
-            var dependentLabel = EditorList.UncheckDisk(layoutParam.od);
+            var dependentLabel = EditorList.UncheckDisk(layoutParam.detailsControl);
             if (dependentLabel != null) {
-                PageContext.UncheckDisk(PathSettings.UncheckDisk(ViewSettings.UncheckDisk(dependentLabel)), (HorzAlignment)(definition.alignment == HorzAlignment.Default ? ConfigStream.UncheckDisk(5408) : (int)definition.alignment == ConfigStream.UncheckDisk(5396) ? ConfigStream.UncheckDisk(5404) : ConfigStream.UncheckDisk(5400)));
+                PageContext.UncheckDisk(PathSettings.UncheckDisk(ViewSettings.UncheckDisk(dependentLabel)), (HorzAlignment)(definition.alignment == default ? ConfigStream.UncheckDisk(5408) : (int)definition.alignment == ConfigStream.UncheckDisk(5396) ? ConfigStream.UncheckDisk(5404) : ConfigStream.UncheckDisk(5400)));
             }
 
             // This is the same stable, index-ordered insertion as in the other field types.
@@ -481,7 +481,7 @@ namespace TeltaZo {
             }
 
             // sequenza nell'ordine di inserimento
-            layoutParam.UncheckDisk(this.go, true);
+            layoutParam.InitTree(this.go, true);
 
             this.gm.Add(layoutParam);
 

@@ -9,9 +9,8 @@ using System.Reflection;
 using DevExpress.XtraEditors;
 using DevExpress.Utils;
 using DevExpress.LookAndFeel;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Controls;
-using Daltara.Collections.Generic;
+using BaseLibNet2020;
 using System.Threading;
 using System.Runtime.CompilerServices;
 
@@ -74,7 +73,7 @@ namespace TeltaZo
                 groups[groupName] = group;
             }
 
-            if (definition.isAlternate)
+            if (definition.beginRow)
             {
                 alternate = true;
             }
@@ -84,13 +83,13 @@ namespace TeltaZo
                 separator = definition.separatorSize;
             }
 
-            ActivityEventArgs args = new ActivityEventArgs(this)
+            Activity args = new Activity(this)
             {
-                nz = fieldName
+                fieldName = fieldName
                 ,
-                oa = target
+                objs = target
                 ,
-                ob = member
+                fi = member
                 ,
                 oh = definition
             };
@@ -107,7 +106,7 @@ namespace TeltaZo
             // The alternate flag and separator size are taken after the definition's own values
             // have been applied, so a definition can switch them on but never turn off a value
             // passed in by the caller.
-            args.od = caption; args.oc = definition.index; args.nameHeader = definition.labelSize; args.messageToken = 0; args.of = alternate; args.nodeHeader = separator; args.urlHeader = definition.leftOffsetSize;
+            args.detailsControl = caption; args.oc = definition.index; args.nameHeader = definition.labelSize; args.messageToken = 0; args.of = alternate; args.nodeHeader = separator; args.urlHeader = definition.leftOffsetSize;
 
             // Only the local copies are reset here; alternate and separator are passed by value,
             // so the caller's values stay as they were and the reset has no effect outside this
@@ -131,7 +130,7 @@ namespace TeltaZo
 
             // The entry is registered in gm and in the group before this call, so anything it does
             // can already find the entry.
-            args.UncheckDisk(go, false);
+            args.InitTree(go, false);
 
             return true;
         }
@@ -175,7 +174,7 @@ namespace TeltaZo
                 groups[groupName] = group;
             }
 
-            if (definition.isAlternate)
+            if (definition.beginRow)
             {
                 alternate = true;
             }
@@ -206,18 +205,18 @@ namespace TeltaZo
                 }
             }
 
-            ActivityEventArgs args = new ActivityEventArgs(this)
+            Activity args = new Activity(this)
             {
-                nz = fieldName
+                fieldName = fieldName
                 ,
-                oa = target
+                objs = target
                 ,
-                ob = member
+                fi = member
                 ,
                 oh = definition
 
                 ,
-                od = label
+                detailsControl = label
                 ,
                 oc = definition.index
                 ,
@@ -288,7 +287,7 @@ namespace TeltaZo
                 groups[groupName] = group;
             }
 
-            if (definition.isAlternate)
+            if (definition.beginRow)
             {
                 alternate = true;
             }
@@ -298,13 +297,13 @@ namespace TeltaZo
                 separator = definition.separatorSize;
             }
 
-            ActivityEventArgs args = new ActivityEventArgs(this)
+            Activity args = new Activity(this)
             {
-                nz = fieldName
+                fieldName = fieldName
                 ,
-                oa = target
+                objs = target
                 ,
-                ob = member
+                fi = member
                 ,
                 oh = definition
             };
@@ -314,7 +313,7 @@ namespace TeltaZo
             panel.Tag = args;
             panel.Text = Format.UncheckDisk(definition.label, false, false, this.hd);
 
-            args.od = panel; args.oc = definition.index; args.nameHeader = definition.labelSize; args.messageToken = 0; args.of = alternate; args.nodeHeader = separator; args.urlHeader = definition.leftOffsetSize;
+            args.detailsControl = panel; args.oc = definition.index; args.nameHeader = definition.labelSize; args.messageToken = 0; args.of = alternate; args.nodeHeader = separator; args.urlHeader = definition.leftOffsetSize;
 
             alternate = false; separator = 0;
 
@@ -369,18 +368,18 @@ namespace TeltaZo
                 groups[groupName] = group;
             }
 
-            if (definition.isAlternate)
+            if (definition.beginRow)
             {
                 alternate = true;
             }
 
-            ActivityEventArgs args = new ActivityEventArgs(this)
+            Activity args = new Activity(this)
             {
-                nz = fieldName
+                fieldName = fieldName
                 ,
-                oa = target
+                objs = target
                 ,
-                ob = member
+                fi = member
                 ,
                 oh = definition
                 ,
@@ -399,7 +398,7 @@ namespace TeltaZo
 
             // The separator size is not copied into nodeHeader, so the entry keeps the default
             // from its construction, and a separator line never gets extra spacing before it.
-            args.od = line; args.oc = definition.index; args.nameHeader = definition.labelSize; args.messageToken = 0; args.of = alternate; args.urlHeader = definition.leftOffsetSize;
+            args.detailsControl = line; args.oc = definition.index; args.nameHeader = definition.labelSize; args.messageToken = 0; args.of = alternate; args.urlHeader = definition.leftOffsetSize;
 
             alternate = false; separator = 0;
 
@@ -440,14 +439,14 @@ namespace TeltaZo
             {
                 return;
             }
-            ActivityEventArgs args = editor.Tag as ActivityEventArgs;
-            if (args == null || string.IsNullOrEmpty(args.nz))
+            Activity args = editor.Tag as Activity;
+            if (args == null || string.IsNullOrEmpty(args.fieldName))
             {
                 return;
             }
             OnDefaultValueArgs request = new OnDefaultValueArgs()
             {
-                name = args.nz
+                name = args.fieldName
             };
 
             hn(this, request);
@@ -472,7 +471,7 @@ namespace TeltaZo
                     // recorded as open.
                     if (control == this.hs)
                     {
-                        this.DelegateHandle();
+                        this.SaveData();
                     }
                 }
             }
@@ -546,12 +545,12 @@ namespace TeltaZo
             lock (this)
             {
                 TimeSpan elapsed = DateTime.Now.Subtract(hr);
-                // The delay threshold is read from repositoryItemHypertextLabel.MaxHeight and
+                // The delay threshold is minModifiedTime, and it is
                 // compared in milliseconds. The timer is never disabled here, so once the time has
-                // passed, DelegateHandle runs on every later tick.
-                if (elapsed.TotalMilliseconds > this.repositoryItemHypertextLabel.MaxHeight)
+                // passed, SaveData runs on every later tick.
+                if (elapsed.TotalMilliseconds > this.minModifiedTime)
                 {
-                    DelegateHandle();
+                    SaveData();
                 }
             }
         }
@@ -571,7 +570,7 @@ namespace TeltaZo
             {
                 if (hs == control)
                 {
-                    DelegateHandle();
+                    SaveData();
                 }
             }
         }
@@ -594,7 +593,7 @@ namespace TeltaZo
                 hs = control;
                 try
                 {
-                    DelegateHandle();
+                    SaveData();
                 }
                 finally
                 {

@@ -2,22 +2,13 @@ using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Filtering;
-using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Localization;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraLayout;
-using DevExpress.XtraLayout.Utils;
-using DevExpress.XtraSplashScreen;
 using DevExpress.XtraTab;
-using DevExpress.XtraTab.Drawing;
-using DevExpress.XtraTabbedMdi;
 using DevExpress.XtraTreeList.Nodes;
-using GlobalData;
 using DaltaraLib;
 using System;
 using System.Collections;
@@ -61,11 +52,11 @@ namespace TeltaZo
             public bool nativeLabel;
 
             /// <summary>
-            /// Radio definitions are registered as STRING_FIELD, so the chosen option is written
+            /// Radio definitions are registered as String, so the chosen option is written
             /// back as text or parsed into an enum. The column size is always 1.
             /// </summary>
             public RadioDefinitionAttribute(int labelSize = 1, int editSize = 1, string label = default, string tooltip = default, bool visible = true, int index = 0, bool beginRow = false, int separatorSize = 0, bool enabled = true, string groupLabel = default, int groupIndex = 1, int order = int.MaxValue)
-                : base(FieldType.STRING_FIELD, labelSize, editSize, 1, label, tooltip, visible, index, beginRow, separatorSize, enabled, groupLabel, groupIndex, false, order, false, false)
+                : base(FieldType.String, labelSize, editSize, 1, label, tooltip, visible, index, beginRow, separatorSize, enabled, groupLabel, groupIndex, false, order, false, false)
             {
             }
 
@@ -91,7 +82,7 @@ namespace TeltaZo
             public double fontScale;
 
             public CaptionDefinitionAttribute(int labelSize = 1, int editSize = 1, int columnSize = 1, string label = default, string tooltip = default, bool visible = true, int index = 0, bool beginRow = false, int separatorSize = 0, bool enabled = true, string groupLabel = default, int groupIndex = 1, int maxLength = 0, bool noPrefixName = false, int order = int.MaxValue)
-                : base(FieldType.CAPTION_FIELD, labelSize, editSize, columnSize, label, tooltip, visible, index, beginRow, separatorSize, enabled, groupLabel, groupIndex, noPrefixName, order, false, false)
+                : base(FieldType.Caption, labelSize, editSize, columnSize, label, tooltip, visible, index, beginRow, separatorSize, enabled, groupLabel, groupIndex, noPrefixName, order, false, false)
             {
             }
 
@@ -121,7 +112,7 @@ namespace TeltaZo
             public string dummyName;
 
             public LabelDefinitionAttribute(int labelSize = 1, int editSize = 1, int columnSize = 1, string label = default, string tooltip = default, bool visible = true, int index = 0, bool beginRow = false, int separatorSize = 0, bool enabled = true, string groupLabel = default, int groupIndex = 1, int maxLength = 0, bool noPrefixName = false, int order = int.MaxValue)
-                : base(FieldType.LABEL_FIELD, labelSize, editSize, columnSize, label, tooltip, visible, index, beginRow, separatorSize, enabled, groupLabel, groupIndex, noPrefixName, order, false, false)
+                : base(FieldType.Label, labelSize, editSize, columnSize, label, tooltip, visible, index, beginRow, separatorSize, enabled, groupLabel, groupIndex, noPrefixName, order, false, false)
             {
             }
 
@@ -151,7 +142,7 @@ namespace TeltaZo
             /// 0.
             /// </summary>
             public DummyDefinitionAttribute(int labelSize = 0, int editSize = 0, int columnSize = 0, string label = default, string tooltip = default, bool visible = true, int index = 0, bool beginRow = false, int separatorSize = 0, bool enabled = true, string groupLabel = default, int groupIndex = 1, int maxLength = 0, bool noPrefixName = false, int order = int.MaxValue)
-                : base(FieldType.DUMMY_FIELD, labelSize, editSize, columnSize, label, tooltip, visible, index, beginRow, separatorSize, enabled, groupLabel, groupIndex, noPrefixName, order, false, false)
+                : base(FieldType.Dummy, labelSize, editSize, columnSize, label, tooltip, visible, index, beginRow, separatorSize, enabled, groupLabel, groupIndex, noPrefixName, order, false, false)
             {
             }
 
@@ -173,7 +164,7 @@ namespace TeltaZo
             /// A separator carries no value of its own; it only takes part in layout.
             /// </summary>
             public SeparatorDefinitionAttribute(int labelSize = 1, int editSize = 1, int columnSize = 1, string label = default, string tooltip = default, bool visible = true, int index = 0, bool beginRow = false, int separatorSize = 0, bool enabled = true, string groupLabel = default, int groupIndex = 1, int maxLength = 0, bool noPrefixName = false, int order = int.MaxValue)
-                : base(FieldType.SEPARATOR_FIELD, labelSize, editSize, columnSize, label, tooltip, visible, index, beginRow, separatorSize, enabled, groupLabel, groupIndex, noPrefixName, order, false, false)
+                : base(FieldType.Separator, labelSize, editSize, columnSize, label, tooltip, visible, index, beginRow, separatorSize, enabled, groupLabel, groupIndex, noPrefixName, order, false, false)
             {
             }
 
@@ -194,7 +185,7 @@ namespace TeltaZo
             /// here.
             /// </summary>
             public CustomDefinitionAttribute(int labelSize = 1, int editSize = 1, int columnSize = 1, double min = double.NaN, double max = double.NaN, int decimals = int.MaxValue, string label = default, string tooltip = default, bool visible = true, int index = 0, bool beginRow = false, int separatorSize = 0, bool enabled = true, string groupLabel = default, object unitType = default, int groupIndex = 1, bool noPrefixName = false, int order = int.MaxValue)
-                : base(FieldType.CUSTOM_FIELD, labelSize, editSize, 1, label, tooltip, visible, index, beginRow, separatorSize, enabled, groupLabel, groupIndex, noPrefixName, order, false, false)
+                : base(FieldType.Custom, labelSize, editSize, 1, label, tooltip, visible, index, beginRow, separatorSize, enabled, groupLabel, groupIndex, noPrefixName, order, false, false)
             {
             }
 
@@ -219,7 +210,7 @@ namespace TeltaZo
             /// to the base as 1.
             /// </summary>
             public ListDefinitionAttribute(Type itemType = default, int labelSize = 1, int editSize = 1, int columnSize = 1, double min = double.NaN, double max = double.NaN, int decimals = int.MaxValue, string label = default, string tooltip = default, bool visible = true, int index = 0, bool beginRow = false, int separatorSize = 0, bool enabled = true, string groupLabel = default, object unitType = default, int groupIndex = 1, bool noPrefixName = false, int order = int.MaxValue)
-                : base(FieldType.LIST_FIELD, labelSize, editSize, 1, label, tooltip, visible, index, beginRow, separatorSize, enabled, groupLabel, groupIndex, noPrefixName, order, false, false)
+                : base(FieldType.List, labelSize, editSize, 1, label, tooltip, visible, index, beginRow, separatorSize, enabled, groupLabel, groupIndex, noPrefixName, order, false, false)
             {
                 this.itemType = itemType;
             }
@@ -242,7 +233,7 @@ namespace TeltaZo
 
             internal int nameHeader;
 
-            internal List<ActivityEventArgs> nt = new List<ActivityEventArgs>();
+            internal List<Activity> nt = new List<Activity>();
 
             internal ClassDefinitionAttribute ns;
 
@@ -273,6 +264,8 @@ namespace TeltaZo
 
         internal class ImageList : IComparable<ImageList>
         {
+            internal Control edit;
+
             internal int activeManager;
 
             internal XtraTabPage ny;
@@ -281,7 +274,7 @@ namespace TeltaZo
 
             internal string nameHeader;
 
-            internal List<ActivityEventArgs> nv = new List<ActivityEventArgs>();
+            internal List<Activity> nv = new List<Activity>();
 
             internal Stack<ClassDefinitionAttribute> nx = new Stack<ClassDefinitionAttribute>();
 
@@ -302,26 +295,26 @@ namespace TeltaZo
         }
 
         /// <summary>
-        /// Binds one generated editor (oe) to its member (ob) on the data object (oa). og is the
-        /// key used to look up the member's unit factor.
+        /// Binds one generated editor (baseControl) to its member (fi) on the data object (objs). og is
+        /// the key used to look up the member's unit factor.
         /// </summary>
-        internal class ActivityEventArgs
+        internal partial class Activity
         {
             private AutoFieldsControl activeManager;
 
             internal int currentCaption = 0;
 
-            internal string nz;
+            internal string fieldName;
 
-            internal object oa;
+            internal object objs;
 
-            internal MemberInfo ob;
+            internal MemberInfo fi;
 
             internal int oc;
 
-            internal Control od;
+            internal Control detailsControl;
 
-            internal BaseEdit oe;
+            internal BaseEdit baseControl;
 
             internal int nameHeader;
 
@@ -337,20 +330,20 @@ namespace TeltaZo
 
             internal DataDefinitionAttribute oh;
 
-            internal ActivityEventArgs(AutoFieldsControl activeManager)
+            internal Activity(AutoFieldsControl activeManager)
             {
                 this.activeManager = activeManager;
             }
 
             /// <summary>
-            /// Writes the editor's current value back into the bound property of oa. The field must
-            /// be bound to a property, because ob is cast to PropertyInfo and any other member kind
+            /// Writes the editor's current value back into the bound property of objs. The field must
+            /// be bound to a property, because fi is cast to PropertyInfo and any other member kind
             /// throws InvalidCastException. Members marked IgnoreSerialization are skipped
             /// entirely.
             /// </summary>
-            internal void UncheckDisk(Dictionary<object, double> factors)
+            internal void InitTree(Dictionary<object, double> factors)
             {
-                if (ob.HasAttribute<IgnoreSerializationAttribute>())
+                if (fi.HasAttribute<IgnoreSerializationAttribute>())
                 {
                     return;
                 }
@@ -368,54 +361,54 @@ namespace TeltaZo
 
                 // Validating first makes the editor commit text that is still being typed into
                 // EditValue. Without it, the value read below could be the previous one.
-                if (oe != null)
+                if (baseControl != null)
                 {
-                    oe.DoValidate();
+                    baseControl.DoValidate();
                 }
 
-                var memberType = ((PropertyInfo)ob).PropertyType;
+                var memberType = ((PropertyInfo)fi).PropertyType;
 
                 // Convert.ToInt32 turns a null EditValue into 0 and rounds fractional values to
                 // the nearest even number. No unit factor is applied to integers.
                 if (memberType == typeof(int))
                 {
-                    ((PropertyInfo)ob).SetValue(oa, Convert.ToInt32(oe.EditValue));
+                    ((PropertyInfo)fi).SetValue(objs, Convert.ToInt32(baseControl.EditValue));
                 }
                 else if (memberType == typeof(double))
                 {
-                    var doubleValue = Convert.ToDouble(oe.EditValue);
+                    var doubleValue = Convert.ToDouble(baseControl.EditValue);
 
                     if (scale.HasValue)
                     {
                         doubleValue /= scale.Value;
                     }
 
-                    ((PropertyInfo)ob).SetValue(oa, doubleValue);
+                    ((PropertyInfo)fi).SetValue(objs, doubleValue);
                 }
                 else if (memberType == typeof(decimal))
                 {
-                    decimal decimalValue = Convert.ToDecimal(oe.EditValue);
+                    decimal decimalValue = Convert.ToDecimal(baseControl.EditValue);
 
                     if (scale.HasValue)
                     {
                         decimalValue /= (decimal)scale.Value;
                     }
 
-                    ((PropertyInfo)ob).SetValue(oa, decimalValue);
+                    ((PropertyInfo)fi).SetValue(objs, decimalValue);
                 }
                 else if (memberType == typeof(TrackBar))
                 {
                     // The TrackBar instance itself is not replaced; only its Value is set. The
                     // cast truncates toward zero, so 7.9 becomes 7. A value outside the bar's
                     // Minimum to Maximum range makes TrackBar throw ArgumentOutOfRangeException.
-                    double trackValue = Convert.ToDouble(oe.EditValue);
+                    double trackValue = Convert.ToDouble(baseControl.EditValue);
 
                     if (scale.HasValue)
                     {
                         trackValue /= scale.Value;
                     }
 
-                    ((TrackBar)((PropertyInfo)ob).GetValue(oa)).Value = (int)trackValue;
+                    ((TrackBar)((PropertyInfo)fi).GetValue(objs)).Value = (int)trackValue;
                 }
                 else if (memberType.IsEnum)
                 {
@@ -425,14 +418,14 @@ namespace TeltaZo
                     // unchanged.
                     object enumValue = default;
 
-                    string text = oe.EditValue as string;
+                    string text = baseControl.EditValue as string;
                     if (text != default)
                     {
                         enumValue = Enum.Parse(memberType, text, true);
                     }
                     else
                     {
-                        System.Enum selected = oe.EditValue as System.Enum;
+                        System.Enum selected = baseControl.EditValue as System.Enum;
 
                         if (selected != null)
                         {
@@ -442,7 +435,7 @@ namespace TeltaZo
 
                     if (enumValue != default(object))
                     {
-                        ((PropertyInfo)ob).SetValue(oa, enumValue);
+                        ((PropertyInfo)fi).SetValue(objs, enumValue);
                     }
                 }
                 else if (memberType == typeof(string))
@@ -450,30 +443,30 @@ namespace TeltaZo
                     // The property never receives null, because a null or empty editor value is
                     // stored as string.Empty.
                     var text = string.Empty;
-                    EditDefault editDefault = oe as EditDefault;
+                    EditDefault editDefault = baseControl as EditDefault;
                     if (editDefault != null)
                     {
                         text = editDefault.EditValue == null || string.IsNullOrEmpty(editDefault.EditValue.ToString()) ? string.Empty : editDefault.EditValue.ToString();
                     }
                     else
                     {
-                        text = oe.EditValue == null || string.IsNullOrEmpty(oe.EditValue.ToString()) ? string.Empty : oe.EditValue.ToString();
+                        text = baseControl.EditValue == null || string.IsNullOrEmpty(baseControl.EditValue.ToString()) ? string.Empty : baseControl.EditValue.ToString();
                     }
 
-                    ((PropertyInfo)ob).SetValue(oa, text);
+                    ((PropertyInfo)fi).SetValue(objs, text);
                 }
                 else if (memberType == typeof(bool))
                 {
                     // A bool property requires a CheckEdit editor, and a Color property requires a
                     // ColorEdit editor; any other editor throws InvalidCastException. Property
                     // types not handled by any branch are left untouched.
-                    CheckEdit checkEdit = (CheckEdit)oe;
-                    ((PropertyInfo)ob).SetValue(oa, checkEdit.Checked);
+                    CheckEdit checkEdit = (CheckEdit)baseControl;
+                    ((PropertyInfo)fi).SetValue(objs, checkEdit.Checked);
                 }
                 else if (memberType == typeof(Color))
                 {
-                    ColorEdit colorEdit = (ColorEdit)oe;
-                    ((PropertyInfo)ob).SetValue(oa, colorEdit.Color);
+                    ColorEdit colorEdit = (ColorEdit)baseControl;
+                    ((PropertyInfo)fi).SetValue(objs, colorEdit.color);
                 }
             }
         }

@@ -11,11 +11,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraLayout;
 using DevExpress.XtraVerticalGrid;
-using DevExpress.XtraVerticalGrid.Rows;
-using DevExpress.XtraVerticalGrid.Editors;
-using DevExpress.XtraVerticalGrid.ViewInfo;
 using DevExpress.Utils;
-using DevExpress.Utils.Menu;
 using BaseLibNet2020;
 
 
@@ -46,6 +42,10 @@ namespace TeltaZo
 			Label,
 			[TextAttribute("Custom")]
 			Custom,
+			Check,
+			Color,
+			CustomControl,
+			List,
 		}
 		public enum ShowUnitTarget
 		{
@@ -59,16 +59,16 @@ namespace TeltaZo
 			Combo,
 		}
 
-		internal partial class ActivityEventArgs
+		internal partial class Activity
 		{
 			/// <summary>
-			/// Copies the member value of ob, read through oa, into the editor oe, applying any
+			/// Copies the member value of fi, read through objs, into the editor baseControl, applying any
 			/// scale and level set for the field.
 			/// </summary>
-			internal void UncheckDisk(Dictionary<object, double> factors, bool onlyIfChanged = false)
+			internal void InitTree(Dictionary<object, double> factors, bool onlyIfChanged = false)
 			{
-				// Returns without touching the editor when the check on ob succeeds.
-				if (DriveSerializer.UncheckDisk(this.ob, ServerFactory.activeManager))
+				// Returns without touching the editor when the check on fi succeeds.
+				if (DriveSerializer.UncheckDisk(this.fi, ServerFactory.activeManager))
 				{
 					return;
 				}
@@ -92,21 +92,21 @@ namespace TeltaZo
 				// o keeps the DeviceType.activeManager value when no branch below matches the
 				// member type, and that value is what reaches the caption or editor.
 				object o = DeviceType.activeManager;
-				Type t = DomainContext.UncheckDisk(this.ob);
+				Type t = DomainContext.UncheckDisk(this.fi);
 				// Branches are tried in order and only the first matching type runs, so a later
 				// branch testing the same type as an earlier one is never reached.
-				if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ActivityLayout.UncheckDisk()))) o = AddinEditor.UncheckDisk(ComponentManager.UncheckDisk(this.ob, this.oa));
-				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(RegistryList.UncheckDisk()))) { double b = MenuItemSet.UncheckDisk(ComponentManager.UncheckDisk(this.ob, this.oa)); if (OptionsSite.UncheckDisk(ref scale)) { b *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = b; } else o = AssemblyDictionary.UncheckDisk(b, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13016) != 0); }
-				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ComponentContext.UncheckDisk()))) { double k = (double)PluginType.UncheckDisk(ViewHelper.UncheckDisk(ComponentManager.UncheckDisk(this.ob, this.oa))); if (OptionsSite.UncheckDisk(ref scale)) { k *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = k; } else o = AssemblyDictionary.UncheckDisk(k, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13020) != 0); }
-				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ComponentContext.UncheckDisk()))) { double n = (double)PluginType.UncheckDisk(ViewHelper.UncheckDisk(ComponentManager.UncheckDisk(this.ob, this.oa))); if (OptionsSite.UncheckDisk(ref scale)) { n *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = n; } else o = AssemblyDictionary.UncheckDisk(n, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13024) != 0); }
-				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(SelectionStream.UncheckDisk()))) { double r = ActionAttribute.UncheckDisk(OptionsManager.UncheckDisk(ComponentManager.UncheckDisk(this.ob, this.oa))); if (OptionsSite.UncheckDisk(ref scale)) { r *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = r; } else o = AssemblyDictionary.UncheckDisk(r, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13028) != 0); }
-				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(QueueAttribute.UncheckDisk()))) { o = MemoryInfo.UncheckDisk(ComponentManager.UncheckDisk(this.ob, this.oa)); if (o == null) { if (BookmarkManager.UncheckDisk(this.oe) != null) { CommandDictionary.UncheckDisk(this.oe, DeviceType.activeManager); EditorLayout.UncheckDisk(this.oe); } } }
-				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ClientToken.UncheckDisk()))) { bool b = StreamScope.UncheckDisk(ComponentManager.UncheckDisk(this.ob, this.oa)); CommandDictionary.UncheckDisk(this.oe, b); }
-				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(RegistryLayout.UncheckDisk()))) { Color c = MemoryOptions.UncheckDisk(ComponentManager.UncheckDisk(this.ob, this.oa)); CommandDictionary.UncheckDisk(this.oe, c); }
-				else if (DirectorySerializer.UncheckDisk(t)) { if (ContextEditor.UncheckDisk(this.oe) != null) { string s = BuilderAttribute.UncheckDisk(DialogHelper.UncheckDisk(ComponentManager.UncheckDisk(this.ob, this.oa))); o = s; if (o == null) { if (BookmarkManager.UncheckDisk(this.oe) != null) { CommandDictionary.UncheckDisk(this.oe, DeviceType.activeManager); EditorLayout.UncheckDisk(this.oe); } } CommandDictionary.UncheckDisk(this.oe, s); } }
+				if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ActivityLayout.UncheckDisk()))) o = AddinEditor.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs));
+				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(RegistryList.UncheckDisk()))) { double b = MenuItemSet.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs)); if (OptionsSite.UncheckDisk(ref scale)) { b *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = b; } else o = AssemblyDictionary.UncheckDisk(b, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13016) != 0); }
+				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ComponentContext.UncheckDisk()))) { double k = (double)PluginType.UncheckDisk(ViewHelper.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs))); if (OptionsSite.UncheckDisk(ref scale)) { k *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = k; } else o = AssemblyDictionary.UncheckDisk(k, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13020) != 0); }
+				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ComponentContext.UncheckDisk()))) { double n = (double)PluginType.UncheckDisk(ViewHelper.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs))); if (OptionsSite.UncheckDisk(ref scale)) { n *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = n; } else o = AssemblyDictionary.UncheckDisk(n, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13024) != 0); }
+				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(SelectionStream.UncheckDisk()))) { double r = ActionAttribute.UncheckDisk(OptionsManager.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs))); if (OptionsSite.UncheckDisk(ref scale)) { r *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = r; } else o = AssemblyDictionary.UncheckDisk(r, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13028) != 0); }
+				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(QueueAttribute.UncheckDisk()))) { o = MemoryInfo.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs)); if (o == null) { if (BookmarkManager.UncheckDisk(this.baseControl) != null) { CommandDictionary.UncheckDisk(this.baseControl, DeviceType.activeManager); EditorLayout.UncheckDisk(this.baseControl); } } }
+				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ClientToken.UncheckDisk()))) { bool b = StreamScope.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs)); CommandDictionary.UncheckDisk(this.baseControl, b); }
+				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(RegistryLayout.UncheckDisk()))) { Color c = MemoryOptions.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs)); CommandDictionary.UncheckDisk(this.baseControl, c); }
+				else if (DirectorySerializer.UncheckDisk(t)) { if (ContextEditor.UncheckDisk(this.baseControl) != null) { string s = BuilderAttribute.UncheckDisk(DialogHelper.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs))); o = s; if (o == null) { if (BookmarkManager.UncheckDisk(this.baseControl) != null) { CommandDictionary.UncheckDisk(this.baseControl, DeviceType.activeManager); EditorLayout.UncheckDisk(this.baseControl); } } CommandDictionary.UncheckDisk(this.baseControl, s); } }
 				// When a bar caption is resolved for this item, the value is shown there and the
 				// method returns before the flag swap and the editor update below.
-				BarCaption ctl = ServerResolver.UncheckDisk(this.od);
+				BarCaption ctl = ServerResolver.UncheckDisk(this.detailsControl);
 				if (ctl != null)
 				{
 					// A null value reaches the caption as DialogLayout.activeManager rather than
@@ -126,15 +126,15 @@ namespace TeltaZo
 						// With onlyIfChanged set, the editor is written only when it has no value
 						// yet or the two converted forms differ, so unchanged fields are not
 						// refreshed again.
-						if (!onlyIfChanged || BookmarkManager.UncheckDisk(this.oe) == null || IconList.UncheckDisk(AssistantToken.UncheckDisk(o), AssistantToken.UncheckDisk(BookmarkManager.UncheckDisk(this.oe))))
+						if (!onlyIfChanged || BookmarkManager.UncheckDisk(this.baseControl) == null || IconList.UncheckDisk(AssistantToken.UncheckDisk(o), AssistantToken.UncheckDisk(BookmarkManager.UncheckDisk(this.baseControl))))
 						{
-							CommandDictionary.UncheckDisk(this.oe, o);
-							EditorLayout.UncheckDisk(this.oe);
+							CommandDictionary.UncheckDisk(this.baseControl, o);
+							EditorLayout.UncheckDisk(this.baseControl);
 						}
 					}
-					else if (MenuConverter.UncheckDisk(this.ob, ServerFactory.activeManager) && this.oa != null)
+					else if (MenuConverter.UncheckDisk(this.fi, ServerFactory.activeManager) && this.objs != null)
 					{
-						CommandDictionary.UncheckDisk(this.oe, ComponentManager.UncheckDisk(this.ob, this.oa));
+						CommandDictionary.UncheckDisk(this.baseControl, ComponentManager.UncheckDisk(this.fi, this.objs));
 					}
 				}
 				finally
@@ -145,11 +145,11 @@ namespace TeltaZo
 			}
 
 			/// <summary>
-			/// The display text is nz, which EmulatorStream also matches against its own string.
+			/// The display text is fieldName, which EmulatorStream also matches against its own string.
 			/// </summary>
 			public override string ToString()
 			{
-				return nz;
+				return fieldName;
 			}
 		}
 		public delegate void OnInitEvent(object sender, OnInitArgs e);
@@ -229,7 +229,7 @@ namespace TeltaZo
 			public static Func<string, bool> oi;
 			public static Func<MemberInfo, bool> oj;
 			public static ButtonPressedEventHandler ok;
-			public static Func<ActivityEventArgs, bool> ol;
+			public static Func<Activity, bool> ol;
 			public static readonly g activeManager = MenuItemList.UncheckDisk();
 			public bool UncheckDisk(string text) { if (text.Contains((char)ConfigStream.UncheckDisk(13052))) return ConfigStream.UncheckDisk(13060) != 0; return text.Contains((char)ConfigStream.UncheckDisk(13056)); }
 			public bool UncheckDisk(MemberInfo member) { return PackageStack.UncheckDisk(member); }
@@ -238,10 +238,10 @@ namespace TeltaZo
 			/// </summary>
 			public void UncheckDisk(object sender, ButtonPressedEventArgs e) { }
 			/// <summary>
-			/// An item that has both an editor and oa is decided by the check on ob; every other
+			/// An item that has both an editor and objs is decided by the check on fi; every other
 			/// item gets the fixed default.
 			/// </summary>
-			public bool UncheckDisk(ActivityEventArgs item) { if (item.oe != null) { if (item.oa != null) return MenuConverter.UncheckDisk(item.ob, ServerFactory.activeManager); } return ConfigStream.UncheckDisk(13064) != 0; }
+			public bool UncheckDisk(Activity item) { if (item.baseControl != null) { if (item.objs != null) return MenuConverter.UncheckDisk(item.fi, ServerFactory.activeManager); } return ConfigStream.UncheckDisk(13064) != 0; }
 		}
 
 		class IconInvoker
@@ -299,9 +299,9 @@ namespace TeltaZo
 		{
 			public string activeManager;
 
-			public bool UncheckDisk(ActivityEventArgs item)
+			public bool UncheckDisk(Activity item)
 			{
-				return NodeAttribute.UncheckDisk(item.nz, this.activeManager);
+				return NodeAttribute.UncheckDisk(item.fieldName, this.activeManager);
 			}
 		}
 

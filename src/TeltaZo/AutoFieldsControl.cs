@@ -47,7 +47,7 @@ namespace TeltaZo
 
         private static BindingFlags binding;
 
-        private List<ActivityEventArgs> gm = new List<ActivityEventArgs>();
+        private List<Activity> gm = new List<Activity>();
 
         private object gn;
 
@@ -205,9 +205,9 @@ namespace TeltaZo
         protected override void OnPaint(PaintEventArgs e)
         {
             // The base painting runs first, so the border lines are drawn on top of it. The lines
-            // are skipped when the control fails the check.
-            ServerTree.UncheckDisk(this, e);
-            if (!DeploymentSerializer.UncheckDisk(this))
+            // are drawn only in design mode.
+            base.OnPaint(e);
+            if (!DesignMode)
             {
                 return;
             }
@@ -483,7 +483,7 @@ namespace TeltaZo
         {
             if (gm != null)
             {
-                List<ActivityEventArgs>.Enumerator enumerator = SelectionInvoker.UncheckDisk(gm);
+                List<Activity>.Enumerator enumerator = SelectionInvoker.UncheckDisk(gm);
 
                 try
                 {
@@ -491,7 +491,7 @@ namespace TeltaZo
                     {
                         // Each stored field refreshes with the current scale map go. Fields are
                         // not rebuilt, so the layout stays as it is.
-                        ViewStream.UncheckDisk(ref enumerator).UncheckDisk(go, ConfigStream.UncheckDisk(3592) != 0);
+                        ViewStream.UncheckDisk(ref enumerator).InitTree(go, ConfigStream.UncheckDisk(3592) != 0);
                     }
                 }
                 finally
@@ -647,13 +647,13 @@ namespace TeltaZo
 
         protected override void OnResize(EventArgs e)
         {
-            BitmapContext.UncheckDisk(this, e);
+            base.OnResize(e);
             // The layout is rebuilt only when several conditions all hold. The control must pass
             // the check used at the top of OnPaint, negated here. gx must be false. hp must be
             // non-null or the check on BitmapDesigner must be false. hb must differ from the value
             // read back from the control. This keeps repeated resizes from rebuilding when nothing
             // changed.
-            if (!DeploymentSerializer.UncheckDisk(this) && !gx && (!BitmapDesigner.UncheckDisk(this) || hp != null) && hb != SelectionConverter.UncheckDisk(this))
+            if (!DesignMode && !gx && (!BitmapDesigner.UncheckDisk(this) || hp != null) && hb != SelectionConverter.UncheckDisk(this))
             {
                 Size size = DatabaseCollection.BuildQueue(this);
                 // A zero width means there is no room to lay fields out, so the rebuild is

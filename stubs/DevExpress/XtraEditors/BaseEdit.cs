@@ -1,6 +1,8 @@
-// Stand-in for the DevExpress WinForms suite: XtraEditors.BaseEdit, built on Windows Forms.
+// Stand-in for the DevExpress WinForms suite: XtraEditors.BaseEdit, Controls.ChangingEventArgs, built on
+// Windows Forms.
 using System;
 using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
@@ -40,12 +42,31 @@ namespace DevExpress.XtraEditors
 			set
 			{
 				if (Equals(editValue, value)) return;
+				ChangingEventArgs changing = new ChangingEventArgs(editValue, value);
+				EditValueChanging?.Invoke(this, changing);
+				if (changing.Cancel) return;
 				editValue = value;
 				OnEditValueChanged();
 			}
 		}
 
 		public event EventHandler EditValueChanged;
+
+		/// <summary>
+		/// Runs the editor's validation (Validating, then Validated unless cancelled); false when a
+		/// handler cancels.
+		/// </summary>
+		public bool DoValidate()
+		{
+			System.ComponentModel.CancelEventArgs e = new System.ComponentModel.CancelEventArgs();
+			OnValidating(e);
+			if (!e.Cancel) OnValidated(EventArgs.Empty);
+			return !e.Cancel;
+		}
+		/// <summary>
+		/// Raised before a new value is taken; a handler that sets Cancel keeps the old value.
+		/// </summary>
+		public event ChangingEventHandler EditValueChanging;
 		public event EventHandler Modified;
 
 		/// <summary>
@@ -111,5 +132,22 @@ namespace DevExpress.XtraEditors
 		protected internal virtual void OnPropertiesChanged()
 		{
 		}
+	}
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+	public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
+
+	public partial class ChangingEventArgs : System.ComponentModel.CancelEventArgs
+	{
+		public ChangingEventArgs(object oldValue, object newValue)
+		{
+			OldValue = oldValue;
+			NewValue = newValue;
+		}
+
+		public object OldValue { get; }
+		public object NewValue { get; set; }
 	}
 }

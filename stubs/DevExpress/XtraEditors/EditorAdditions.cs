@@ -15,6 +15,8 @@ namespace DevExpress.XtraEditors
 	{
 		public BorderStyles BorderStyle { get; set; }
 
+		public DevExpress.Utils.DefaultBoolean AllowHtmlTextInToolTip { get; set; }
+
 		/// <summary>
 		/// The least height that shows a line of text in the editor's font.
 		/// </summary>
@@ -86,6 +88,8 @@ namespace DevExpress.XtraEditors.Controls
 {
 	public enum CheckBoxStyle { Default, CheckBox, Radio }
 
+	public enum CheckStyles { Standard, Radio }
+
 	public partial class CheckBoxOptions
 	{
 		public CheckBoxStyle Style { get; set; }
@@ -126,5 +130,10 @@ namespace DevExpress.XtraEditors.Repository
 	public partial class RepositoryItemCheckEdit
 	{
 		public CheckBoxOptions CheckBoxOptions { get; } = new CheckBoxOptions();
+		public DevExpress.Utils.DefaultBoolean AllowHtmlDraw { get; set; }
+		public DevExpress.Utils.HorzAlignment GlyphAlignment { get; set; }
+
+		public CheckStyles CheckStyle { get; set; }
+		public int RadioGroupIndex { get; set; } = -1;
 	}
 }

@@ -1,5 +1,5 @@
-// Stand-in for the DevExpress WinForms suite: XtraEditors.LabelControl and LabelAutoSizeMode,
-// built on Windows Forms.
+// Stand-in for the DevExpress WinForms suite: XtraEditors.LabelControl, LabelAutoSizeMode,
+// LabelLineOrientation and LineLocation, built on Windows Forms.
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -7,6 +7,10 @@ using DevExpress.Utils;
 namespace DevExpress.XtraEditors
 {
 	public enum LabelAutoSizeMode { Default, Horizontal, Vertical, None }
+
+	public enum LabelLineOrientation { Default, Horizontal, Vertical }
+
+	public enum LineLocation { Default, Top, Bottom, Left, Right, Center }
 
 	/// <summary>
 	/// Transparent label whose font and text alignment follow its Appearance; it sizes itself to
@@ -34,6 +38,43 @@ namespace DevExpress.XtraEditors
 				autoSizeMode = value;
 				AutoSize = value != LabelAutoSizeMode.None;
 			}
+		}
+
+		public bool AllowHtmlString { get; set; }
+		public DefaultBoolean AllowHtmlTextInToolTip { get; set; }
+
+		public string ToolTip
+		{
+			get { return toolTip.GetToolTip(this); }
+			set { toolTip.SetToolTip(this, value); }
+		}
+
+		static readonly ToolTip toolTip = new ToolTip();
+
+		public LabelLineOrientation LineOrientation { get; set; }
+		public LineLocation LineLocation { get; set; }
+
+		/// <summary>
+		/// A visible line is drawn across the label (Horizontal) or down it (Vertical), at the side
+		/// LineLocation names or through the middle.
+		/// </summary>
+		public bool LineVisible
+		{
+			get { return lineVisible; }
+			set { lineVisible = value; Invalidate(); }
+		}
+
+		bool lineVisible;
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			if (!lineVisible) return;
+			bool vertical = LineOrientation == LabelLineOrientation.Vertical;
+			int x = LineLocation == LineLocation.Left ? 0 : LineLocation == LineLocation.Right ? Width - 1 : Width / 2;
+			int y = LineLocation == LineLocation.Top ? 0 : LineLocation == LineLocation.Bottom ? Height - 1 : Height / 2;
+			if (vertical) e.Graphics.DrawLine(SystemPens.ControlDark, x, 0, x, Height);
+			else e.Graphics.DrawLine(SystemPens.ControlDark, 0, y, Width, y);
 		}
 
 		void ApplyAppearance()

@@ -1,6 +1,7 @@
 // Stand-in for the DevExpress WinForms suite: XtraEditors.ComboBoxEdit, ImageComboBoxEdit, FontEdit
 // and LookUpEdit, with Controls.ImageComboBoxItem, ImageComboBoxItemCollection, LookUpColumnInfo
-// and LookUpColumnInfoCollection, built on the Windows Forms ComboBox of PopupBaseEdit.
+// and LookUpColumnInfoCollection, ComboBoxItemCollection, ShowDropDown and TextEditStyles, built on
+// the Windows Forms ComboBox of PopupBaseEdit.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -22,6 +23,12 @@ namespace DevExpress.XtraEditors
 		}
 
 		public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)base.Properties;
+
+		protected internal override void OnPropertiesChanged()
+		{
+			base.OnPropertiesChanged();
+			if (!(this is ImageComboBoxEdit) && !(this is FontEdit)) SetListItems(Properties.Items.ToArray());
+		}
 	}
 
 	/// <summary>
@@ -174,12 +181,53 @@ namespace DevExpress.XtraEditors.Controls
 	public partial class LookUpColumnInfoCollection : Collection<LookUpColumnInfo>
 	{
 	}
+
+	/// <summary>
+	/// The items of a combo box, kept in the list its settings give (an image combo's own items);
+	/// a change tells the owning settings.
+	/// </summary>
+	public partial class ComboBoxItemCollection
+	{
+		readonly IList list;
+		readonly Action changed;
+
+		public ComboBoxItemCollection(IList list, Action changed)
+		{
+			this.list = list;
+			this.changed = changed;
+		}
+
+		public int Count => list.Count;
+		public object this[int index] => list[index];
+
+		public void Add(object item) { list.Add(item); changed(); }
+		public void Insert(int index, object item) { list.Insert(index, item); changed(); }
+		public void Clear() { list.Clear(); changed(); }
+		public object[] ToArray() => list.Cast<object>().ToArray();
+	}
+
+	public enum ShowDropDown { Never, SingleClick, DoubleClick }
+
+	public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
 }
 
 namespace DevExpress.XtraEditors.Repository
 {
+	/// <summary>
+	/// The items of a combo, with how a null value shows and whether text can be typed.
+	/// </summary>
 	public partial class RepositoryItemComboBox : RepositoryItemButtonEdit
 	{
+		ComboBoxItemCollection items;
+
+		public ComboBoxItemCollection Items => items ?? (items = new ComboBoxItemCollection(ItemList, OnPropertiesChanged));
+
+		protected virtual IList ItemList => new List<object>();
+
+		public DevExpress.Utils.DefaultBoolean AllowNullInput { get; set; }
+		public string NullText { get; set; }
+		public ShowDropDown ShowDropDown { get; set; }
+		public TextEditStyles TextEditStyle { get; set; }
 	}
 
 	public partial class RepositoryItemImageComboBox : RepositoryItemComboBox
@@ -189,7 +237,9 @@ namespace DevExpress.XtraEditors.Repository
 			Items = new ImageComboBoxItemCollection(OnPropertiesChanged);
 		}
 
-		public ImageComboBoxItemCollection Items { get; }
+		public new ImageComboBoxItemCollection Items { get; }
+
+		protected override IList ItemList => Items;
 	}
 
 	public partial class RepositoryItemFontEdit : RepositoryItemComboBox

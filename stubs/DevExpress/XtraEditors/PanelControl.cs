@@ -1,5 +1,6 @@
 // Stand-in for the DevExpress WinForms suite: XtraEditors.PanelControl, XtraUserControl,
-// GroupCaptionCustomDrawEventArgs and XtraEditors.Controls.BorderStyles, built on Windows Forms.
+// GroupCaptionCustomDrawEventArgs, GroupControl and XtraEditors.Controls.BorderStyles, built on
+// Windows Forms.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -30,8 +31,13 @@ namespace DevExpress.XtraEditors
 
 		public PanelControl()
 		{
-			base.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			BorderStyle = DefaultBorderStyle;
 		}
+
+		/// <summary>
+		/// The border a new panel starts with.
+		/// </summary>
+		protected virtual DevExpress.XtraEditors.Controls.BorderStyles DefaultBorderStyle => DevExpress.XtraEditors.Controls.BorderStyles.Default;
 
 		public AppearanceObject Appearance => appearance;
 		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
@@ -98,6 +104,20 @@ namespace DevExpress.XtraEditors
 		protected virtual void RaiseCustomDrawCaption(GroupCaptionCustomDrawEventArgs e)
 		{
 			TextRenderer.DrawText(e.Graphics, e.Caption, appearance.Font, e.Bounds, ForeColor, TextFormatFlags.VerticalCenter);
+		}
+	}
+
+	/// <summary>
+	/// A panel with a caption; CalcBestSize fits its height to its caption and child controls.
+	/// </summary>
+	public partial class GroupControl : PanelControl
+	{
+		public void CalcBestSize()
+		{
+			int bottom = Appearance.Font.Height + 4;
+			foreach (Control child in Controls)
+				bottom = Math.Max(bottom, child.Bottom);
+			Height = bottom + Padding.Bottom;
 		}
 	}
 

@@ -45,5 +45,16 @@ namespace DevExpress.XtraTab {
 		}
 
 		IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+
+		public int Count => ((TabControl)owner).TabPages.Count;
+
+		public XtraTabPage this[int index] => (XtraTabPage)((TabControl)owner).TabPages[index];
+
+		/// <summary>Adds a new page with the text and returns it.</summary>
+		public XtraTabPage Add(string text) {
+			XtraTabPage page = new XtraTabPage { Text = text };
+			((TabControl)owner).TabPages.Add(page);
+			return page;
+		}
 	}
 }

@@ -1,6 +1,7 @@
 // Stand-in for the DevExpress WinForms suite: XtraEditors.Repository (RepositoryItem and the
 // editors' RepositoryItemTextEdit, RepositoryItemMemoEdit, RepositoryItemButtonEdit,
-// RepositoryItemSpinEdit, RepositoryItemDateEdit, RepositoryItemCheckEdit), built on Windows Forms.
+// RepositoryItemSpinEdit, RepositoryItemDateEdit, RepositoryItemCheckEdit) and Mask.MaskProperties, built
+// on Windows Forms.
 using System.ComponentModel;
 
 namespace DevExpress.XtraEditors.Repository
@@ -50,6 +51,8 @@ namespace DevExpress.XtraEditors.Repository
 			get { return maxLength; }
 			set { maxLength = value; OnPropertiesChanged(); }
 		}
+
+		public DevExpress.XtraEditors.Mask.MaskProperties Mask { get; } = new DevExpress.XtraEditors.Mask.MaskProperties();
 	}
 
 	public partial class RepositoryItemMemoEdit : RepositoryItemTextEdit
@@ -64,6 +67,16 @@ namespace DevExpress.XtraEditors.Repository
 	{
 		decimal minValue;
 		decimal maxValue;
+
+		/// <summary>
+		/// The step of the spin buttons.
+		/// </summary>
+		public decimal Increment { get; set; } = 1;
+
+		/// <summary>
+		/// Whether the value may have a fraction.
+		/// </summary>
+		public bool IsFloatValue { get; set; } = true;
 
 		/// <summary>
 		/// No range is set unless MinValue is below MaxValue.
@@ -87,5 +100,17 @@ namespace DevExpress.XtraEditors.Repository
 
 	public partial class RepositoryItemCheckEdit : RepositoryItem
 	{
+	}
+}
+
+namespace DevExpress.XtraEditors.Mask
+{
+	/// <summary>
+	/// The mask of a text editor: its text, and whether it also formats the shown value.
+	/// </summary>
+	public partial class MaskProperties
+	{
+		public string EditMask { get; set; }
+		public bool UseMaskAsDisplayFormat { get; set; }
 	}
 }

@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+
+namespace BaseLibNet2020
+{
+	internal sealed class AddinStack
+	{
+		/// <summary>
+		/// A new, hidden form.
+		/// </summary>
+		internal static Form UncheckDisk()
+		{
+			return new Form();
+		}
+	}
+}

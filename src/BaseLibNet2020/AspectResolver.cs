@@ -1,0 +1,23 @@
+using System.Windows.Forms;
+
+namespace BaseLibNet2020
+{
+	internal sealed class AspectResolver
+	{
+		/// <summary>
+		/// The child controls.
+		/// </summary>
+		internal static Control.ControlCollection BuildQueue(Control activeManager)
+		{
+			return activeManager.Controls;
+		}
+
+		/// <summary>
+		/// The form's child controls.
+		/// </summary>
+		internal static Control.ControlCollection UncheckDisk(Form activeManager)
+		{
+			return activeManager.Controls;
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using DevExpress.XtraEditors;
+
+namespace BaseLibNet2020
+{
+	internal sealed class CommandLayout
+	{
+		/// <summary>
+		/// Puts the group box behind its sibling fields.
+		/// </summary>
+		internal static void UncheckDisk(GroupControl activeManager)
+		{
+			activeManager.SendToBack();
+		}
+	}
+}

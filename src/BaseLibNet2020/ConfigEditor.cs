@@ -1,0 +1,12 @@
+using DevExpress.XtraTab;
+
+namespace BaseLibNet2020
+{
+	internal sealed class ConfigEditor
+	{
+		/// <summary>
+		/// Always null.
+		/// </summary>
+		internal static readonly XtraTabControl activeManager;
+	}
+}

@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+
+namespace BaseLibNet2020
+{
+	internal sealed class FileEditor
+	{
+		/// <summary>
+		/// Whether the form shows in the task bar.
+		/// </summary>
+		internal static void BuildQueue(Form activeManager, bool nameHeader)
+		{
+			activeManager.ShowInTaskbar = nameHeader;
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using AppleUtil;
+
+namespace BaseLibNet2020
+{
+	internal sealed class PackageStream
+	{
+		/// <summary>
+		/// The decimals left once the scale is applied.
+		/// </summary>
+		internal static int UncheckDisk(int activeManager, double nameHeader, bool messageToken)
+		{
+			return NumberUti.scaledDecimals(activeManager, nameHeader, messageToken);
+		}
+	}
+}

@@ -1,0 +1,16 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace BaseLibNet2020
+{
+	internal sealed class SymbolType
+	{
+		/// <summary>
+		/// Resizes the form.
+		/// </summary>
+		internal static void UncheckDisk(Form activeManager, Size nameHeader)
+		{
+			activeManager.Size = nameHeader;
+		}
+	}
+}
