@@ -53,7 +53,7 @@ namespace BaseLibNet2020
 			{ 3644, 1 },	// one column per step
 			{ 5856, 1 },	// true: the first rebuild copies the designer's child controls into gz
 			{ 5860, 3 },	// padding on every side of the panel
-			{ 5864, 0 },	// default class definition: size
+			{ 5864, 0 },	// fallback ClassDefinitionAttribute: size
 			{ 5868, 1 },	// visible
 			{ 5872, 0 },	// index
 			{ 5876, 0 },	// beginRow false

@@ -5,7 +5,7 @@ namespace BaseLibNet2020
 	internal sealed class GroupInvoker
 	{
 		/// <summary>
-		/// A new class definition from the constructor's arguments, in the same order.
+		/// A new ClassDefinitionAttribute from the constructor's arguments, in the same order.
 		/// </summary>
 		internal static AutoFieldsControl.ClassDefinitionAttribute UncheckDisk(string activeManager, string nameHeader, int messageToken, bool nodeHeader, int currentCaption, bool urlHeader, bool activeColor, bool urlPosition, bool dataContext, int templateIcon)
 		{
