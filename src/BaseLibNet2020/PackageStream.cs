@@ -9,7 +9,7 @@ namespace BaseLibNet2020
 		/// </summary>
 		internal static int UncheckDisk(int activeManager, double nameHeader, bool messageToken)
 		{
-			return NumberUti.scaledDecimals(activeManager, nameHeader, messageToken);
+			return NumberUti.countDecimals(activeManager, nameHeader, messageToken);
 		}
 	}
 }

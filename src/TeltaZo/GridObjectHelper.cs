@@ -287,7 +287,7 @@ namespace TeltaZo
             if (numberField != null) {
                 // A unit meant for the caption is put after the translated label, e.g. "Length
                 // mm"; a unit meant for the editor goes into the spin mask instead.
-                if (!UtilUti.emptyString(numberField.measureUnit) && numberField.unitTarget == MeasureUnitTarget.Caption) {
+                if (!UtilUti.emptyString(numberField.measureUnit) && numberField.unitTarget == AutoFieldsControl.ShowUnitTarget.Label) {
                     newColumn.Caption = newColumn.Caption + CaptionUnitSeparator + numberField.measureUnit;
                 }
             }
@@ -423,7 +423,7 @@ namespace TeltaZo
                             // A named scale unit is looked up in vScale; otherwise the attribute's
                             // own fixed scale factor is used. Min, max and decimals are all worked
                             // out against this factor.
-                            double vSc = aNumberAttrib.scaleUnit != null ? UnitsUti.scale(aNumberAttrib.scaleUnit, vScale) : aNumberAttrib.scale;
+                            double vSc = aNumberAttrib.unitType != null ? UnitsUti.scale(aNumberAttrib.unitType, vScale) : aNumberAttrib.scale;
                             // When no decimals count is given, 2 is used as the base before the
                             // scale is taken into account.
                             int aDecimals2 = NumberUti.countDecimals(UtilUti.emptyString(aNumberAttrib.decimals) ? 2 : aNumberAttrib.decimals, vSc, false);
@@ -447,8 +447,8 @@ namespace TeltaZo
                                 // caption.
                                 mask = mask + field_PathSeparator + new string('0', aDecimals2);
                             }
-                            if (!UtilUti.emptyString(aNumberAttrib.measureUnit) && aNumberAttrib.unitTarget == MeasureUnitTarget.Editor) {
-                                mask = mask + MaskUnitSeparator + aNumberAttrib.unitSuffix;
+                            if (!UtilUti.emptyString(aNumberAttrib.measureUnit) && aNumberAttrib.unitTarget == AutoFieldsControl.ShowUnitTarget.Field) {
+                                mask = mask + MaskUnitSeparator + aNumberAttrib.measureUnit;
                             }
                             ring.Mask.EditMask = mask;
                             // The mask also serves as the display format, so the unit suffix and
@@ -547,7 +547,7 @@ namespace TeltaZo
             AutoFieldsControl.SelectDefinitionAttribute selectAttribute = att ?? ReflectUti.Attribute<AutoFieldsControl.SelectDefinitionAttribute>(p);
             // A handler attached on this helper takes the place of the shared default populate
             // handler.
-            AutoFieldsControl.OnPopulateSelectEvent populateSelect = onPopulateSelect ?? AutoFieldsControl.OnPopulateSelectDefault;
+            AutoFieldsControl.OnPopulateSelectEvent populateSelect = onPopulateSelect ?? AutoFieldsControl.hm;
             if (populateSelect != null) {
                 AutoFieldsControl.OnPopulateSelectArgs u = new AutoFieldsControl.OnPopulateSelectArgs {
                     name = selectAttribute.selectName,

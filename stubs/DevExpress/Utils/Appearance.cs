@@ -1,5 +1,5 @@
-// Stand-in for the DevExpress WinForms suite: Utils.AppearanceObject, AppearanceOptions, TextOptions, HorzAlignment
-// and VertAlignment, built on Windows Forms.
+// Stand-in for the DevExpress WinForms suite: Utils.AppearanceObject, AppearanceOptions, TextOptions, HorzAlignment,
+// VertAlignment and WordWrap, built on Windows Forms.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -9,6 +9,8 @@ namespace DevExpress.Utils
 	public enum HorzAlignment { Default, Near, Center, Far }
 
 	public enum VertAlignment { Default, Top, Center, Bottom }
+
+	public enum WordWrap { Default, Wrap, NoWrap }
 
 	/// <summary>
 	/// Font and text options of a control; a change raises Changed so the control follows it.
@@ -51,6 +53,8 @@ namespace DevExpress.Utils
 	public partial class AppearanceOptions
 	{
 		public bool UseBackColor { get; set; }
+		public bool UseForeColor { get; set; }
+		public bool UseTextOptions { get; set; }
 	}
 
 	public partial class TextOptions
@@ -75,5 +79,7 @@ namespace DevExpress.Utils
 			get { return vAlignment; }
 			set { vAlignment = value; owner.OnChanged(); }
 		}
+
+		public WordWrap WordWrap { get; set; }
 	}
 }

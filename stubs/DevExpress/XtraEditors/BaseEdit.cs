@@ -94,6 +94,7 @@ namespace DevExpress.XtraEditors
 		protected virtual void RaiseEditValueChanged()
 		{
 			EditValueChanged?.Invoke(this, EventArgs.Empty);
+			properties.RaiseEditValueChanged(this);
 		}
 
 		protected virtual void RaiseModified()

@@ -90,6 +90,8 @@ namespace DevExpress.XtraEditors.Controls
 
 	public enum CheckStyles { Standard, Radio }
 
+	public enum EditValueChangedFiringMode { Default, Buffered }
+
 	public partial class CheckBoxOptions
 	{
 		public CheckBoxStyle Style { get; set; }

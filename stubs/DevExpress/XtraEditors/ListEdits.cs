@@ -225,7 +225,6 @@ namespace DevExpress.XtraEditors.Repository
 		protected virtual IList ItemList => new List<object>();
 
 		public DevExpress.Utils.DefaultBoolean AllowNullInput { get; set; }
-		public string NullText { get; set; }
 		public ShowDropDown ShowDropDown { get; set; }
 		public TextEditStyles TextEditStyle { get; set; }
 	}

@@ -2,7 +2,9 @@
 // editors' RepositoryItemTextEdit, RepositoryItemMemoEdit, RepositoryItemButtonEdit,
 // RepositoryItemSpinEdit, RepositoryItemDateEdit, RepositoryItemCheckEdit) and Mask.MaskProperties, built
 // on Windows Forms.
+using System;
 using System.ComponentModel;
+using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
 {
@@ -16,6 +18,21 @@ namespace DevExpress.XtraEditors.Repository
 		int initCount;
 
 		public BaseEdit OwnerEdit { get; internal set; }
+
+		public bool Enabled { get; set; } = true;
+		public object Tag { get; set; }
+		public string NullText { get; set; }
+		public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
+
+		/// <summary>
+		/// Raised when the value of an editor with these settings changes; the sender is the editor.
+		/// </summary>
+		public event EventHandler EditValueChanged;
+
+		internal void RaiseEditValueChanged(BaseEdit editor)
+		{
+			EditValueChanged?.Invoke(editor, EventArgs.Empty);
+		}
 
 		public bool ReadOnly
 		{
