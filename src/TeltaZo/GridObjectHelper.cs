@@ -226,6 +226,7 @@ namespace TeltaZo
                 if (comboItem != null) {
                     // Choice lists are rebuilt from the column tag each refresh, so populate
                     // handlers can supply new items.
+                    comboItem.Items.Clear();
                     SelectionList(item.Tag as AutoFieldsControl.SelectDefinitionAttribute, comboItem);
                 }
             }
@@ -557,12 +558,12 @@ namespace TeltaZo
             }
             // Enum members become the items only when no handler added any.
             if (asSelectition.Items.Count == 0) {
-                if (p.DeclaringType.IsEnum) {
+                if (p.GetMemberType().IsEnum) {
                     asSelectition.Items.Clear();
-                    string[] names = Enum.GetNames(p.DeclaringType);
+                    string[] names = Enum.GetNames(p.GetMemberType());
                     for (int vI = 0; vI < names.Length; vI++) {
                         string n = names[vI];
-                        Enum enumMember = (Enum)Enum.Parse(p.DeclaringType, n);
+                        Enum enumMember = (Enum)Enum.Parse(p.GetMemberType(), n);
                         ImageComboBoxItem item = new ImageComboBoxItem();
                         item.Description = enumMember.ToString();
                         item.Value = enumMember;
