@@ -13,7 +13,7 @@ namespace TeltaZo
 		/// <summary>
 		/// The rebuild: drops the old editors, keeps obj and vScale for a later rebuild (gn, go),
 		/// makes one editor per annotated field or property of obj (through the builder of its
-		/// definition kind) and lays the groups out one below the other, in group order.
+		/// definition's kind) and lays the groups out one below the other, in group order.
 		/// </summary>
 		private void UncheckDisk(object obj, Dictionary<object, double> vScale)
 		{
@@ -43,7 +43,21 @@ namespace TeltaZo
 					string name = definition.name ?? member.Name;
 					if (gv.Any(pattern => pattern.IsMatch(name)))
 						continue;
-					UncheckDisk(classes, groups, (dynamic)definition, name, false, 0, member, obj);
+					// Each kind of definition has its own builder; a kind with none (colour, list,
+					// custom) gets no editor.
+					switch (definition)
+					{
+						case StringDefinitionAttribute d: UncheckDisk(classes, groups, d, name, false, 0, member, obj); break;
+						case NumberDefinitionAttribute d: UncheckDisk(classes, groups, d, name, false, 0, member, obj); break;
+						case SelectDefinitionAttribute d: UncheckDisk(classes, groups, d, name, false, 0, member, obj); break;
+						case CheckDefinitionAttribute d: UncheckDisk(classes, groups, d, name, false, 0, member, obj); break;
+						case RadioDefinitionAttribute d: UncheckDisk(classes, groups, d, name, false, 0, member, obj); break;
+						case CustomControlDefinitionAttribute d: UncheckDisk(classes, groups, d, name, false, 0, member, obj); break;
+						case CaptionDefinitionAttribute d: UncheckDisk(classes, groups, d, name, false, 0, member, obj); break;
+						case LabelDefinitionAttribute d: UncheckDisk(classes, groups, d, name, false, 0, member, obj); break;
+						case DummyDefinitionAttribute d: UncheckDisk(classes, groups, d, name, false, 0, member, obj); break;
+						case SeparatorDefinitionAttribute d: UncheckDisk(classes, groups, d, name, false, 0, member, obj); break;
+					}
 				}
 
 				if (he == 0)
