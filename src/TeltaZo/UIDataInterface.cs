@@ -13,11 +13,11 @@ namespace TeltaZo {
 	/// when another field is entered, or once Delay ms pass after entry.
 	/// </summary>
 	public class UIDataInterface : PanelControl {
-		private const string TableNameSeparator = "";
-		private const string UnitStart = "";
-		private const string UnitEnd = "";
-		private const string UnitPlaceholder = "";
-		private const string DecimalMaskPrefix = "";
+		private const string TableNameSeparator = ".";
+		private const string UnitStart = "[";
+		private const string UnitEnd = "]";
+		private const string UnitPlaceholder = "{0}";
+		private const string DecimalMaskPrefix = "0.";
 
 		List<IRWDataField> data = new List<IRWDataField>();
 		IRWDataField currentControl;
@@ -85,15 +85,15 @@ namespace TeltaZo {
 			// Set Units for Controls Frame
 
 			foreach (UnitSpin comm in SpinEditControls) {
-				if (string.IsNullOrEmpty(comm.spin.GetUnitType()))
+				if (string.IsNullOrEmpty(comm.spin.Unit))
 					continue;
-				int decimals = UnitUtils.GetDecimals(comm.spin.Name, comm.spin.GetUnitType(), unitScalers, true);
+				int decimals = UnitUtils.GetDecimals(comm.spin.Name, comm.spin.Unit, unitScalers, true);
 				if (UnitUtils.IsNoDim(decimals))
 					continue;
 				comm.spin.Properties.DisplayFormat.FormatType = FormatType.Numeric;
 				comm.spin.Properties.Mask.EditMask = DecimalMaskPrefix + new string('0', decimals);
 				comm.spin.Properties.Mask.ShowPlaceHolders = false;
-				comm.spin.Properties.Increment = (decimal)(1.0 * UnitUtils.ParseValue(comm.spin.GetUnitType(), unitScalers));
+				comm.spin.Properties.Increment = (decimal)(1.0 * UnitUtils.ParseValue(comm.spin.Unit, unitScalers));
 				// Equal limits, such as 0 and 0, count as no range, and the editor's limits are
 				// left as they are.
 				if (comm.HasRange) {
@@ -102,8 +102,8 @@ namespace TeltaZo {
 					try {
 						// Limits are scaled from the values captured during the walk, so repeated
 						// calls do not compound: min 10 with scale 2.5 gives 25 every time.
-						comm.spin.Properties.MinValue = (decimal)(comm.minValue * UnitUtils.ParseValue(comm.spin.GetUnitType(), unitScalers));
-						comm.spin.Properties.MaxValue = (decimal)(comm.maxValue * UnitUtils.ParseValue(comm.spin.GetUnitType(), unitScalers));
+						comm.spin.Properties.MinValue = (decimal)(comm.minValue * UnitUtils.ParseValue(comm.spin.Unit, unitScalers));
+						comm.spin.Properties.MaxValue = (decimal)(comm.maxValue * UnitUtils.ParseValue(comm.spin.Unit, unitScalers));
 					} finally {
 						if (isLoaded)
 							SpinEditDesignerInst.EnableUpdates(comm.spin);
@@ -200,7 +200,7 @@ namespace TeltaZo {
 				if (onControlChanged != null) {
 					OnChangeArgs a = new OnChangeArgs();
 					a.control = currentControl;
-					a.fieldName = currentControl.GetFieldName();
+					a.fieldName = currentControl.FieldName;
 					a.tableName = currentControl.TableName;
 					onControlChanged(this, a);
 				}
