@@ -127,14 +127,13 @@ namespace TeltaZo {
 
 		/// <summary>
 		/// Takes the control out of its parent when that is named <paramref name="containerName"/>,
-		/// back where it showed in the container's own parent; the emptied container goes.
+		/// into the container's own parent, where it showed.
 		/// </summary>
 		protected void RemoveFromContainer(TControl control, string containerName) {
 			Control box = control.Parent;
 			if (box == null || box.Name != containerName || box.Parent == null) return;
 			control.Location = new System.Drawing.Point(box.Left + control.Left, box.Top + control.Top);
 			box.Parent.Controls.Add(control);
-			if (box.Controls.Count == 0) box.Dispose();
 		}
 
 		/// <summary>
