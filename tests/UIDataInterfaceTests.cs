@@ -6,13 +6,6 @@ using Xunit;
 
 namespace BaseLibNet2020.Tests
 {
-	/// <summary>Focus and timer tests run alone, so no other test's form takes the focus meanwhile.</summary>
-	[CollectionDefinition(nameof(UIDataInterfaceTests), DisableParallelization = true)]
-	public class UIDataInterfaceCollection
-	{
-	}
-
-	[Collection(nameof(UIDataInterfaceTests))]
 	public class UIDataInterfaceTests
 	{
 		static TeltaZo.TextEdit Edit(Control parent, string table, string field)
