@@ -1,7 +1,7 @@
 // Stand-in for the DevExpress WinForms suite: XtraEditors.Repository (RepositoryItem and the
 // editors' RepositoryItemTextEdit, RepositoryItemMemoEdit, RepositoryItemButtonEdit,
-// RepositoryItemSpinEdit, RepositoryItemDateEdit, RepositoryItemCheckEdit) and Mask.MaskProperties, built
-// on Windows Forms.
+// RepositoryItemSpinEdit, RepositoryItemDateEdit, RepositoryItemCheckEdit) and Mask.MaskProperties'
+// UseMaskAsDisplayFormat, built on Windows Forms.
 using System;
 using System.ComponentModel;
 using DevExpress.XtraEditors.Controls;
@@ -68,8 +68,6 @@ namespace DevExpress.XtraEditors.Repository
 			get { return maxLength; }
 			set { maxLength = value; OnPropertiesChanged(); }
 		}
-
-		public DevExpress.XtraEditors.Mask.MaskProperties Mask { get; } = new DevExpress.XtraEditors.Mask.MaskProperties();
 	}
 
 	public partial class RepositoryItemMemoEdit : RepositoryItemTextEdit
@@ -84,11 +82,6 @@ namespace DevExpress.XtraEditors.Repository
 	{
 		decimal minValue;
 		decimal maxValue;
-
-		/// <summary>
-		/// The step of the spin buttons.
-		/// </summary>
-		public decimal Increment { get; set; } = 1;
 
 		/// <summary>
 		/// Whether the value may have a fraction.
@@ -123,11 +116,10 @@ namespace DevExpress.XtraEditors.Repository
 namespace DevExpress.XtraEditors.Mask
 {
 	/// <summary>
-	/// The mask of a text editor: its text, and whether it also formats the shown value.
+	/// Whether the mask also formats the shown value.
 	/// </summary>
 	public partial class MaskProperties
 	{
-		public string EditMask { get; set; }
 		public bool UseMaskAsDisplayFormat { get; set; }
 	}
 }
