@@ -226,6 +226,7 @@ namespace TeltaZo
                 if (comboItem != null) {
                     // Choice lists are rebuilt from the column tag each refresh, so populate
                     // handlers can supply new items.
+                    comboItem.Items.Clear();
                     SelectionList(item.Tag as AutoFieldsControl.SelectDefinitionAttribute, comboItem);
                 }
             }
@@ -287,7 +288,7 @@ namespace TeltaZo
             if (numberField != null) {
                 // A unit meant for the caption is put after the translated label, e.g. "Length
                 // mm"; a unit meant for the editor goes into the spin mask instead.
-                if (!UtilUti.emptyString(numberField.measureUnit) && numberField.unitTarget == MeasureUnitTarget.Caption) {
+                if (!UtilUti.emptyString(numberField.measureUnit) && numberField.unitTarget == AutoFieldsControl.ShowUnitTarget.Label) {
                     newColumn.Caption = newColumn.Caption + CaptionUnitSeparator + numberField.measureUnit;
                 }
             }
@@ -423,7 +424,7 @@ namespace TeltaZo
                             // A named scale unit is looked up in vScale; otherwise the attribute's
                             // own fixed scale factor is used. Min, max and decimals are all worked
                             // out against this factor.
-                            double vSc = aNumberAttrib.scaleUnit != null ? UnitsUti.scale(aNumberAttrib.scaleUnit, vScale) : aNumberAttrib.scale;
+                            double vSc = aNumberAttrib.unitType != null ? UnitsUti.scale(aNumberAttrib.unitType, vScale) : aNumberAttrib.scale;
                             // When no decimals count is given, 2 is used as the base before the
                             // scale is taken into account.
                             int aDecimals2 = NumberUti.countDecimals(UtilUti.emptyString(aNumberAttrib.decimals) ? 2 : aNumberAttrib.decimals, vSc, false);
@@ -447,8 +448,8 @@ namespace TeltaZo
                                 // caption.
                                 mask = mask + field_PathSeparator + new string('0', aDecimals2);
                             }
-                            if (!UtilUti.emptyString(aNumberAttrib.measureUnit) && aNumberAttrib.unitTarget == MeasureUnitTarget.Editor) {
-                                mask = mask + MaskUnitSeparator + aNumberAttrib.unitSuffix;
+                            if (!UtilUti.emptyString(aNumberAttrib.measureUnit) && aNumberAttrib.unitTarget == AutoFieldsControl.ShowUnitTarget.Field) {
+                                mask = mask + MaskUnitSeparator + aNumberAttrib.measureUnit;
                             }
                             ring.Mask.EditMask = mask;
                             // The mask also serves as the display format, so the unit suffix and
@@ -547,7 +548,7 @@ namespace TeltaZo
             AutoFieldsControl.SelectDefinitionAttribute selectAttribute = att ?? ReflectUti.Attribute<AutoFieldsControl.SelectDefinitionAttribute>(p);
             // A handler attached on this helper takes the place of the shared default populate
             // handler.
-            AutoFieldsControl.OnPopulateSelectEvent populateSelect = onPopulateSelect ?? AutoFieldsControl.OnPopulateSelectDefault;
+            AutoFieldsControl.OnPopulateSelectEvent populateSelect = onPopulateSelect ?? AutoFieldsControl.hm;
             if (populateSelect != null) {
                 AutoFieldsControl.OnPopulateSelectArgs u = new AutoFieldsControl.OnPopulateSelectArgs {
                     name = selectAttribute.selectName,
@@ -557,12 +558,12 @@ namespace TeltaZo
             }
             // Enum members become the items only when no handler added any.
             if (asSelectition.Items.Count == 0) {
-                if (p.DeclaringType.IsEnum) {
+                if (p.GetMemberType().IsEnum) {
                     asSelectition.Items.Clear();
-                    string[] names = Enum.GetNames(p.DeclaringType);
+                    string[] names = Enum.GetNames(p.GetMemberType());
                     for (int vI = 0; vI < names.Length; vI++) {
                         string n = names[vI];
-                        Enum enumMember = (Enum)Enum.Parse(p.DeclaringType, n);
+                        Enum enumMember = (Enum)Enum.Parse(p.GetMemberType(), n);
                         ImageComboBoxItem item = new ImageComboBoxItem();
                         item.Description = enumMember.ToString();
                         item.Value = enumMember;

@@ -1,7 +1,10 @@
 // Stand-in for the DevExpress WinForms suite: XtraEditors.Repository (RepositoryItem and the
 // editors' RepositoryItemTextEdit, RepositoryItemMemoEdit, RepositoryItemButtonEdit,
-// RepositoryItemSpinEdit, RepositoryItemDateEdit, RepositoryItemCheckEdit), built on Windows Forms.
+// RepositoryItemSpinEdit, RepositoryItemDateEdit, RepositoryItemCheckEdit) and Mask.MaskProperties'
+// UseMaskAsDisplayFormat, built on Windows Forms.
+using System;
 using System.ComponentModel;
+using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
 {
@@ -15,6 +18,21 @@ namespace DevExpress.XtraEditors.Repository
 		int initCount;
 
 		public BaseEdit OwnerEdit { get; internal set; }
+
+		public bool Enabled { get; set; } = true;
+		public object Tag { get; set; }
+		public string NullText { get; set; }
+		public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
+
+		/// <summary>
+		/// Raised when the value of an editor with these settings changes; the sender is the editor.
+		/// </summary>
+		public event EventHandler EditValueChanged;
+
+		internal void RaiseEditValueChanged(BaseEdit editor)
+		{
+			EditValueChanged?.Invoke(editor, EventArgs.Empty);
+		}
 
 		public bool ReadOnly
 		{
@@ -66,6 +84,11 @@ namespace DevExpress.XtraEditors.Repository
 		decimal maxValue;
 
 		/// <summary>
+		/// Whether the value may have a fraction.
+		/// </summary>
+		public bool IsFloatValue { get; set; } = true;
+
+		/// <summary>
 		/// No range is set unless MinValue is below MaxValue.
 		/// </summary>
 		public decimal MinValue
@@ -87,5 +110,16 @@ namespace DevExpress.XtraEditors.Repository
 
 	public partial class RepositoryItemCheckEdit : RepositoryItem
 	{
+	}
+}
+
+namespace DevExpress.XtraEditors.Mask
+{
+	/// <summary>
+	/// Whether the mask also formats the shown value.
+	/// </summary>
+	public partial class MaskProperties
+	{
+		public bool UseMaskAsDisplayFormat { get; set; }
 	}
 }
