@@ -56,6 +56,7 @@ namespace TeltaZo
 		protected override void RaiseEditValueChanged() {
 			if (_suspendChange)
 				return;
+			base.RaiseEditValueChanged();
 			SirioFieldsUtil.SetModified(this);
 			// Copying the delegate first keeps a handler removed on another thread from leaving a
 			// null between the check and the call.

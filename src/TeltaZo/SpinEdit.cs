@@ -154,6 +154,7 @@ namespace TeltaZo {
     /// </summary>
     protected override void RaiseEditValueChanged() {
       if( !this._suspendChanged ) {
+        base.RaiseEditValueChanged();
         SirioFieldsUtil.SetModified(this);
 
         // Copied to a local so a handler removed on another thread cannot leave a null between
