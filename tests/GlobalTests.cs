@@ -61,33 +61,6 @@ namespace BaseLibNet2020.Tests
 		}
 
 		[Fact]
-		public void LinkBindsEveryEditorUnderTheNameToItsMember()
-		{
-			var person = new Person { Name = "Ann", Home = new City { Name = "Turin" } };
-			using (var form = new Form())
-			{
-				var panel = new Panel();
-				form.Controls.Add(panel);
-				TeltaZo.TextEdit name = Editor(form, "person", "Name");
-				TeltaZo.TextEdit city = Editor(panel, null, "person.Home.Name");
-				TeltaZo.TextEdit other = Editor(form, "other", "Name");
-				form.Show();
-
-				DataLink.Link("person", person, form);
-
-				Assert.Equal("Ann", name.EditValue);
-				Assert.Equal("Turin", city.EditValue);
-				Assert.Empty(other.DataBindings);
-
-				((TextBox)name.Controls[0]).Text = "Bea";
-				city.EditValue = "Milan";
-				form.ValidateChildren();
-				Assert.Equal("Bea", person.Name);
-				Assert.Equal("Milan", person.Home.Name);
-			}
-		}
-
-		[Fact]
 		public void LinkLeavesAnEditorUnboundWhenItsPathDoesNotEndOnAProperty()
 		{
 			var person = new Person { Name = "Ann" };

@@ -61,7 +61,7 @@ namespace TeltaZo
                                     // Clearing first leaves at most this one binding on the
                                     // control when Link runs again for the same control.
                                     c.DataBindings.Clear();
-                                    c.DataBindings.Add("EditValue", tmp, myfield);
+                                    c.DataBindings.Add("", tmp, myfield);
                                 }
                             }
                         }

@@ -13,11 +13,11 @@ namespace TeltaZo {
 	/// when another field is entered, or once Delay ms pass after entry.
 	/// </summary>
 	public class UIDataInterface : PanelControl {
-		private const string TableNameSeparator = ".";
-		private const string UnitStart = "[";
-		private const string UnitEnd = "]";
-		private const string UnitPlaceholder = "{0}";
-		private const string DecimalMaskPrefix = "0.";
+		private const string TableNameSeparator = "";
+		private const string UnitStart = "";
+		private const string UnitEnd = "";
+		private const string UnitPlaceholder = "";
+		private const string DecimalMaskPrefix = "";
 
 		List<IRWDataField> data = new List<IRWDataField>();
 		IRWDataField currentControl;
