@@ -37,8 +37,9 @@ namespace BaseLibNet2020.Tests
 			using (Form form = NewForm()) {
 				TeltaZo.TextEdit edit = Show(form, new TeltaZo.TextEdit { TableName = "Cars", FieldName = "Plate" });
 				IRWDataField field = edit;
-				int changes = 0;
+				int changes = 0, raised = 0;
 				edit.OnChange += (s, e) => changes++;
+				edit.EditValueChanged += (s, e) => raised++;
 
 				edit.SuspendChangedEvent();
 				field.DataValue = "AB123";
@@ -56,6 +57,7 @@ namespace BaseLibNet2020.Tests
 				Assert.Equal(DBNull.Value, field.DataValue);
 				Assert.Equal("", edit.Text);
 				Assert.Equal(2, changes);
+				Assert.Equal(2, raised);
 				Assert.Equal("Cars", field.TableName);
 				Assert.Equal("Plate", field.FieldName);
 			}
@@ -85,7 +87,8 @@ namespace BaseLibNet2020.Tests
 		}
 
 		// Each editor shows a value set in code, takes what the user enters, clears to its own empty
-		// value and holds back its change event while suspended.
+		// value and holds back its change events (its own and the base EditValueChanged) while suspended;
+		// IRWField.Enabled disables it and leaves it shown.
 		[Theory]
 		[MemberData(nameof(Editors))]
 		public void Editor_ShowsTakesClearsAndSuspends(string kind, object value, string shown, string typed, object typedValue, object cleared)
@@ -93,9 +96,10 @@ namespace BaseLibNet2020.Tests
 			using (Form form = NewForm()) {
 				DevExpress.XtraEditors.BaseEdit edit = Show(form, Create(kind));
 				IRWDataField field = (IRWDataField)edit;
-				int changes = 0;
+				int changes = 0, raised = 0;
 				if (edit is IFieldChangeEvent) ((IFieldChangeEvent)edit).OnChange += (s, e) => changes++;
 				else edit.EditValueChanged += (s, e) => changes++;
+				edit.EditValueChanged += (s, e) => raised++;
 
 				field.DataValue = value;
 				if (shown != null) Assert.Equal(shown, edit.Text);
@@ -111,6 +115,11 @@ namespace BaseLibNet2020.Tests
 				((ICanSuspendChangeEvent)edit).ResumeChangedEvent();
 				field.DataValue = typedValue;
 				Assert.Equal(3, changes);
+				Assert.Equal(3, raised);
+
+				field.Enabled = false;
+				Assert.False(edit.Enabled);
+				Assert.True(edit.Visible);
 			}
 		}
 

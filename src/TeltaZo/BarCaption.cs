@@ -237,9 +237,8 @@ namespace TeltaZo {
             get {
                 return this.Enabled;
             }
-            // Setting Enabled through IRWField changes Visible, while the getter reads Enabled.
             set {
-                this.Visible = value;
+                this.Enabled = value;
             }
         }
     }
@@ -355,7 +354,7 @@ namespace TeltaZo {
                 return this.Enabled;
             }
             set {
-                this.Visible = value;
+                this.Enabled = value;
             }
         }
         bool IRWField.ReadOnly {
