@@ -45,8 +45,8 @@ namespace BaseLibNet2020.Tests
 			Assert.Equal(Day(today.AddDays(2)), Fn(FunctionOperatorType.LocalDateTimeDayAfterTomorrow));
 			Assert.Equal(Day(new DateTime(today.Year, 12, 31)), Fn(FunctionOperatorType.LocalDateTimeNextYear));
 			Assert.Equal(Day(new DateTime(today.Year, today.Month, 1).AddMonths(1)), Fn(FunctionOperatorType.LocalDateTimeNextMonth));
-			DateTime monday = today.AddDays(1 - (int)today.DayOfWeek);
-			Assert.Equal(DayOfWeek.Monday, monday.DayOfWeek);
+			DateTime monday = today;
+			while (monday.DayOfWeek != DayOfWeek.Monday) monday = monday.AddDays(-1);
 			Assert.Equal(Day(monday), Fn(FunctionOperatorType.LocalDateTimeThisWeek));
 			Assert.Equal(Day(monday.AddDays(7)), Fn(FunctionOperatorType.LocalDateTimeNextWeek));
 			Assert.Equal("([Due]) ISNULL(", DevExpressUti.FilterToWhere(new FunctionOperator(FunctionOperatorType.IsNull, P("Due"))));

@@ -154,9 +154,9 @@ namespace TeltaZo
                     res = DateTimeToString(DateTime.Today.AddDays(2));
                     break;
                 case FunctionOperatorType.LocalDateTimeThisWeek:
-                    // DayOfWeek counts Sunday as 0, so on a Wednesday (3) this gives Today - 2,
-                    // the Monday; on a Sunday it gives the next day, a Monday.
-                    res = DateTimeToString(DateTime.Today.AddDays(1 - (int)DateTime.Today.DayOfWeek));
+                    // DayOfWeek counts Sunday as 0, so it is shifted to count from Monday: on a
+                    // Wednesday this gives Today - 2, on a Sunday Today - 6, the Monday before.
+                    res = DateTimeToString(DateTime.Today.AddDays(-(((int)DateTime.Today.DayOfWeek + 6) % 7)));
                     break;
                 case FunctionOperatorType.LocalDateTimeNextMonth:
                     // On 15 March this gives 1 March plus one month, which is 1 April.
@@ -165,7 +165,7 @@ namespace TeltaZo
                 case FunctionOperatorType.LocalDateTimeNextWeek:
                     // Seven days after the Monday worked out for LocalDateTimeThisWeek; on a
                     // Wednesday this gives Today + 5.
-                    res = DateTimeToString(DateTime.Today.AddDays(8 - (int)DateTime.Today.DayOfWeek));
+                    res = DateTimeToString(DateTime.Today.AddDays(7 - ((int)DateTime.Today.DayOfWeek + 6) % 7));
                     break;
                 case FunctionOperatorType.LocalDateTimeNextYear:
                     // Subtracting DayOfYear gives the last day of the previous year, so adding one
