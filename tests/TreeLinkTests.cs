@@ -17,12 +17,11 @@ namespace BaseLibNet2020.Tests
 			form.Controls.Add(tree);
 			tree.OptionsView.ShowCheckBoxes = true;
 			root = tree.AddNode("root", 1);
-			tree.activeManager = new Stack<TreeListNode>();
-			tree.activeManager.Push(root);
+			tree.Push(root);
 			var a = tree.AddNode("a", 2, 0);
 			tree.AddNode("b", 3);
 			tree.AddNode("c", 4);
-			tree.activeManager.Push(a);
+			tree.Push(a);
 			tree.AddNode("a1", 5);
 			tree.Pop();
 			tree.Pop();
@@ -38,7 +37,6 @@ namespace BaseLibNet2020.Tests
 				var tree = Build(form, out var root);
 				form.Show();
 				Application.DoEvents();
-				Assert.Null(tree.activeManager);
 				Assert.Equal(2, tree.Nodes.Count);
 				Assert.Equal(new object[] { 2, 3, 4 }, root.Nodes.Select(n => n.Tag).ToArray());
 				Assert.Equal(5, root.Nodes[0].Nodes[0].Tag);

@@ -267,6 +267,16 @@ namespace TeltaZo
         }
 
         /// <summary>
+        /// Makes node the current parent: later AddNode calls add under it until Pop.
+        /// </summary>
+        public void Push(TreeListNode node)
+        {
+            if (activeManager == null)
+                activeManager = new Stack<TreeListNode>();
+            activeManager.Push(node);
+        }
+
+        /// <summary>
         /// Removes the current parent. Once the stack is empty it is dropped, so later AddNode
         /// calls add root nodes again. Calling this needs at least one entry on the stack.
         /// </summary>
