@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Net;
 using System.Net.Sockets;
@@ -76,7 +77,7 @@ namespace BaseLibNet2020.Tests
 		}
 
 		[Fact]
-		public void GetMapGivesAPictureOfTheAskedSizeWithItsMarkers()
+		public void GetMapGivesAPictureOfTheAskedSizeFormatAndMarkers()
 		{
 			var info = new GeoUti.MapInfo { lat = 45.4642m, lon = 9.19m, width = 320, height = 200,
 				markers = new List<GeoUti.Marker> { new GeoUti.Marker { lat = 45.4642m, lon = 9.19m, label = 'A', color = Color.Blue } } };
@@ -86,6 +87,11 @@ namespace BaseLibNet2020.Tests
 				Assert.Equal(new Size(320, 200), map.Size);
 				Assert.Equal(Color.Blue.ToArgb(), map.GetPixel(160 - 7, 100).ToArgb());
 				Assert.NotEqual(Color.Blue.ToArgb(), map.GetPixel(10, 10).ToArgb());
+
+				// the same map asked as JPEG comes back with the format's losses
+				info.format = GeoUti.Format.Jpg;
+				using (var jpeg = (Bitmap)GeoUti.GetMap(info))
+					Assert.Contains(Enumerable.Range(0, 320 * 200), i => jpeg.GetPixel(i % 320, i / 320) != map.GetPixel(i % 320, i / 320));
 			}
 		}
 

@@ -14,15 +14,15 @@ namespace TeltaZo
 
 
         /// <summary>
-        /// Returns null when DaltaraGlobal.Current is unset. The concatenations below then append an
-        /// empty key value.
-        /// </summary>
-        /// <summary>
         /// Address of the maps web service that every request starts with; point it elsewhere to
         /// use another server with the same interface.
         /// </summary>
         public static string ServiceAddress = "https://maps.googleapis.com/maps/api/";
 
+        /// <summary>
+        /// Returns null when DaltaraGlobal.Current is unset. The concatenations below then append an
+        /// empty key value.
+        /// </summary>
         static string key { get { if (DaltaraGlobal.Current == null) return null; else return DaltaraGlobal.Current.GoogleApiKey; }}
 
         public class Location
@@ -221,6 +221,7 @@ namespace TeltaZo
 
             imgquery.Append("&zoom=" + mapInfo.zoom.Convert() + "");
             imgquery.Append("&maptype=" + mapInfo.mapType.Convert(true) + "");
+            imgquery.Append("&format=" + mapInfo.format.Convert(true) + "");
             imgquery.Append("&key=" + key + "");
 
             if (mapInfo.markers != null)
