@@ -272,10 +272,11 @@ namespace BaseLibNet2020.Tests
 				using (Bitmap bitmap = new Bitmap(300, 30)) {
 					bar.DrawToBitmap(bitmap, new Rectangle(0, 0, 300, 30));
 					Color back = SystemColors.ControlLight;
-					Func<int, int, bool> dark = (x0, x1) => Enumerable.Range(x0, x1 - x0).Any(x => Enumerable.Range(0, 30).Any(y => bitmap.GetPixel(x, y).GetBrightness() < 0.4f));
+					// inside the element's frame
+					Func<int, int, bool> dark = (x0, x1) => Enumerable.Range(x0, x1 - x0).Any(x => Enumerable.Range(2, 26).Any(y => bitmap.GetPixel(x, y).GetBrightness() < 0.4f));
 					Assert.Equal(back.ToArgb(), bitmap.GetPixel(150, 2).ToArgb());
-					Assert.True(dark(200, 300));
-					Assert.False(dark(0, 150));
+					Assert.True(dark(200, 298));
+					Assert.False(dark(2, 150));
 				}
 			}
 		}

@@ -92,7 +92,7 @@ namespace TeltaZo {
             SkinElement tabPageElementInfoNormal = TabSkins.GetSkin(DevExpress.LookAndFeel.UserLookAndFeel.Default)[DevExpress.Skins.TabSkins.SkinTabHeaderLine];
             Font fnt = (font == null) ? c.Font : font;
             string txt = text;
-            SirioControl.DrawSkinElement(
+            DevExpressUti.FillGroup(
                 tabPageElementInfoNormal,
                 fnt,
                 txt,

@@ -115,7 +115,7 @@ namespace TeltaZo {
             int clientW = c.ClientSize.Width;
             int clientH = c.ClientSize.Height;
             Rectangle rect = new Rectangle(x, y, clientW, clientH);
-            SirioControl.DrawSkinElement(caption, f, t, rect, alignment, padding, e);
+            DevExpressUti.FillGroup(caption, f, t, rect, alignment, padding, e);
         }
     }
 }

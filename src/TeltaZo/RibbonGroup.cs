@@ -95,14 +95,14 @@ namespace TeltaZo {
       SkinElement group = skin[RibbonSkins.SkinTabPanel];
       int ribX = 10;
       int ribY = control.Size.Height - captionHeight;
-      SirioControl.DrawSkinElement(group, null, null, new Rectangle(ribX, ribY, control.Size.Width, captionHeight), alignment, padding, e);
+      DevExpressUti.FillGroup(group, null, null, new Rectangle(ribX, ribY, control.Size.Width, captionHeight), alignment, padding, e);
 
       SkinElement skinText = skin[RibbonSkins.SkinTabPanelGroupCaption];
       int txtX = 10;
       // With a 60-pixel control the caption starts at 60 - (20 + 4) = 36 and is 20 - 8 = 12 pixels
       // tall.
       int txtY = control.Size.Height - (GroupCaptionHeight + 4);
-      SirioControl.DrawSkinElement(skinText, font, text, new Rectangle(txtX, txtY, control.Size.Width, GroupCaptionHeight - 8), alignment, padding, e);
+      DevExpressUti.FillGroup(skinText, font, text, new Rectangle(txtX, txtY, control.Size.Width, GroupCaptionHeight - 8), alignment, padding, e);
     }
   }
 }

@@ -45,9 +45,11 @@ namespace DevExpress.Skins
 	{
 		static readonly Dictionary<UserLookAndFeel, Skin> skins = new Dictionary<UserLookAndFeel, Skin>();
 
+		/// <summary>Holds the ribbon group's panel and caption elements that RibbonGroup asks it for.</summary>
 		public static Skin GetSkin(UserLookAndFeel lookAndFeel)
 		{
-			return Skin.Get(skins, lookAndFeel);
+			return Skin.Get(skins, lookAndFeel, (RibbonSkins.SkinTabPanel, SystemColors.Control, SystemColors.ControlDark),
+				(RibbonSkins.SkinTabPanelGroupCaption, SystemColors.Control, SystemColors.ControlText));
 		}
 	}
 
