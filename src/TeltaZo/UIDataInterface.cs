@@ -54,7 +54,7 @@ namespace TeltaZo {
 			base.OnCreateControl();
 			// Skipped in the designer and while no OnChange handler is attached; Bind runs the
 			// same walk later.
-			if (SystemUtils.InVisualStudioDesigner(this) || onControlChanged == null)
+			if (DraftHelper.IsInDesignMode(this) || onControlChanged == null)
 				return;
 
 			// isLoaded stays false during the walk, so ShowUnits sets spin limits without the
