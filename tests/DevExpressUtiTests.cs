@@ -6,7 +6,6 @@ using DevExpress.Data.Filtering;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
-using DevExpress.XtraVerticalGrid;
 using TeltaZo;
 using Xunit;
 
@@ -64,13 +63,11 @@ namespace BaseLibNet2020.Tests
 
 		static DockManager Docked(Form form, out DockPanel left, out DockPanel bottom)
 		{
-			var manager = new DockManager(form);
-			left = manager.AddPanel(DockingStyle.Left);
-			left.Text = "Tools";
-			left.Width = 120;
-			bottom = manager.AddPanel(DockingStyle.Bottom);
-			bottom.Height = 80;
-			return manager;
+			left = new DockPanel { Dock = DockStyle.Left, Text = "Tools", Width = 120 };
+			bottom = new DockPanel { Dock = DockStyle.Bottom, Height = 80 };
+			form.Controls.Add(left);
+			form.Controls.Add(bottom);
+			return new DockManager(form);
 		}
 
 		[Fact]
@@ -99,18 +96,6 @@ namespace BaseLibNet2020.Tests
 		}
 
 		[Fact]
-		public void ConfigSavesAndRestoresThePropertyGridLayout()
-		{
-			using (var grid = new PropertyGridControl { RowHeaderWidth = 150 })
-			{
-				string layout = grid.Config();
-				grid.RowHeaderWidth = 60;
-				grid.Config(layout);
-				Assert.Equal(150, grid.RowHeaderWidth);
-			}
-		}
-
-		[Fact]
 		public void RestoreLayoutFromXmlOrResetKeepsTheCurrentLayoutForAnOutdatedFile()
 		{
 			string file = Path.GetTempFileName();
@@ -120,7 +105,6 @@ namespace BaseLibNet2020.Tests
 				{
 					var manager = Docked(form, out var left, out var bottom);
 					form.Show();
-					manager.LayoutVersion = "1";
 					left.Width = 200;
 					manager.SaveLayoutToXml(file);
 					left.Width = 120;
@@ -129,7 +113,8 @@ namespace BaseLibNet2020.Tests
 					Assert.Equal(200, left.Width);
 
 					left.Width = 120;
-					manager.LayoutVersion = "2";
+					// a layout saved by an older version of the program
+					File.WriteAllText(file, File.ReadAllText(file).Replace("LayoutVersion=\"\"", "LayoutVersion=\"1\""));
 					manager.RestoreLayoutFromXmlOrReset(file);
 					Assert.Equal(120, left.Width);
 

@@ -1,5 +1,6 @@
 // Stand-in for the DevExpress WinForms suite: XtraBars.Docking (DockManager with its dock panels, and the
-// layout of the panels saved to and restored from XML with a layout version), built on Windows Forms.
+// layout of the form's dock panels saved to and restored from XML with a layout version, which is
+// empty here), built on Windows Forms.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,8 +11,6 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraBars.Docking
 {
-	public enum DockingStyle { Float, Top, Bottom, Left, Right, Fill }
-
 	public partial class DockPanel : Panel
 	{
 		public Guid ID { get; } = Guid.NewGuid();
@@ -24,31 +23,20 @@ namespace DevExpress.XtraBars.Docking
 
 	public partial class DockManager : System.ComponentModel.Component
 	{
-		readonly List<DockPanel> panels = new List<DockPanel>();
-
 		public DockManager(ContainerControl form) { Form = form; }
 
 		public ContainerControl Form { get; }
 		public DockManagerSerializationOptions SerializationOptions { get; } = new DockManagerSerializationOptions();
 
-		/// <summary>A layout saved under another version raises LayoutUpgrade when it is restored.</summary>
-		public string LayoutVersion { get; set; } = string.Empty;
-
 		public event LayoutAllowEventHandler BeforeLoadLayout;
 		public event LayoutUpgradeEventHandler LayoutUpgrade;
 
-		public DockPanel AddPanel(DockingStyle dock)
-		{
-			var panel = new DockPanel { Dock = dock == DockingStyle.Float ? DockStyle.None : (DockStyle)Enum.Parse(typeof(DockStyle), dock.ToString()) };
-			panels.Add(panel);
-			Form.Controls.Add(panel);
-			return panel;
-		}
+		IEnumerable<DockPanel> Panels => Form.Controls.OfType<DockPanel>();
 
 		public void SaveLayoutToStream(Stream stream)
 		{
-			var root = new XElement("DockManager", new XAttribute("LayoutVersion", LayoutVersion ?? string.Empty),
-				panels.Select(p => new XElement("Panel", new XAttribute("ID", p.ID), new XAttribute("Text", p.Text ?? string.Empty),
+			var root = new XElement("DockManager", new XAttribute("LayoutVersion", string.Empty),
+				Panels.Select(p => new XElement("Panel", new XAttribute("ID", p.ID), new XAttribute("Text", p.Text ?? string.Empty),
 					new XAttribute("Dock", p.Dock), new XAttribute("Width", p.Width), new XAttribute("Height", p.Height),
 					new XAttribute("Visible", p.Visible))));
 			var writer = new StreamWriter(stream);
@@ -64,7 +52,7 @@ namespace DevExpress.XtraBars.Docking
 		/// <summary>
 		/// BeforeLoadLayout may refuse the layout; otherwise each saved panel gets its dock, size and
 		/// visibility back (its text too when the options allow), then LayoutUpgrade fires when the
-		/// layout's version differs from LayoutVersion.
+		/// layout's version is not the empty one of this manager.
 		/// </summary>
 		public void RestoreLayoutFromStream(Stream stream)
 		{
@@ -75,7 +63,7 @@ namespace DevExpress.XtraBars.Docking
 			if (!allow.Allow) return;
 			foreach (var e in root.Elements("Panel"))
 			{
-				var panel = panels.FirstOrDefault(p => p.ID == (Guid)e.Attribute("ID"));
+				var panel = Panels.FirstOrDefault(p => p.ID == (Guid)e.Attribute("ID"));
 				if (panel == null) continue;
 				panel.Dock = (DockStyle)Enum.Parse(typeof(DockStyle), (string)e.Attribute("Dock"));
 				panel.Width = (int)e.Attribute("Width");
@@ -83,7 +71,7 @@ namespace DevExpress.XtraBars.Docking
 				panel.Visible = (bool)e.Attribute("Visible");
 				if (SerializationOptions.RestoreDockPanelsText) panel.Text = (string)e.Attribute("Text");
 			}
-			if (version != (LayoutVersion ?? string.Empty))
+			if (version != string.Empty)
 				LayoutUpgrade?.Invoke(this, new LayoutUpgradeEventArgs(version));
 		}
 

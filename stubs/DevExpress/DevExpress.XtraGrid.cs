@@ -205,22 +205,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 			GridControl?.Invalidate();
 		}
 
-		/// <summary>Asks the ShowingEditor handlers whether the focused cell may open its editor.</summary>
-		public bool ShowEditor()
-		{
-			CancelEventArgs e = new CancelEventArgs(!OptionsBehavior.Editable || (FocusedColumn != null && FocusedColumn.OptionsColumn.ReadOnly));
-			ShowingEditor?.Invoke(this, e);
-			return !e.Cancel;
-		}
-
-		/// <summary>The appearance of a cell as the RowCellStyle handlers leave it.</summary>
-		public AppearanceObject GetRowCellStyle(int rowHandle, GridColumn column)
-		{
-			RowCellStyleEventArgs e = new RowCellStyleEventArgs(rowHandle, column);
-			RowCellStyle?.Invoke(this, e);
-			return e.Appearance;
-		}
-
 		/// <summary>Nothing is edited in place in this stand-in, so there is no value to post.</summary>
 		public void PostEditor()
 		{
@@ -252,7 +236,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		{
 			var root = XElement.Load(new StreamReader(stream));
 			var saved = root.Elements("Column")
-				.Select(e => new { Column = Columns.ColumnByFieldName((string)e.Attribute("FieldName")), Width = (int)e.Attribute("Width"), Index = (int)e.Attribute("VisibleIndex") })
+				.Select(e => new { Column = Columns.FirstOrDefault(c => c.FieldName == (string)e.Attribute("FieldName")), Width = (int)e.Attribute("Width"), Index = (int)e.Attribute("VisibleIndex") })
 				.Where(x => x.Column != null).ToList();
 			foreach (var item in saved)
 			{
@@ -529,8 +513,6 @@ namespace DevExpress.XtraGrid.Columns
 			list.Clear();
 			view.visibleColumns.Clear();
 		}
-
-		public GridColumn ColumnByFieldName(string fieldName) => list.FirstOrDefault(c => c.FieldName == fieldName);
 
 		public IEnumerator<GridColumn> GetEnumerator() => list.GetEnumerator();
 
