@@ -21,6 +21,12 @@ namespace TeltaZo
 
             bool required { get; }
             bool readOnly { get; }
+
+            /// <summary>
+            /// The value the field takes while it works offline; null for a field that is not
+            /// offline.
+            /// </summary>
+            string Default { get; }
         }
 
         public interface INumeric : IDefinition
@@ -181,11 +187,6 @@ namespace TeltaZo
 
             public bool readOnly { get; set; }
             public int maxLength { get; set; }
-
-            /// <summary>
-            /// The value the field takes while it works offline; null for a field that is not
-            /// offline.
-            /// </summary>
             public string Default { get; set; }
 
             /// <summary>
@@ -223,6 +224,7 @@ namespace TeltaZo
             public string label { get; set; }
             public string tooltip { get; set; }
             public bool readOnly { get; set; }
+            public string Default { get; set; }
 
             public double min { get; set; }
             public double max { get; set; }
@@ -266,6 +268,7 @@ namespace TeltaZo
             public string placeHolder { get; set; }
             public bool required { get; set; }
             public bool readOnly { get; set; }
+            public string Default { get; set; }
 
             /// <summary>
             /// Each entry is a (text, value) pair. From XML the value is the value attribute, or
@@ -305,6 +308,7 @@ namespace TeltaZo
             public string placeHolder { get; set; }
             public bool required { get; set; }
             public bool readOnly { get; set; }
+            public string Default { get; set; }
             /// <summary>
             /// Each entry is a (title, value, tooltip) triple. The element names differ between the
             /// declared type and the initializer, but tuple names do not affect assignment.
@@ -344,6 +348,7 @@ namespace TeltaZo
             public bool required { get; set; }
 
             public bool readOnly { get; set; }
+            public string Default { get; set; }
 
             #endregion
             public Date()
@@ -370,6 +375,7 @@ namespace TeltaZo
 
             public bool required { get; set; }
             public bool readOnly { get; set; }
+            public string Default { get; set; }
 
             /// <summary>
             /// Defaults to true. The XML attribute useLabelOnControl can only switch it off
@@ -403,6 +409,7 @@ namespace TeltaZo
             /// </summary>
             public bool required { get; set; } = false;
             public bool readOnly { get; set; } = false;
+            public string Default { get; set; }
 
             #endregion
             public ColorType()
@@ -431,11 +438,11 @@ namespace TeltaZo
         }
 
         /// <summary>
-        /// A field is offline when its string definition gives the value it takes offline.
+        /// A field is offline when its definition gives the value it takes offline.
         /// </summary>
         public static bool IsOffline(string name)
         {
-            String definition = GetDefinition(name) as String;
+            IDefinition definition = GetDefinition(name);
             return definition != null && definition.Default != null;
         }
 

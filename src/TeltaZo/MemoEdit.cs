@@ -41,7 +41,7 @@ namespace TeltaZo
 			// non lo faccio se sono uno "slave"
 			if (!Slave.IsSlave(FieldName)) {
 				if (Fields.IsOffline(FieldName)) {
-					Fields.String defField = Fields.GetDefinition(FieldName) as Fields.String;
+					Fields.IDefinition defField = Fields.GetDefinition(FieldName);
 					if (defField != null) {
 						EditValue = defField.Default;
 					}

@@ -93,7 +93,7 @@ namespace TeltaZo
             if (!Slave.IsSlave(FieldName)){
                 // se sono un campo offline e valorizzo il campo con quello di default
                 if (Fields.IsOffline(FieldName)){
-                    Fields.String defField = Fields.GetDefinition(FieldName) as Fields.String;
+                    Fields.IDefinition defField = Fields.GetDefinition(FieldName);
                     if (defField != null){
                         EditValue = defField.Default;
                     }
