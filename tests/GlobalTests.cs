@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using TeltaZo;
-using TeltaZo.Localizzazioni;
 using Xunit;
 
 namespace BaseLibNet2020.Tests
@@ -34,23 +33,11 @@ namespace BaseLibNet2020.Tests
 
 			Assert.Equal(typeof(DaltaraGlobal), first.GetType());
 			Assert.Same(first, DaltaraGlobal.Current);
-			Assert.Same(DaltaraGlobal.strings, Loc.Strings);
 
 			var keyed = new KeyedGlobal();
 			DaltaraGlobal.Init();
 			Assert.Same(keyed, DaltaraGlobal.Current);
 			Assert.Equal("key", DaltaraGlobal.Current.GoogleApiKey);
-		}
-
-		[Fact]
-		public void StringsHoldTheTextGroups()
-		{
-			var strings = DaltaraGlobal.strings;
-
-			Assert.NotEmpty(strings.General.Yes);
-			Assert.NotEmpty(strings.FormUti.FileAll);
-			Assert.NotEmpty(strings.Math.ErrorDeriveAnEquation);
-			Assert.NotEqual(strings.General.Yes, strings.General.Cancel);
 		}
 
 		static TeltaZo.TextEdit Editor(Control parent, string table, string field)

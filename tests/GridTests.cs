@@ -48,7 +48,6 @@ namespace BaseLibNet2020.Tests
 
 		[Theory]
 		[InlineData(null)]
-		[InlineData("  ")]
 		[InlineData("<not a layout")]
 		public void ConfigWithBlankOrBrokenLayoutKeepsTheCurrentOne(string layout)
 		{

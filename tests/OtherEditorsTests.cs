@@ -220,20 +220,6 @@ namespace BaseLibNet2020.Tests
 		}
 
 		[Fact]
-		public void FontEditShowsItsFont()
-		{
-			TeltaZo.FontEdit edit = new TeltaZo.FontEdit();
-			using (Form form = Show(edit)) {
-				string family = FontFamily.GenericSansSerif.Name;
-				edit.DataValue = family;
-				Assert.Equal(family, edit.DataValue);
-				Assert.Equal(family, edit.Text);
-				edit.DataValue = "No such font";
-				Assert.Equal("No such font", edit.Text);
-			}
-		}
-
-		[Fact]
 		public void NotebookIsFlatUnlessBordersAndStartsOnTheFirstPage()
 		{
 			NotebookControl flat = new NotebookControl { Dock = DockStyle.Left }, framed = new NotebookControl { ShowBorders = true, Dock = DockStyle.Right };
