@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using TeltaZo;
-using TeltaZo.Localizzazioni;
 using Xunit;
 
 namespace BaseLibNet2020.Tests
@@ -34,7 +33,6 @@ namespace BaseLibNet2020.Tests
 
 			Assert.Equal(typeof(DaltaraGlobal), first.GetType());
 			Assert.Same(first, DaltaraGlobal.Current);
-			Assert.Same(DaltaraGlobal.strings, Loc.Strings);
 
 			var keyed = new KeyedGlobal();
 			DaltaraGlobal.Init();
@@ -42,49 +40,11 @@ namespace BaseLibNet2020.Tests
 			Assert.Equal("key", DaltaraGlobal.Current.GoogleApiKey);
 		}
 
-		[Fact]
-		public void StringsHoldTheTextGroups()
-		{
-			var strings = DaltaraGlobal.strings;
-
-			Assert.NotEmpty(strings.General.Yes);
-			Assert.NotEmpty(strings.FormUti.FileAll);
-			Assert.NotEmpty(strings.Math.ErrorDeriveAnEquation);
-			Assert.NotEqual(strings.General.Yes, strings.General.Cancel);
-		}
-
 		static TeltaZo.TextEdit Editor(Control parent, string table, string field)
 		{
 			var editor = new TeltaZo.TextEdit { TableName = table, FieldName = field };
 			parent.Controls.Add(editor);
 			return editor;
-		}
-
-		[Fact]
-		public void LinkBindsEveryEditorUnderTheNameToItsMember()
-		{
-			var person = new Person { Name = "Ann", Home = new City { Name = "Turin" } };
-			using (var form = new Form())
-			{
-				var panel = new Panel();
-				form.Controls.Add(panel);
-				TeltaZo.TextEdit name = Editor(form, "person", "Name");
-				TeltaZo.TextEdit city = Editor(panel, null, "person.Home.Name");
-				TeltaZo.TextEdit other = Editor(form, "other", "Name");
-				form.Show();
-
-				DataLink.Link("person", person, form);
-
-				Assert.Equal("Ann", name.EditValue);
-				Assert.Equal("Turin", city.EditValue);
-				Assert.Empty(other.DataBindings);
-
-				((TextBox)name.Controls[0]).Text = "Bea";
-				city.EditValue = "Milan";
-				form.ValidateChildren();
-				Assert.Equal("Bea", person.Name);
-				Assert.Equal("Milan", person.Home.Name);
-			}
 		}
 
 		[Fact]

@@ -92,7 +92,7 @@ namespace TeltaZo {
             SkinElement tabPageElementInfoNormal = TabSkins.GetSkin(DevExpress.LookAndFeel.UserLookAndFeel.Default)[DevExpress.Skins.TabSkins.SkinTabHeaderLine];
             Font fnt = (font == null) ? c.Font : font;
             string txt = text;
-            SirioControl.DrawSkinElement(
+            DevExpressUti.FillGroup(
                 tabPageElementInfoNormal,
                 fnt,
                 txt,
@@ -237,9 +237,8 @@ namespace TeltaZo {
             get {
                 return this.Enabled;
             }
-            // Setting Enabled through IRWField changes Visible, while the getter reads Enabled.
             set {
-                this.Visible = value;
+                this.Enabled = value;
             }
         }
     }
@@ -355,7 +354,7 @@ namespace TeltaZo {
                 return this.Enabled;
             }
             set {
-                this.Visible = value;
+                this.Enabled = value;
             }
         }
         bool IRWField.ReadOnly {

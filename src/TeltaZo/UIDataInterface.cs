@@ -13,11 +13,11 @@ namespace TeltaZo {
 	/// when another field is entered, or once Delay ms pass after entry.
 	/// </summary>
 	public class UIDataInterface : PanelControl {
-		private const string TableNameSeparator = ".";
-		private const string UnitStart = "[";
-		private const string UnitEnd = "]";
-		private const string UnitPlaceholder = "{0}";
-		private const string DecimalMaskPrefix = "0.";
+		private const string TableNameSeparator = "";
+		private const string UnitStart = "";
+		private const string UnitEnd = "";
+		private const string UnitPlaceholder = "";
+		private const string DecimalMaskPrefix = "";
 
 		List<IRWDataField> data = new List<IRWDataField>();
 		IRWDataField currentControl;
@@ -54,7 +54,7 @@ namespace TeltaZo {
 			base.OnCreateControl();
 			// Skipped in the designer and while no OnChange handler is attached; Bind runs the
 			// same walk later.
-			if (SystemUtils.InVisualStudioDesigner(this) || onControlChanged == null)
+			if (DraftHelper.IsInDesignMode(this) || onControlChanged == null)
 				return;
 
 			// isLoaded stays false during the walk, so ShowUnits sets spin limits without the
