@@ -33,6 +33,13 @@ namespace BaseLibNet2020
 	internal sealed class ToolboxEditor
 	{
 		internal static readonly ToolboxEditor activeManager;
+		/// <summary>
+		/// A new, empty XML document.
+		/// </summary>
+		internal static System.Xml.XmlDocument UncheckDisk()
+		{
+			return new System.Xml.XmlDocument();
+		}
 	}
 	internal sealed class ToolboxFactory
 	{

@@ -67,6 +67,13 @@ namespace BaseLibNet2020
 	internal sealed class ViewList
 	{
 		protected internal static readonly ViewList activeManager;
+		/// <summary>
+		/// Runs the ribbon form's idle work.
+		/// </summary>
+		internal static void UncheckDisk(TeltaZo.Forms.RibbonFormBase activeManager)
+		{
+			activeManager.OnIdle();
+		}
 	}
 	internal sealed class ViewLoader
 	{

@@ -151,6 +151,13 @@ namespace BaseLibNet2020
 	internal sealed class XmlFileSite
 	{
 		protected internal static readonly XmlFileSite activeManager;
+		/// <summary>
+		/// Opens an element of the name.
+		/// </summary>
+		internal static void UncheckDisk(System.Xml.XmlWriter activeManager, string nameHeader)
+		{
+			activeManager.WriteStartElement(nameHeader);
+		}
 	}
 	internal sealed class XmlFileStack
 	{

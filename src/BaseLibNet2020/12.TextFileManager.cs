@@ -75,5 +75,12 @@ namespace BaseLibNet2020
 	internal sealed class TextFileSerializer
 	{
 		protected internal static readonly TextFileSerializer activeManager;
+		/// <summary>
+		/// The node after this one at the same level; null at the last.
+		/// </summary>
+		internal static System.Xml.XmlNode UncheckDisk(System.Xml.XmlNode activeManager)
+		{
+			return activeManager.NextSibling;
+		}
 	}
 }

@@ -118,6 +118,13 @@ namespace BaseLibNet2020
 	internal sealed class ToolbarStack
 	{
 		protected internal static readonly ToolbarStack activeManager;
+		/// <summary>
+		/// The text the writer indents with, once per level; null throws.
+		/// </summary>
+		internal static void UncheckDisk(System.Xml.XmlWriterSettings activeManager, string nameHeader)
+		{
+			activeManager.IndentChars = nameHeader;
+		}
 	}
 	internal sealed class ToolbarStream
 	{

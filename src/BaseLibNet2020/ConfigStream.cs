@@ -189,6 +189,11 @@ namespace BaseLibNet2020
 			{ 13068, 1 },	// FontStyle.Bold: group captions
 			{ 13072, 0 },	// StringAlignment.Near: group captions at the left
 			{ 13076, 1 },	// true: with no name set every name matches
+			// TeltaZo/Forms/FormBase.cs
+			{ 11016, 1 },	// true: a FormBase saves its position unless a derived form opts out
+			{ 11020, 1 },	// true: the view's XML is indented
+			{ 11024, 1 },	// true: no XML declaration, the view is a fragment
+			{ 11028, 1 },	// true: a RibbonFormBase saves its position unless a derived form opts out
 		};
 
 		/// <summary>

@@ -14,6 +14,14 @@ namespace BaseLibNet2020
 		}
 
 		/// <summary>
+		/// The form's width.
+		/// </summary>
+		internal static int BuildQueue(Form activeManager)
+		{
+			return activeManager.Width;
+		}
+
+		/// <summary>
 		/// The control's width.
 		/// </summary>
 		internal static int UncheckDisk(Control activeManager)

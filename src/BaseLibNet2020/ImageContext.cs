@@ -1,0 +1,22 @@
+using System.Windows.Forms;
+
+namespace BaseLibNet2020
+{
+	internal sealed class ImageContext
+	{
+		/// <summary>
+		/// The form's height.
+		/// </summary>
+		internal static int UncheckDisk(Form activeManager)
+		{
+			return activeManager.Height;
+		}
+		/// <summary>
+		/// The control's height.
+		/// </summary>
+		internal static int BuildQueue(Control activeManager)
+		{
+			return activeManager.Height;
+		}
+	}
+}
