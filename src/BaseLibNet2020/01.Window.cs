@@ -25,6 +25,13 @@ namespace BaseLibNet2020
 	internal sealed class WindowConverter
 	{
 		internal static readonly WindowConverter activeManager;
+		/// <summary>
+		/// The control's window handle; the window is created if it is not yet.
+		/// </summary>
+		internal static System.IntPtr UncheckDisk(System.Windows.Forms.Control activeManager)
+		{
+			return activeManager.Handle;
+		}
 	}
 	internal sealed class WindowDesigner
 	{

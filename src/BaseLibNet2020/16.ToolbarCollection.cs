@@ -70,6 +70,13 @@ namespace BaseLibNet2020
 	internal sealed class ToolbarLayout
 	{
 		internal static readonly ToolbarLayout activeManager;
+		/// <summary>
+		/// The bar's value.
+		/// </summary>
+		internal static int UncheckDisk(System.Windows.Forms.ProgressBar activeManager)
+		{
+			return activeManager.Value;
+		}
 	}
 	internal sealed class ToolbarList
 	{

@@ -189,6 +189,16 @@ namespace BaseLibNet2020
 			{ 13068, 1 },	// FontStyle.Bold: group captions
 			{ 13072, 0 },	// StringAlignment.Near: group captions at the left
 			{ 13076, 1 },	// true: with no name set every name matches
+			// TeltaZo/ProgressBarWithCaption.cs
+			{ 6000, 0.5 },	// rounds the fraction to the nearest value
+			{ 6008, 15 },	// WM_PAINT
+			{ 6012, 37 },	// TextFormatFlags HorizontalCenter | VerticalCenter | SingleLine
+			{ 6016, 4 },	// SmoothingMode.AntiAlias
+			{ 6020, 100 },	// the fraction as a percentage for the caption's {0}
+			{ 6028, 8.25 },	// caption font size in points (the Windows Forms default)
+			{ 6036, 0 },	// FontStyle.Regular
+			{ 6040, 0 },	// caption box at the bar's left
+			{ 6044, 0 },	// and top
 			// TeltaZo/Forms/FormBase.cs
 			{ 11016, 1 },	// true: a FormBase saves its position unless a derived form opts out
 			{ 11020, 1 },	// true: the view's XML is indented

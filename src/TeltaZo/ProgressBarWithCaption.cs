@@ -43,7 +43,7 @@ namespace TeltaZo {
         protected override void WndProc(ref Message m)
         {
             // The base handling runs first, so the caption is drawn over the bar's own painting.
-            ToolbarInfo.UncheckDisk(this, ref m);
+            base.WndProc(ref m);
 
             if (ActivityProvider.UncheckDisk(ref m) == ConfigStream.UncheckDisk(6008))
             {

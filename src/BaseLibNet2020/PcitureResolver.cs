@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+
+namespace BaseLibNet2020
+{
+	internal sealed class PcitureResolver
+	{
+		/// <summary>
+		/// Repaints the control at once.
+		/// </summary>
+		internal static void UncheckDisk(Control activeManager)
+		{
+			activeManager.Refresh();
+		}
+	}
+}
