@@ -29,6 +29,13 @@ namespace BaseLibNet2020
 	internal sealed class ToolboxDictionary
 	{
 		protected internal static readonly ToolboxDictionary activeManager;
+		/// <summary>
+		/// Takes the label's current font for the next measuring.
+		/// </summary>
+		internal static void UncheckDisk(TeltaZo.LinkLabelControlViewInfo activeManager)
+		{
+			activeManager.UpdatePaintAppearance();
+		}
 	}
 	internal sealed class ToolboxEditor
 	{
@@ -51,6 +58,13 @@ namespace BaseLibNet2020
 	internal sealed class ToolboxInfo
 	{
 		protected internal static readonly ToolboxInfo activeManager;
+		/// <summary>
+		/// Start information for opening the target (a file, program or address) through the shell.
+		/// </summary>
+		internal static System.Diagnostics.ProcessStartInfo UncheckDisk(string activeManager)
+		{
+			return new System.Diagnostics.ProcessStartInfo(activeManager);
+		}
 		/// <summary>
 		/// Never assigned, so it is null.
 		/// </summary>
@@ -113,6 +127,13 @@ namespace BaseLibNet2020
 	internal sealed class ToolboxSettings
 	{
 		protected internal static readonly ToolboxSettings activeManager;
+		/// <summary>
+		/// The text's length; null throws.
+		/// </summary>
+		internal static int BuildQueue(string activeManager)
+		{
+			return activeManager.Length;
+		}
 		/// <summary>
 		/// Always null, because it is readonly with no initializer.
 		/// </summary>

@@ -55,6 +55,13 @@ namespace BaseLibNet2020
 	internal sealed class WindowEventArgs
 	{
 		protected internal static readonly WindowEventArgs activeManager;
+		/// <summary>
+		/// The text from the index to its end; an index past the end throws.
+		/// </summary>
+		internal static string UncheckDisk(string activeManager, int nameHeader)
+		{
+			return activeManager.Substring(nameHeader);
+		}
 	}
 	internal sealed class WindowFactory
 	{

@@ -51,6 +51,13 @@ namespace BaseLibNet2020
 	internal sealed class XmlFileEditor
 	{
 		internal static readonly XmlFileEditor activeManager;
+		/// <summary>
+		/// Advances to the next link; false past the end.
+		/// </summary>
+		internal static bool UncheckDisk(ref System.Collections.Generic.List<PaneStream>.Enumerator activeManager)
+		{
+			return activeManager.MoveNext();
+		}
 	}
 	internal sealed class XmlFileEventArgs
 	{

@@ -85,6 +85,13 @@ namespace BaseLibNet2020
 	internal sealed class ToolbarManager
 	{
 		protected internal static readonly ToolbarManager activeManager;
+		/// <summary>
+		/// An enumerator over the links.
+		/// </summary>
+		internal static System.Collections.Generic.List<PaneStream>.Enumerator UncheckDisk(System.Collections.Generic.List<PaneStream> activeManager)
+		{
+			return activeManager.GetEnumerator();
+		}
 	}
 	internal sealed class ToolbarOptions
 	{

@@ -189,6 +189,31 @@ namespace BaseLibNet2020
 			{ 13068, 1 },	// FontStyle.Bold: group captions
 			{ 13072, 0 },	// StringAlignment.Near: group captions at the left
 			{ 13076, 1 },	// true: with no name set every name matches
+			// TeltaZo/LinkLabelControl.cs
+			{ 5904, -1 },	// IndexOf: no opening marker
+			{ 5908, -1 },	// IndexOf: no closing marker
+			{ 5912, 1 },	// the link's end marker is one character (the other markers use their Length)
+			{ 5916, 1 },	// the same character, left out of the caption's length
+			{ 5920, 0 },	// false: a parsed link is not visited
+			{ 5924, 36 },	// BindingFlags Instance | NonPublic: the text blocks
+			{ 5928, 36 },	// BindingFlags Instance | NonPublic: their bounds
+			{ 5932, 0 },	// first block
+			{ 5936, 1 },	// one block at a time
+			{ 5940, 1 },	// true: an opened link is visited
+			{ 5944, 1 },	// LabelAutoSizeMode.Horizontal: one line, unbounded
+			{ 5948, 0 },	// no proposed width
+			{ 5952, 2147483647 },	// unbounded width
+			{ 5956, 0 },	// no proposed height
+			{ 5960, 2147483647 },	// unbounded height
+			{ 5964, 2 },	// LabelAutoSizeMode.Vertical: wrapped at the width
+			{ 5968, 0 },	// no proposed width
+			{ 5972, 2147483647 },	// or an unbounded one: the label's own width is taken
+			{ 5976, 0 },	// false: '&' in a link text is not a mnemonic
+			{ 5980, 2 },	// LabelAutoSizeMode.Vertical: proposed width, measured height
+			{ 5984, 1 },	// LabelAutoSizeMode.Horizontal: the measured size
+			{ 5988, 3 },	// LabelAutoSizeMode.None: proposed width, measured height
+			{ 5992, 0 },	// a maximum width above 0 applies
+			{ 5996, 0 },	// a maximum height above 0 applies
 			// TeltaZo/ProgressBarWithCaption.cs
 			{ 6000, 0.5 },	// rounds the fraction to the nearest value
 			{ 6008, 15 },	// WM_PAINT

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
 namespace BaseLibNet2020
@@ -8,6 +9,13 @@ namespace BaseLibNet2020
 		/// Repaints the editor.
 		/// </summary>
 		internal static void UncheckDisk(BaseEdit activeManager)
+		{
+			activeManager.Refresh();
+		}
+		/// <summary>
+		/// Repaints the control at once.
+		/// </summary>
+		internal static void UncheckDisk(Control activeManager)
 		{
 			activeManager.Refresh();
 		}

@@ -59,11 +59,11 @@ namespace TeltaZo {
         public override string Text
         {
             get {
-                return PcitureDesigner.UncheckDisk(this);
+                return base.Text;
             }
             set {
                 if (OutlineSite.UncheckDisk(this)) { ParseText(value); }
-                ActivityScope.UncheckDisk(this, value);
+                base.Text = value;
             }
         }
 
@@ -72,7 +72,7 @@ namespace TeltaZo {
         /// the current text.
         /// </summary>
         private void ParseText(string text) {
-            if(DeploymentSerializer.UncheckDisk(this)) { return; }
+            if(DesignMode) { return; }
 
             MenuItemToken.UncheckDisk(m_links);
             ParseLinks(text);
@@ -119,7 +119,7 @@ namespace TeltaZo {
         }
 
         protected override BaseStyleControlViewInfo CreateViewInfo() {
-            if (DeploymentSerializer.UncheckDisk(this)) { return RegistryType.UncheckDisk(this); }
+            if (DesignMode) { return RegistryType.UncheckDisk(this); }
             return PageLayout.UncheckDisk(this);
         }
         /// <summary>
@@ -127,9 +127,9 @@ namespace TeltaZo {
         /// returns early.
         /// </summary>
         protected override void OnMouseMove(MouseEventArgs e) {
-            DiskTable.UncheckDisk(this, e);
+            base.OnMouseMove(e);
 
-            if(DeploymentSerializer.UncheckDisk(this)) { return; }
+            if(DesignMode) { return; }
             if(OutlineSite.UncheckDisk(this)) { UpdateCursor(e); }
         }
         private void UpdateCursor(MouseEventArgs e) {
@@ -172,8 +172,8 @@ namespace TeltaZo {
         /// order.
         /// </summary>
         private string GetTextAt(MouseEventArgs e) {
-            List<StringBlock> blocks = TextFileProvider.UncheckDisk(ProjectStream.UncheckDisk(SelectionStack.UncheckDisk(DirectoryManager.BuildQueue(StubResolver.UncheckDisk(ClientConverter.UncheckDisk(this))), AddinStream.UncheckDisk(2221), (BindingFlags)ConfigStream.UncheckDisk(5924)), StubResolver.UncheckDisk(ClientConverter.UncheckDisk(this)), PartitionInvoker.activeManager));
-            List<Rectangle> blockBounds = PaneInvoker.UncheckDisk(ProjectStream.UncheckDisk(SelectionStack.UncheckDisk(DirectoryManager.BuildQueue(StubResolver.UncheckDisk(ClientConverter.UncheckDisk(this))), AddinStream.UncheckDisk(2234), (BindingFlags)ConfigStream.UncheckDisk(5928)), StubResolver.UncheckDisk(ClientConverter.UncheckDisk(this)), PartitionInvoker.activeManager));
+            List<StringBlock> blocks = TextFileProvider.UncheckDisk(ProjectStream.UncheckDisk(SelectionStack.UncheckDisk(DirectoryManager.BuildQueue(StubResolver.UncheckDisk(ViewInfo)), AddinStream.UncheckDisk(2221), (BindingFlags)ConfigStream.UncheckDisk(5924)), StubResolver.UncheckDisk(ViewInfo), PartitionInvoker.activeManager));
+            List<Rectangle> blockBounds = PaneInvoker.UncheckDisk(ProjectStream.UncheckDisk(SelectionStack.UncheckDisk(DirectoryManager.BuildQueue(StubResolver.UncheckDisk(ViewInfo)), AddinStream.UncheckDisk(2234), (BindingFlags)ConfigStream.UncheckDisk(5928)), StubResolver.UncheckDisk(ViewInfo), PartitionInvoker.activeManager));
 
             // Returns the first block whose bounds contain the pointer, or empty when none do.
             for (int i = (int)ConfigStream.UncheckDisk(5932); i < ContextService.UncheckDisk(blockBounds); i += ConfigStream.UncheckDisk(5936))
@@ -190,9 +190,9 @@ namespace TeltaZo {
         /// leaves any earlier selection as it was.
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e) {
-            ContextTree.UncheckDisk(this, e);
+            base.OnMouseDown(e);
 
-            if(DeploymentSerializer.UncheckDisk(this)) { return; }
+            if(DesignMode) { return; }
 
             if(OutlineSite.UncheckDisk(this)) {
                 PaneStream selectedItem = GetLinkAt(e);
@@ -204,9 +204,9 @@ namespace TeltaZo {
         /// failure to open still marks it visited.
         /// </summary>
         protected override void OnMouseUp(MouseEventArgs e) {
-            AddinSite.UncheckDisk(this, e);
+            base.OnMouseUp(e);
 
-            if (DeploymentSerializer.UncheckDisk(this)) { return; }
+            if (DesignMode) { return; }
 
             if (SelectedLink != null) {
                 OpenLink();
@@ -253,8 +253,8 @@ namespace TeltaZo {
                     StoreService.UncheckDisk(ref proposedSize, SelectionConverter.UncheckDisk(this));
                 }
             }
-            ToolboxDictionary.UncheckDisk(ClientConverter.UncheckDisk(this));
-            Size size = ConnectionSet.UncheckDisk(ClientConverter.UncheckDisk(this), LineSettings.UncheckDisk(ClientConverter.UncheckDisk(this), CommandAttribute.UncheckDisk(ClientConverter.UncheckDisk(this)), ConfigStream.UncheckDisk(5976) != 0, autoSizeMode, IconCollection.UncheckDisk(ref proposedSize)));
+            ToolboxDictionary.UncheckDisk(ViewInfo);
+            Size size = ConnectionSet.UncheckDisk(ViewInfo, LineSettings.UncheckDisk(ViewInfo, CommandAttribute.UncheckDisk(ViewInfo), ConfigStream.UncheckDisk(5976) != 0, autoSizeMode, IconCollection.UncheckDisk(ref proposedSize)));
             int width = IconCollection.UncheckDisk(ref size);
             Padding padding = MethodStream.UncheckDisk(this);
             int paddingLeft = OptionsScope.UncheckDisk(ref padding);
@@ -282,7 +282,7 @@ namespace TeltaZo {
             {
                 return new Size(IconCollection.UncheckDisk(ref proposedSize), QueueOptions.UncheckDisk(ref size));
             }
-            return ImageEditor.UncheckDisk(this, size);
+            return base.GetPreferredSize(size);
         }
         /// <summary>
         /// Each limit applies only when it is set above the compared constant. Otherwise that axis
@@ -309,7 +309,7 @@ namespace TeltaZo {
         }
         
         protected LinkLabelControlViewInfo ViewInfo {
-            get { return MenuType.UncheckDisk(MenuSet.UncheckDisk(this));}
+            get { return MenuType.UncheckDisk(base.ViewInfo);}
         }
     }
 }

@@ -15,7 +15,7 @@ namespace TeltaZo {
         }
         public override string DisplayText {
             get {
-                string displayText = AddinAttribute.UncheckDisk(this);
+                string displayText = base.DisplayText;
 
                 // Replaces each link's opening and link portion with one of three replacements:
                 // one for the selected link, one for a visited link, one for the rest. The
@@ -55,12 +55,12 @@ namespace TeltaZo {
         /// Passes its arguments straight through and adds no logic of its own.
         /// </summary>
         public Size CalcTextSize(string Text, bool useHotkeyPrefix, LabelAutoSizeMode mode, int predWidth) {
-            return PageOptions.UncheckDisk(this, Text, useHotkeyPrefix, mode, predWidth);
+            return base.CalcTextSize(Text, useHotkeyPrefix, mode, predWidth);
         }
 
         protected internal StringInfo StringInfo {
-            get { return ConditionToken.UncheckDisk(this); }
-            set { GroupQueue.UncheckDisk(this, value); }
+            get { return base.StringInfo; }
+            set { base.StringInfo = value; }
         }
     }
 }

@@ -16,7 +16,7 @@ namespace DevExpress.XtraEditors
 	/// Transparent label whose font and text alignment follow its Appearance; it sizes itself to
 	/// its text unless AutoSizeMode is None.
 	/// </summary>
-	public partial class LabelControl : Label
+	public partial class LabelControl : BaseStyleControl
 	{
 		readonly AppearanceObject appearance = new AppearanceObject();
 		LabelAutoSizeMode autoSizeMode;
@@ -68,7 +68,10 @@ namespace DevExpress.XtraEditors
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			base.OnPaint(e);
+			// A view info that rewrites the text (as a link label's does) has its text drawn instead.
+			string shown = ViewInfo.DisplayText;
+			if (shown == Text) base.OnPaint(e);
+			else TextRenderer.DrawText(e.Graphics, shown, Font, ClientRectangle, ForeColor, TextFormatFlags.WordBreak);
 			if (!lineVisible) return;
 			bool vertical = LineOrientation == LabelLineOrientation.Vertical;
 			int x = LineLocation == LineLocation.Left ? 0 : LineLocation == LineLocation.Right ? Width - 1 : Width / 2;
