@@ -18,6 +18,13 @@ namespace BaseLibNet2020
 	internal sealed class TextFileContext
 	{
 		protected internal static readonly TextFileContext activeManager;
+		/// <summary>
+		/// Sets the window style bits.
+		/// </summary>
+		internal static void UncheckDisk(System.Windows.Forms.CreateParams activeManager, int nameHeader)
+		{
+			activeManager.Style = nameHeader;
+		}
 	}
 	internal sealed class TextFileConverter
 	{

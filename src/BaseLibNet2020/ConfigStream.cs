@@ -189,6 +189,28 @@ namespace BaseLibNet2020
 			{ 13068, 1 },	// FontStyle.Bold: group captions
 			{ 13072, 0 },	// StringAlignment.Near: group captions at the left
 			{ 13076, 1 },	// true: with no name set every name matches
+			// TeltaZo/AppBar.cs
+			{ 3160, 1 },	// true: a bar registers with the shell unless a derived bar says not
+			{ 3164, -1 },	// Edge.None: docked to no edge unless a derived bar names one
+			{ 3168, 0.1 },	// a tenth of the screen, as the comment's example (1920 at 0.1 gives 192)
+			{ 3176, -1 },	// Edge.None: not registered, own size kept
+			{ 3180, 0 },	// ABM_NEW
+			{ 3184, 1 },	// true: registered
+			{ 3188, 1 },	// ABM_REMOVE: the second call (OnClosed) takes the bar off
+			{ 3192, 0 },	// false: no longer registered
+			{ 3196, 2 },	// Edge.Right
+			{ 3200, 0 },	// full height from the top
+			{ 3204, 0 },	// left bar from the screen's left edge
+			{ 3208, 0 },	// full width from the left
+			{ 3212, 1 },	// Edge.Top
+			{ 3216, 0 },	// top bar from the screen's top edge
+			{ 3220, 2 },	// ABM_QUERYPOS
+			{ 3224, 3 },	// ABM_SETPOS
+			{ 3228, 1 },	// true: MoveWindow repaints
+			{ 3232, 1 },	// ABN_POSCHANGED
+			{ 3236, -12582913 },	// ~WS_CAPTION (0x00C00000)
+			{ 3240, -262145 },	// ~WS_THICKFRAME (0x00040000)
+			{ 3244, 136 },	// WS_EX_TOOLWINDOW | WS_EX_TOPMOST (0x80 | 0x08)
 			// TeltaZo/LinkLabelControl.cs
 			{ 5904, -1 },	// IndexOf: no opening marker
 			{ 5908, -1 },	// IndexOf: no closing marker

@@ -77,7 +77,7 @@ namespace TeltaZo
             }
 
             // A bar docked to no edge is not registered and keeps its current size.
-            if ((int)BaseLibNet2020.ActivatorStack.UncheckDisk(this) == BaseLibNet2020.ConfigStream.UncheckDisk(3176))
+            if ((int)edge == BaseLibNet2020.ConfigStream.UncheckDisk(3176))
             {
                 return;
             }
@@ -85,20 +85,20 @@ namespace TeltaZo
             System.Drawing.Size screenSize;
 
             // Register the height of width of the appBar.
-            switch (BaseLibNet2020.ActivatorStack.UncheckDisk(this))
+            switch (edge)
             {
                 case Edge.Left:
                 case Edge.Right:
                     screenSize = BaseLibNet2020.PluginContext.UncheckDisk();
                     // Thickness is a fraction of the screen: a 1920 pixel width at 0.1 gives 192
                     // pixels.
-                    BaseLibNet2020.CommandFactory.UncheckDisk(this, (int)(BaseLibNet2020.IconCollection.UncheckDisk(ref screenSize) * BaseLibNet2020.DomainCollection.UncheckDisk(this)));
+                    BaseLibNet2020.CommandFactory.UncheckDisk(this, (int)(BaseLibNet2020.IconCollection.UncheckDisk(ref screenSize) * percentageSize));
                     break;
 
                 case Edge.Top:
                 case Edge.Bottom:
                     screenSize = BaseLibNet2020.PluginContext.UncheckDisk();
-                    BaseLibNet2020.IconAttribute.BuildQueue(this, (int)(BaseLibNet2020.QueueOptions.UncheckDisk(ref screenSize) * BaseLibNet2020.DomainCollection.UncheckDisk(this)));
+                    BaseLibNet2020.IconAttribute.BuildQueue(this, (int)(BaseLibNet2020.QueueOptions.UncheckDisk(ref screenSize) * percentageSize));
                     break;
 
                 default:
@@ -148,12 +148,12 @@ namespace TeltaZo
             barData = default(AppBarData);
             barData.cbSize = Marshal.SizeOf(barData);
             barData.hWnd = BaseLibNet2020.WindowConverter.UncheckDisk(this);
-            barData.uEdge = (int)BaseLibNet2020.ActivatorStack.UncheckDisk(this);
+            barData.uEdge = (int)edge;
 
             System.Drawing.Size screenSize;
 
             // Edge values follow the shell ABE constants: 0 left, 1 top, 2 right, 3 bottom.
-            if ((int)BaseLibNet2020.ActivatorStack.UncheckDisk(this) == 0 || (int)BaseLibNet2020.ActivatorStack.UncheckDisk(this) == BaseLibNet2020.ConfigStream.UncheckDisk(3196))
+            if ((int)edge == 0 || (int)edge == BaseLibNet2020.ConfigStream.UncheckDisk(3196))
             {
                 int newSize = BaseLibNet2020.SelectionConverter.UncheckDisk(this);
 
@@ -162,7 +162,7 @@ namespace TeltaZo
                 screenSize = BaseLibNet2020.PluginContext.UncheckDisk();
                 barData.rc.bottom = BaseLibNet2020.QueueOptions.UncheckDisk(ref screenSize);
 
-                if ((int)BaseLibNet2020.ActivatorStack.UncheckDisk(this) == 0)
+                if ((int)edge == 0)
                 {
                     barData.rc.left = BaseLibNet2020.ConfigStream.UncheckDisk(3204);
                     barData.rc.right = newSize;
@@ -185,7 +185,7 @@ namespace TeltaZo
                 screenSize = BaseLibNet2020.PluginContext.UncheckDisk();
                 barData.rc.right = BaseLibNet2020.IconCollection.UncheckDisk(ref screenSize);
 
-                if ((int)BaseLibNet2020.ActivatorStack.UncheckDisk(this) == BaseLibNet2020.ConfigStream.UncheckDisk(3212))
+                if ((int)edge == BaseLibNet2020.ConfigStream.UncheckDisk(3212))
                 {
                     barData.rc.top = BaseLibNet2020.ConfigStream.UncheckDisk(3216);
                     barData.rc.bottom = newSize;
@@ -203,7 +203,7 @@ namespace TeltaZo
             uint queryResult = SHAppBarMessage(BaseLibNet2020.ConfigStream.UncheckDisk(3220), ref barData);
 
             // Adjust to the new size since Win95 or WinNT4 somehow adjusts the size by itself.
-            switch (BaseLibNet2020.ActivatorStack.UncheckDisk(this))
+            switch (edge)
             {
                 case Edge.Left:
                     barData.rc.right = barData.rc.left + BaseLibNet2020.SelectionConverter.UncheckDisk(this);
@@ -236,7 +236,7 @@ namespace TeltaZo
         {
             if (!BaseLibNet2020.FormLoader.UncheckDisk(this))
             {
-                BaseLibNet2020.ImageResolver.UncheckDisk(this, ref m);
+                base.WndProc(ref m);
                 return;
             }
 
@@ -254,7 +254,7 @@ namespace TeltaZo
             }
             // Base handling always runs, including after a callback, so normal form behaviour is
             // kept.
-            BaseLibNet2020.ImageResolver.UncheckDisk(this, ref m);
+            base.WndProc(ref m);
         }
 
         protected override CreateParams CreateParams
@@ -263,10 +263,10 @@ namespace TeltaZo
             {
                 if (!BaseLibNet2020.FormLoader.UncheckDisk(this))
                 {
-                    return BaseLibNet2020.NodeList.UncheckDisk(this);
+                    return base.CreateParams;
                 }
 
-                CreateParams cp = BaseLibNet2020.NodeList.UncheckDisk(this);
+                CreateParams cp = base.CreateParams;
                 // Style bits are cleared through masks before the extended style is set, changing
                 // how the shell treats the window.
                 BaseLibNet2020.TextFileContext.UncheckDisk(cp, BaseLibNet2020.IconOptions.UncheckDisk(cp) & BaseLibNet2020.ConfigStream.UncheckDisk(3236));
@@ -278,19 +278,19 @@ namespace TeltaZo
 
         protected override void OnLoad(EventArgs e)
         {
-            BaseLibNet2020.DeviceEventArgs.UncheckDisk(this, e);
+            base.OnLoad(e);
             BaseLibNet2020.IconEditor.UncheckDisk(this);
         }
 
         protected override void OnClosed(EventArgs e)
         {
-            BaseLibNet2020.LineHelper.UncheckDisk(this, e);
+            base.OnClosed(e);
             BaseLibNet2020.IconEditor.UncheckDisk(this);
         }
 
         protected override void OnResize(EventArgs e)
         {
-            BaseLibNet2020.OptionsContext.UncheckDisk(this, e);
+            base.OnResize(e);
             if (!appBarRegistered)
             {
                 return;
