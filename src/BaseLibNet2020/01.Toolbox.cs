@@ -29,10 +29,24 @@ namespace BaseLibNet2020
 	internal sealed class ToolboxDictionary
 	{
 		protected internal static readonly ToolboxDictionary activeManager;
+		/// <summary>
+		/// Takes the label's current font for the next measuring.
+		/// </summary>
+		internal static void UncheckDisk(TeltaZo.LinkLabelControlViewInfo activeManager)
+		{
+			activeManager.UpdatePaintAppearance();
+		}
 	}
 	internal sealed class ToolboxEditor
 	{
 		internal static readonly ToolboxEditor activeManager;
+		/// <summary>
+		/// A new, empty XML document.
+		/// </summary>
+		internal static System.Xml.XmlDocument UncheckDisk()
+		{
+			return new System.Xml.XmlDocument();
+		}
 	}
 	internal sealed class ToolboxFactory
 	{
@@ -44,6 +58,13 @@ namespace BaseLibNet2020
 	internal sealed class ToolboxInfo
 	{
 		protected internal static readonly ToolboxInfo activeManager;
+		/// <summary>
+		/// Start information for opening the target (a file, program or address) through the shell.
+		/// </summary>
+		internal static System.Diagnostics.ProcessStartInfo UncheckDisk(string activeManager)
+		{
+			return new System.Diagnostics.ProcessStartInfo(activeManager);
+		}
 		/// <summary>
 		/// Never assigned, so it is null.
 		/// </summary>
@@ -106,6 +127,13 @@ namespace BaseLibNet2020
 	internal sealed class ToolboxSettings
 	{
 		protected internal static readonly ToolboxSettings activeManager;
+		/// <summary>
+		/// The text's length; null throws.
+		/// </summary>
+		internal static int BuildQueue(string activeManager)
+		{
+			return activeManager.Length;
+		}
 		/// <summary>
 		/// Always null, because it is readonly with no initializer.
 		/// </summary>

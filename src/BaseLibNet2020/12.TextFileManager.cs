@@ -18,6 +18,13 @@ namespace BaseLibNet2020
 	internal sealed class TextFileContext
 	{
 		protected internal static readonly TextFileContext activeManager;
+		/// <summary>
+		/// Sets the window style bits.
+		/// </summary>
+		internal static void UncheckDisk(System.Windows.Forms.CreateParams activeManager, int nameHeader)
+		{
+			activeManager.Style = nameHeader;
+		}
 	}
 	internal sealed class TextFileConverter
 	{
@@ -75,5 +82,12 @@ namespace BaseLibNet2020
 	internal sealed class TextFileSerializer
 	{
 		protected internal static readonly TextFileSerializer activeManager;
+		/// <summary>
+		/// The node after this one at the same level; null at the last.
+		/// </summary>
+		internal static System.Xml.XmlNode UncheckDisk(System.Xml.XmlNode activeManager)
+		{
+			return activeManager.NextSibling;
+		}
 	}
 }

@@ -70,6 +70,13 @@ namespace BaseLibNet2020
 	internal sealed class ToolbarLayout
 	{
 		internal static readonly ToolbarLayout activeManager;
+		/// <summary>
+		/// The bar's value.
+		/// </summary>
+		internal static int UncheckDisk(System.Windows.Forms.ProgressBar activeManager)
+		{
+			return activeManager.Value;
+		}
 	}
 	internal sealed class ToolbarList
 	{
@@ -78,6 +85,13 @@ namespace BaseLibNet2020
 	internal sealed class ToolbarManager
 	{
 		protected internal static readonly ToolbarManager activeManager;
+		/// <summary>
+		/// An enumerator over the links.
+		/// </summary>
+		internal static System.Collections.Generic.List<PaneStream>.Enumerator UncheckDisk(System.Collections.Generic.List<PaneStream> activeManager)
+		{
+			return activeManager.GetEnumerator();
+		}
 	}
 	internal sealed class ToolbarOptions
 	{
@@ -118,6 +132,13 @@ namespace BaseLibNet2020
 	internal sealed class ToolbarStack
 	{
 		protected internal static readonly ToolbarStack activeManager;
+		/// <summary>
+		/// The text the writer indents with, once per level; null throws.
+		/// </summary>
+		internal static void UncheckDisk(System.Xml.XmlWriterSettings activeManager, string nameHeader)
+		{
+			activeManager.IndentChars = nameHeader;
+		}
 	}
 	internal sealed class ToolbarStream
 	{

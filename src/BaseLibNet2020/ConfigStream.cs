@@ -189,6 +189,68 @@ namespace BaseLibNet2020
 			{ 13068, 1 },	// FontStyle.Bold: group captions
 			{ 13072, 0 },	// StringAlignment.Near: group captions at the left
 			{ 13076, 1 },	// true: with no name set every name matches
+			// TeltaZo/AppBar.cs
+			{ 3160, 1 },	// true: a bar registers with the shell unless a derived bar says not
+			{ 3164, -1 },	// Edge.None: docked to no edge unless a derived bar names one
+			{ 3168, 0.1 },	// a tenth of the screen, as the comment's example (1920 at 0.1 gives 192)
+			{ 3176, -1 },	// Edge.None: not registered, own size kept
+			{ 3180, 0 },	// ABM_NEW
+			{ 3184, 1 },	// true: registered
+			{ 3188, 1 },	// ABM_REMOVE: the second call (OnClosed) takes the bar off
+			{ 3192, 0 },	// false: no longer registered
+			{ 3196, 2 },	// Edge.Right
+			{ 3200, 0 },	// full height from the top
+			{ 3204, 0 },	// left bar from the screen's left edge
+			{ 3208, 0 },	// full width from the left
+			{ 3212, 1 },	// Edge.Top
+			{ 3216, 0 },	// top bar from the screen's top edge
+			{ 3220, 2 },	// ABM_QUERYPOS
+			{ 3224, 3 },	// ABM_SETPOS
+			{ 3228, 1 },	// true: MoveWindow repaints
+			{ 3232, 1 },	// ABN_POSCHANGED
+			{ 3236, -12582913 },	// ~WS_CAPTION (0x00C00000)
+			{ 3240, -262145 },	// ~WS_THICKFRAME (0x00040000)
+			{ 3244, 136 },	// WS_EX_TOOLWINDOW | WS_EX_TOPMOST (0x80 | 0x08)
+			// TeltaZo/LinkLabelControl.cs
+			{ 5904, -1 },	// IndexOf: no opening marker
+			{ 5908, -1 },	// IndexOf: no closing marker
+			{ 5912, 1 },	// the link's end marker is one character (the other markers use their Length)
+			{ 5916, 1 },	// the same character, left out of the caption's length
+			{ 5920, 0 },	// false: a parsed link is not visited
+			{ 5924, 36 },	// BindingFlags Instance | NonPublic: the text blocks
+			{ 5928, 36 },	// BindingFlags Instance | NonPublic: their bounds
+			{ 5932, 0 },	// first block
+			{ 5936, 1 },	// one block at a time
+			{ 5940, 1 },	// true: an opened link is visited
+			{ 5944, 1 },	// LabelAutoSizeMode.Horizontal: one line, unbounded
+			{ 5948, 0 },	// no proposed width
+			{ 5952, 2147483647 },	// unbounded width
+			{ 5956, 0 },	// no proposed height
+			{ 5960, 2147483647 },	// unbounded height
+			{ 5964, 2 },	// LabelAutoSizeMode.Vertical: wrapped at the width
+			{ 5968, 0 },	// no proposed width
+			{ 5972, 2147483647 },	// or an unbounded one: the label's own width is taken
+			{ 5976, 0 },	// false: '&' in a link text is not a mnemonic
+			{ 5980, 2 },	// LabelAutoSizeMode.Vertical: proposed width, measured height
+			{ 5984, 1 },	// LabelAutoSizeMode.Horizontal: the measured size
+			{ 5988, 3 },	// LabelAutoSizeMode.None: proposed width, measured height
+			{ 5992, 0 },	// a maximum width above 0 applies
+			{ 5996, 0 },	// a maximum height above 0 applies
+			// TeltaZo/ProgressBarWithCaption.cs
+			{ 6000, 0.5 },	// rounds the fraction to the nearest value
+			{ 6008, 15 },	// WM_PAINT
+			{ 6012, 37 },	// TextFormatFlags HorizontalCenter | VerticalCenter | SingleLine
+			{ 6016, 4 },	// SmoothingMode.AntiAlias
+			{ 6020, 100 },	// the fraction as a percentage for the caption's {0}
+			{ 6028, 8.25 },	// caption font size in points (the Windows Forms default)
+			{ 6036, 0 },	// FontStyle.Regular
+			{ 6040, 0 },	// caption box at the bar's left
+			{ 6044, 0 },	// and top
+			// TeltaZo/Forms/FormBase.cs
+			{ 11016, 1 },	// true: a FormBase saves its position unless a derived form opts out
+			{ 11020, 1 },	// true: the view's XML is indented
+			{ 11024, 1 },	// true: no XML declaration, the view is a fragment
+			{ 11028, 1 },	// true: a RibbonFormBase saves its position unless a derived form opts out
 		};
 
 		/// <summary>
