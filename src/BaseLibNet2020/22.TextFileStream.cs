@@ -10,11 +10,11 @@ namespace BaseLibNet2020
 		/// </summary>
 		protected internal static readonly TextFileStream activeManager;
 		/// <summary>
-		/// True when the property cannot be written.
+		/// True when the property can be written (it has a public setter).
 		/// </summary>
 		internal static bool UncheckDisk(System.Reflection.PropertyInfo activeManager)
 		{
-			return TeltaZo.ReflectUti.IsReadOnly(activeManager);
+			return !TeltaZo.ReflectUti.IsReadOnly(activeManager);
 		}
 	}
 }

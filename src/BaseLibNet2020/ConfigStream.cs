@@ -152,7 +152,7 @@ namespace BaseLibNet2020
 			{ 4772, 1 },	// true: laid out
 			// TeltaZo/AutoFieldsControl.4.cs
 			{ 5112, 0 },	// DefaultBoolean.True: tooltip markup
-			{ 5128, 1 },	// true: a writable property's editor is enabled
+			{ 5128, 1 },	// true: the read-only editor of a property that cannot be written stays enabled
 			{ 5136, 0 },	// DefaultBoolean.True
 			{ 5244, 0 },	// DefaultBoolean.True
 			{ 5248, 10 },	// increment 10^-decimals

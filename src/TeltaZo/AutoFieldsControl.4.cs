@@ -93,8 +93,8 @@ namespace TeltaZo {
             if(!definition.isMemo) {
                 DevExpress.XtraEditors.TextEdit editControl;
                 var prop = member as PropertyInfo;
-                // Writable reflected properties get a plain or button editor. Anything else, such
-                // as fields or properties that TextFileStream rejects, gets an EditDefault, which
+                // A property that cannot be written gets a plain or button editor, made read-only.
+                // Anything else, a writable property or a field, gets an EditDefault, which
                 // supplies its default value through a callback.
                 if (prop != null && !TextFileStream.UncheckDisk(prop)) {
                     if(!definition.hasButton) {
@@ -118,6 +118,9 @@ namespace TeltaZo {
                 PathResolver.UncheckDisk(editControl, (DefaultBoolean)ConfigStream.UncheckDisk(5112));
                 ActionEventArgs.UncheckDisk(editControl, FunctionDesigner.UncheckDisk(definition.tooltip, false, true, hd));
 
+                // The definition's read-only flag comes first, so it cannot clear the read-only
+                // state of a property that cannot be written.
+                MethodEventArgs.UncheckDisk(EmulatorType.BuildQueue(editControl), definition.readOnly);
                 prop = member as PropertyInfo;
                 if (prop != null && !TextFileStream.UncheckDisk(prop)) {
                     MethodEventArgs.UncheckDisk(EmulatorType.BuildQueue(editControl), true);
@@ -130,7 +133,6 @@ namespace TeltaZo {
                 }
 
                 XmlFileInfo.BuildQueue(editControl, definition.enabled);
-                MethodEventArgs.UncheckDisk(EmulatorType.BuildQueue(editControl), definition.readOnly);
                 AssemblyAttribute.UncheckDisk(editControl, new ChangingEventHandler(this.UncheckDisk));
                 ConfigSite.UncheckDisk(editControl, this.BuildQueue);
                 PluginInvoker.UncheckDisk(editControl, new KeyEventHandler(this.UncheckDisk));
@@ -307,6 +309,8 @@ namespace TeltaZo {
             ConfigSite.UncheckDisk(newValue, this.BuildQueue);
             PluginInvoker.UncheckDisk(newValue, new KeyEventHandler(this.UncheckDisk));
 
+            // As for strings, the definition's read-only flag comes before the setter check.
+            MethodEventArgs.UncheckDisk(AssemblyHelper.BuildQueue(newValue), definition.readOnly);
             var prop = member as PropertyInfo;
             if (prop != null && !TextFileStream.UncheckDisk(prop)) {
                 MethodEventArgs.UncheckDisk(AssemblyHelper.BuildQueue(newValue), true);
@@ -326,7 +330,6 @@ namespace TeltaZo {
             }
             ConfigSet.UncheckDisk(ConfigInfo.UncheckDisk(AssemblyHelper.BuildQueue(newValue)), valuesSuffix);
             ReferenceInvoker.UncheckDisk(newValue, layoutParam);
-            MethodEventArgs.UncheckDisk(AssemblyHelper.BuildQueue(newValue), definition.readOnly);
 
             layoutParam.baseControl = newValue;
             layoutParam.oc = definition.index;
