@@ -89,38 +89,38 @@ namespace TeltaZo
 				{
 					AddinTable.UncheckDisk(ref level, this.currentCaption);
 				}
-				// o keeps the DeviceType.activeManager value when no branch below matches the
-				// member type, and that value is what reaches the caption or editor.
-				object o = DeviceType.activeManager;
-				Type t = DomainContext.UncheckDisk(this.fi);
-				// Branches are tried in order and only the first matching type runs, so a later
-				// branch testing the same type as an earlier one is never reached.
-				if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ActivityLayout.UncheckDisk()))) o = AddinEditor.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs));
-				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(RegistryList.UncheckDisk()))) { double b = MenuItemSet.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs)); if (OptionsSite.UncheckDisk(ref scale)) { b *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = b; } else o = AssemblyDictionary.UncheckDisk(b, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13016) != 0); }
-				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ComponentContext.UncheckDisk()))) { double k = (double)PluginType.UncheckDisk(ViewHelper.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs))); if (OptionsSite.UncheckDisk(ref scale)) { k *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = k; } else o = AssemblyDictionary.UncheckDisk(k, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13020) != 0); }
-				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ComponentContext.UncheckDisk()))) { double n = (double)PluginType.UncheckDisk(ViewHelper.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs))); if (OptionsSite.UncheckDisk(ref scale)) { n *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = n; } else o = AssemblyDictionary.UncheckDisk(n, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13024) != 0); }
-				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(SelectionStream.UncheckDisk()))) { double r = ActionAttribute.UncheckDisk(OptionsManager.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs))); if (OptionsSite.UncheckDisk(ref scale)) { r *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = r; } else o = AssemblyDictionary.UncheckDisk(r, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13028) != 0); }
-				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(QueueAttribute.UncheckDisk()))) { o = MemoryInfo.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs)); if (o == null) { if (BookmarkManager.UncheckDisk(this.baseControl) != null) { CommandDictionary.UncheckDisk(this.baseControl, DeviceType.activeManager); EditorLayout.UncheckDisk(this.baseControl); } } }
-				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ClientToken.UncheckDisk()))) { bool b = StreamScope.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs)); CommandDictionary.UncheckDisk(this.baseControl, b); }
-				else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(RegistryLayout.UncheckDisk()))) { Color c = MemoryOptions.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs)); CommandDictionary.UncheckDisk(this.baseControl, c); }
-				else if (DirectorySerializer.UncheckDisk(t)) { if (ContextEditor.UncheckDisk(this.baseControl) != null) { string s = BuilderAttribute.UncheckDisk(DialogHelper.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs))); o = s; if (o == null) { if (BookmarkManager.UncheckDisk(this.baseControl) != null) { CommandDictionary.UncheckDisk(this.baseControl, DeviceType.activeManager); EditorLayout.UncheckDisk(this.baseControl); } } CommandDictionary.UncheckDisk(this.baseControl, s); } }
-				// When a bar caption is resolved for this item, the value is shown there and the
-				// method returns before the flag swap and the editor update below.
-				BarCaption ctl = ServerResolver.UncheckDisk(this.detailsControl);
-				if (ctl != null)
-				{
-					// A null value reaches the caption as DialogLayout.activeManager rather than
-					// as null.
-					PaneContext.UncheckDisk(ctl, o != null ? AssistantToken.UncheckDisk(o) : DialogLayout.activeManager);
-					return;
-				}
-				// The flag is overwritten only for the editor update below and restored in the
-				// finally block, so an exception thrown while writing the editor value cannot
-				// leave it changed.
+				// The loading flag is raised before any branch writes the editor (the bool, colour
+				// and enum branches write it at once) and restored in the finally block, so neither
+				// the load nor an exception thrown while writing leaves it changed.
 				bool saved = this.activeManager.gr;
 				this.activeManager.gr = ConfigStream.UncheckDisk(13032) != 0;
 				try
 				{
+					// o keeps the DeviceType.activeManager value when no branch below matches the
+					// member type, and that value is what reaches the caption or editor.
+					object o = DeviceType.activeManager;
+					Type t = DomainContext.UncheckDisk(this.fi);
+					// Branches are tried in order and only the first matching type runs, so a later
+					// branch testing the same type as an earlier one is never reached.
+					if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ActivityLayout.UncheckDisk()))) o = AddinEditor.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs));
+					else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(RegistryList.UncheckDisk()))) { double b = MenuItemSet.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs)); if (OptionsSite.UncheckDisk(ref scale)) { b *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = b; } else o = AssemblyDictionary.UncheckDisk(b, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13016) != 0); }
+					else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ComponentContext.UncheckDisk()))) { double k = (double)PluginType.UncheckDisk(ViewHelper.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs))); if (OptionsSite.UncheckDisk(ref scale)) { k *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = k; } else o = AssemblyDictionary.UncheckDisk(k, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13020) != 0); }
+					else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ComponentContext.UncheckDisk()))) { double n = (double)PluginType.UncheckDisk(ViewHelper.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs))); if (OptionsSite.UncheckDisk(ref scale)) { n *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = n; } else o = AssemblyDictionary.UncheckDisk(n, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13024) != 0); }
+					else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(SelectionStream.UncheckDisk()))) { double r = ActionAttribute.UncheckDisk(OptionsManager.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs))); if (OptionsSite.UncheckDisk(ref scale)) { r *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = r; } else o = AssemblyDictionary.UncheckDisk(r, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13028) != 0); }
+					else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(QueueAttribute.UncheckDisk()))) { o = MemoryInfo.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs)); if (o == null) { if (BookmarkManager.UncheckDisk(this.baseControl) != null) { CommandDictionary.UncheckDisk(this.baseControl, DeviceType.activeManager); EditorLayout.UncheckDisk(this.baseControl); } } }
+					else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ClientToken.UncheckDisk()))) { bool b = StreamScope.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs)); CommandDictionary.UncheckDisk(this.baseControl, b); }
+					else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(RegistryLayout.UncheckDisk()))) { Color c = MemoryOptions.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs)); CommandDictionary.UncheckDisk(this.baseControl, c); }
+					else if (DirectorySerializer.UncheckDisk(t)) { if (ContextEditor.UncheckDisk(this.baseControl) != null) { string s = BuilderAttribute.UncheckDisk(DialogHelper.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs))); o = s; if (o == null) { if (BookmarkManager.UncheckDisk(this.baseControl) != null) { CommandDictionary.UncheckDisk(this.baseControl, DeviceType.activeManager); EditorLayout.UncheckDisk(this.baseControl); } } CommandDictionary.UncheckDisk(this.baseControl, s); } }
+					// When a bar caption is resolved for this item, the value is shown there and the
+					// method returns before the editor update below.
+					BarCaption ctl = ServerResolver.UncheckDisk(this.detailsControl);
+					if (ctl != null)
+					{
+						// A null value reaches the caption as DialogLayout.activeManager rather than
+						// as null.
+						PaneContext.UncheckDisk(ctl, o != null ? AssistantToken.UncheckDisk(o) : DialogLayout.activeManager);
+						return;
+					}
 					if (o != null)
 					{
 						// With onlyIfChanged set, the editor is written only when it has no value
