@@ -238,13 +238,14 @@ namespace TeltaZo
             internal ClassDefinitionAttribute ns;
 
             /// <summary>
-            /// True only when nr is null or empty.
+            /// True when the group has a name (nr), so that it gets a caption bar; an unnamed group
+            /// gets none.
             /// </summary>
             internal bool UncheckDisk
             {
                 get
                 {
-                    return string.IsNullOrEmpty(nr) ? true : string.Equals(nr, default(string), StringComparison.OrdinalIgnoreCase);
+                    return string.IsNullOrEmpty(nr) ? false : !string.Equals(nr, default(string), StringComparison.OrdinalIgnoreCase);
                 }
             }
 
