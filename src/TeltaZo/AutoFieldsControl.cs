@@ -615,7 +615,7 @@ namespace TeltaZo
                     Size pageSize = DatabaseCollection.UncheckDisk(PcitureType.UncheckDisk(ContextSettings.UncheckDisk(tabControl), ConfigStream.UncheckDisk(3624)));
                     // The tab height minus the page height gives the space the tab strip takes up,
                     // not counting the page body.
-                    ho = tabHeight - IconCollection.UncheckDisk(ref pageSize);
+                    ho = tabHeight - QueueOptions.UncheckDisk(ref pageSize);
                     MethodProvider.UncheckDisk(form);
                 }
                 return ho;
