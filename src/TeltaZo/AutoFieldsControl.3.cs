@@ -213,67 +213,64 @@ namespace TeltaZo
                 activityEventArg.baseControl = editValue;
                 comboBoxEdit = editValue;
             }
-            // The instance handler takes precedence over the static one. With neither set, no
-            // items are added and no current value is shown.
+            // The instance handler takes precedence over the static one. With neither set, an
+            // enum member still lists its values and every member shows its current value.
             OnPopulateSelectEvent populateSelectEvent = this.hl ?? AutoFieldsControl.hm;
-            if (populateSelectEvent != null)
+            if (activeColor != null)
             {
-                if (activeColor != null)
+                PropertyInfo propertyInfo = activeColor as PropertyInfo;
+                FieldInfo fieldInfo = activeColor as FieldInfo;
+                Type memberType = propertyInfo != null ? propertyInfo.PropertyType : (fieldInfo != null ? fieldInfo.FieldType : typeof(object));
+                if (populateSelectEvent != null && !string.IsNullOrEmpty(messageToken.selectName))
+                    populateSelectEvent((object)this, new OnPopulateSelectArgs() { name = messageToken.selectName, select = comboBoxEdit.Properties });
+                // Enum members are listed only when the host handler added nothing. The Clear
+                // call runs on an already empty list.
+                if (comboBoxEdit.Properties.Items.Count == 0 && memberType.IsEnum)
                 {
-                    PropertyInfo propertyInfo = activeColor as PropertyInfo;
-                    FieldInfo fieldInfo = activeColor as FieldInfo;
-                    Type memberType = propertyInfo != null ? propertyInfo.PropertyType : (fieldInfo != null ? fieldInfo.FieldType : typeof(object));
-                    if (!string.IsNullOrEmpty(messageToken.selectName))
-                        populateSelectEvent((object)this, new OnPopulateSelectArgs() { name = messageToken.selectName, select = comboBoxEdit.Properties });
-                    // Enum members are listed only when the host handler added nothing. The Clear
-                    // call runs on an already empty list.
-                    if (comboBoxEdit.Properties.Items.Count == 0 && memberType.IsEnum)
-                    {
-                        comboBoxEdit.Properties.Items.Clear();
-                        // For example, an enum with values A and B yields two items whose
-                        // descriptions come from GetHint.
-                        foreach (Enum enumValue in Enum.GetValues(memberType))
-                        {
-                            ImageComboBoxItem comboBoxItem = new ImageComboBoxItem();
-                            comboBoxItem.Description = enumValue.GetHint();
-                            comboBoxItem.Value = enumValue;
-                            ImageComboBoxItem imageComboBoxItem = comboBoxItem;
-                            comboBoxEdit.Properties.Items.Add((object)imageComboBoxItem);
-                        }
-                    }
-                    // Reads the current member value only when an object is given. A null value
-                    // leaves the editor empty.
-                    object memberValue = urlPosition == null ? null : (propertyInfo != null ? propertyInfo.GetValue(urlPosition) : (fieldInfo != null ? fieldInfo.GetValue(urlPosition) : null));
-                    if (memberValue != null)
-                    {
-                        // this.gr is raised while the initial value is set, and its previous value
-                        // is restored even if an exception is thrown. This lets the change handler
-                        // tell this load apart from user edits.
-                        bool flag = this.gr;
-                        this.gr = true;
-                        try
-                        {
-                            if (memberType.IsEnum)
-                                comboBoxEdit.EditValue = (Enum)memberValue;
-                            else
-                                comboBoxEdit.EditValue = memberValue.ToString();
-                        }
-                        finally
-                        {
-                            this.gr = flag;
-                        }
-                    }
-                    activityEventArg.InitTree(go, false);
-                    // The empty choice is inserted at the top after the value has been set, and it
-                    // carries DBNull as its value.
-                    if (!string.IsNullOrEmpty(messageToken.emptyString))
+                    comboBoxEdit.Properties.Items.Clear();
+                    // For example, an enum with values A and B yields two items whose
+                    // descriptions come from GetHint.
+                    foreach (Enum enumValue in Enum.GetValues(memberType))
                     {
                         ImageComboBoxItem comboBoxItem = new ImageComboBoxItem();
-                        comboBoxItem.Description = SirioUti.BuilderQuery(messageToken.emptyString, true, true, this.hd);
-                        comboBoxItem.Value = (object)DBNull.Value;
+                        comboBoxItem.Description = enumValue.GetHint();
+                        comboBoxItem.Value = enumValue;
                         ImageComboBoxItem imageComboBoxItem = comboBoxItem;
-                        comboBoxEdit.Properties.Items.Insert(0, (object)imageComboBoxItem);
+                        comboBoxEdit.Properties.Items.Add((object)imageComboBoxItem);
                     }
+                }
+                // Reads the current member value only when an object is given. A null value
+                // leaves the editor empty.
+                object memberValue = urlPosition == null ? null : (propertyInfo != null ? propertyInfo.GetValue(urlPosition) : (fieldInfo != null ? fieldInfo.GetValue(urlPosition) : null));
+                if (memberValue != null)
+                {
+                    // this.gr is raised while the initial value is set, and its previous value
+                    // is restored even if an exception is thrown. This lets the change handler
+                    // tell this load apart from user edits.
+                    bool flag = this.gr;
+                    this.gr = true;
+                    try
+                    {
+                        if (memberType.IsEnum)
+                            comboBoxEdit.EditValue = (Enum)memberValue;
+                        else
+                            comboBoxEdit.EditValue = memberValue.ToString();
+                    }
+                    finally
+                    {
+                        this.gr = flag;
+                    }
+                }
+                activityEventArg.InitTree(go, false);
+                // The empty choice is inserted at the top after the value has been set, and it
+                // carries DBNull as its value.
+                if (!string.IsNullOrEmpty(messageToken.emptyString))
+                {
+                    ImageComboBoxItem comboBoxItem = new ImageComboBoxItem();
+                    comboBoxItem.Description = SirioUti.BuilderQuery(messageToken.emptyString, true, true, this.hd);
+                    comboBoxItem.Value = (object)DBNull.Value;
+                    ImageComboBoxItem imageComboBoxItem = comboBoxItem;
+                    comboBoxEdit.Properties.Items.Insert(0, (object)imageComboBoxItem);
                 }
             }
             int index = 0;
