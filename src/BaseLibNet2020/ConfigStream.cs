@@ -162,14 +162,14 @@ namespace BaseLibNet2020
 			{ 5268, 1 },	// true: the mask formats the shown value
 			{ 5284, 2 },	// ShowUnitTarget.Field: the unit goes into the editor's mask
 			{ 5296, 1 },	// StringAlignment.Center
-			{ 5300, 3 },	// HorzAlignment.Far
+			{ 5300, 1 },	// HorzAlignment.Near: a Far alignment puts the label's text at the other side, as .3 does for a radio's text
 			{ 5304, 2 },	// HorzAlignment.Center
-			{ 5308, 1 },	// HorzAlignment.Near
+			{ 5308, 3 },	// HorzAlignment.Far: by default the label's text sits against its editor, as the other labels
 			{ 5384, 0 },	// DefaultBoolean.True
 			{ 5396, 1 },	// StringAlignment.Center
-			{ 5400, 3 },	// HorzAlignment.Far
+			{ 5400, 1 },	// HorzAlignment.Near (as 5300)
 			{ 5404, 2 },	// HorzAlignment.Center
-			{ 5408, 1 },	// HorzAlignment.Near
+			{ 5408, 3 },	// HorzAlignment.Far (as 5308)
 			// TeltaZo/AutoFieldsControl.8.cs
 			{ 12996, 1 },	// scale 1: the value shows as stored
 			{ 13004, 1 },	// factor of a unit the table lacks
