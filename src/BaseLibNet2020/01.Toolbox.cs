@@ -37,6 +37,13 @@ namespace BaseLibNet2020
 	internal sealed class ToolboxFactory
 	{
 		protected internal static readonly ToolboxFactory activeManager;
+		/// <summary>
+		/// The name of the skin the look and feel uses.
+		/// </summary>
+		internal static void UncheckDisk(DevExpress.LookAndFeel.UserLookAndFeel activeManager, string nameHeader)
+		{
+			activeManager.SkinName = nameHeader;
+		}
 	}
 	/// <summary>
 	/// Carries a second static slot, nameHeader.
@@ -110,6 +117,13 @@ namespace BaseLibNet2020
 		/// Always null, because it is readonly with no initializer.
 		/// </summary>
 		internal static readonly ToolboxSettings nameHeader;
+		/// <summary>
+		/// The length of the text; null throws.
+		/// </summary>
+		internal static int UncheckDisk(string activeManager)
+		{
+			return activeManager.Length;
+		}
 	}
 	internal sealed class ToolboxSite
 	{

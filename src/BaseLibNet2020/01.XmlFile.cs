@@ -39,6 +39,13 @@ namespace BaseLibNet2020
 	internal sealed class XmlFileConverter
 	{
 		internal static readonly XmlFileConverter activeManager;
+		/// <summary>
+		/// Shows the text in a modal message box with the caption, buttons and icon, and gives the pressed button's result.
+		/// </summary>
+		internal static System.Windows.Forms.DialogResult UncheckDisk(string activeManager, string nameHeader, System.Windows.Forms.MessageBoxButtons messageToken, System.Windows.Forms.MessageBoxIcon nodeHeader)
+		{
+			return DevExpress.XtraEditors.XtraMessageBox.Show(activeManager, nameHeader, messageToken, nodeHeader);
+		}
 	}
 	internal sealed class XmlFileDesigner
 	{
@@ -70,6 +77,13 @@ namespace BaseLibNet2020
 	internal sealed class XmlFileHelper
 	{
 		protected internal static readonly XmlFileHelper activeManager;
+		/// <summary>
+		/// Removes the button at the index; an index outside the list throws.
+		/// </summary>
+		internal static void UncheckDisk(System.Collections.Generic.List<DevExpress.Forms.Message.Button> activeManager, int nameHeader)
+		{
+			activeManager.RemoveAt(nameHeader);
+		}
 	}
 	/// <summary>
 	/// Has the extra nameHeader slot.
@@ -143,6 +157,13 @@ namespace BaseLibNet2020
 	internal sealed class XmlFileService
 	{
 		protected internal static readonly XmlFileService activeManager;
+		/// <summary>
+		/// The control's client area, at the origin.
+		/// </summary>
+		internal static System.Drawing.Rectangle UncheckDisk(System.Windows.Forms.Control activeManager)
+		{
+			return activeManager.ClientRectangle;
+		}
 	}
 	internal sealed class XmlFileSet
 	{

@@ -64,6 +64,13 @@ namespace BaseLibNet2020
 	internal sealed class TextFileResolver
 	{
 		internal static readonly TextFileResolver activeManager;
+		/// <summary>
+		/// Shows the text in a modal message box with the caption and an OK button, and gives the pressed button's result.
+		/// </summary>
+		internal static System.Windows.Forms.DialogResult UncheckDisk(string activeManager, string nameHeader)
+		{
+			return DevExpress.XtraEditors.XtraMessageBox.Show(activeManager, nameHeader);
+		}
 	}
 	internal sealed class TextFileScope
 	{

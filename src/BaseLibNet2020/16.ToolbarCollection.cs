@@ -50,6 +50,13 @@ namespace BaseLibNet2020
 	internal sealed class ToolbarEditor
 	{
 		internal static readonly ToolbarEditor activeManager;
+		/// <summary>
+		/// The folder of the path; null for a root or a null path.
+		/// </summary>
+		internal static string UncheckDisk(string activeManager)
+		{
+			return System.IO.Path.GetDirectoryName(activeManager);
+		}
 	}
 	internal sealed class ToolbarEventArgs
 	{
@@ -86,6 +93,13 @@ namespace BaseLibNet2020
 	internal sealed class ToolbarProvider
 	{
 		internal static readonly ToolbarProvider activeManager;
+		/// <summary>
+		/// The running process.
+		/// </summary>
+		internal static System.Diagnostics.Process UncheckDisk()
+		{
+			return System.Diagnostics.Process.GetCurrentProcess();
+		}
 	}
 	internal sealed class ToolbarQueue
 	{

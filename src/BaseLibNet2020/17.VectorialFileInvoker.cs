@@ -25,6 +25,13 @@ namespace BaseLibNet2020
 	internal sealed class VectorAttribute
 	{
 		internal static readonly VectorAttribute activeManager;
+		/// <summary>
+		/// Shows the text in a modal message box with the caption, buttons, icon and default button, and gives the pressed button's result.
+		/// </summary>
+		internal static System.Windows.Forms.DialogResult UncheckDisk(string activeManager, string nameHeader, System.Windows.Forms.MessageBoxButtons messageToken, System.Windows.Forms.MessageBoxIcon nodeHeader, System.Windows.Forms.MessageBoxDefaultButton currentCaption)
+		{
+			return DevExpress.XtraEditors.XtraMessageBox.Show(activeManager, nameHeader, messageToken, nodeHeader, currentCaption);
+		}
 	}
 	internal sealed class VectorContext
 	{
@@ -44,6 +51,13 @@ namespace BaseLibNet2020
 		/// Never assigned, so it is null along with activeManager.
 		/// </summary>
 		protected internal static readonly VectorDesigner nameHeader;
+		/// <summary>
+		/// Resumes the form's layout, laying out now or not.
+		/// </summary>
+		internal static void UncheckDisk(System.Windows.Forms.Form activeManager, bool nameHeader)
+		{
+			activeManager.ResumeLayout(nameHeader);
+		}
 	}
 	internal sealed class VectorDictionary
 	{
@@ -71,6 +85,13 @@ namespace BaseLibNet2020
 	internal sealed class VectorHelper
 	{
 		internal static readonly VectorHelper activeManager;
+		/// <summary>
+		/// The look and feel the application uses by default.
+		/// </summary>
+		internal static DevExpress.LookAndFeel.UserLookAndFeel UncheckDisk()
+		{
+			return DevExpress.LookAndFeel.UserLookAndFeel.Default;
+		}
 	}
 	internal sealed class VectorInfo
 	{
@@ -101,6 +122,13 @@ namespace BaseLibNet2020
 	internal sealed class VectorOptions
 	{
 		protected internal static readonly VectorOptions activeManager;
+		/// <summary>
+		/// The edges of its parent that the control keeps its distance to.
+		/// </summary>
+		internal static void UncheckDisk(System.Windows.Forms.Control activeManager, System.Windows.Forms.AnchorStyles nameHeader)
+		{
+			activeManager.Anchor = nameHeader;
+		}
 	}
 	internal sealed class VectorProvider
 	{
@@ -109,6 +137,13 @@ namespace BaseLibNet2020
 	internal sealed class VectorQueue
 	{
 		protected internal static readonly VectorQueue activeManager;
+		/// <summary>
+		/// The product name in the file's version information; empty or null when it gives none.
+		/// </summary>
+		internal static string UncheckDisk(System.Diagnostics.FileVersionInfo activeManager)
+		{
+			return activeManager.ProductName;
+		}
 	}
 	internal sealed class VectorResolver
 	{
@@ -145,6 +180,13 @@ namespace BaseLibNet2020
 	internal sealed class VectorTable
 	{
 		internal static readonly VectorTable activeManager;
+		/// <summary>
+		/// Shows the text as a message of the application, under the title.
+		/// </summary>
+		internal static void UncheckDisk(string activeManager, string nameHeader, string messageToken)
+		{
+			DevExpress.Forms.Message.ShowMsg(activeManager, nameHeader, messageToken);
+		}
 	}
 	internal sealed class VectorToken
 	{

@@ -7,9 +7,9 @@ namespace BaseLibNet2020
 		/// <summary>
 		/// A new, hidden form.
 		/// </summary>
-		internal static Form UncheckDisk()
+		internal static System.Windows.Forms.Form UncheckDisk()
 		{
-			return new Form();
+			return new System.Windows.Forms.Form();
 		}
 	}
 }

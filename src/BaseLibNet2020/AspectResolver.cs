@@ -13,9 +13,9 @@ namespace BaseLibNet2020
 		}
 
 		/// <summary>
-		/// The form's child controls.
+		/// The child controls.
 		/// </summary>
-		internal static Control.ControlCollection UncheckDisk(Form activeManager)
+		internal static Control.ControlCollection UncheckDisk(Control activeManager)
 		{
 			return activeManager.Controls;
 		}

@@ -11,5 +11,12 @@ namespace BaseLibNet2020
 		{
 			activeManager.SendToBack();
 		}
+		/// <summary>
+		/// Lays the control's children out now.
+		/// </summary>
+		internal static void UncheckDisk(System.Windows.Forms.Control activeManager)
+		{
+			activeManager.PerformLayout();
+		}
 	}
 }

@@ -189,6 +189,246 @@ namespace BaseLibNet2020
 			{ 13068, 1 },	// FontStyle.Bold: group captions
 			{ 13072, 0 },	// StringAlignment.Near: group captions at the left
 			{ 13076, 1 },	// true: with no name set every name matches
+			// DevExpress/Forms/Message.cs
+			{ 0, 1 },	// DialogResult.OK: the one button of ShowMsg(application, title, text)
+			{ 4, 1 },	// MessageKind.Normal
+			{ 8, 0 },	// button width 0: the default width
+			{ 12, 0 },	// default button: the first
+			{ 16, 0 },	// cancel button: the first too, so it is only the default one
+			{ 20, 1 },	// DialogResult.OK: the one button of ShowError(application, text)
+			{ 24, 0 },	// default width
+			{ 28, 0 },	// default button: the first
+			{ 32, 0 },	// cancel button: the first
+			{ 36, 1 },	// DialogResult.OK: the one button of ShowError(application, title, text)
+			{ 40, 0 },	// MessageKind.Error
+			{ 44, 0 },	// default width
+			{ 48, 0 },	// default button: the first
+			{ 52, 0 },	// cancel button: the first
+			{ 56, 1 },	// MessageKind.Normal: ShowMsg with a button list
+			{ 60, 0 },	// MessageKind.Error: ShowError with a button list
+			{ 64, 1 },	// DialogResult.OK: the one button of ShowMsg(application, title, text, icon)
+			{ 68, 1 },	// MessageKind.Normal
+			{ 72, 0 },	// default width
+			{ 76, 0 },	// default button: the first
+			{ 80, 0 },	// cancel button: the first
+			{ 84, 0 },	// false: with no title the caption label is hidden
+			{ 88, 24 },	// and the text moves up by the caption's line (24 px, Message.Layout.cs)
+			{ 92, 75 },	// default button width
+			{ 96, 1 },	// Count - 1: the last button
+			{ 100, 1 },	// one button per step, backwards
+			{ 104, 0 },	// down to the first
+			{ 108, 6 },	// gap between the designer's OK and Cancel buttons
+			{ 112, 6 },	// gap between buttons: the run starts one step right of Details
+			{ 116, 0 },	// false: Details is hidden, the last button takes its place
+			{ 120, 0 },	// from the last button
+			{ 124, 6 },	// gap between buttons
+			{ 128, 1 },	// Count - j - 1: buttons taken from the end of the list
+			{ 132, 1 },	// true: each button is shown
+			{ 136, 1 },	// stored index - 1: the list index that iDefault names
+			{ 140, 1 },	// true: the default button shows it is the default
+			{ 144, 1 },	// stored index - 1: the list index that iCancel names
+			{ 148, 1 },	// one button per step
+			{ 152, 1 },	// the form is at least one button wider than the buttons
+			{ 156, 6 },	// plus a gap per button
+			{ 160, 1 },	// DialogResult.OK: the one button of Error(caption, text)
+			{ 164, 0 },	// MessageKind.Error
+			{ 168, 0 },	// default width
+			{ 172, 0 },	// default button: the first
+			{ 176, 0 },	// cancel button: the first
+			{ 180, 0 },	// MessageKind.Error: Error with a button list
+			{ 184, 1 },	// MessageKind.Normal: Msg with a button list
+			{ 188, 0 },	// false: OK does not ask for validation
+			{ 192, 0 },	// false: nor does Cancel
+			{ 196, 0 },	// false: Tab does not stop at the picture
+			{ 200, 0 },	// false: Details does not ask for validation
+			{ 204, 1 },	// true: the details memo is read-only
+			{ 208, 1 },	// true: the form's appearance uses its background colour
+			{ 212, 0 },	// false: the form does not ask for validation
+			{ 216, 3 },	// FormBorderStyle.FixedDialog
+			{ 220, 0 },	// false: no maximize box
+			{ 224, 0 },	// false: no minimize box
+			{ 228, 0 },	// false: no icon in the title bar
+			{ 232, 0 },	// false: not in the task bar
+			{ 236, 0 },	// false: ResumeLayout without laying out
+			{ 240, 0 },	// false
+			{ 244, 0 },	// false
+			{ 248, 0 },	// false
+			{ 252, 24 },	// text margins: 12 px between picture and text, 12 px at the right
+			{ 256, 12 },	// bottom margin under the text
+			{ 260, 1 },	// the button row is one button wider than its buttons
+			{ 264, 24 },	// plus the row's margins
+			{ 268, 0 },	// flag == false: the click toggles the details
+			{ 272, -1 },	// hidden details: the form shrinks
+			{ 276, 1 },	// shown details: the form grows
+			{ 280, 144 },	// by the details area: memo and its panel (Message.Layout.cs)
+			{ 284, 1 },	// stored index - 1: the list index, as iDefault and iCancel
+			{ 288, 0 },	// leftmost button: seeded by the first
+			{ 292, 0 },	// first button
+			{ 296, 1 },	// one per step
+			{ 300, 6 },	// gap the check box keeps from the buttons
+			{ 304, 6 },	// the check box moves down a gap and a button height
+			{ 308, 6 },	// and the panel and form grow by the same gap
+			{ 312, 6 },	// form
+			{ 316, 1 },	// true: the designer shows the details; ShowMessage's first toggle collapses them
+			{ 320, 0 },	// default button index until ShowMessage sets it
+			// TeltaZo/App.cs
+			{ 3116, 0 },	// false: debug mode off
+			{ 3120, 0 },	// MessageBoxButtons.OK
+			{ 3124, 16 },	// MessageBoxIcon.Error
+			{ 3128, 0 },	// MessageBoxButtons.OK
+			{ 3132, 16 },	// MessageBoxIcon.Error
+			{ 3136, 1 },	// true: an administrator already has the privileges
+			{ 3140, 1 },	// arguments from the second command line item: the first is the program
+			{ 3144, 1 },	// one item per step
+			{ 3148, 0 },	// false: this process is not elevated; the restarted one is
+			{ 3152, 544 },	// WindowsBuiltInRole.Administrator
+			{ 3156, 0 },	// false: first design-mode value, replaced below
+			// TeltaZo/Forms/DialogBox.cs
+			{ 10476, 1 },	// true: OK closes unless the content clears it
+			{ 10480, 1 },	// true: closing approved
+			{ 10484, 1 },	// DialogResult.OK
+			{ 10488, 1 },	// true: Cancel closes unless the content clears it
+			{ 10492, 1 },	// true: closing approved
+			{ 10496, 2 },	// DialogResult.Cancel
+			{ 10500, 3 },	// CloseReason.UserClosing: the window closed by the user (or Close)
+			{ 10504, 1 },	// true: closes unless the content clears it
+			{ 10508, 1 },	// true: the close is cancelled
+			{ 10512, 1 },	// gap between buttons: once the OK button's top margin
+			{ 10516, 1 },	// one gap fewer than buttons
+			{ 10520, 2 },	// margins at both ends
+			{ 10524, 0 },	// first custom button index
+			{ 10532, 1 },	// customButtonsSize below 1 (unset): the OK button's width
+			{ 10536, 1 },	// next index
+			{ 10544, 0 },	// false: the content keeps its own size
+			{ 10548, 0 },	// DockStyle.None: the button panel is placed by the layout handler
+			{ 10552, 0 },	// at the left edge
+			{ 10556, 2 },	// button panel height: the OK button with its top margin above and below
+			{ 10560, 2 },	// SizeGripStyle.Hide
+			{ 10564, 1 },	// SizeGripStyle.Show
+			{ 10568, 3 },	// FormBorderStyle.FixedDialog
+			{ 10572, 4 },	// FormBorderStyle.Sizable
+			{ 10576, 0 },	// false == empty: a description is shown
+			{ 10580, 1 },	// true
+			{ 10584, 5 },	// DockStyle.Fill: the buttons are aligned across the whole button panel
+			{ 10588, 5 },	// DockStyle.Fill: a resizeable content fills the window
+			{ 10592, 2 },	// DockStyle.Bottom: under it, the buttons
+			{ 10596, 1 },	// true: title bar buttons
+			{ 10600, 1 },	// true: maximize box
+			{ 10604, 0 },	// false: no minimize box
+			{ 10608, 2 },	// padding on both sides
+			{ 10612, 2 },	// centred on the screen
+			{ 10616, 2 },	// centred on the screen
+			{ 10620, 0 },	// false: spacer hidden
+			{ 10624, 0 },	// false: Cancel hidden when the content has none
+			{ 10628, 1 },	// a single button
+			{ 10632, 2 },	// HorizontalAlignment.Center: is centred
+			{ 10636, 8 },	// left margin
+			{ 10640, 1 },	// anchored left
+			{ 10644, 0 },	// not right
+			{ 10648, 8 },	// gap between buttons
+			{ 10652, 8 },	// right margin
+			{ 10656, 0 },	// not anchored left
+			{ 10660, 1 },	// anchored right
+			{ 10664, 8 },	// gap between buttons
+			{ 10668, 0 },	// centred: anchored neither left
+			{ 10672, 0 },	// nor right
+			{ 10676, 2 },	// half a gap before the first centred button
+			{ 10684, 0 },	// any centred custom buttons
+			{ 10688, 2 },	// HorizontalAlignment.Center: already centred with the others
+			{ 10692, 8 },	// span from the left margin
+			{ 10696, 8 },	// to the right margin
+			{ 10700, 1 },	// HorizontalAlignment.Right
+			{ 10704, 8 },	// gap after the standard buttons
+			{ 10708, 8 },	// gap before the standard buttons
+			{ 10712, 0 },	// no length yet
+			{ 10716, 0 },	// a gap before every button but the first
+			{ 10720, 8 },	// gap
+			{ 10724, 2 },	// middle of the span
+			{ 10728, 2 },	// less half the buttons' length
+			{ 10732, 8 },	// gap between centred buttons
+			{ 10736, 2 },	// botPanel: DockStyle.Bottom
+			{ 10740, 0 },	// x
+			{ 10744, 261 },	// y
+			{ 10748, 0 },	// minimum width
+			{ 10752, 39 },	// minimum height
+			{ 10756, 400 },	// width
+			{ 10760, 39 },	// height
+			{ 10764, 1 },	// tab index
+			{ 10768, 1 },	// buttonsPanel: BorderStyles.NoBorder
+			{ 10772, 4 },	// DockStyle.Right
+			{ 10776, 226 },	// x
+			{ 10780, 0 },	// y
+			{ 10784, 174 },	// width: two buttons, a gap and margins
+			{ 10788, 39 },	// height
+			{ 10792, 0 },	// tab index
+			{ 10796, 0 },	// cancelButton: DialogResult.None, its handler sets the result after the content's Cancel
+			{ 10800, 91 },	// x
+			{ 10804, 8 },	// y
+			{ 10808, 75 },	// width
+			{ 10812, 23 },	// height
+			{ 10816, 1 },	// tab index
+			{ 10820, 8 },	// okButton: x
+			{ 10824, 8 },	// y
+			{ 10828, 75 },	// width
+			{ 10832, 23 },	// height
+			{ 10836, 0 },	// tab index
+			{ 10840, 2 },	// spacerPanel: DockStyle.Bottom
+			{ 10844, 0 },	// x
+			{ 10848, 253 },	// y
+			{ 10852, 400 },	// width
+			{ 10856, 8 },	// height
+			{ 10860, 2 },	// tab index
+			{ 10864, 10 },	// descriptionLabel: font size
+			{ 10868, 1 },	// true: own font
+			{ 10872, 1 },	// true: own text options
+			{ 10876, 1 },	// VertAlignment.Top
+			{ 10880, 1 },	// WordWrap.Wrap
+			{ 10884, 1 },	// true: AutoEllipsis
+			{ 10888, 2 },	// LabelAutoSizeMode.Vertical
+			{ 10892, 1 },	// DockStyle.Top
+			{ 10896, 0 },	// x
+			{ 10900, 0 },	// y
+			{ 10904, 0 },	// no margin
+			{ 10908, 0 },	// padding left
+			{ 10912, 0 },	// top
+			{ 10916, 0 },	// right
+			{ 10920, 8 },	// bottom: a gap above the content
+			{ 10924, 400 },	// width
+			{ 10928, 24 },	// height
+			{ 10932, 3 },	// tab index
+			{ 10936, 0 },	// false: hidden until a description is given
+			{ 10940, 6 },	// AutoScaleDimensions: 6 x 13, the default font
+			{ 10944, 13 },
+			{ 10948, 1 },	// AutoScaleMode.Font
+			{ 10952, 0 },	// AutoSizeMode.GrowAndShrink
+			{ 10956, 400 },	// client width
+			{ 10960, 300 },	// client height
+			{ 10964, 1 },	// true: title bar buttons
+			{ 10968, 3 },	// FormBorderStyle.FixedDialog
+			{ 10972, 0 },	// false: no maximize box
+			{ 10976, 0 },	// false: no minimize box
+			{ 10980, 200 },	// minimum width
+			{ 10984, 100 },	// minimum height
+			{ 10988, 0 },	// false: not in the task bar
+			{ 10992, 0 },	// FormStartPosition.Manual: Show centres it
+			{ 10996, 0 },	// false: ResumeLayout without laying out
+			{ 11000, 0 },	// false
+			{ 11004, 0 },	// false
+			{ 11008, 0 },	// DockStyle.None: Show places the description
+			{ 11012, 0 },	// false: the dialog does not size itself to its contents
+			{ 14004, 1 },	// true: a Cancel button
+			{ 14008, 1 },	// HorizontalAlignment.Right
+			{ 14012, 0 },	// false: fixed size
+			{ 14016, -1 },	// no custom button stands for OK
+			{ 14020, -1 },	// nor for Cancel
+			{ 14024, 0 },	// 0: the OK button's width
+			{ 14028, 0 },	// DialogResult.None: a custom button closes only if the content says
+			{ 14032, 1 },	// DialogResult.OK
+			{ 14036, 2 },	// DialogResult.Cancel
+			{ 14040, 2 },	// padding on both sides
+			{ 14044, 2 },	// padding on both sides
+			{ 14048, 2 },	// centred on the screen
+			{ 14052, 2 },	// centred on the screen
 		};
 
 		/// <summary>

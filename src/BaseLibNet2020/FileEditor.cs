@@ -7,7 +7,14 @@ namespace BaseLibNet2020
 		/// <summary>
 		/// Whether the form shows in the task bar.
 		/// </summary>
-		internal static void BuildQueue(Form activeManager, bool nameHeader)
+		internal static void BuildQueue(System.Windows.Forms.Form activeManager, bool nameHeader)
+		{
+			activeManager.ShowInTaskbar = nameHeader;
+		}
+		/// <summary>
+		/// Whether the form shows in the task bar.
+		/// </summary>
+		internal static void UncheckDisk(System.Windows.Forms.Form activeManager, bool nameHeader)
 		{
 			activeManager.ShowInTaskbar = nameHeader;
 		}

@@ -7,7 +7,7 @@ namespace BaseLibNet2020
 		/// <summary>
 		/// Where the form first shows.
 		/// </summary>
-		internal static void UncheckDisk(Form activeManager, FormStartPosition nameHeader)
+		internal static void UncheckDisk(System.Windows.Forms.Form activeManager, FormStartPosition nameHeader)
 		{
 			activeManager.StartPosition = nameHeader;
 		}

@@ -8,7 +8,7 @@ namespace BaseLibNet2020
 		/// <summary>
 		/// Moves the form.
 		/// </summary>
-		internal static void UncheckDisk(Form activeManager, Point nameHeader)
+		internal static void UncheckDisk(System.Windows.Forms.Form activeManager, Point nameHeader)
 		{
 			activeManager.Location = nameHeader;
 		}

@@ -20,5 +20,12 @@ namespace BaseLibNet2020
 		{
 			return activeManager.Width;
 		}
+		/// <summary>
+		/// The control's width.
+		/// </summary>
+		internal static int BuildQueue(Control activeManager)
+		{
+			return activeManager.Width;
+		}
 	}
 }

@@ -7,7 +7,7 @@ namespace BaseLibNet2020
 		/// <summary>
 		/// Shows the form without waiting.
 		/// </summary>
-		internal static void UncheckDisk(Form activeManager)
+		internal static void UncheckDisk(System.Windows.Forms.Form activeManager)
 		{
 			activeManager.Show();
 		}

@@ -8,7 +8,7 @@ namespace BaseLibNet2020
 		/// <summary>
 		/// Resizes the form.
 		/// </summary>
-		internal static void UncheckDisk(Form activeManager, Size nameHeader)
+		internal static void UncheckDisk(System.Windows.Forms.Form activeManager, Size nameHeader)
 		{
 			activeManager.Size = nameHeader;
 		}

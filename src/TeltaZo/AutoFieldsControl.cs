@@ -601,7 +601,7 @@ namespace TeltaZo
                 // is reset to zero.
                 if (ho == 0)
                 {
-                    Form form = AddinStack.UncheckDisk();
+                    System.Windows.Forms.Form form = AddinStack.UncheckDisk();
                     XtraTabControl tabControl = VectorTree.UncheckDisk();
                     AspectQueue.UncheckDisk(ContextSettings.UncheckDisk(tabControl), AddinStream.UncheckDisk(2177));
                     ImageSerializer.UncheckDisk(AspectResolver.UncheckDisk(form), tabControl);

@@ -7,7 +7,7 @@ namespace DevExpress.Forms
     using System.Drawing;
     using System.Windows.Forms;
 
-    public class Message : FormBase
+    public partial class Message : FormBase
     {
         private Container components;
         private bool detailsVisible;
@@ -40,6 +40,7 @@ namespace DevExpress.Forms
             this.detailsVisible = BaseLibNet2020.ConfigStream.UncheckDisk(316) != 0;
             this.defaultButtonIndex = BaseLibNet2020.ConfigStream.UncheckDisk(320);
             this.InitializeComponent();
+            this.LayoutControls();
             this.title = _sApplication;
         }
 
@@ -247,7 +248,7 @@ namespace DevExpress.Forms
             {
                 BaseLibNet2020.Method.UncheckDisk(this.components);
             }
-            BaseLibNet2020.MethodToken.UncheckDisk(this, disposing);
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

@@ -1,0 +1,22 @@
+using System.Windows.Forms;
+
+namespace BaseLibNet2020
+{
+	internal sealed class CommandFactory
+	{
+		/// <summary>
+		/// The control's width.
+		/// </summary>
+		internal static void BuildQueue(Control activeManager, int nameHeader)
+		{
+			activeManager.Width = nameHeader;
+		}
+		/// <summary>
+		/// The form's outer width.
+		/// </summary>
+		internal static void UncheckDisk(System.Windows.Forms.Form activeManager, int nameHeader)
+		{
+			activeManager.Width = nameHeader;
+		}
+	}
+}

@@ -1,0 +1,22 @@
+using System.Windows.Forms;
+
+namespace BaseLibNet2020
+{
+	internal sealed class IconAttribute
+	{
+		/// <summary>
+		/// The control's height.
+		/// </summary>
+		internal static void UncheckDisk(Control activeManager, int nameHeader)
+		{
+			activeManager.Height = nameHeader;
+		}
+		/// <summary>
+		/// The form's outer height.
+		/// </summary>
+		internal static void BuildQueue(System.Windows.Forms.Form activeManager, int nameHeader)
+		{
+			activeManager.Height = nameHeader;
+		}
+	}
+}
