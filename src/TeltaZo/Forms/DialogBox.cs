@@ -526,6 +526,9 @@ namespace TeltaZo.Forms
                     {
                         int x = buttonsPanel.Width - BaseLibNet2020.ConfigStream.UncheckDisk(10652);
 
+                        // Reversed as a copy: reversing customButtons itself would flip the order
+                        // on every layout pass.
+                        buttons = new List<SimpleButton>(buttons);
                         BaseLibNet2020.ControlEventArgs.UncheckDisk(buttons);
 
                         foreach(SimpleButton btn in buttons)
@@ -619,7 +622,7 @@ namespace TeltaZo.Forms
                             length += btn.Width;
                         }
 
-                        int x = left + (left + right) / BaseLibNet2020.ConfigStream.UncheckDisk(10724) - length / BaseLibNet2020.ConfigStream.UncheckDisk(10728);
+                        int x = left + (right - left) / BaseLibNet2020.ConfigStream.UncheckDisk(10724) - length / BaseLibNet2020.ConfigStream.UncheckDisk(10728);
 
                         foreach(SimpleButton btn in centeredButtons)
                         {
