@@ -5,9 +5,9 @@ namespace BaseLibNet2020
 	internal sealed class ActivatorLoader
 	{
 		/// <summary>
-		/// Sets the form's left edge.
+		/// The control's left edge, in its parent's coordinates.
 		/// </summary>
-		internal static void UncheckDisk(Form activeManager, int nameHeader)
+		internal static void UncheckDisk(Control activeManager, int nameHeader)
 		{
 			activeManager.Left = nameHeader;
 		}

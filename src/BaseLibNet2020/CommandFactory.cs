@@ -5,14 +5,14 @@ namespace BaseLibNet2020
 	internal sealed class CommandFactory
 	{
 		/// <summary>
-		/// Sets the form's width.
+		/// The control's width.
 		/// </summary>
-		internal static void BuildQueue(Form activeManager, int nameHeader)
+		internal static void BuildQueue(Control activeManager, int nameHeader)
 		{
 			activeManager.Width = nameHeader;
 		}
 		/// <summary>
-		/// Sets the control's width.
+		/// The control's width.
 		/// </summary>
 		internal static void UncheckDisk(Control activeManager, int nameHeader)
 		{

@@ -5,9 +5,9 @@ namespace BaseLibNet2020
 	internal sealed class DatabaseType
 	{
 		/// <summary>
-		/// The form's left edge.
+		/// The control's left edge, in its parent's coordinates.
 		/// </summary>
-		internal static int UncheckDisk(Form activeManager)
+		internal static int UncheckDisk(Control activeManager)
 		{
 			return activeManager.Left;
 		}

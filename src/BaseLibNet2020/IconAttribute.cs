@@ -5,14 +5,14 @@ namespace BaseLibNet2020
 	internal sealed class IconAttribute
 	{
 		/// <summary>
-		/// Sets the form's height.
+		/// The control's height.
 		/// </summary>
-		internal static void UncheckDisk(Form activeManager, int nameHeader)
+		internal static void UncheckDisk(Control activeManager, int nameHeader)
 		{
 			activeManager.Height = nameHeader;
 		}
 		/// <summary>
-		/// Sets the control's height.
+		/// The control's height.
 		/// </summary>
 		internal static void BuildQueue(Control activeManager, int nameHeader)
 		{

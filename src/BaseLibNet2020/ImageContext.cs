@@ -5,9 +5,9 @@ namespace BaseLibNet2020
 	internal sealed class ImageContext
 	{
 		/// <summary>
-		/// The form's height.
+		/// The control's height.
 		/// </summary>
-		internal static int UncheckDisk(Form activeManager)
+		internal static int UncheckDisk(Control activeManager)
 		{
 			return activeManager.Height;
 		}

@@ -7,7 +7,7 @@ namespace BaseLibNet2020
 		/// <summary>
 		/// Sets the form's window state.
 		/// </summary>
-		internal static void UncheckDisk(Form activeManager, FormWindowState nameHeader)
+		internal static void UncheckDisk(System.Windows.Forms.Form activeManager, FormWindowState nameHeader)
 		{
 			activeManager.WindowState = nameHeader;
 		}

@@ -5,9 +5,9 @@ namespace BaseLibNet2020
 	internal sealed class MemoryTable
 	{
 		/// <summary>
-		/// The form's top edge.
+		/// The control's top edge, in its parent's coordinates.
 		/// </summary>
-		internal static int UncheckDisk(Form activeManager)
+		internal static int UncheckDisk(Control activeManager)
 		{
 			return activeManager.Top;
 		}

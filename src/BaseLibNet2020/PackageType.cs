@@ -7,7 +7,7 @@ namespace BaseLibNet2020
 		/// <summary>
 		/// The form's window state.
 		/// </summary>
-		internal static FormWindowState UncheckDisk(Form activeManager)
+		internal static FormWindowState UncheckDisk(System.Windows.Forms.Form activeManager)
 		{
 			return activeManager.WindowState;
 		}

@@ -14,17 +14,16 @@ namespace BaseLibNet2020
 		}
 
 		/// <summary>
-		/// The form's width.
-		/// </summary>
-		internal static int BuildQueue(Form activeManager)
-		{
-			return activeManager.Width;
-		}
-
-		/// <summary>
 		/// The control's width.
 		/// </summary>
 		internal static int UncheckDisk(Control activeManager)
+		{
+			return activeManager.Width;
+		}
+		/// <summary>
+		/// The control's width.
+		/// </summary>
+		internal static int BuildQueue(Control activeManager)
 		{
 			return activeManager.Width;
 		}

@@ -5,9 +5,9 @@ namespace BaseLibNet2020
 	internal sealed class SolutionTable
 	{
 		/// <summary>
-		/// Sets the form's top edge.
+		/// The control's top edge, in its parent's coordinates.
 		/// </summary>
-		internal static void UncheckDisk(Form activeManager, int nameHeader)
+		internal static void UncheckDisk(Control activeManager, int nameHeader)
 		{
 			activeManager.Top = nameHeader;
 		}

@@ -7,9 +7,9 @@ namespace BaseLibNet2020
 		/// <summary>
 		/// Starts the process (through the shell by default); null when no new process starts, and a target that cannot be opened throws.
 		/// </summary>
-		internal static Process UncheckDisk(ProcessStartInfo activeManager)
+		internal static System.Diagnostics.Process UncheckDisk(ProcessStartInfo activeManager)
 		{
-			return Process.Start(activeManager);
+			return System.Diagnostics.Process.Start(activeManager);
 		}
 	}
 }

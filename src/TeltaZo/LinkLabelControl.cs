@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Diagnostics;
 using System.Reflection;
 using BaseLibNet2020;
+using Process = System.Diagnostics.Process;
 
 namespace TeltaZo {
     /// <summary>

@@ -6,6 +6,7 @@ using System.Xml;
 using System.Text;
 using DevExpress.XtraBars.Ribbon;
 using BaseLibNet2020;
+using Form = System.Windows.Forms.Form;
 
 namespace TeltaZo.Forms
 {
