@@ -85,8 +85,10 @@ namespace BaseLibNet2020.Tests
 		{
 			App.Init();
 			ApplicationManager.ApplicationBase application = ApplicationManager.ApplicationBase.Current;
+			Cursor previous = Cursor.Current;
 			using (IDisposable wait = application.Wait())
-				Assert.IsType<CursorWait>(wait);
+				Assert.True(TestWait.Until(() => Cursor.Current == Cursors.WaitCursor));
+			Assert.True(TestWait.Until(() => Cursor.Current == previous));
 
 			string shown = null;
 			TestModal.Run(() => { application.Show("Loading the plan"); return 0; }, box => {
