@@ -49,6 +49,15 @@ namespace BaseLibNet2020
     {
     }
 
+    // The library's texts for the suite: its localizers are the active ones from the start.
+    [System.Runtime.CompilerServices.ModuleInitializer]
+    internal static void InstallLocalizers()
+    {
+      DevExpress.XtraEditors.Controls.Localizer.Active = new DriveInvoker();
+      DevExpress.XtraGrid.Localization.GridLocalizer.Active = new Command();
+      DevExpress.XtraNavBar.NavBarLocalizer.Active = new DomainEventArgs();
+    }
+
     private static Assembly ResolveEmbeddedAssembly(object sender, ResolveEventArgs args)
     {
       Assembly a = Activity.UncheckDisk();

@@ -155,7 +155,7 @@ namespace BaseLibNet2020
 				return AddinStream.UncheckDisk(17320);
 			// Every id not listed here takes the default handling.
 			default:
-				return LineContext.UncheckDisk(this, id);
+				return base.GetLocalizedString(id);
 			}
 		}
 	}

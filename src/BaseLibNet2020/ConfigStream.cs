@@ -189,6 +189,8 @@ namespace BaseLibNet2020
 			{ 13068, 1 },	// FontStyle.Bold: group captions
 			{ 13072, 0 },	// StringAlignment.Near: group captions at the left
 			{ 13076, 1 },	// true: with no name set every name matches
+			// BaseLibNet2020/DriveInvoker.cs
+			{ 11184, 103 },	// the editor text id one past the last that the stand-in StringId names
 		};
 
 		/// <summary>

@@ -234,7 +234,7 @@ namespace BaseLibNet2020
 			// handling; only the one matching id gets the last stored text.
 			if ((int)id != ConfigStream.UncheckDisk(11184))
 			{
-				return DeploymentInvoker.UncheckDisk(this, id);
+				return base.GetLocalizedString(id);
 			}
 			// Reached only when the id's integer value equals the number read above.
 			return AddinStream.UncheckDisk(15261);
