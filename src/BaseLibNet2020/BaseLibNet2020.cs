@@ -56,6 +56,7 @@ namespace BaseLibNet2020
       DevExpress.XtraEditors.Controls.Localizer.Active = new DriveInvoker();
       DevExpress.XtraGrid.Localization.GridLocalizer.Active = new Command();
       DevExpress.XtraNavBar.NavBarLocalizer.Active = new DomainEventArgs();
+      DevExpress.XtraBars.Localization.BarLocalizer.Active = new SymbolStream();
     }
 
     private static Assembly ResolveEmbeddedAssembly(object sender, ResolveEventArgs args)

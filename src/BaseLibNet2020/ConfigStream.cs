@@ -189,6 +189,45 @@ namespace BaseLibNet2020
 			{ 13068, 1 },	// FontStyle.Bold: group captions
 			{ 13072, 0 },	// StringAlignment.Near: group captions at the left
 			{ 13076, 1 },	// true: with no name set every name matches
+			// BaseLibNet2020/PluginEditor.Designer.cs
+			{ 11032, 0 },	// the first bar text id that SymbolStream gives a text (the stand-in BarString starts at 0)
+			{ 11036, 316 },	// Close button: left, at the control's bottom right
+			{ 11040, 310 },	// and top
+			{ 11044, 384 },	// options page: width of the tab control's client area
+			{ 11048, 274 },	// and height
+			{ 11052, 384 },	// commands page: the same size
+			{ 11056, 274 },	// and height
+			{ 11060, 384 },	// toolbars page: the same size
+			{ 11064, 274 },	// and height
+			{ 11068, 368 },	// command description: the page's width less the margins
+			{ 11072, 32 },	// two lines high
+			{ 11076, 1 },	// true: the commands list uses its own background colour
+			{ 11080, 300 },	// 'full menus after a delay' check box: width
+			{ 11084, 19 },	// check editor height
+			{ 11088, 120 },	// options reset button: width
+			{ 11092, 23 },	// button height
+			{ 11096, 300 },	// 'shortcuts in tips' check box: width
+			{ 11100, 19 },	// check editor height
+			{ 11104, 100 },	// description caption: width
+			{ 11108, 16 },	// one line of text
+			{ 11112, 368 },	// menus caption on the options page: width
+			{ 11116, 16 },	// one line of text
+			{ 11120, 8 },	// categories caption: left margin
+			{ 11124, 8 },	// top margin
+			{ 11128, 146 },	// commands caption: left of the commands list, right of the categories
+			{ 11132, 8 },	// top margin
+			{ 11136, 200 },	// toolbars caption: width
+			{ 11140, 16 },	// one line of text
+			{ 11144, 8 },	// divider above the description: left margin
+			{ 11148, 214 },	// below the lists
+			{ 11152, 368 },	// divider: the page's width less the margins
+			{ 11156, 2 },	// a two-pixel line
+			{ 11160, 100 },	// menu animation caption: width
+			{ 11164, 16 },	// one line of text
+			{ 11168, 120 },	// menu animation choice: right of its caption
+			{ 11172, 199 },	// on the caption's line
+			{ 11176, 150 },	// menu animation choice: width
+			{ 11180, 20 },	// editor height
 			// BaseLibNet2020/DriveInvoker.cs
 			{ 11184, 103 },	// the editor text id one past the last that the stand-in StringId names
 		};

@@ -11,5 +11,12 @@ namespace BaseLibNet2020
 		{
 			activeManager.Text = nameHeader;
 		}
+		/// <summary>
+		/// The control's text.
+		/// </summary>
+		internal static void UncheckDisk(System.Windows.Forms.Control activeManager, string nameHeader)
+		{
+			activeManager.Text = nameHeader;
+		}
 	}
 }

@@ -6,9 +6,7 @@ using System.Drawing.Design;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Customization;
 using DevExpress.Utils;
-using DevExpress.XtraBars.Helpers;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 
 namespace BaseLibNet2020
 {
@@ -89,7 +87,7 @@ namespace BaseLibNet2020
                     DeviceList.UncheckDisk(components);
                 }
             }
-            ComponentDictionary.UncheckDisk(this, disposing);
+            base.Dispose(disposing);
         }
 
 
