@@ -189,6 +189,92 @@ namespace BaseLibNet2020
 			{ 13068, 1 },	// FontStyle.Bold: group captions
 			{ 13072, 0 },	// StringAlignment.Near: group captions at the left
 			{ 13076, 1 },	// true: with no name set every name matches
+			// TeltaZo/SimpleProtection.cs
+			{ 7540, 0 },	// the modules key's password: no offset added to the seed (the same as 7716)
+			{ 7544, 0 },	// and nothing mixed in (the same as 7720)
+			{ 7548, 1 },	// one separator between the key's hex bytes
+			{ 7552, 0 },	// in slot 0
+			{ 7556, 45 },	// '-', as BitConverter.ToString writes them
+			{ 7560, 0 },	// first hex byte
+			{ 7564, 16 },	// hexadecimal
+			{ 7568, 1 },	// every byte
+			{ 7572, 1 },	// one separator between module names
+			{ 7576, 0 },	// in slot 0
+			{ 7580, 44 },	// ',', as ModulesToCode joins them
+			{ 7584, 0 },	// first module name
+			{ 7588, 1 },	// every name
+			{ 7592, 0 },	// false: no unlock key, no licence
+			{ 7596, 0 },	// key length check: the length as it is
+			{ 7600, 1 },	// divided by one
+			{ 7604, 23 },	// must be 23: two 4-byte groups of BitConverter.ToString (11 each) and a one-character separator
+			{ 7608, 0 },	// false: a key of another length is refused
+			{ 7612, 4 },	// four bytes: one int
+			{ 7616, 0 },	// first group: from byte 0
+			{ 7620, 3 },	// each byte takes two hex digits and a '-'
+			{ 7624, 2 },	// two hex digits
+			{ 7628, 16 },	// hexadecimal
+			{ 7632, 1 },	// every byte
+			{ 7636, 4 },	// to byte 4
+			{ 7640, 0 },	// the salt: the int at byte 0
+			{ 7644, 0 },	// second group: from byte 0
+			{ 7648, 4 },	// after the first group's four bytes (and the separator at 11)
+			{ 7652, 3 },	// each byte takes three characters
+			{ 7656, 2 },	// two hex digits
+			{ 7660, 16 },	// hexadecimal
+			{ 7664, 1 },	// every byte
+			{ 7668, 4 },	// to byte 4
+			{ 7672, 0 },	// the int at byte 0
+			{ 7676, 1 },	// UnlockCode's salt: from 1
+			{ 7680, 2147483647 },	// to int.MaxValue
+			{ 7684, 0 },	// false: no licence, no module
+			{ 7688, 0 },	// MachineId: starts at 0, the identity of the XORs that follow
+			{ 7692, 1 },	// an id of 0 becomes 1, so that 0 keeps meaning 'not worked out'
+			{ 7696, 0 },	// MachineIdv2: the same
+			{ 7700, 1 },
+			{ 7704, 0 },	// MachineIdv3: the same
+			{ 7708, 0 },	// false: not the boot disk, as MachineIdv2's default
+			{ 7712, 1 },
+			{ 7716, 0 },	// ModulesToCode's password: as 7540
+			{ 7720, 0 },	// as 7544
+			{ 7724, 0 },	// an adapter must have a speed above 0 (be up)
+			{ 7728, 0 },	// first adapter
+			{ 7732, 24 },	// NetworkInterfaceType.Loopback is skipped
+			{ 7736, 131 },	// and NetworkInterfaceType.Tunnel
+			{ 7740, 12 },	// a MAC address of six bytes: 12 hex digits
+			{ 7744, 1 },	// every adapter
+			{ 7748, 1 },	// the disk number follows the one-character marker
+			{ 7752, 1 },	// a second digit right after it
+			{ 7756, 1 },	// is part of the number
+			{ 7760, 15 },	// the drive's parts: an empty start and 14 properties
+			{ 7764, 0 },
+			{ 7768, 1 },
+			{ 7772, 2 },
+			{ 7776, 3 },
+			{ 7780, 4 },
+			{ 7784, 5 },
+			{ 7788, 6 },
+			{ 7792, 7 },
+			{ 7796, 8 },
+			{ 7800, 9 },
+			{ 7804, 10 },
+			{ 7808, 11 },
+			{ 7812, 12 },
+			{ 7816, 13 },
+			{ 7820, 14 },
+			{ 7824, 0 },	// the first drive found
+			{ 7828, 1 },	// true: the licence file is written indented
+			{ 7832, 0 },	// false: with its XML declaration
+			{ 7836, 1 },	// bootDriveId: the boot disk first
+			{ 7840, 0 },	// hddId: the drives, as MachineId's default
+			{ 7844, 0 },	// GetVolumeSerial: serial number 0 until the call fills it
+			{ 7848, 0 },	// maximum name length, filled by the call
+			{ 7852, 261 },	// volume name buffer: MAX_PATH + 1
+			{ 7856, 0 },	// file system flags, filled by the call
+			{ 7860, 261 },	// file system name buffer: MAX_PATH + 1
+			{ 7864, 0 },	// no volume: no serial
+			{ 7868, 0 },	// the call is missing: no serial
+			{ 7872, 0 },	// the drive letter: the first character of the system folder
+			{ 7876, 1 },	// true: the network adapter is part of the machine id by default
 			// BaseLibNet2020/PluginEditor.Designer.cs
 			{ 11032, 0 },	// the first bar text id that SymbolStream gives a text (the stand-in BarString starts at 0)
 			{ 11036, 316 },	// Close button: left, at the control's bottom right

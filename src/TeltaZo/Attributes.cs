@@ -44,6 +44,14 @@ namespace TeltaZo
 		{
 			this.name = name;
 		}
+
+		/// <summary>
+		/// The name with the member's further serialization settings, which nothing reads.
+		/// </summary>
+		public SerializeAttribute(string name, params object[] settings)
+		{
+			this.name = name;
+		}
 	}
 
 	/// <summary>

@@ -136,9 +136,9 @@ public class SimpleProtection
 
     internal static int MachineId(bool useNetwork, bool useBootHdd) {
         if (SimpleProtection.cachedMachineId == 0) {
+            string driveId = GetDriveId(useBootHdd);
             SimpleProtection.cachedMachineId = ConfigStream.UncheckDisk(7688);
             if (useNetwork) { SimpleProtection.cachedMachineId ^= ControlConverter.UncheckDisk(GetMacAddress()); }
-            string driveId = GetDriveId(useBootHdd);
             SimpleProtection.cachedMachineId ^= ControlConverter.UncheckDisk(driveId);
             if (SimpleProtection.cachedMachineId == 0) {
                 SimpleProtection.cachedMachineId = ConfigStream.UncheckDisk(7692);
@@ -149,9 +149,10 @@ public class SimpleProtection
 
     public static int MachineIdv2(bool useNetwork = true, bool useBootHdd = false) {
         if (SimpleProtection.cachedMachineId == 0) {
+            string driveId = GetDriveId(useBootHdd);
             SimpleProtection.cachedMachineId = ConfigStream.UncheckDisk(7696);
             SimpleProtection.cachedMachineId ^= ControlConverter.UncheckDisk(GetMacAddress());
-            SimpleProtection.cachedMachineId ^= ControlConverter.UncheckDisk(GetDriveId(useBootHdd));
+            SimpleProtection.cachedMachineId ^= ControlConverter.UncheckDisk(driveId);
             if (SimpleProtection.cachedMachineId == 0) {
                 SimpleProtection.cachedMachineId = ConfigStream.UncheckDisk(7700);
             }
@@ -160,11 +161,12 @@ public class SimpleProtection
     }
     public static int MachineIdv3(bool useNetwork = true) {
         if (SimpleProtection.cachedMachineId == 0) {
+            string driveId = GetDriveId(ConfigStream.UncheckDisk(7708) != 0);
             SimpleProtection.cachedMachineId = ConfigStream.UncheckDisk(7704);
             if (useNetwork) {
                 SimpleProtection.cachedMachineId ^= ControlConverter.UncheckDisk(GetMacAddress());
             }
-            SimpleProtection.cachedMachineId ^= ControlConverter.UncheckDisk(GetDriveId(ConfigStream.UncheckDisk(7708) != 0));
+            SimpleProtection.cachedMachineId ^= ControlConverter.UncheckDisk(driveId);
             if (SimpleProtection.cachedMachineId == 0) {
                 SimpleProtection.cachedMachineId = ConfigStream.UncheckDisk(7712);
             }

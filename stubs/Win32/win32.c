@@ -18,3 +18,15 @@ unsigned int AttachThreadInput(unsigned int idAttach, unsigned int idAttachTo, i
 {
 	return idAttach != 0 && idAttachTo != 0;
 }
+
+/*
+ * Plain stand-in for KERNEL32 GetVolumeInformation, which SimpleProtection asks for the system
+ * drive's volume serial number: Linux has no Windows volumes, so it reports no volume (0, the
+ * call's failure) and fills nothing.
+ */
+long GetVolumeInformation(const char *rootPathName, char *volumeNameBuffer, unsigned int volumeNameSize,
+	unsigned int *volumeSerialNumber, unsigned int *maximumComponentLength, unsigned int *fileSystemFlags,
+	char *fileSystemNameBuffer, unsigned int fileSystemNameSize)
+{
+	return 0;
+}
