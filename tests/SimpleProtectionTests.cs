@@ -5,6 +5,9 @@ using Xunit;
 
 namespace BaseLibNet2020.Tests
 {
+	// Not the library's proxy BaseLibNet2020.File, which would hide it here.
+	using File = System.IO.File;
+
 	public class SimpleProtectionTests
 	{
 		[Fact]

@@ -3,7 +3,7 @@ namespace BaseLibNet2020
 	internal sealed class AspectProvider
 	{
 		/// <summary>
-		/// Where the text first holds the part, or -1; a null part throws.
+		/// The first index of the value in the text, or -1 when it is absent.
 		/// </summary>
 		internal static int UncheckDisk(string activeManager, string nameHeader)
 		{

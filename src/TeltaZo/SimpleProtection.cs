@@ -318,7 +318,7 @@ public class SimpleProtection
         SimpleProtection license = null;
         try
         {
-            if (File.Exists(filename))
+            if (System.IO.File.Exists(filename))
                 license = SerializeXmlReader.ReadFromFile<SimpleProtection>(filename, AddinStream.UncheckDisk(6949));
         }
         catch
