@@ -18,14 +18,14 @@ namespace BaseLibNet2020.Tests
 		// What a shown message box says: caption, text, icon and its buttons from left to right.
 		static string Describe(Form box)
 		{
-			string buttons = string.Join(",", box.Controls.OfType<SimpleButton>().OrderBy(b => b.Left).Select(b => b.Text));
+			string buttons = string.Join(",", box.Controls.OfType<SimpleButton>().OrderBy(b => b.Left).Select(b => b.DialogResult));
 			bool icon = box.Controls.OfType<PictureBox>().Any(p => p.Image != null);
 			return box.Text + "|" + box.Controls.OfType<Label>().Single().Text + "|" + (icon ? "icon" : "no icon") + "|" + buttons;
 		}
 
-		static Button Pressing(Form box, string text)
+		static Button Pressing(Form box, DialogResult result)
 		{
-			return box.Controls.OfType<SimpleButton>().Single(b => b.Text == text);
+			return box.Controls.OfType<SimpleButton>().Single(b => b.DialogResult == result);
 		}
 
 		// Job 1: Error and Message show a box with the caption and the text; the overload with
@@ -36,21 +36,21 @@ namespace BaseLibNet2020.Tests
 			string shown = null;
 			TestModal.Run(() => { App.Error("Saving", "The disk is full"); return 0; }, box => {
 				shown = Describe(box);
-				Pressing(box, "OK").PerformClick();
+				Pressing(box, DialogResult.OK).PerformClick();
 			});
 			Assert.Equal("Saving|The disk is full|icon|OK", shown);
 
 			TestModal.Run(() => { App.Message("Note", "Done"); return 0; }, box => {
 				shown = Describe(box);
-				Pressing(box, "OK").PerformClick();
+				Pressing(box, DialogResult.OK).PerformClick();
 			});
 			Assert.Equal("Note|Done|no icon|OK", shown);
 
 			string accept = null;
 			DialogResult result = TestModal.Run(() => App.Message("Ask", "Keep it?", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2), box => {
 				shown = Describe(box);
-				accept = ((Button)box.AcceptButton).Text;
-				Pressing(box, "Yes").PerformClick();
+				accept = ((Button)box.AcceptButton).DialogResult.ToString();
+				Pressing(box, DialogResult.Yes).PerformClick();
 			});
 			Assert.Equal("Ask|Keep it?|icon|Yes,No,Cancel", shown);
 			Assert.Equal("No", accept);
@@ -93,7 +93,7 @@ namespace BaseLibNet2020.Tests
 			string shown = null;
 			TestModal.Run(() => { application.Show("Loading the plan"); return 0; }, box => {
 				shown = Describe(box);
-				Pressing(box, "OK").PerformClick();
+				Pressing(box, DialogResult.OK).PerformClick();
 			});
 			Assert.Equal("|Loading the plan|no icon|OK", shown);
 		}

@@ -18,5 +18,12 @@ namespace BaseLibNet2020
 		{
 			activeManager.Name = nameHeader;
 		}
+		/// <summary>
+		/// The user control's name.
+		/// </summary>
+		internal static void UncheckDisk(UserControl activeManager, string nameHeader)
+		{
+			activeManager.Name = nameHeader;
+		}
 	}
 }

@@ -1,8 +1,10 @@
 // Stand-in for the DevExpress WinForms suite: XtraEditors.XtraMessageBox, a modal message box
-// built on Windows Forms.
+// built on Windows Forms. Its button captions come from the active editors' localizer, as the
+// suite's do.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors
 {
@@ -47,7 +49,7 @@ namespace DevExpress.XtraEditors
 				int top = Math.Max(44, 12 + textSize.Height) + 12;
 				int x = 12;
 				foreach (DialogResult result in results) {
-					SimpleButton button = new SimpleButton { Text = result.ToString(), DialogResult = result, Bounds = new Rectangle(x, top, 75, 23) };
+					SimpleButton button = new SimpleButton { Text = Localizer.Active.GetLocalizedString(TextOf(result)), DialogResult = result, Bounds = new Rectangle(x, top, 75, 23) };
 					box.Controls.Add(button);
 					if (result == DialogResult.Cancel || results.Length == 1) box.CancelButton = button;
 					x += 81;
@@ -69,6 +71,19 @@ namespace DevExpress.XtraEditors
 				case MessageBoxButtons.YesNo: return new[] { DialogResult.Yes, DialogResult.No };
 				case MessageBoxButtons.RetryCancel: return new[] { DialogResult.Retry, DialogResult.Cancel };
 				default: return new[] { DialogResult.OK };
+			}
+		}
+
+		static StringId TextOf(DialogResult result)
+		{
+			switch (result) {
+				case DialogResult.Cancel: return StringId.XtraMessageBoxCancelButtonText;
+				case DialogResult.Abort: return StringId.XtraMessageBoxAbortButtonText;
+				case DialogResult.Retry: return StringId.XtraMessageBoxRetryButtonText;
+				case DialogResult.Ignore: return StringId.XtraMessageBoxIgnoreButtonText;
+				case DialogResult.Yes: return StringId.XtraMessageBoxYesButtonText;
+				case DialogResult.No: return StringId.XtraMessageBoxNoButtonText;
+				default: return StringId.XtraMessageBoxOkButtonText;
 			}
 		}
 
