@@ -1,4 +1,5 @@
-// Stand-in for the maker's DaltaraLib library: control placement helpers (ParentTop, Client, LocateOnLeft, LocateOnTop).
+// Stand-in for the maker's DaltaraLib library: control placement helpers (ParentTop, Client, LocateOnLeft,
+// LocateOnTop) and NumberBase, a number held in an object.
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -22,5 +23,16 @@ namespace DaltaraLib
 
 		/// <summary>Moves the control to the given top edge.</summary>
 		public static void LocateOnTop(this Control control, int top) => control.Top = top;
+	}
+}
+
+namespace DaltaraLib
+{
+	/// <summary>
+	/// A number held in an object, so that its holders change it in place.
+	/// </summary>
+	public partial class NumberBase
+	{
+		public double Value { get; set; }
 	}
 }

@@ -24,6 +24,8 @@ namespace DevExpress.Utils.Drawing
 		}
 
 		public void FillRectangle(Brush brush, Rectangle rect) => Graphics.FillRectangle(brush, rect);
+		public void DrawString(string text, Font font, Brush brush, Rectangle rect, StringFormat format) => Graphics.DrawString(text, font, brush, rect, format);
+		public void DrawImage(Image image, Rectangle rect) => Graphics.DrawImage(image, rect);
 
 		public void Dispose()
 		{
@@ -185,12 +187,21 @@ namespace DevExpress.Utils
 		/// <summary>Draws the text in the bounds with the appearance's font, colour and horizontal alignment, centred vertically.</summary>
 		public void DrawString(GraphicsCache cache, string text, Rectangle bounds)
 		{
-			using (var format = new StringFormat { LineAlignment = StringAlignment.Center })
+			using (var format = GetStringFormat())
+				cache.Graphics.DrawString(text, Font, GetForeBrush(cache), bounds, format);
+		}
+
+		public Brush GetForeBrush(GraphicsCache cache) => cache.GetSolidBrush(ForeColor.IsEmpty ? SystemColors.ControlText : ForeColor);
+
+		/// <summary>The horizontal alignment of TextOptions, centred vertically.</summary>
+		public StringFormat GetStringFormat()
+		{
+			return new StringFormat
 			{
-				format.Alignment = TextOptions.HAlignment == HorzAlignment.Center ? StringAlignment.Center
-					: TextOptions.HAlignment == HorzAlignment.Far ? StringAlignment.Far : StringAlignment.Near;
-				cache.Graphics.DrawString(text, Font, cache.GetSolidBrush(ForeColor.IsEmpty ? SystemColors.ControlText : ForeColor), bounds, format);
-			}
+				LineAlignment = StringAlignment.Center,
+				Alignment = TextOptions.HAlignment == HorzAlignment.Center ? StringAlignment.Center
+					: TextOptions.HAlignment == HorzAlignment.Far ? StringAlignment.Far : StringAlignment.Near
+			};
 		}
 	}
 }

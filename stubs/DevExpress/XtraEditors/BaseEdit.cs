@@ -20,9 +20,12 @@ namespace DevExpress.XtraEditors
 		bool loaded;
 		string toolTip;
 
+		/// <summary>
+		/// The settings are of the type registered under EditorTypeName, else CreateRepositoryItem's.
+		/// </summary>
 		public BaseEdit()
 		{
-			properties = CreateRepositoryItem();
+			properties = Registrator.EditorRegistrationInfo.Default.CreateRepositoryItem(EditorTypeName) ?? CreateRepositoryItem();
 			properties.OwnerEdit = this;
 		}
 
@@ -32,6 +35,8 @@ namespace DevExpress.XtraEditors
 		}
 
 		public RepositoryItem Properties => properties;
+
+		public virtual string EditorTypeName => GetType().Name;
 
 		/// <summary>
 		/// Setting a value equal to the current one changes nothing and raises no event.
@@ -110,6 +115,15 @@ namespace DevExpress.XtraEditors
 			IsModified = true;
 			RaiseModified();
 			EditValue = value;
+		}
+
+		/// <summary>
+		/// A key pressed in the hosted control is a key pressed in the editor.
+		/// </summary>
+		protected override void OnControlAdded(ControlEventArgs e)
+		{
+			base.OnControlAdded(e);
+			e.Control.KeyDown += (sender, args) => OnKeyDown(args);
 		}
 
 		/// <summary>

@@ -36,6 +36,13 @@ namespace DevExpress.XtraEditors
 			set { box.Text = value; }
 		}
 
+		/// <summary>Checked is true, Unchecked false, Indeterminate a null value.</summary>
+		public CheckState CheckState
+		{
+			get { return box.CheckState; }
+			set { EditValue = value == CheckState.Indeterminate ? null : (object)(value == CheckState.Checked); }
+		}
+
 		void BoxCheckedChanged(object sender, EventArgs e)
 		{
 			if (!showingValue) OnUserEdit(box.Checked);

@@ -45,6 +45,20 @@ namespace DevExpress.XtraEditors.Repository
 			if (initCount == 0) OwnerEdit?.OnPropertiesChanged();
 		}
 
+		public virtual string EditorTypeName => OwnerEdit?.EditorTypeName;
+
+		/// <summary>Takes the settings of another item.</summary>
+		public virtual void Assign(RepositoryItem item)
+		{
+			ReadOnly = item.ReadOnly;
+			Enabled = item.Enabled;
+			Tag = item.Tag;
+			NullText = item.NullText;
+		}
+
+		public void BeginUpdate() => BeginInit();
+		public void EndUpdate() => EndInit();
+
 		public virtual void BeginInit()
 		{
 			initCount++;
@@ -110,6 +124,8 @@ namespace DevExpress.XtraEditors.Repository
 
 	public partial class RepositoryItemCheckEdit : RepositoryItem
 	{
+		/// <summary>Whether the editor may show the indeterminate state.</summary>
+		public bool AllowGrayed { get; set; }
 	}
 }
 
