@@ -63,6 +63,13 @@ namespace BaseLibNet2020
 	internal sealed class ViewLayout
 	{
 		protected internal static readonly ViewLayout activeManager;
+		/// <summary>
+		/// Appends the item.
+		/// </summary>
+		internal static void UncheckDisk(System.Collections.Generic.List<object> activeManager, object nameHeader)
+		{
+			activeManager.Add(nameHeader);
+		}
 	}
 	internal sealed class ViewList
 	{
@@ -93,6 +100,13 @@ namespace BaseLibNet2020
 	internal sealed class ViewOptions
 	{
 		protected internal static readonly ViewOptions activeManager;
+		/// <summary>
+		/// Removes every row.
+		/// </summary>
+		internal static void UncheckDisk(DevExpress.XtraVerticalGrid.Rows.VGridRows activeManager)
+		{
+			activeManager.Clear();
+		}
 	}
 	internal sealed class ViewQueue
 	{
@@ -157,6 +171,13 @@ namespace BaseLibNet2020
 	internal sealed class ViewTable
 	{
 		protected internal static readonly ViewTable activeManager;
+		/// <summary>
+		/// Whether the grid lets its values be edited.
+		/// </summary>
+		internal static void UncheckDisk(DevExpress.XtraVerticalGrid.PGridOptionsBehavior activeManager, bool nameHeader)
+		{
+			activeManager.Editable = nameHeader;
+		}
 	}
 	internal sealed class ViewToken
 	{

@@ -141,6 +141,13 @@ namespace BaseLibNet2020
 	internal sealed class WindowStack
 	{
 		internal static readonly WindowStack activeManager;
+		/// <summary>
+		/// Rebuilds the rows from OnInit.
+		/// </summary>
+		internal static void UncheckDisk(TeltaZo.Controls.AutoPropertiesControl activeManager)
+		{
+			activeManager.Reset();
+		}
 	}
 	internal sealed class WindowStream
 	{
@@ -153,6 +160,13 @@ namespace BaseLibNet2020
 	internal sealed class WindowToken
 	{
 		protected internal static readonly WindowToken activeManager;
+		/// <summary>
+		/// The settings of the editor that edits the row's value.
+		/// </summary>
+		internal static void UncheckDisk(DevExpress.XtraVerticalGrid.Rows.RowProperties activeManager, DevExpress.XtraEditors.Repository.RepositoryItem nameHeader)
+		{
+			activeManager.RowEdit = nameHeader;
+		}
 	}
 	internal sealed class WindowTree
 	{

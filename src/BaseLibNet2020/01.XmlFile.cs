@@ -80,6 +80,13 @@ namespace BaseLibNet2020
 	internal sealed class XmlFileFactory
 	{
 		internal static readonly XmlFileFactory activeManager;
+		/// <summary>
+		/// True when the control waits for an explicit Reset.
+		/// </summary>
+		internal static bool UncheckDisk(TeltaZo.Controls.AutoPropertiesControl activeManager)
+		{
+			return activeManager.delayInit;
+		}
 	}
 	internal sealed class XmlFileHelper
 	{
@@ -156,6 +163,13 @@ namespace BaseLibNet2020
 	internal sealed class XmlFileScope
 	{
 		protected internal static readonly XmlFileScope activeManager;
+		/// <summary>
+		/// The first item that matches; null when none does.
+		/// </summary>
+		internal static TeltaZo.Controls.AutoPropertiesControl.ViewProvider UncheckDisk(System.Collections.Generic.List<TeltaZo.Controls.AutoPropertiesControl.ViewProvider> activeManager, System.Predicate<TeltaZo.Controls.AutoPropertiesControl.ViewProvider> nameHeader)
+		{
+			return activeManager.Find(nameHeader);
+		}
 	}
 	internal sealed class XmlFileSerializer
 	{
@@ -190,6 +204,13 @@ namespace BaseLibNet2020
 	internal sealed class XmlFileStack
 	{
 		protected internal static readonly XmlFileStack activeManager;
+		/// <summary>
+		/// Shows or hides the child rows of the row.
+		/// </summary>
+		internal static void UncheckDisk(DevExpress.XtraVerticalGrid.Rows.BaseRow activeManager, bool nameHeader)
+		{
+			activeManager.Expanded = nameHeader;
+		}
 	}
 	internal sealed class XmlFileStream
 	{

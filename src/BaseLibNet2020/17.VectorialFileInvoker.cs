@@ -62,6 +62,13 @@ namespace BaseLibNet2020
 	internal sealed class VectorDictionary
 	{
 		protected internal static readonly VectorDictionary activeManager;
+		/// <summary>
+		/// Empties the list.
+		/// </summary>
+		internal static void UncheckDisk(System.Collections.Generic.List<TeltaZo.Controls.AutoPropertiesControl.Field> activeManager)
+		{
+			activeManager.Clear();
+		}
 	}
 	internal sealed class VectorEditor
 	{
@@ -114,6 +121,13 @@ namespace BaseLibNet2020
 	internal sealed class VectorLoader
 	{
 		protected internal static readonly VectorLoader activeManager;
+		/// <summary>
+		/// The row whose header cell is drawn.
+		/// </summary>
+		internal static DevExpress.XtraVerticalGrid.Rows.BaseRow UncheckDisk(DevExpress.XtraVerticalGrid.Events.CustomDrawRowHeaderCellEventArgs activeManager)
+		{
+			return activeManager.Row;
+		}
 	}
 	internal sealed class VectorManager
 	{
@@ -152,6 +166,13 @@ namespace BaseLibNet2020
 	internal sealed class VectorScope
 	{
 		internal static readonly VectorScope activeManager;
+		/// <summary>
+		/// Advances to the next item; false past the end.
+		/// </summary>
+		internal static bool UncheckDisk(ref System.Collections.Generic.List<TeltaZo.Controls.AutoPropertiesControl.ICanHighlightField>.Enumerator activeManager)
+		{
+			return activeManager.MoveNext();
+		}
 	}
 	internal sealed class VectorSerializer
 	{

@@ -491,6 +491,59 @@ namespace BaseLibNet2020
 			{ 14044, 2 },	// padding on both sides
 			{ 14048, 2 },	// centred on the screen
 			{ 14052, 2 },	// centred on the screen
+			// TeltaZo/Controls/AutoPropertiesControl.cs
+			{ 9128, 3 },	// PropertySort.NoSort once loaded: rows in the order they are made
+			{ 9132, 1000 },	// Renew rebuilds for at most this many edited objects ("a large selection keeps the current rows")
+			{ 9136, 0 },	// false: after a list item is deleted its field's editor is read again whatever it shows
+			{ 9140, 1.5 },	// room right of a list item's header text for its icon, in row heights
+			{ 9148, 4 },	// gap between the header text and the icon
+			{ 9152, 2 },	// icon inset from the cell's top
+			{ 9156, 4 },	// icon width: the row height less an inset of 2 on each side
+			{ 9160, 4 },	// icon height: the same
+			{ 9164, 1 },	// FontStyle.Bold: a list item's header text
+			{ 9168, 1 },	// true: the header cell is drawn, the grid draws no caption over it
+			{ 9220, 1 },	// true: an editor row shows its child rows
+			{ 9224, 0 },	// false: a list item's header row takes no focus
+			{ 9228, 1 },	// true: and shows its fields
+			{ 9232, 0 },	// a member's child rows are laid out when it has any
+			{ 9236, 1 },	// true: a child's group label is translated
+			{ 9240, 1 },	// group label rows among child rows only when they have more than one label
+			{ 9244, 0 },	// false: a category row takes no focus
+			{ 9248, 1 },	// true: and shows its rows
+			{ 9252, 0 },	// false: a group's category row takes no focus
+			{ 9256, 1 },	// true: and shows its rows
+			{ 9260, 1 },	// true: the label is translated
+			{ 9264, 1 },	// true: a label with no translation stays as it is
+			{ 9268, 1 },	// ShowUnitTarget.Label: the unit is shown in the label
+			{ 10412, 0 },	// false: the grid makes no rows of its own, the control makes them
+			{ 10416, 1 },	// true: values can be edited
+			{ 10420, 12 },	// indent of child rows, in pixels
+			{ 10424, 1 },	// true: the focused row is framed
+			{ 10428, 3 },	// PropertySort.NoSort
+			{ 10432, 0 },	// fallback ClassDefinitionAttribute: size
+			{ 10436, 1 },	// visible
+			{ 10440, 0 },	// index
+			{ 10444, 0 },	// beginRow false
+			{ 10448, 0 },	// separator false
+			{ 10452, 1 },	// enabled
+			{ 10456, 1 },	// useAsNamePrefix
+			{ 10460, 2147483647 },	// order: Int32.MaxValue, after every ordered class
+			{ 10464, 2000 },	// DefaultModifiedTime: an edit is saved 2 s after the last change
+			// TeltaZo/Controls/AutoPropertiesControl.3.cs
+			{ 10320, 13 },	// Keys.Enter saves the pending edit
+			{ 10328, 46 },	// Keys.Delete clears a choice that allows no value
+			{ 10340, 100 },	// the save timer ticks every 100 ms
+			{ 10372, 1 },	// true: after a save an editor already showing its value is left as it is
+			{ 10392, 0 },	// a first edited object exists
+			{ 10396, 0 },	// the first edited object
+			{ 10400, 0 },	// a first edited object exists
+			{ 10404, 0 },	// the first edited object
+			{ 13768, 1 },	// a group is marked when its name starts with the marker
+			{ 13772, 0 },	// false: an unnamed group is not marked
+			{ 13776, 0 },	// groups of equal order rank the same
+			{ 13904, -2147483648 },	// precision: Defs.Null, none given
+			{ 13908, 1 },	// enabled
+			{ 13912, 1 },	// visible
 		};
 
 		/// <summary>

@@ -165,7 +165,7 @@ namespace TeltaZo
             return member.GetCustomAttribute<ClassDefinitionAttribute>(true);
         }
 
-        private static string JoinKey(string prefix, string name)
+        internal static string JoinKey(string prefix, string name)
         {
             return string.IsNullOrEmpty(prefix) ? name : prefix + "/" + name;
         }

@@ -69,4 +69,20 @@ namespace TeltaZo
 	{
 		event EventHandler OnChange;
 	}
+
+	/// <summary>
+	/// An object told that one of its members was changed through an editor.
+	/// </summary>
+	public interface IFieldChanged
+	{
+		void FieldChanged();
+	}
+
+	/// <summary>
+	/// The same notice for objects that take it as OnFieldChanged.
+	/// </summary>
+	public interface IOnFieldChanged
+	{
+		void OnFieldChanged();
+	}
 }

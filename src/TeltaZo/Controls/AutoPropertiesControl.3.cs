@@ -11,13 +11,13 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraVerticalGrid.Events;
 using DevExpress.XtraVerticalGrid.Rows;
-using static TeltaZo.Controls.AutoFieldsControl;
+using static TeltaZo.AutoFieldsControl;
 
 namespace TeltaZo.Controls {
    public partial class AutoPropertiesControl : PropertyGridControl, ISupportInitialize {
 
       private void OnEditorDefaultValue(object sender, EditDefault.DefaultValueArgs e) {
-         if (ka == null) {
+         if (onDefaultValue == null) {
             return;
          }
          EditDefault editor = sender as EditDefault;
@@ -30,7 +30,7 @@ namespace TeltaZo.Controls {
          }
          var args = new OnDefaultValueArgs();
          args.name = field.fieldName;
-         ka(this, args);
+         onDefaultValue(this, args);
          e.value = args.value;
       }
 
@@ -43,7 +43,7 @@ namespace TeltaZo.Controls {
             lock (this) {
                // Only the editor with a pending change saves; Enter in any other editor does
                // nothing.
-               if (control == jw) {
+               if (control == ownerControl) {
                   SaveData();
                }
             }
@@ -65,7 +65,7 @@ namespace TeltaZo.Controls {
       private void OnEditorEditValueChanging(object sender, ChangingEventArgs e) {
          // Skips changes raised while a save or this handler is already writing values, which
          // would otherwise loop back into here.
-         if (jj) {
+         if (stateFlag) {
             return;
          }
          Control control = sender as Control;
@@ -73,7 +73,7 @@ namespace TeltaZo.Controls {
             return;
          }
          try {
-            jj = true;
+            stateFlag = true;
             // The focused row's Tag is preferred over the editor's own Tag, since an in-place grid
             // editor is shared between rows and its Tag may belong to another field.
             BaseRow row = FocusedRow;
@@ -83,37 +83,37 @@ namespace TeltaZo.Controls {
             }
             Field field = tag as Field;
             if (field != null) {
-               // Remembering the editor in jw marks a save as pending; Enter, leaving the editor
-               // or the timer then write it back through SaveData.
-               jw = field.editor;
+               // Remembering the editor in ownerControl marks a save as pending; Enter, leaving the
+               // editor or the timer then write it back through SaveData.
+               ownerControl = field.editor;
                field.editor.EditValue = e.NewValue;
             }
-            // Each change moves jv forward, so the timer only saves after typing has paused for
-            // AutoSaveDelay. The timer is created once and reused, and SaveData turns it off
+            // Each change moves lastTime forward, so the timer only saves after typing has paused
+            // for minModifiedTime. The timer is created once and reused, and SaveData turns it off
             // again.
             lock (this) {
-               jv = DateTime.Now;
-               if (ju == null) {
-                  Timer timer = new Timer();
-                  timer.Interval = ConstantTable.Get(10340);
-                  ju = timer;
-                  ju.Tick += OnSaveTimerTick;
+               lastTime = DateTime.Now;
+               if (timer == null) {
+                  Timer saveTimer = new Timer();
+                  saveTimer.Interval = ConstantTable.Get(10340);
+                  timer = saveTimer;
+                  timer.Tick += OnSaveTimerTick;
                }
-               if (!ju.Enabled) {
-                  ju.Enabled = true;
+               if (!timer.Enabled) {
+                  timer.Enabled = true;
                }
             }
          } finally {
-            jj = false;
+            stateFlag = false;
          }
       }
 
       private void OnSaveTimerTick(object sender, EventArgs e) {
          lock (this) {
-            // The tick interval and AutoSaveDelay are separate values, so a save happens on the
-            // first tick after the pause is longer than AutoSaveDelay, not exactly when it ends.
-            TimeSpan elapsed = DateTime.Now - jv;
-            if (elapsed.TotalMilliseconds > AutoSaveDelay) {
+            // The tick interval and minModifiedTime are separate values, so a save happens on the
+            // first tick after the pause is longer than minModifiedTime, not exactly when it ends.
+            TimeSpan elapsed = DateTime.Now - lastTime;
+            if (elapsed.TotalMilliseconds > minModifiedTime) {
                SaveData();
             }
          }
@@ -127,14 +127,14 @@ namespace TeltaZo.Controls {
          lock (this) {
             // Leaving an editor saves only if it is the one holding unsaved input, so moving focus
             // between untouched editors writes nothing.
-            if (jw == control) {
+            if (ownerControl == control) {
                SaveData();
             }
          }
       }
 
       private void OnEditorEditValueChanged(object sender, EventArgs e) {
-         if (jj) {
+         if (stateFlag) {
             return;
          }
          Control control = sender as Control;
@@ -150,24 +150,24 @@ namespace TeltaZo.Controls {
                }
             }
             // A committed value change saves straight away instead of waiting for the timer.
-            jw = control;
+            ownerControl = control;
             SaveData();
          }
       }
 
       public void SaveData() {
          lock (this) {
-            // jj is the re-entrancy guard shared by the edit handlers and RaiseFieldChanged; while
-            // it is set, value changes made by the save itself are ignored rather than triggering
-            // another save. jw null means nothing is pending, so Enter, leave and timer ticks
-            // after a save do nothing.
-            if (jj || jw == null) {
+            // stateFlag is the re-entrancy guard shared by the edit handlers and RaiseFieldChanged;
+            // while it is set, value changes made by the save itself are ignored rather than
+            // triggering another save. ownerControl null means nothing is pending, so Enter, leave
+            // and timer ticks after a save do nothing.
+            if (stateFlag || ownerControl == null) {
                return;
             }
-            Field field = jw.Tag as Field;
+            Field field = ownerControl.Tag as Field;
             try {
-               jj = true;
-               TextEdit textEdit = jw as TextEdit;
+               stateFlag = true;
+               TextEdit textEdit = ownerControl as TextEdit;
                if (textEdit != null) {
                   // Validating first pushes the typed text into EditValue before it is applied.
                   textEdit.DoValidate();
@@ -175,52 +175,52 @@ namespace TeltaZo.Controls {
                if (field == null) {
                   // Editors in the grid may carry their row instead of a Field in Tag; the Field
                   // is then taken from the row.
-                  if (jw.Tag is BaseRow row) {
+                  if (ownerControl.Tag is BaseRow row) {
                      field = row.Tag as Field;
                   }
                }
                if (field != null) {
-                  field.editor = (BaseEdit) jw;
-                  field.ApplyValue(jf);
+                  field.editor = (BaseEdit) ownerControl;
+                  field.WriteValue(scales);
                   // Every field's editor is refreshed after one field is applied, since one value
                   // may change what other fields show.
-                  foreach (Field item in je) {
-                     item.RefreshEditor(jf, ConstantTable.Get(10372) != 0);
+                  foreach (Field item in fields) {
+                     item.ReadValue(scales, ConstantTable.Get(10372) != 0);
                   }
                }
-               if (ju != null) {
-                  ju.Enabled = false;
+               if (timer != null) {
+                  timer.Enabled = false;
                }
-               jw = null;
+               ownerControl = null;
             } finally {
-               jj = false;
+               stateFlag = false;
             }
-            // Raised after jj is cleared in the finally block, because RaiseFieldChanged returns
-            // early while jj is set. When no Field is found, listeners still get the call with a
-            // null member and a null name.
+            // Raised after stateFlag is cleared in the finally block, because RaiseFieldChanged
+            // returns early while stateFlag is set. When no Field is found, listeners still get the
+            // call with a null member and a null name.
             RaiseFieldChanged(field != null ? field.fi : null, field != null ? field.fieldName : null);
          }
       }
 
       private void RaiseFieldChanged(MemberInfo member, string fieldName) {
          lock (this) {
-            if (jj) {
+            if (stateFlag) {
                return;
             }
             try {
-               jj = true;
-               // EditedObjects is indexed only after its count is checked, so an empty list raises
-               // neither receiver call.
-               if (EditedObjects.Count > ConstantTable.Get(10392)) {
-                  IChangeReceiver changeReceiver = EditedObjects[ConstantTable.Get(10396)] as IChangeReceiver;
+               stateFlag = true;
+               // selectedObjects is indexed only after its count is checked, so an empty list
+               // raises neither receiver call.
+               if (selectedObjects.Count > ConstantTable.Get(10392)) {
+                  IChangeReceiver changeReceiver = selectedObjects[ConstantTable.Get(10396)] as IChangeReceiver;
                   if (changeReceiver != null) {
-                     changeReceiver.Changed(this);
+                     changeReceiver.OnChange(this);
                   }
                }
-               if (EditedObjects.Count > ConstantTable.Get(10400)) {
-                  IChangeFieldReceiver changeFieldReceiver = EditedObjects[ConstantTable.Get(10404)] as IChangeFieldReceiver;
+               if (selectedObjects.Count > ConstantTable.Get(10400)) {
+                  IChangeFieldReceiver changeFieldReceiver = selectedObjects[ConstantTable.Get(10404)] as IChangeFieldReceiver;
                   if (changeFieldReceiver != null) {
-                     if (!String.IsNullOrEmpty(fieldName)) changeFieldReceiver.FieldChanged(this, fieldName);
+                     if (!String.IsNullOrEmpty(fieldName)) changeFieldReceiver.OnChange(this, fieldName);
                   }
                }
                if (_onChangeField != null) {
@@ -231,11 +231,11 @@ namespace TeltaZo.Controls {
                }
                // The handler is copied to a local before the null check so it cannot be removed
                // between the check and the call.
-               EventHandler handler = jy;
+               EventHandler handler = changedHandler;
                if (handler == null) return;
                handler(this, EventArgs.Empty);
             } finally {
-               jj = false;
+               stateFlag = false;
             }
          }
       }
@@ -244,13 +244,13 @@ namespace TeltaZo.Controls {
       }
 
       public event OnInitEvent OnInit {
-         add { jx = (OnInitEvent) Delegate.Combine(jx, value); }
-         remove { jx = (OnInitEvent) Delegate.Remove(jx, value); }
+         add { onInit = (OnInitEvent) Delegate.Combine(onInit, value); }
+         remove { onInit = (OnInitEvent) Delegate.Remove(onInit, value); }
       }
 
       public event EventHandler OnChange {
-         add { jy = (EventHandler) Delegate.Combine(jy, value); }
-         remove { jy = (EventHandler) Delegate.Remove(jy, value); }
+         add { changedHandler = (EventHandler) Delegate.Combine(changedHandler, value); }
+         remove { changedHandler = (EventHandler) Delegate.Remove(changedHandler, value); }
       }
 
       public event OnChangeFieldEvent OnChangeField {
@@ -259,23 +259,23 @@ namespace TeltaZo.Controls {
       }
 
       public event OnPopulateSelectEvent OnPopulateSelect {
-         add { jz = (OnPopulateSelectEvent) Delegate.Combine(jz, value); }
-         remove { jz = (OnPopulateSelectEvent) Delegate.Remove(jz, value); }
+         add { onPopulateSelect = (OnPopulateSelectEvent) Delegate.Combine(onPopulateSelect, value); }
+         remove { onPopulateSelect = (OnPopulateSelectEvent) Delegate.Remove(onPopulateSelect, value); }
       }
 
       public event OnDefaultValueEvent OnDefaultValue {
-         add { ka = (OnDefaultValueEvent) Delegate.Combine(ka, value); }
-         remove { ka = (OnDefaultValueEvent) Delegate.Remove(ka, value); }
+         add { onDefaultValue = (OnDefaultValueEvent) Delegate.Combine(onDefaultValue, value); }
+         remove { onDefaultValue = (OnDefaultValueEvent) Delegate.Remove(onDefaultValue, value); }
       }
 
       public event OnVisibleEvent OnVisible {
-         add { kb = (OnVisibleEvent) Delegate.Combine(kb, value); }
-         remove { kb = (OnVisibleEvent) Delegate.Remove(kb, value); }
+         add { onVisible = (OnVisibleEvent) Delegate.Combine(onVisible, value); }
+         remove { onVisible = (OnVisibleEvent) Delegate.Remove(onVisible, value); }
       }
 
       public event OnCustomClickEvent OnCustomClick {
-         add { kc = (OnCustomClickEvent) Delegate.Combine(kc, value); }
-         remove { kc = (OnCustomClickEvent) Delegate.Remove(kc, value); }
+         add { onCustomClick = (OnCustomClickEvent) Delegate.Combine(onCustomClick, value); }
+         remove { onCustomClick = (OnCustomClickEvent) Delegate.Remove(onCustomClick, value); }
       }
 
       /// <summary>
@@ -288,7 +288,7 @@ namespace TeltaZo.Controls {
          object dataSource = row == null ? null : row.Tag;
 
          if (dataSource is Field field) {
-            field.ApplyValue(jf);
+            field.WriteValue(scales);
             RaiseFieldChanged(field.fi, field.fieldName);
          }
       }
@@ -296,11 +296,11 @@ namespace TeltaZo.Controls {
       public void FieldEnable(String fieldName, bool enable) {
          // Unknown field names are ignored. A known row is expected to carry a Field in Tag and an
          // editor in its RowEdit.
-         if (!jo.ContainsKey(fieldName)) {
+         if (!rowsByName.ContainsKey(fieldName)) {
             return;
          }
 
-         var wRow = jo[fieldName];
+         var wRow = rowsByName[fieldName];
          Field r = wRow.Tag as Field;
 
          // Nothing is done when the state already matches, so repeated calls do not touch the
@@ -314,11 +314,11 @@ namespace TeltaZo.Controls {
       }
 
       public void FieldShow(String fieldName, bool show) {
-         if (!jo.ContainsKey(fieldName)) {
+         if (!rowsByName.ContainsKey(fieldName)) {
             return;
          }
 
-         EditorRow wRow = jo[fieldName];
+         EditorRow wRow = rowsByName[fieldName];
          Field r = wRow.Tag as Field;
 
          // Both the Field flag and the row are updated, keeping the stored visibility in step with
@@ -332,11 +332,11 @@ namespace TeltaZo.Controls {
       }
 
       private void OnCustomPropertyDescriptors(object sender, CustomPropertyDescriptorsEventArgs e) {
-         // The grid's properties are built from the Field list je, one descriptor per field and in
-         // that order, instead of from the edited object's own properties.
+         // The grid's properties are built from the Field list fields, one descriptor per field and
+         // in that order, instead of from the edited object's own properties.
          List<PropertyDescriptor> descriptors = new List<PropertyDescriptor>();
-         foreach (Field field in je) {
-            PropertyDescriptor pd = field.GetPropertyDescriptor();
+         foreach (Field field in fields) {
+            PropertyDescriptor pd = field.CreateDescriptor();
             descriptors.Add(pd);
          }
 
@@ -346,7 +346,7 @@ namespace TeltaZo.Controls {
       private void OnFocusedRowChanged(object sender, FocusedRowChangedEventArgs e) {
          // Highlights from the previous row are cleared first, even when the new focused row is
          // null or has no targets.
-         ClearHighlights();
+         ClearHighlightFields();
 
          if (e.Row == null) return;
          Field f = e.Row.Tag as Field;
@@ -355,10 +355,10 @@ namespace TeltaZo.Controls {
             return;
 
          // Targets that do not implement ICanHighlightField are skipped. Each one highlighted is
-         // kept in jp so the next focus change can clear it.
+         // kept in highlightFields so the next focus change can clear it.
          foreach (ICanHighlightField li in f.highlightTargets.Select(item => item as ICanHighlightField).Where(item => item != null)) {
-            li.HighlightField(f.fieldName);
-            jp.Add(li);
+            li.Highlight(f.fieldName);
+            highlightFields.Add(li);
          }
       }
 

@@ -12,6 +12,8 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Registrator;
 using DevExpress.XtraEditors.ViewInfo;
 using DaltaraLib;
+using AppleUtil;
+using SirioBase;
 
 namespace TeltaZo.Controls
 {
@@ -30,26 +32,26 @@ namespace TeltaZo.Controls
                 // Stays at 1.0 when the field has no factor key or no factor table is given, so
                 // the later division leaves the number as entered.
                 double? factor = 1.0;
-                if (this.sb != null)
+                if (this.value != null)
                 {
                     if (factors != null)
                     {
                         double found;
-                        factor = factors.TryGetValue(this.sb, out found) ? found : 1.0;
+                        factor = factors.TryGetValue(this.value, out found) ? found : 1.0;
                     }
                 }
 
                 // Validation runs before EditValue is read, so text the user is still typing is
                 // committed first.
-                if (this.rz != null)
+                if (this.editor != null)
                 {
-                    this.rz.DoValidate();
+                    this.editor.DoValidate();
                 }
 
                 Type type = this.fi.GetMemberType();
                 // Starts from the library's null value; for non-numeric member types it is never
                 // replaced, and the numeric steps below act only when it is not NaN.
-                double number = Convert.ToDouble(Defs.Null);
+                double number = Defs.Null;
                 if (type == typeof(int) ||
                     type == typeof(long) ||
                     type == typeof(float) ||
@@ -59,12 +61,12 @@ namespace TeltaZo.Controls
                 {
                     // Unparseable input becomes NaN, which skips clamping, scaling and CheckValue
                     // below.
-                    number = Defs.ToDouble(this.rz.EditValue, double.NaN);
+                    number = Defs.ToDouble(this.editor.EditValue, double.NaN);
                 }
 
                 if (!double.IsNaN(number))
                 {
-                    AutoFieldsControl.NumberDefinitionAttribute definition = this.se as AutoFieldsControl.NumberDefinitionAttribute;
+                    AutoFieldsControl.NumberDefinitionAttribute definition = this.definition as AutoFieldsControl.NumberDefinitionAttribute;
                     if (definition != null)
                     {
                         bool hasMin = !double.IsNaN(definition.min);
@@ -89,7 +91,7 @@ namespace TeltaZo.Controls
 
                     // The manager gets a last chance to adjust the base-unit number before it is
                     // written to any object.
-                    this.activeManager.CheckValue(this, ref number);
+                    this.owner.OnValidateValue(this, ref number);
                 }
 
                 if (type == typeof(bool))
@@ -98,69 +100,69 @@ namespace TeltaZo.Controls
                     // is forced to false so Convert.ToBoolean gets a value. The jj flag is raised
                     // meanwhile, and its earlier state restored, because this change comes from
                     // code, not the user.
-                    if (this.rz.EditValue == null)
+                    if (this.editor.EditValue == null)
                     {
-                        bool previous = this.activeManager.jj;
-                        this.activeManager.jj = true;
+                        bool previous = this.owner.stateFlag;
+                        this.owner.stateFlag = true;
                         try
                         {
-                            this.rz.EditValue = false;
+                            this.editor.EditValue = false;
                         }
                         finally
                         {
-                            this.activeManager.jj = previous;
+                            this.owner.stateFlag = previous;
                         }
                     }
 
-                    foreach (object item in this.rx)
+                    foreach (object item in this.highlightTargets)
                     {
-                        this.AssignValue(this.fi, item, Convert.ToBoolean(this.rz.EditValue));
+                        this.AssignValue(this.fi, item, Convert.ToBoolean(this.editor.EditValue));
                     }
                 }
                 else if (type == typeof(int))
                 {
-                    foreach (object item in this.rx)
+                    foreach (object item in this.highlightTargets)
                     {
                         // The int path reads EditValue directly and ignores clamping and the
                         // factor; unparseable input is stored as 0.
-                        this.AssignValue(this.fi, item, Defs.ToInt(this.rz.EditValue, 0));
+                        this.AssignValue(this.fi, item, Defs.ToInt(this.editor.EditValue, 0));
                     }
                 }
                 else if (type == typeof(double))
                 {
-                    foreach (object item in this.rx)
+                    foreach (object item in this.highlightTargets)
                     {
                         this.AssignValue(this.fi, item, number);
                     }
                 }
                 else if (type == typeof(float))
                 {
-                    foreach (object item in this.rx)
+                    foreach (object item in this.highlightTargets)
                     {
                         this.AssignValue(this.fi, item, (float)number);
                     }
                 }
                 else if (type == typeof(decimal))
                 {
-                    foreach (object item in this.rx)
+                    foreach (object item in this.highlightTargets)
                     {
                         this.AssignValue(this.fi, item, Convert.ToDecimal(number));
                     }
                 }
                 else if (type == typeof(NumberBase))
                 {
-                    foreach (object item in this.rx)
+                    foreach (object item in this.highlightTargets)
                     {
                         // NumberBase members are changed in place through their Value setter
                         // rather than replaced. A setter exception is shown as the editor error
                         // text, and the loop goes on with the other objects.
                         try
                         {
-                            ((NumberBase)this.fi.GetMemberValue(item)).Value = number;
+                            ((NumberBase)this.fi.GetValue(item)).Value = number;
                         }
                         catch (Exception ex)
                         {
-                            this.rz.ErrorText = ex.Message;
+                            this.editor.ErrorText = ex.Message;
                         }
                     }
                 }
@@ -168,7 +170,7 @@ namespace TeltaZo.Controls
                 {
                     // The displayed text must match an enum member name exactly, case included.
                     // When nothing matches, no object is changed.
-                    string text = Convert.ToString(this.rz.EditValue ?? "");
+                    string text = Convert.ToString(this.editor.EditValue ?? "");
                     string[] names = Enum.GetNames(this.fi.GetMemberType());
                     Enum enumValue = null;
                     int index = 0;
@@ -186,7 +188,7 @@ namespace TeltaZo.Controls
 
                     if (enumValue != null)
                     {
-                        foreach (object item in this.rx)
+                        foreach (object item in this.highlightTargets)
                         {
                             this.AssignValue(this.fi, item, enumValue);
                         }
@@ -198,21 +200,21 @@ namespace TeltaZo.Controls
                     // EditDefault text is read from its own Value property; for any other editor
                     // EditValue is used. Null or whitespace-only text is stored as an empty
                     // string.
-                    EditDefault editDefault = this.rz as EditDefault;
+                    EditDefault editDefault = this.editor as EditDefault;
                     if (editDefault != null)
                     {
-                        text = (editDefault.Value == null || string.IsNullOrWhiteSpace(Convert.ToString(editDefault.Value)))
+                        text = (editDefault.EditValue == null || string.IsNullOrWhiteSpace(Convert.ToString(editDefault.EditValue)))
                                     ? string.Empty
-                                    : Convert.ToString(editDefault.Value);
+                                    : Convert.ToString(editDefault.EditValue);
                     }
                     else
                     {
-                        text = (this.rz.EditValue == null || string.IsNullOrWhiteSpace(Convert.ToString(this.rz.EditValue)))
+                        text = (this.editor.EditValue == null || string.IsNullOrWhiteSpace(Convert.ToString(this.editor.EditValue)))
                                     ? string.Empty
-                                    : Convert.ToString(this.rz.EditValue);
+                                    : Convert.ToString(this.editor.EditValue);
                     }
 
-                    foreach (object item in this.rx)
+                    foreach (object item in this.highlightTargets)
                     {
                         this.AssignValue(this.fi, item, text);
                     }
@@ -221,9 +223,9 @@ namespace TeltaZo.Controls
                 // The re-read and refresh come after all writes, so the grid shows what the
                 // objects actually hold, which may differ from the input after clamping or setter
                 // logic.
-                this.activeManager.ReadValues(factors);
-                this.activeManager.Refresh();
-                foreach (object item in this.rx)
+                this.owner.ReadValues(factors);
+                this.owner.Refresh();
+                foreach (object item in this.highlightTargets)
                 {
                     // An object implementing IFieldChanged is notified only through that
                     // interface; IOnFieldChanged is the fallback.
@@ -254,9 +256,9 @@ namespace TeltaZo.Controls
                 double? factor = null;
                 int? decimals = null;
                 object value = null;
-                foreach (object item in this.rx)
+                foreach (object item in this.highlightTargets)
                 {
-                    object itemValue = this.fi.GetMemberValue(item);
+                    object itemValue = this.fi.GetValue(item);
                     if (itemValue != null)
                     {
                         // Reference values other than NumberBase are compared by their string
@@ -292,25 +294,25 @@ namespace TeltaZo.Controls
                             break;
                         }
 
-                        this.rz.Text = Translator.Translate("(different values)", false, false, string.Empty);
+                        this.editor.Text = SirioUti.BuilderQuery("(different values)", false, false, string.Empty);
                         return;
                     }
                 }
 
                 // List fields show the list's own Value and skip the numeric scaling.
-                if (this.se is AutoFieldsControl.ListDefinitionAttribute)
+                if (this.definition is AutoFieldsControl.ListDefinitionAttribute)
                 {
                     AutoPropertiesControl.ListBase list = value as AutoPropertiesControl.ListBase;
                     if (list != null)
                     {
-                        this.activeManager.jj = true;
+                        this.owner.stateFlag = true;
                         try
                         {
-                            this.rz.EditValue = list.Value;
+                            this.editor.EditValue = list.ToString();
                         }
                         finally
                         {
-                            this.activeManager.jj = false;
+                            this.owner.stateFlag = false;
                         }
 
                         return;
@@ -319,29 +321,29 @@ namespace TeltaZo.Controls
 
                 factor = 1.0;
                 decimals = null;
-                if (this.sb != null && factors != null)
+                if (this.value != null && factors != null)
                 {
                     double found;
-                    factor = factors.TryGetValue(this.sb, out found) ? found : 1.0;
+                    factor = factors.TryGetValue(this.value, out found) ? found : 1.0;
                 }
 
-                if (!Defs.IsNull(this.sc))
+                if (!Defs.IsNull(this.precision))
                 {
                     // Decimal places come from the field's precision setting and the factor, so
                     // rounding matches the displayed unit. Only the NumberBase branch uses them.
-                    decimals = Defs.GetDecimals(this.sc, factor.Value, false);
+                    decimals = NumberUti.countDecimals(this.precision, factor.Value, false);
                 }
 
                 object editValue = null;
                 Type type = this.fi.GetMemberType();
                 // jj is raised for the whole load so editor change events can tell that the change
                 // comes from code; the finally block lowers it again even on failure.
-                this.activeManager.jj = true;
+                this.owner.stateFlag = true;
                 try
                 {
                     if (value == null)
                     {
-                        CheckEdit check = this.rz as CheckEdit;
+                        CheckEdit check = this.editor as CheckEdit;
                         if (check != null)
                         {
                             // Grayed mode is switched on only to show mixed values; a shared bool
@@ -351,13 +353,13 @@ namespace TeltaZo.Controls
                         }
                         else
                         {
-                            this.rz.EditValue = DBNull.Value;
+                            this.editor.EditValue = DBNull.Value;
                         }
                     }
                     else if (value is bool)
                     {
                         bool boolValue = (bool)value;
-                        CheckEdit check = this.rz as CheckEdit;
+                        CheckEdit check = this.editor as CheckEdit;
                         // This branch assumes a bool field always uses a CheckEdit.
                         check.SuspendLayout();
                         check.EditValue = boolValue;
@@ -378,7 +380,7 @@ namespace TeltaZo.Controls
                             floatValue = (float)(floatValue * factor.Value);
                         }
 
-                        this.rz.EditValue = floatValue;
+                        this.editor.EditValue = floatValue;
                     }
                     else if (value is double)
                     {
@@ -388,7 +390,7 @@ namespace TeltaZo.Controls
                             doubleValue *= factor.Value;
                         }
 
-                        this.rz.EditValue = doubleValue;
+                        this.editor.EditValue = doubleValue;
                     }
                     else if (type == typeof(decimal))
                     {
@@ -398,8 +400,8 @@ namespace TeltaZo.Controls
                             doubleValue *= factor.Value;
                         }
 
-                        this.activeManager.jj = true;
-                        this.rz.EditValue = doubleValue;
+                        this.owner.stateFlag = true;
+                        this.editor.EditValue = doubleValue;
                     }
                     else if (type == typeof(NumberBase))
                     {
@@ -418,7 +420,7 @@ namespace TeltaZo.Controls
                             editValue = Defs.Round(doubleValue, decimals.Value, false);
                         }
                     }
-                    else if (type == typeof(string) || value is string)
+                    else if (type == typeof(string) || type.IsEnum || value is string)
                     {
                         editValue = value;
                     }
@@ -427,15 +429,15 @@ namespace TeltaZo.Controls
                     {
                         // Texts are compared rather than values, so a boxed double and the same
                         // number as a string count as equal.
-                        if (!onlyIfDifferent || this.rz.EditValue == null || Convert.ToString(editValue) != Convert.ToString(this.rz.EditValue))
+                        if (!onlyIfDifferent || this.editor.EditValue == null || Convert.ToString(editValue) != Convert.ToString(this.editor.EditValue))
                         {
-                            this.rz.EditValue = editValue;
+                            this.editor.EditValue = editValue;
                         }
                     }
                 }
                 finally
                 {
-                    this.activeManager.jj = false;
+                    this.owner.stateFlag = false;
                 }
             }
 
@@ -453,12 +455,12 @@ namespace TeltaZo.Controls
             {
                 try
                 {
-                    member.SetMemberValue(target, value);
-                    this.rz.ErrorText = string.Empty;
+                    member.GetOrSetValue(target, value);
+                    this.editor.ErrorText = string.Empty;
                 }
                 catch (Exception ex)
                 {
-                    this.rz.ErrorText = (ex.InnerException ?? ex).Message;
+                    this.editor.ErrorText = (ex.InnerException ?? ex).Message;
                 }
             }
         }
@@ -676,7 +678,7 @@ namespace TeltaZo.Controls
             {
                 get
                 {
-                    AutoFieldsControl.DataDefinitionAttribute definition = this.field.se;
+                    AutoFieldsControl.DataDefinitionAttribute definition = this.field.definition;
                     if ((definition == null))
                     {
                         return null;
@@ -688,7 +690,7 @@ namespace TeltaZo.Controls
                         return null;
                     }
 
-                    return Translator.Translate(tooltip, false, false, string.Empty);
+                    return SirioUti.BuilderQuery(tooltip, false, false, string.Empty);
                 }
             }
 
@@ -703,9 +705,9 @@ namespace TeltaZo.Controls
             public override object GetValue(object component)
             {
                 object result = null;
-                foreach (object item in this.field.rx)
+                foreach (object item in this.field.highlightTargets)
                 {
-                    object itemValue = this.field.fi.GetMemberValue(item);
+                    object itemValue = this.field.fi.GetValue(item);
                     if ((itemValue == null))
                     {
                         result = null;
@@ -741,13 +743,13 @@ namespace TeltaZo.Controls
             /// </summary>
             public override PropertyDescriptorCollection GetChildProperties(object instance, Attribute[] filter)
             {
-                if ((this.field.sh == null))
+                if ((this.field.group == null))
                 {
                     return base.GetChildProperties(instance, filter);
                 }
 
                 List<PropertyDescriptor> descriptors = new List<PropertyDescriptor>();
-                foreach (AutoPropertiesControl.Field child in this.field.sh.rv)
+                foreach (AutoPropertiesControl.Field child in this.field.group.fields)
                 {
                     descriptors.Add(child.CreateDescriptor());
                 }

@@ -5,12 +5,11 @@ using System.Collections;
 using System.Collections.Generic;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraVerticalGrid.Rows;
-using DevExpress.XtraVerticalGrid.Editors;
 using Plot2014;
 using DevExpress.XtraEditors.Controls;
 using System.Windows.Forms.Design;
-using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraEditors;
+using SirioBase;
 
 namespace TeltaZo.Controls
 {
@@ -70,6 +69,19 @@ namespace TeltaZo.Controls
         }
 
         /// <summary>
+        /// The header row whose icon was clicked: matches the provider that row heads.
+        /// </summary>
+        private class ContextStack
+        {
+            internal PcitureEventArgs activeManager;
+
+            internal bool UncheckDisk(ViewProvider provider)
+            {
+                return provider.header == activeManager;
+            }
+        }
+
+        /// <summary>
         /// A collection shown in the grid under its own header. By default nothing can be added or
         /// deleted and Add returns null.
         /// </summary>
@@ -115,7 +127,7 @@ namespace TeltaZo.Controls
                 // The parsed title is used as a format string with count as argument zero, so a
                 // title containing "{0}" shows the number of items, e.g. "Points ({0})" with count
                 // 3 becomes "Points (3)".
-                return string.Format(StringHelper.ParseLayoutXml(title, false, false, DialogLayout.CALL_CONTEXT), this.count);
+                return string.Format(SirioUti.BuilderQuery(title, false, false, BaseLibNet2020.DialogLayout.activeManager), this.count);
             }
 
             public abstract IEnumerable<ListItem> items

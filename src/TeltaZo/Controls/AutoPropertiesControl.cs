@@ -15,35 +15,20 @@ using DevExpress.Data;
 using DevExpress.Utils;
 
 using DevExpress.XtraLayout; 
-using DevExpress.XtraLayout.Customization ;
-using DevExpress.XtraLayout.Utils ;
-using DevExpress.XtraLayout.Helpers;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Registrator;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraEditors.Drawing;
-using DevExpress.XtraEditors.Container;
-using DevExpress.XtraEditors.Popup;
 using DevExpress.XtraEditors.Filtering;
-using DevExpress.XtraEditors.Filtering.Templates;
-using DevExpress.XtraEditors.ButtonPanel;
-using DevExpress.XtraEditors.Commands;
 
-using DevExpress.XtraNavBar;
-using DevExpress.XtraNavBar.ViewInfo;
-using DevExpress.XtraNavBar.Alerter;
 
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraTreeList.Menu;
-using DevExpress.XtraTreeList.ViewInfo;
-using DevExpress.XtraTreeList.Printing;
 
 using DevExpress.LookAndFeel;
 using DevExpress.Skins;
@@ -51,8 +36,6 @@ using DevExpress.Skins;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraVerticalGrid.Events;
 using DevExpress.XtraVerticalGrid.Rows;
-using DevExpress.XtraVerticalGrid.Editors;
-using DevExpress.XtraVerticalGrid.ViewInfo;
 
 
 using DaltaraLib;
@@ -125,8 +108,8 @@ namespace TeltaZo.Controls
             BaseLibNet2020.OptionsInfo.UncheckDisk(
                 BaseLibNet2020.PcitureSettings.UncheckDisk(this),
                 (DevExpress.XtraVerticalGrid.PropertySort)BaseLibNet2020.ConfigStream.UncheckDisk(10428));
-            BaseLibNet2020.MenuItemQueue.UncheckDisk(this, new CustomPropertyDescriptorsEventHandler(UncheckDisk));
-            BaseLibNet2020.EmulatorTable.UncheckDisk(this, new FocusedRowChangedEventHandler(UncheckDisk));
+            BaseLibNet2020.MenuItemQueue.UncheckDisk(this, new CustomPropertyDescriptorsEventHandler(OnCustomPropertyDescriptors));
+            BaseLibNet2020.EmulatorTable.UncheckDisk(this, new FocusedRowChangedEventHandler(OnFocusedRowChanged));
         }
 
         /// <summary>
@@ -147,7 +130,7 @@ namespace TeltaZo.Controls
         {
             // Highlight fields are released when the handle is destroyed, so none keep references
             // into a grid that no longer exists.
-            BaseLibNet2020.ActionTree.UncheckDisk(this);
+            base.DestroyHandle();
             ClearHighlightFields();
         }
 
@@ -171,7 +154,7 @@ namespace TeltaZo.Controls
 
         protected override void OnLoaded()
         {
-            BaseLibNet2020.FormTable.UncheckDisk(this);
+            base.OnLoaded();
             // The sort applied here is skipped under the same condition as the constructor's later
             // setup.
             if (BaseLibNet2020.WindowDictionary.UncheckDisk()) 
@@ -219,7 +202,7 @@ namespace TeltaZo.Controls
 
             OnInitArgs initArgs = BaseLibNet2020.PluginLayout.UncheckDisk();
             BaseLibNet2020.ControlDictionary.UncheckDisk(onInit, this, initArgs);
-            BaseLibNet2020.DatabaseInfo.UncheckDisk(this, initArgs);
+            AfterOnInit(initArgs);
 
             fieldDefinitions = initArgs.vFields;
             classDefinitions = initArgs.vClasses;
@@ -305,7 +288,7 @@ namespace TeltaZo.Controls
         protected override void OnMouseDown(MouseEventArgs e)
         {
             ContextStack context = new ContextStack();
-            BaseLibNet2020.ProjectLoader.UncheckDisk(this, e);
+            base.OnMouseDown(e);
             VGridHitInfo hitInfo = BaseLibNet2020.QueueContext.UncheckDisk(this, BaseLibNet2020.AssemblyManager.UncheckDisk(e));
             if (hitInfo.Row != null)
             {
@@ -314,29 +297,29 @@ namespace TeltaZo.Controls
                 if (context.activeManager != null)
                 {
                     PcitureEventArgs headerRow = context.activeManager;
-                    // row.sl is the icon rectangle stored while drawing the header, so a click
+                    // row.rect is the icon rectangle stored while drawing the header, so a click
                     // only lands on the icon after that row has been painted at least once.
-                    if (BaseLibNet2020.ProcessSite.UncheckDisk(ref headerRow.sl, BaseLibNet2020.AssemblyManager.UncheckDisk(e)))
+                    if (BaseLibNet2020.ProcessSite.UncheckDisk(ref headerRow.rect, BaseLibNet2020.AssemblyManager.UncheckDisk(e)))
                     {
                         // Nothing further happens unless the row passes this check, even when the
                         // click is inside the icon.
-                        if (!BaseLibNet2020.PathContext.UncheckDisk(headerRow.activeManager))
+                        if (!BaseLibNet2020.PathContext.UncheckDisk(headerRow.selected))
                             return;
                         Field field = BaseLibNet2020.PcitureService.UncheckDisk(BaseLibNet2020.MenuInfo.UncheckDisk(headerRow)) as Field;
-                        field.UncheckDisk(scales, BaseLibNet2020.ConfigStream.UncheckDisk(9136) != 0);
+                        field.ReadValue(scales, BaseLibNet2020.ConfigStream.UncheckDisk(9136) != 0);
                         BaseLibNet2020.PackageInfo.UncheckDisk(
                             BaseLibNet2020.DeviceLayout.UncheckDisk(BaseLibNet2020.MenuInfo.UncheckDisk(headerRow)),
                             headerRow);
-                        bool result = BaseLibNet2020.ControlCollection.UncheckDisk(field.sf,
-                            BaseLibNet2020.XmlFileScope.UncheckDisk(field.sf, new Predicate<ViewProvider>(context.UncheckDisk)));
+                        bool result = BaseLibNet2020.ControlCollection.UncheckDisk(field.providers,
+                            BaseLibNet2020.XmlFileScope.UncheckDisk(field.providers, new Predicate<ViewProvider>(context.UncheckDisk)));
 
-                        var providers = BaseLibNet2020.ImageStack.UncheckDisk(field.sf);
+                        var providers = BaseLibNet2020.ImageStack.UncheckDisk(field.providers);
                         try
                         {
                             while (BaseLibNet2020.StubList.UncheckDisk(ref providers))
                             {
                                 ViewProvider provider = BaseLibNet2020.ContextSerializer.UncheckDisk(ref providers);
-                                BaseLibNet2020.StubCollection.UncheckDisk(BaseLibNet2020.SelectionList.UncheckDisk(provider.activeManager), BaseLibNet2020.PathEventArgs.UncheckDisk(provider.sm));
+                                BaseLibNet2020.StubCollection.UncheckDisk(BaseLibNet2020.SelectionList.UncheckDisk(provider.header), BaseLibNet2020.PathEventArgs.UncheckDisk(provider.item));
                             }
                         }
                         finally
@@ -355,7 +338,7 @@ namespace TeltaZo.Controls
             // hit rectangle.
             if (row == null)
             {
-                BaseLibNet2020.FileInfo.UncheckDisk(this, e);
+                base.RaiseCustomDrawRowHeaderCell(e);
                 return;
             }
 
@@ -380,34 +363,33 @@ namespace TeltaZo.Controls
             // the same height so it stays square.
             int iconLeft = textWidth + BaseLibNet2020.ConfigStream.UncheckDisk(9148);
             bounds = BaseLibNet2020.PcitureAttribute.UncheckDisk(e);
-            row.sl = new Rectangle(iconLeft, BaseLibNet2020.DirectoryCollection.UncheckDisk(ref bounds) + BaseLibNet2020.ConfigStream.UncheckDisk(9152), side - BaseLibNet2020.ConfigStream.UncheckDisk(9156), side - BaseLibNet2020.ConfigStream.UncheckDisk(9160));
+            row.rect = new Rectangle(iconLeft, BaseLibNet2020.DirectoryCollection.UncheckDisk(ref bounds) + BaseLibNet2020.ConfigStream.UncheckDisk(9152), side - BaseLibNet2020.ConfigStream.UncheckDisk(9156), side - BaseLibNet2020.ConfigStream.UncheckDisk(9160));
             // The derived font is disposed as soon as the text is drawn; headerIcon is kept for
             // later rows.
             using (Font font = BaseLibNet2020.AddinDictionary.UncheckDisk(BaseLibNet2020.OptionsTree.UncheckDisk(BaseLibNet2020.BuilderTable.UncheckDisk(e)), (FontStyle)BaseLibNet2020.ConfigStream.UncheckDisk(9164)))
                 BaseLibNet2020.ActivitySettings.UncheckDisk(BaseLibNet2020.DialogTree.UncheckDisk(e), BaseLibNet2020.MenuItemSite.UncheckDisk(e), font,
                     BaseLibNet2020.ProjectTable.UncheckDisk(BaseLibNet2020.BuilderTable.UncheckDisk(e), BaseLibNet2020.DialogTree.UncheckDisk(e)), textBounds,
                     BaseLibNet2020.TemplateManager.UncheckDisk(BaseLibNet2020.BuilderTable.UncheckDisk(e)));
-            BaseLibNet2020.EmulatorInfo.UncheckDisk(BaseLibNet2020.DialogTree.UncheckDisk(e), headerIcon, row.sl);
+            BaseLibNet2020.EmulatorInfo.UncheckDisk(BaseLibNet2020.DialogTree.UncheckDisk(e), headerIcon, row.rect);
             BaseLibNet2020.IconTable.UncheckDisk(e, BaseLibNet2020.ConfigStream.UncheckDisk(9168) != 0);
         }
 
         /// <summary>
-        /// Callers can change the list's contents but cannot replace the list itself.
+        /// Callers can change the list's contents but cannot replace the list itself; Reset does.
         /// </summary>
         public List<object> selectedObjects
         {
             get { return selectedObjectList; }
-            private set { selectedObjectList = value; }
+            internal set { selectedObjectList = value; }
         }
 
         /// <summary>
-        /// Rows are rebuilt on every resize with the current scales unless the DeploymentSerializer
-        /// check says otherwise.
+        /// Rows are rebuilt on every resize with the current scales, except in design mode.
         /// </summary>
         protected override void OnResize(EventArgs e)
         {
-            BaseLibNet2020.DialogService.UncheckDisk(this, e);
-            if (BaseLibNet2020.DeploymentSerializer.UncheckDisk(this))
+            base.OnResize(e);
+            if (DesignMode)
                 return;
 
             UncheckDisk(scales);
@@ -417,35 +399,35 @@ namespace TeltaZo.Controls
         {
             EditorRow editorRow = BaseLibNet2020.BuilderManager.UncheckDisk(BaseLibNet2020.ControlStream.UncheckDisk(BaseLibNet2020.ImageFactory.UncheckDisk(field.fi),
                 BaseLibNet2020.AddinStream.UncheckDisk(8398)));
-            BaseLibNet2020.WindowToken.UncheckDisk(BaseLibNet2020.SelectionList.UncheckDisk(editorRow), BaseLibNet2020.FileService.BuildQueue(field.rz));
-            BaseLibNet2020.StubCollection.UncheckDisk(BaseLibNet2020.SelectionList.UncheckDisk(editorRow), field.nameHeader);
-            BaseLibNet2020.PathDictionary.UncheckDisk(BaseLibNet2020.SelectionList.UncheckDisk(editorRow), new bool?(field.nodeHeader));
-            BaseLibNet2020.NodeEventArgs.UncheckDisk(editorRow, field.sd);
-            BaseLibNet2020.QueueDesigner.UncheckDisk(editorRow, BaseLibNet2020.MemorySite.UncheckDisk(field.rz));
+            BaseLibNet2020.WindowToken.UncheckDisk(BaseLibNet2020.SelectionList.UncheckDisk(editorRow), BaseLibNet2020.FileService.BuildQueue(field.editor));
+            BaseLibNet2020.StubCollection.UncheckDisk(BaseLibNet2020.SelectionList.UncheckDisk(editorRow), field.label);
+            BaseLibNet2020.PathDictionary.UncheckDisk(BaseLibNet2020.SelectionList.UncheckDisk(editorRow), new bool?(field.locked));
+            BaseLibNet2020.NodeEventArgs.UncheckDisk(editorRow, field.visible);
+            BaseLibNet2020.QueueDesigner.UncheckDisk(editorRow, BaseLibNet2020.MemorySite.UncheckDisk(field.editor));
             BaseLibNet2020.XmlFileStack.UncheckDisk(editorRow, BaseLibNet2020.ConfigStream.UncheckDisk(9220) != 0);
-            BaseLibNet2020.StreamEventArgs.UncheckDisk(editorRow, field.messageToken);
+            BaseLibNet2020.StreamEventArgs.UncheckDisk(editorRow, field.enabled);
             // The row is stored on the field before children are added, because the child and
-            // group rows below are placed under field.sg.
-            field.sg = editorRow;
-            // rowsByName is keyed by field.rw, so each field's editor row can be looked up again
-            // later by that name.
-            BaseLibNet2020.DeploymentScope.UncheckDisk(rowsByName, field.rw, editorRow);
+            // group rows below are placed under field.row.
+            field.row = editorRow;
+            // rowsByName is keyed by field.fieldName, so each field's editor row can be looked up
+            // again later by that name.
+            BaseLibNet2020.DeploymentScope.UncheckDisk(rowsByName, field.fieldName, editorRow);
             int index = BaseLibNet2020.ProjectSettings.UncheckDisk(rows, editorRow);
             // Category children are added by recursion, so nested fields get their own rows and
             // category rows under this one to any depth.
-            if (field.sf != null)
+            if (field.providers != null)
             {
-                var providers = BaseLibNet2020.ImageStack.UncheckDisk(field.sf);
+                var providers = BaseLibNet2020.ImageStack.UncheckDisk(field.providers);
                 try
                 {
                     while (BaseLibNet2020.StubList.UncheckDisk(ref providers))
                     {
                         ViewProvider provider = BaseLibNet2020.ContextSerializer.UncheckDisk(ref providers);
-                        CategoryRow categoryRow = provider.UncheckDisk();
+                        CategoryRow categoryRow = provider.CreateHeaderField();
                         BaseLibNet2020.MenuContext.UncheckDisk(BaseLibNet2020.PackageFactory.UncheckDisk(categoryRow), BaseLibNet2020.ConfigStream.UncheckDisk(9224) != 0);
                         BaseLibNet2020.XmlFileStack.UncheckDisk(categoryRow, BaseLibNet2020.ConfigStream.UncheckDisk(9228) != 0);
                         int categoryIndex = BaseLibNet2020.ProjectSettings.UncheckDisk(BaseLibNet2020.DeviceLayout.UncheckDisk(editorRow), categoryRow);
-                        var children = BaseLibNet2020.ProcessHelper.UncheckDisk(provider.sn);
+                        var children = BaseLibNet2020.ProcessHelper.UncheckDisk(provider.fields);
                         try
                         {
                             while (BaseLibNet2020.ClientFactory.UncheckDisk(ref children))
@@ -463,36 +445,36 @@ namespace TeltaZo.Controls
                 }
             }
 
-            if (field.sh != null)
+            if (field.group != null)
             {
-                // Children in field.sh are laid out only when their count is above a threshold.
-                if (BaseLibNet2020.DockingPaneSet.UncheckDisk(field.sh.rv) > BaseLibNet2020.ConfigStream.UncheckDisk(9232))
+                // Children in field.group are laid out only when their count is above a threshold.
+                if (BaseLibNet2020.DockingPaneSet.UncheckDisk(field.group.fields) > BaseLibNet2020.ConfigStream.UncheckDisk(9232))
                 {
-                    // The number of distinct nameHeader values decides whether group label rows
-                    // are worth inserting at all.
-                    int groupCount = field.sh.rv.Select(j => j.nameHeader).Distinct().Count();
+                    // The number of distinct labels decides whether group label rows are worth
+                    // inserting at all.
+                    int groupCount = field.group.fields.Select(j => j.label).Distinct().Count();
                     // lastGroup starts empty and is compared with each child's group name; the
                     // label row is added only when this check and the group count allow it.
                     string lastGroup = string.Empty;
-                    // Sorting by nameHeader then ul keeps children with the same header together,
+                    // Sorting by label then position keeps children with the same label together,
                     // so a group label row is inserted only when the group changes.
-                    var sortedFields = BaseLibNet2020.OptionsSerializer.UncheckDisk(field.sh.rv.OrderBy(j => j.nameHeader).
-                        ThenBy(j => j.ul));
+                    var sortedFields = BaseLibNet2020.OptionsSerializer.UncheckDisk(field.group.fields.OrderBy(j => j.label).
+                        ThenBy(j => j.position));
                     try
                     {
                         while (BaseLibNet2020.ResourceDesigner.UncheckDisk(sortedFields))
                         {
                             Field child = BaseLibNet2020.ActivatorTable.UncheckDisk(sortedFields);
-                            string groupLabel = child.se.groupLabel;
+                            string groupLabel = child.definition.groupLabel;
                             // A child without a group label is treated as having an empty group
                             // name.
                             string groupName = (groupLabel == null ? null : BaseLibNet2020.PathScope.UncheckDisk(groupLabel, BaseLibNet2020.ConfigStream.UncheckDisk(9236) != 0)) ?? string.Empty;
                             if (BaseLibNet2020.IconList.UncheckDisk(lastGroup, groupName) && groupCount > BaseLibNet2020.ConfigStream.UncheckDisk(9240))
                             {
                                 lastGroup = groupName;
-                                int groupIndex = BaseLibNet2020.ProjectSettings.UncheckDisk(BaseLibNet2020.DeviceLayout.UncheckDisk(field.sg), BaseLibNet2020.BitmapEventArgs.UncheckDisk(groupName));
+                                int groupIndex = BaseLibNet2020.ProjectSettings.UncheckDisk(BaseLibNet2020.DeviceLayout.UncheckDisk(field.row), BaseLibNet2020.BitmapEventArgs.UncheckDisk(groupName));
                             }
-                            AddFieldRow(BaseLibNet2020.DeviceLayout.UncheckDisk(field.sg), child);
+                            AddFieldRow(BaseLibNet2020.DeviceLayout.UncheckDisk(field.row), child);
                         }
                     }
                     finally
@@ -509,11 +491,11 @@ namespace TeltaZo.Controls
             // A null provider adds no row.
             if (provider == null)
                 return;
-            CategoryRow categoryRow = provider.UncheckDisk();
+            CategoryRow categoryRow = provider.CreateHeaderField();
             BaseLibNet2020.MenuContext.UncheckDisk(BaseLibNet2020.PackageFactory.UncheckDisk(categoryRow), BaseLibNet2020.ConfigStream.UncheckDisk(9244) != 0);
             BaseLibNet2020.XmlFileStack.UncheckDisk(categoryRow, BaseLibNet2020.ConfigStream.UncheckDisk(9248) != 0);
             int index = BaseLibNet2020.ProjectSettings.UncheckDisk(rows, categoryRow);
-            var children = BaseLibNet2020.ProcessHelper.UncheckDisk(provider.sn);
+            var children = BaseLibNet2020.ProcessHelper.UncheckDisk(provider.fields);
             try
             {
                 while (BaseLibNet2020.ClientFactory.UncheckDisk(ref children))
@@ -525,24 +507,24 @@ namespace TeltaZo.Controls
             }
         }
 
-        private void AddGroupRows(ControlCollection controls, TextFileList group, bool visible)
+        private void AddGroupRows(ControlCollection controls, FieldGroup group, bool visible)
         {
             // A group with no fields adds nothing, not even its category row.
-            if (BaseLibNet2020.DockingPaneSet.UncheckDisk(group.rv) == 0)
+            if (BaseLibNet2020.DockingPaneSet.UncheckDisk(group.fields) == 0)
                 return;
             VGridRows rows = BaseLibNet2020.PcitureScope.UncheckDisk(this);
             CategoryRow categoryRow;
-            // When the check on group.rt fails, a category row is created and the group's fields
+            // When the check on group.name fails, a category row is created and the group's fields
             // go beneath it; otherwise they go straight into the top-level rows.
-            if (!BaseLibNet2020.ClientAttribute.UncheckDisk(group.rt))
+            if (!BaseLibNet2020.ClientAttribute.UncheckDisk(group.name))
             {
-                categoryRow = BaseLibNet2020.BitmapEventArgs.UncheckDisk(group.rt);
+                categoryRow = BaseLibNet2020.BitmapEventArgs.UncheckDisk(group.name);
                 BaseLibNet2020.MenuContext.UncheckDisk(BaseLibNet2020.PackageFactory.UncheckDisk(categoryRow), BaseLibNet2020.ConfigStream.UncheckDisk(9252) != 0);
                 BaseLibNet2020.XmlFileStack.UncheckDisk(categoryRow, BaseLibNet2020.ConfigStream.UncheckDisk(9256) != 0);
                 int index = BaseLibNet2020.ProjectSettings.UncheckDisk(rows, categoryRow);
                 rows = BaseLibNet2020.DeviceLayout.UncheckDisk(categoryRow);
             }
-            var groupFields = BaseLibNet2020.ProcessHelper.UncheckDisk(group.rv);
+            var groupFields = BaseLibNet2020.ProcessHelper.UncheckDisk(group.fields);
             try
             {
                 while (BaseLibNet2020.ClientFactory.UncheckDisk(ref groupFields))
