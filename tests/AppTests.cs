@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -55,6 +56,21 @@ namespace BaseLibNet2020.Tests
 			Assert.Equal("Ask|Keep it?|icon|Yes,No,Cancel", shown);
 			Assert.Equal("No", accept);
 			Assert.Equal(DialogResult.Yes, result);
+		}
+
+		// A long text is wrapped over several lines, all of them shown, above the buttons.
+		[Fact]
+		public void ALongTextIsShownOverSeveralLines()
+		{
+			string text = string.Join(" ", Enumerable.Repeat("The plan could not be saved, as the disk is full.", 8));
+			TestModal.Run(() => { App.Error("Saving", text); return 0; }, box => {
+				Label label = box.Controls.OfType<Label>().Single();
+				Size needed = TextRenderer.MeasureText(text, label.Font, new Size(label.Width, int.MaxValue), TextFormatFlags.WordBreak);
+				Assert.True(needed.Height > 2 * label.Font.Height);
+				Assert.True(label.Height >= needed.Height);
+				Assert.True(Pressing(box, DialogResult.OK).Top > label.Bottom);
+				Pressing(box, DialogResult.OK).PerformClick();
+			});
 		}
 
 		// Job 1: the executable's folder, file name and product name; the administrator check

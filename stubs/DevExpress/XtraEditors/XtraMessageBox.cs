@@ -43,9 +43,11 @@ namespace DevExpress.XtraEditors
 					box.Controls.Add(new PictureBox { Image = image.ToBitmap(), Bounds = new Rectangle(12, 12, 32, 32) });
 					textLeft = 56;
 				}
-				Label label = new Label { Text = text ?? string.Empty, AutoSize = true, MaximumSize = new Size(480, 0), Location = new Point(textLeft, 12) };
+				// The text is wrapped at 480 px and the label takes the height that the lines need.
+				Label label = new Label { Text = text ?? string.Empty, Location = new Point(textLeft, 12) };
+				label.Size = TextRenderer.MeasureText(label.Text, label.Font, new Size(480, int.MaxValue), TextFormatFlags.WordBreak);
 				box.Controls.Add(label);
-				Size textSize = label.PreferredSize;
+				Size textSize = label.Size;
 				int top = Math.Max(44, 12 + textSize.Height) + 12;
 				int x = 12;
 				foreach (DialogResult result in results) {
