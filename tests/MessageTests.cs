@@ -68,6 +68,21 @@ namespace BaseLibNet2020.Tests
 			Assert.Equal(DialogResult.Ignore, result);
 		}
 
+		// A long text is wrapped over several lines, and the panel above the buttons holds them all.
+		[Fact]
+		public void ALongTextIsShownOverSeveralLines()
+		{
+			string text = string.Join(" ", Enumerable.Repeat("The plan could not be saved, as the disk is full.", 8));
+			TestModal.Run(() => Message.ShowMsg("Planner", "Saving", text, Buttons("Yes"), 0, 0, 0, SystemIcons.Error), dialog => {
+				Label label = ((Message)dialog).labelText;
+				Size needed = TextRenderer.MeasureText(label.Text, label.Font, new Size(label.Width, int.MaxValue), TextFormatFlags.WordBreak);
+				Assert.True(needed.Height > 2 * label.Font.Height);
+				Assert.True(label.Height >= needed.Height);
+				Assert.True(label.Parent.Height > label.Bottom);
+				ListButtons(dialog)[0].PerformClick();
+			});
+		}
+
 		class Log : TraceListener
 		{
 			public readonly StringBuilder Text = new StringBuilder();

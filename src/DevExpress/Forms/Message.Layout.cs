@@ -22,10 +22,10 @@ namespace DevExpress.Forms
             this.picture.Bounds = new Rectangle(12, 12, 32, 32);
             this.picture.SizeMode = PictureBoxSizeMode.CenterImage;
             this.labelCaption.Location = new Point(56, 12);
-            this.labelCaption.Font = new Font(this.Font, FontStyle.Bold);
             this.labelText.Location = new Point(56, 36);
-            this.labelCaption.AutoSize = this.labelText.AutoSize = true;
-            this.labelText.MaximumSize = new Size(480, 0);
+            this.labelCaption.AutoSize = true;
+            // The text is wrapped at 480 px and the label takes the height that its lines need.
+            this.labelText.TextChanged += (s, e) => this.labelText.Size = TextRenderer.MeasureText(this.labelText.Text, this.labelText.Font, new Size(480, int.MaxValue), TextFormatFlags.WordBreak);
             this.panel1.Dock = DockStyle.Top;
             this.panel1.Height = 40;
             this.buttonDetails.Bounds = new Rectangle(273, 8, 75, 23);
