@@ -90,6 +90,20 @@ namespace BaseLibNet2020.Tests
 			Assert.Equal(DialogResult.OK, result);
 		}
 
+		// A long description is wrapped in the content's width, over several lines.
+		[Fact]
+		public void ALongDescriptionIsWrappedOverSeveralLines()
+		{
+			Content content = new Content { Description = string.Join(" ", Enumerable.Repeat("Pick the dates of the plan.", 8)) };
+			TestModal.Run(() => DialogBox.Show(content), dialog => {
+				LabelControl description = dialog.Controls.OfType<LabelControl>().Single();
+				Size needed = TextRenderer.MeasureText(description.Text, description.Font, new Size(content.Width, int.MaxValue), TextFormatFlags.WordBreak);
+				Assert.True(needed.Height > 2 * description.Font.Height);
+				Assert.True(description.Height >= needed.Height);
+				dialog.Close();
+			});
+		}
+
 		// Cancel, and closing the window, ask the content's Cancel, which can keep the window
 		// open.
 		[Fact]

@@ -14,7 +14,7 @@ namespace DevExpress.XtraEditors
 
 	/// <summary>
 	/// Transparent label whose font and text alignment follow its Appearance; it sizes itself to
-	/// its text unless AutoSizeMode is None.
+	/// its text unless AutoSizeMode is None (Vertical: to its text's height at its width).
 	/// </summary>
 	public partial class LabelControl : BaseStyleControl
 	{
@@ -36,8 +36,29 @@ namespace DevExpress.XtraEditors
 			set
 			{
 				autoSizeMode = value;
-				AutoSize = value != LabelAutoSizeMode.None;
+				AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal;
+				FitHeight();
 			}
+		}
+
+		// Vertical: the width stays and the height is that of the text wrapped at it; an empty
+		// label (a separator line) keeps the height it is given.
+		void FitHeight()
+		{
+			if (autoSizeMode == LabelAutoSizeMode.Vertical && Text.Length > 0)
+				Height = TextRenderer.MeasureText(Text, Font, new Size(Width - Padding.Horizontal, int.MaxValue), TextFormatFlags.WordBreak).Height + Padding.Vertical;
+		}
+
+		protected override void OnTextChanged(System.EventArgs e)
+		{
+			base.OnTextChanged(e);
+			FitHeight();
+		}
+
+		protected override void OnSizeChanged(System.EventArgs e)
+		{
+			base.OnSizeChanged(e);
+			FitHeight();
 		}
 
 		public bool AllowHtmlString { get; set; }
