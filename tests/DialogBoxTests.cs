@@ -90,7 +90,8 @@ namespace BaseLibNet2020.Tests
 			Assert.Equal(DialogResult.OK, result);
 		}
 
-		// A long description is wrapped in the content's width, over several lines.
+		// A long description is wrapped in the content's width, over several lines, above the
+		// content.
 		[Fact]
 		public void ALongDescriptionIsWrappedOverSeveralLines()
 		{
@@ -100,6 +101,7 @@ namespace BaseLibNet2020.Tests
 				Size needed = TextRenderer.MeasureText(description.Text, description.Font, new Size(content.Width, int.MaxValue), TextFormatFlags.WordBreak);
 				Assert.True(needed.Height > 2 * description.Font.Height);
 				Assert.True(description.Height >= needed.Height);
+				Assert.True(content.Top >= description.Bottom);
 				dialog.Close();
 			});
 		}

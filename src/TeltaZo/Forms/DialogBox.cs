@@ -372,6 +372,8 @@ namespace TeltaZo.Forms
                 dialog.descriptionLabel.Top = padding;
                 dialog.descriptionLabel.Left = padding;
                 dialog.descriptionLabel.Visible = BaseLibNet2020.ConfigStream.UncheckDisk(10580) != 0;
+                // As wide as the content first, so the height read below is the text's wrapped there.
+                dialog.descriptionLabel.Width = control.Width;
                 dialog.descriptionLabel.Text = control.description;
 
                 // Moves the content down by the label's height so the description sits above it
