@@ -49,7 +49,7 @@ namespace TeltaZo
                 var tabs = new Dictionary<string, ImageList>();
                 var classes = new Stack<ClassDefinitionAttribute>();
                 Type type = obj.GetType();
-                ClassDefinitionAttribute classDefinition = ClassDefinition(type.Name, type);
+                ClassDefinitionAttribute classDefinition = ClassDefinition(gq, type.Name, type);
                 string key = gw;
                 if (classDefinition != null)
                 {
@@ -106,13 +106,13 @@ namespace TeltaZo
             {
                 MemberInfo member = item.member;
                 DataDefinitionAttribute definition = item.definition;
-                string name = namePrefix == null || definition.noPrefixName ? definition.name ?? member.Name : namePrefix + "=>" + (definition.name ?? member.Name);
+                string name = FieldName(namePrefix, definition, member);
                 string key = JoinKey(keyPrefix, member.Name);
                 if (definition is ClassDefinitionAttribute)
                 {
                     Type memberType = member.GetMemberType();
                     object value = member.GetValue(source);
-                    ClassDefinitionAttribute nested = ClassDefinition(memberType.Name, member);
+                    ClassDefinitionAttribute nested = ClassDefinition(gq, memberType.Name, member);
                     if (value == null || !nested.visible || (messageToken.Count > 0 && !messageToken.Contains(memberType.Name)))
                         continue;
                     classes.Push(nested);
@@ -157,12 +157,21 @@ namespace TeltaZo
         /// The class definition the caller gave for the class name (vClasses), else the one the
         /// member or class carries, or null.
         /// </summary>
-        private ClassDefinitionAttribute ClassDefinition(string className, MemberInfo member)
+        internal static ClassDefinitionAttribute ClassDefinition(Dictionary<string, ClassDefinitionAttribute> classes, string className, MemberInfo member)
         {
             ClassDefinitionAttribute definition;
-            if (gq != null && gq.TryGetValue(className, out definition))
+            if (classes != null && classes.TryGetValue(className, out definition) && definition != null)
                 return definition;
             return member.GetCustomAttribute<ClassDefinitionAttribute>(true);
+        }
+
+        /// <summary>
+        /// A member's name on its form: the definition's name, else the member's, after the name
+        /// prefix and "=>" when there is a prefix and the definition does not refuse it.
+        /// </summary>
+        internal static string FieldName(string namePrefix, DataDefinitionAttribute definition, MemberInfo member)
+        {
+            return namePrefix == null || definition.noPrefixName ? definition.name ?? member.Name : namePrefix + "=>" + (definition.name ?? member.Name);
         }
 
         internal static string JoinKey(string prefix, string name)

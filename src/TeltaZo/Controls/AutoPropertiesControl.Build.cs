@@ -32,7 +32,7 @@ namespace TeltaZo.Controls
             if (selectedObjects.Count > 0)
             {
                 objectType = selectedObjects[0].GetType();
-                ClassDefinitionAttribute classDefinition = ClassDefinition(objectType.Name, objectType);
+                ClassDefinitionAttribute classDefinition = ClassDefinition(classDefinitions, objectType.Name, objectType) ?? defaultClassDefinition;
                 string key = prefix;
                 if (!ignoreClassName && classDefinition.useAsNamePrefix)
                     key = JoinKey(key, classDefinition.name ?? objectType.Name);
@@ -66,7 +66,7 @@ namespace TeltaZo.Controls
                 DataDefinitionAttribute definition = null;
                 if (fieldDefinitions == null || !fieldDefinitions.TryGetValue(key, out definition) || definition == null)
                     definition = item.definition;
-                string name = namePrefix == null || definition.noPrefixName ? definition.name ?? member.Name : namePrefix + "=>" + (definition.name ?? member.Name);
+                string name = FieldName(namePrefix, definition, member);
                 if ((acceptedNames != null && acceptedNames.Count > 0 && !acceptedNames.Contains(name)) || (rejectedNames != null && rejectedNames.Contains(name)))
                     continue;
 
@@ -87,7 +87,7 @@ namespace TeltaZo.Controls
                     List<object> values = objects.Select(o => member.GetValue(o)).ToList();
                     if (values.Contains(null))
                         continue;
-                    nested = ClassDefinition(member.GetMemberType().Name, member);
+                    nested = ClassDefinition(classDefinitions, member.GetMemberType().Name, member) ?? defaultClassDefinition;
                     field.locked = true;
                     field.group = new FieldGroup { name = name, classDefinition = nested };
                     field.group.fields = Walk(values, member.GetMemberType(), nested.useAsNamePrefix ? name : namePrefix, key, nested, null);
@@ -111,18 +111,6 @@ namespace TeltaZo.Controls
                 fieldGroup.fields.Add(field);
             }
             return walked;
-        }
-
-        /// <summary>
-        /// The class definition the caller gave for the class name (vClasses), else the one the
-        /// member or class carries, else the default.
-        /// </summary>
-        private ClassDefinitionAttribute ClassDefinition(string className, MemberInfo member)
-        {
-            ClassDefinitionAttribute definition;
-            if (classDefinitions != null && classDefinitions.TryGetValue(className, out definition) && definition != null)
-                return definition;
-            return member.GetCustomAttribute<ClassDefinitionAttribute>(true) ?? defaultClassDefinition;
         }
 
         /// <summary>
