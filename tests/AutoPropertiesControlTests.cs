@@ -189,6 +189,23 @@ namespace BaseLibNet2020.Tests
 		}
 
 		[Fact]
+		public void AFieldDisabledAndOneHiddenStaySoAfterAResize()
+		{
+			using (var form = new Form { Width = 400, Height = 300 })
+			{
+				var grid = Show<AutoPropertiesControl>(form, (s, e) => { e.obj = new Pipe(); e.vScale = Millimetres; });
+				grid.FieldEnable("Name", false);
+				grid.FieldShow("Buried", false);
+
+				int width = grid.Width;
+				form.Width += 60;
+				Assert.Equal(width + 60, grid.Width);
+				Assert.False(Editor(Row(grid, "Name")).Enabled);
+				Assert.False(Row(grid, "Buried").Visible);
+			}
+		}
+
+		[Fact]
 		public void ANestedClassGivesChildRowsAndTheCallersDefinitionsGoByKey()
 		{
 			using (var form = new Form { Width = 400, Height = 300 })

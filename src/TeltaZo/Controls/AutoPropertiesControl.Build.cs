@@ -14,9 +14,11 @@ namespace TeltaZo.Controls
     public partial class AutoPropertiesControl
     {
         /// <summary>
-        /// The rebuild: keeps the scales for a later Renew, drops the rows and fields, and makes a
-        /// Field, its editor and its editor row for each annotated member of the edited objects'
-        /// class that the definitions accept, under the category row of its group. A member's
+        /// The rebuild: keeps the scales for a later Renew, drops the rows, and makes an editor
+        /// row, under the category row of its group, for each annotated member of the edited
+        /// objects' class that the definitions accept. A member keeps the Field of its name, with
+        /// its editor and its enabled and visible state, and now reads the current objects; one
+        /// with no Field yet gets a new one and its editor (Reset() drops them first). A member's
         /// definition is the caller's in vFields under its key (prefix, the class name unless
         /// ignoreClassName or its class definition says otherwise, and the member name, joined by
         /// "/", as AutoFieldsControl keys them), else its own. Then every value is read.
@@ -25,9 +27,6 @@ namespace TeltaZo.Controls
         {
             scales = vScale;
             Rows.Clear();
-            fields.Clear();
-            fieldsByName.Clear();
-            rowsByName.Clear();
             var groups = new Dictionary<string, FieldGroup>();
             if (selectedObjects.Count > 0)
             {
@@ -70,18 +69,27 @@ namespace TeltaZo.Controls
                 if ((acceptedNames != null && acceptedNames.Count > 0 && !acceptedNames.Contains(name)) || (rejectedNames != null && rejectedNames.Contains(name)))
                     continue;
 
-                var field = new Field(this)
+                Field field;
+                bool made = !fieldsByName.TryGetValue(name, out field);
+                if (made)
+                    field = new Field(this)
+                    {
+                        fieldName = name,
+                        fi = member,
+                        definition = definition,
+                        highlightTargets = objects,
+                        position = walked.Count,
+                        label = GetFieldLabel(definition) ?? name,
+                        enabled = definition.enabled,
+                        visible = IsVisible(objects, member, name, definition.visible),
+                        locked = definition.readOnly || member.IsReadOnly()
+                    };
+                else
                 {
-                    fieldName = name,
-                    fi = member,
-                    definition = definition,
-                    highlightTargets = objects,
-                    position = walked.Count,
-                    label = GetFieldLabel(definition) ?? name,
-                    enabled = definition.enabled,
-                    visible = IsVisible(objects, member, name, definition.visible),
-                    locked = definition.readOnly || member.IsReadOnly()
-                };
+                    field.fi = member;
+                    field.highlightTargets = objects;
+                    field.position = walked.Count;
+                }
                 if (definition is ClassDefinitionAttribute nested)
                 {
                     List<object> values = objects.Select(o => member.GetValue(o)).ToList();
@@ -97,10 +105,13 @@ namespace TeltaZo.Controls
                     field.value = number.unitType;
                     field.precision = NumberUti.isNull(number.decimals) ? Defs.Null : number.decimals;
                 }
-                field.editor = CreateEditor(field);
                 walked.Add(field);
-                fields.Add(field);
-                fieldsByName[name] = field;
+                if (made)
+                {
+                    field.editor = CreateEditor(field);
+                    fields.Add(field);
+                    fieldsByName[name] = field;
+                }
                 if (groups == null)
                     continue;
 
