@@ -97,7 +97,7 @@ namespace TeltaZo.Controls
                 if (type == typeof(bool))
                 {
                     // An indeterminate check box (shared values differ) has a null EditValue. It
-                    // is forced to false so Convert.ToBoolean gets a value. The jj flag is raised
+                    // is forced to false so Convert.ToBoolean gets a value. stateFlag is raised
                     // meanwhile, and its earlier state restored, because this change comes from
                     // code, not the user.
                     if (this.editor.EditValue == null)
@@ -336,8 +336,8 @@ namespace TeltaZo.Controls
 
                 object editValue = null;
                 Type type = this.fi.GetMemberType();
-                // jj is raised for the whole load so editor change events can tell that the change
-                // comes from code; the finally block lowers it again even on failure.
+                // stateFlag is raised for the whole load so editor change events can tell that the
+                // change comes from code; the finally block lowers it again even on failure.
                 this.owner.stateFlag = true;
                 try
                 {
