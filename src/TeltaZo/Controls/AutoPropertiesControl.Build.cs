@@ -14,9 +14,11 @@ namespace TeltaZo.Controls
     public partial class AutoPropertiesControl
     {
         /// <summary>
-        /// The rebuild: keeps the scales for a later Renew, drops the rows and fields, and makes a
-        /// Field, its editor and its editor row for each annotated member of the edited objects'
-        /// class that the definitions accept, under the category row of its group. A member's
+        /// The rebuild: keeps the scales for a later Renew, drops the rows, and makes an editor
+        /// row, under the category row of its group, for each annotated member of the edited
+        /// objects' class that the definitions accept. A member keeps the Field of its name, with
+        /// its editor and its enabled and visible state, and now reads the current objects; one
+        /// with no Field yet gets a new one and its editor (Reset() drops them first). A member's
         /// definition is the caller's in vFields under its key (prefix, the class name unless
         /// ignoreClassName or its class definition says otherwise, and the member name, joined by
         /// "/", as AutoFieldsControl keys them), else its own. Then every value is read.
@@ -25,14 +27,11 @@ namespace TeltaZo.Controls
         {
             scales = vScale;
             Rows.Clear();
-            fields.Clear();
-            fieldsByName.Clear();
-            rowsByName.Clear();
             var groups = new Dictionary<string, FieldGroup>();
             if (selectedObjects.Count > 0)
             {
                 objectType = selectedObjects[0].GetType();
-                ClassDefinitionAttribute classDefinition = ClassDefinition(objectType.Name, objectType);
+                ClassDefinitionAttribute classDefinition = ClassDefinition(classDefinitions, objectType.Name, objectType) ?? defaultClassDefinition;
                 string key = prefix;
                 if (!ignoreClassName && classDefinition.useAsNamePrefix)
                     key = JoinKey(key, classDefinition.name ?? objectType.Name);
@@ -66,28 +65,37 @@ namespace TeltaZo.Controls
                 DataDefinitionAttribute definition = null;
                 if (fieldDefinitions == null || !fieldDefinitions.TryGetValue(key, out definition) || definition == null)
                     definition = item.definition;
-                string name = namePrefix == null || definition.noPrefixName ? definition.name ?? member.Name : namePrefix + "=>" + (definition.name ?? member.Name);
+                string name = FieldName(namePrefix, definition, member);
                 if ((acceptedNames != null && acceptedNames.Count > 0 && !acceptedNames.Contains(name)) || (rejectedNames != null && rejectedNames.Contains(name)))
                     continue;
 
-                var field = new Field(this)
+                Field field;
+                bool made = !fieldsByName.TryGetValue(name, out field);
+                if (made)
+                    field = new Field(this)
+                    {
+                        fieldName = name,
+                        fi = member,
+                        definition = definition,
+                        highlightTargets = objects,
+                        position = walked.Count,
+                        label = GetFieldLabel(definition) ?? name,
+                        enabled = definition.enabled,
+                        visible = IsVisible(objects, member, name, definition.visible),
+                        locked = definition.readOnly || member.IsReadOnly()
+                    };
+                else
                 {
-                    fieldName = name,
-                    fi = member,
-                    definition = definition,
-                    highlightTargets = objects,
-                    position = walked.Count,
-                    label = GetFieldLabel(definition) ?? name,
-                    enabled = definition.enabled,
-                    visible = IsVisible(objects, member, name, definition.visible),
-                    locked = definition.readOnly || member.IsReadOnly()
-                };
+                    field.fi = member;
+                    field.highlightTargets = objects;
+                    field.position = walked.Count;
+                }
                 if (definition is ClassDefinitionAttribute nested)
                 {
                     List<object> values = objects.Select(o => member.GetValue(o)).ToList();
                     if (values.Contains(null))
                         continue;
-                    nested = ClassDefinition(member.GetMemberType().Name, member);
+                    nested = ClassDefinition(classDefinitions, member.GetMemberType().Name, member) ?? defaultClassDefinition;
                     field.locked = true;
                     field.group = new FieldGroup { name = name, classDefinition = nested };
                     field.group.fields = Walk(values, member.GetMemberType(), nested.useAsNamePrefix ? name : namePrefix, key, nested, null);
@@ -97,10 +105,13 @@ namespace TeltaZo.Controls
                     field.value = number.unitType;
                     field.precision = NumberUti.isNull(number.decimals) ? Defs.Null : number.decimals;
                 }
-                field.editor = CreateEditor(field);
                 walked.Add(field);
-                fields.Add(field);
-                fieldsByName[name] = field;
+                if (made)
+                {
+                    field.editor = CreateEditor(field);
+                    fields.Add(field);
+                    fieldsByName[name] = field;
+                }
                 if (groups == null)
                     continue;
 
@@ -111,18 +122,6 @@ namespace TeltaZo.Controls
                 fieldGroup.fields.Add(field);
             }
             return walked;
-        }
-
-        /// <summary>
-        /// The class definition the caller gave for the class name (vClasses), else the one the
-        /// member or class carries, else the default.
-        /// </summary>
-        private ClassDefinitionAttribute ClassDefinition(string className, MemberInfo member)
-        {
-            ClassDefinitionAttribute definition;
-            if (classDefinitions != null && classDefinitions.TryGetValue(className, out definition) && definition != null)
-                return definition;
-            return member.GetCustomAttribute<ClassDefinitionAttribute>(true) ?? defaultClassDefinition;
         }
 
         /// <summary>
