@@ -219,6 +219,10 @@ namespace BaseLibNet2020.Tests
 					Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel(2, edit.Height / 2).ToArgb());
 				edit.Clear();
 				Assert.Equal(Color.Empty, edit.DataValue);
+
+				((IRWField)edit).Enabled = false;
+				Assert.False(edit.Enabled);
+				Assert.True(edit.Visible);
 			}
 		}
 

@@ -180,8 +180,7 @@ namespace TeltaZo {
                 return this.Enabled;
             }
             set {
-                // As in the other editors, setting Enabled through IRWField changes Visible.
-                this.Visible = value;
+                this.Enabled = value;
             }
         }
         bool IRWField.ReadOnly {
