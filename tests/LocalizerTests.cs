@@ -57,6 +57,7 @@ namespace BaseLibNet2020.Tests
 				Assert.Equal("s11716", editor.Name);
 				Assert.Equal("s9857", editor.Controls.Find("s9842", true).Single().Text);
 				Assert.Equal("s9889", editor.Controls.Find("s9870", true).Single().Text);
+				Assert.Equal("s10229", editor.Controls.Find("s10184", true).Single().Controls.OfType<CheckBox>().Single().Text);
 			} finally {
 				window.Dispose();
 			}

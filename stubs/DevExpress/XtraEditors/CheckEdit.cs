@@ -30,10 +30,11 @@ namespace DevExpress.XtraEditors
 
 		public new RepositoryItemCheckEdit Properties => (RepositoryItemCheckEdit)base.Properties;
 
+		/// <summary>The caption shown beside the box: the settings' Caption.</summary>
 		public override string Text
 		{
-			get { return box.Text; }
-			set { box.Text = value; }
+			get { return Properties.Caption ?? string.Empty; }
+			set { Properties.Caption = value; }
 		}
 
 		/// <summary>Checked is true, Unchecked false, Indeterminate a null value.</summary>
@@ -62,6 +63,7 @@ namespace DevExpress.XtraEditors
 		protected internal override void OnPropertiesChanged()
 		{
 			box.AutoCheck = !Properties.ReadOnly;
+			box.Text = Properties.Caption;
 		}
 	}
 }

@@ -1,7 +1,8 @@
 // Stand-in for the DevExpress WinForms suite: members added for the library's message and dialog
 // forms: XtraForm.Appearance and LookAndFeel, UserLookAndFeel.SkinName, AppearanceOptions.UseFont,
 // RepositoryItemCheckEdit.Caption and the skin's palettes (Skin.SvgPalettes, SkinSvgPalettes,
-// SvgPalette), built on Windows Forms. Appearance, skin name and caption are kept, not drawn.
+// SvgPalette), built on Windows Forms. Appearance and skin name are kept, not drawn; the caption is
+// the text the check editor shows.
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 
@@ -26,7 +27,13 @@ namespace DevExpress.XtraEditors.Repository
 {
 	public partial class RepositoryItemCheckEdit
 	{
-		public string Caption { get; set; }
+		string caption;
+
+		public string Caption
+		{
+			get { return caption; }
+			set { caption = value; OnPropertiesChanged(); }
+		}
 	}
 }
 
