@@ -6,6 +6,8 @@ using DevExpress.Data.Filtering;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
+using DevExpress.XtraVerticalGrid;
+using DevExpress.XtraVerticalGrid.Rows;
 using TeltaZo;
 using Xunit;
 
@@ -96,6 +98,34 @@ namespace BaseLibNet2020.Tests
 				manager.Config("");
 				manager.Config("broken");
 				Assert.Equal(120, left.Width);
+			}
+		}
+
+		// Rows are found by field name among their parent's rows; category rows have none, so
+		// theirs go back in order.
+		[Fact]
+		public void ConfigSavesAndRestoresThePropertyGridsExpandedRows()
+		{
+			using (var grid = new PropertyGridControl())
+			{
+				var engine = new EditorRow("Engine");
+				engine.ChildRows.Add(new EditorRow("Power"));
+				var size = new CategoryRow("Size");
+				var other = new CategoryRow("Other") { Expanded = false };
+				size.ChildRows.Add(engine);
+				grid.Rows.Add(size);
+				grid.Rows.Add(other);
+				engine.Expanded = false;
+				string layout = grid.Config();
+
+				engine.Expanded = true;
+				size.Expanded = false;
+				other.Expanded = true;
+				grid.Config(layout);
+
+				Assert.False(engine.Expanded);
+				Assert.True(size.Expanded);
+				Assert.False(other.Expanded);
 			}
 		}
 

@@ -2,8 +2,8 @@
 // BaseRow, EditorRow, CategoryRow, RowProperties, VGridRows), events (Events) and hit test, built on
 // Windows Forms. Rows are shown one below the other: a header cell with the caption, drawn through
 // RaiseCustomDrawRowHeaderCell, and beside an editor row its editor (the control that owns RowEdit),
-// which edits the value. Its layout is saved to and restored from a stream as XML, which holds
-// nothing yet.
+// which edits the value. Its layout is saved to and restored from a stream as XML: each row's field
+// name and expanded state.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -239,16 +239,38 @@ namespace DevExpress.XtraVerticalGrid
 		public void SaveLayoutToStream(Stream stream)
 		{
 			var writer = new StreamWriter(stream);
-			writer.Write(new XElement("PropertyGrid").ToString());
+			writer.Write(new XElement("PropertyGrid", SavedRows(Rows)).ToString());
 			writer.Flush();
 		}
 
-		/// <summary>Reads the layout and lets BeforeLoadLayout see it.</summary>
+		static IEnumerable<XElement> SavedRows(VGridRows rows)
+		{
+			return rows.Select(r => new XElement("Row", new XAttribute("FieldName", r.Properties.FieldName ?? string.Empty),
+				new XAttribute("Expanded", r.Expanded), SavedRows(r.ChildRows)));
+		}
+
+		/// <summary>
+		/// Gives each saved row's expanded state back to the row of its field name among the same
+		/// parent's rows (rows of one name in their order), then lets BeforeLoadLayout see the layout.
+		/// </summary>
 		public void RestoreLayoutFromStream(Stream stream)
 		{
-			XElement.Load(new StreamReader(stream));
+			RestoreRows(Rows, XElement.Load(new StreamReader(stream)));
 			var allow = new LayoutAllowEventArgs(string.Empty);
 			BeforeLoadLayout?.Invoke(this, allow);
+		}
+
+		static void RestoreRows(VGridRows rows, XElement saved)
+		{
+			var left = rows.ToList();
+			foreach (XElement e in saved.Elements("Row"))
+			{
+				BaseRow row = left.FirstOrDefault(r => (r.Properties.FieldName ?? string.Empty) == (string)e.Attribute("FieldName"));
+				if (row == null) continue;
+				left.Remove(row);
+				row.Expanded = (bool)e.Attribute("Expanded");
+				RestoreRows(row.ChildRows, e);
+			}
 		}
 	}
 }
