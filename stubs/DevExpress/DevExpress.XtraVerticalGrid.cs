@@ -66,12 +66,6 @@ namespace DevExpress.XtraVerticalGrid
 		public PGridOptionsBehavior OptionsBehavior { get; } = new PGridOptionsBehavior();
 		public PGridOptionsView OptionsView { get; } = new PGridOptionsView();
 
-		public object SelectedObject
-		{
-			get { return selectedObjects.Length > 0 ? selectedObjects[0] : null; }
-			set { SelectedObjects = value == null ? new object[0] : new[] { value }; }
-		}
-
 		/// <summary>
 		/// The edited objects; setting them asks CustomPropertyDescriptors for the properties of
 		/// the first one (its TypeDescriptor properties unless a handler gives others).
@@ -84,7 +78,7 @@ namespace DevExpress.XtraVerticalGrid
 				selectedObjects = value ?? new object[0];
 				properties = PropertyDescriptorCollection.Empty;
 				if (selectedObjects.Length == 0) return;
-				var e = new CustomPropertyDescriptorsEventArgs(selectedObjects[0], TypeDescriptor.GetProperties(selectedObjects[0]));
+				var e = new CustomPropertyDescriptorsEventArgs(TypeDescriptor.GetProperties(selectedObjects[0]));
 				CustomPropertyDescriptors?.Invoke(this, e);
 				properties = e.Properties ?? PropertyDescriptorCollection.Empty;
 			}
@@ -97,20 +91,14 @@ namespace DevExpress.XtraVerticalGrid
 			set
 			{
 				if (focusedRow == value) return;
-				BaseRow old = focusedRow;
 				focusedRow = value;
 				Invalidate();
-				FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(value, old));
+				FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(value));
 				if (value?.Properties.RowEdit?.OwnerEdit?.Parent == this) value.Properties.RowEdit.OwnerEdit.Focus();
 			}
 		}
 
 		/// <summary>Writes the value through the row's property descriptor into the edited object.</summary>
-		public void SetCellValue(BaseRow row, int recordIndex, object value)
-		{
-			SetCellValueCore(row.Properties, recordIndex, value, true);
-		}
-
 		protected virtual void SetCellValueCore(RowProperties props, int recordIndex, object value, bool endCurrentEdit)
 		{
 			PropertyDescriptor descriptor = properties.Find(props.FieldName ?? string.Empty, false);
@@ -391,29 +379,25 @@ namespace DevExpress.XtraVerticalGrid.Events
 	public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
 	public delegate void CustomDrawRowHeaderCellEventHandler(object sender, CustomDrawRowHeaderCellEventArgs e);
 
-	/// <summary>The object whose properties the grid asks for; a handler may give others.</summary>
+	/// <summary>The properties the grid asks for, of the first edited object; a handler may give others.</summary>
 	public partial class CustomPropertyDescriptorsEventArgs : EventArgs
 	{
-		public CustomPropertyDescriptorsEventArgs(object source, PropertyDescriptorCollection properties)
+		public CustomPropertyDescriptorsEventArgs(PropertyDescriptorCollection properties)
 		{
-			Source = source;
 			Properties = properties;
 		}
 
-		public object Source { get; }
 		public PropertyDescriptorCollection Properties { get; set; }
 	}
 
 	public partial class FocusedRowChangedEventArgs : EventArgs
 	{
-		public FocusedRowChangedEventArgs(BaseRow row, BaseRow oldRow)
+		public FocusedRowChangedEventArgs(BaseRow row)
 		{
 			Row = row;
-			OldRow = oldRow;
 		}
 
 		public BaseRow Row { get; }
-		public BaseRow OldRow { get; }
 	}
 
 	/// <summary>A header cell to draw; a handler that draws it sets Handled.</summary>

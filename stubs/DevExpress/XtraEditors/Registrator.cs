@@ -9,18 +9,16 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors.Registrator
 {
-	/// <summary>An editor's registration: its name, editor type and settings (repository item) type.</summary>
+	/// <summary>An editor's registration: its name and settings (repository item) type.</summary>
 	public partial class EditorClassInfo
 	{
 		public EditorClassInfo(string name, Type editorType, Type propertiesType, Type viewInfoType, BaseEditPainter painter, bool designTimeVisible, Image image)
 		{
 			Name = name;
-			EditorType = editorType;
 			PropertiesType = propertiesType;
 		}
 
 		public string Name { get; }
-		public Type EditorType { get; }
 		public Type PropertiesType { get; }
 	}
 
@@ -44,10 +42,7 @@ namespace DevExpress.XtraEditors.Registrator
 	{
 		public UserRepositoryItemAttribute(string registerMethodName)
 		{
-			RegisterMethodName = registerMethodName;
 		}
-
-		public string RegisterMethodName { get; }
 	}
 }
 
