@@ -91,15 +91,3 @@ int MoveWindow(void *hwnd, int x, int y, int width, int height, int repaint)
 {
 	return hwnd != NULL;
 }
-
-/*
- * Plain stand-in for KERNEL32 GetVolumeInformation, which SimpleProtection asks for the system
- * drive's volume serial number: Linux has no Windows volumes, so it reports no volume (0, the
- * call's failure) and fills nothing.
- */
-long GetVolumeInformation(const char *rootPathName, char *volumeNameBuffer, unsigned int volumeNameSize,
-	unsigned int *volumeSerialNumber, unsigned int *maximumComponentLength, unsigned int *fileSystemFlags,
-	char *fileSystemNameBuffer, unsigned int fileSystemNameSize)
-{
-	return 0;
-}
