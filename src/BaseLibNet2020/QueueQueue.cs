@@ -12,16 +12,9 @@ namespace BaseLibNet2020
 			activeManager.Name = nameHeader;
 		}
 		/// <summary>
-		/// The form's name.
+		/// The control's name.
 		/// </summary>
-		internal static void UncheckDisk(System.Windows.Forms.Form activeManager, string nameHeader)
-		{
-			activeManager.Name = nameHeader;
-		}
-		/// <summary>
-		/// The user control's name.
-		/// </summary>
-		internal static void UncheckDisk(UserControl activeManager, string nameHeader)
+		internal static void UncheckDisk(Control activeManager, string nameHeader)
 		{
 			activeManager.Name = nameHeader;
 		}
