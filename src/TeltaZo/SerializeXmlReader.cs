@@ -13,12 +13,12 @@ namespace TeltaZo
 	/// </summary>
 	public static class SerializeXmlReader
 	{
-		const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+		const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
 		public static void WriteToFile(string file, string root, object obj, bool indent, bool omitXmlDeclaration)
 		{
 			XElement element = new XElement(NameOf(obj.GetType()));
-			foreach (FieldInfo field in obj.GetType().GetFields(Fields))
+			foreach (FieldInfo field in obj.GetType().GetFields(flags))
 			{
 				SerializeAttribute serialize = field.GetCustomAttribute<SerializeAttribute>();
 				object value = field.GetValue(obj);
@@ -39,7 +39,7 @@ namespace TeltaZo
 			if (element == null)
 				return null;
 			T obj = new T();
-			foreach (FieldInfo field in typeof(T).GetFields(Fields))
+			foreach (FieldInfo field in typeof(T).GetFields(flags))
 			{
 				SerializeAttribute serialize = field.GetCustomAttribute<SerializeAttribute>();
 				XElement value = serialize == null ? null : element.Element(serialize.name);
