@@ -526,8 +526,8 @@ namespace TeltaZo.Forms
                     {
                         int x = buttonsPanel.Width - BaseLibNet2020.ConfigStream.UncheckDisk(10652);
 
-                        // Reversed as a copy: reversing customButtons itself would flip the order
-                        // on every layout pass.
+                        // A reversed copy, placed from the right edge: the last button goes
+                        // rightmost, and customButtons keeps its order.
                         buttons = new List<SimpleButton>(buttons);
                         BaseLibNet2020.ControlEventArgs.UncheckDisk(buttons);
 
