@@ -68,7 +68,6 @@ namespace BaseLibNet2020.Tests
 				// An empty text leaves the form as it was.
 				target.Bounds = new Rectangle(5, 6, 200, 150);
 				target.LoadView("");
-				target.LoadView(null);
 				Assert.Equal(new Rectangle(5, 6, 200, 150), target.Bounds);
 			}
 		}

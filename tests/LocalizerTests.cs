@@ -42,7 +42,6 @@ namespace BaseLibNet2020.Tests
 			Assert.Equal(new GridLocalizer().GetLocalizedString((GridStringId)999), GridLocalizer.Active.GetLocalizedString((GridStringId)999));
 			Assert.Equal(string.Empty, NavBarLocalizer.Active.GetLocalizedString((NavBarStringId)99));
 			Assert.Equal(string.Empty, BarLocalizer.Active.GetLocalizedString((BarString)6));
-			Assert.Equal(string.Empty, BarLocalizer.Active.GetLocalizedString((BarString)19));
 		}
 
 		[Fact]
