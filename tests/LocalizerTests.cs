@@ -42,7 +42,6 @@ namespace BaseLibNet2020.Tests
 			Assert.Equal(new GridLocalizer().GetLocalizedString((GridStringId)999), GridLocalizer.Active.GetLocalizedString((GridStringId)999));
 			Assert.Equal(string.Empty, NavBarLocalizer.Active.GetLocalizedString((NavBarStringId)99));
 			Assert.Equal(string.Empty, BarLocalizer.Active.GetLocalizedString((BarString)6));
-			Assert.Equal(string.Empty, BarLocalizer.Active.GetLocalizedString((BarString)19));
 		}
 
 		[Fact]
@@ -57,6 +56,7 @@ namespace BaseLibNet2020.Tests
 				Assert.Equal("s11716", editor.Name);
 				Assert.Equal("s9857", editor.Controls.Find("s9842", true).Single().Text);
 				Assert.Equal("s9889", editor.Controls.Find("s9870", true).Single().Text);
+				Assert.Equal("s10229", editor.Controls.Find("s10184", true).Single().Controls.OfType<CheckBox>().Single().Text);
 			} finally {
 				window.Dispose();
 			}

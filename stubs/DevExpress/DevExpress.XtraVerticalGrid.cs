@@ -2,8 +2,8 @@
 // BaseRow, EditorRow, CategoryRow, RowProperties, VGridRows), events (Events) and hit test, built on
 // Windows Forms. Rows are shown one below the other: a header cell with the caption, drawn through
 // RaiseCustomDrawRowHeaderCell, and beside an editor row its editor (the control that owns RowEdit),
-// which edits the value. Its layout is saved to and restored from a stream as XML, which holds
-// nothing yet.
+// which edits the value. Its layout is saved to and restored from a stream as XML: each row's field
+// name and expanded state.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -66,12 +66,6 @@ namespace DevExpress.XtraVerticalGrid
 		public PGridOptionsBehavior OptionsBehavior { get; } = new PGridOptionsBehavior();
 		public PGridOptionsView OptionsView { get; } = new PGridOptionsView();
 
-		public object SelectedObject
-		{
-			get { return selectedObjects.Length > 0 ? selectedObjects[0] : null; }
-			set { SelectedObjects = value == null ? new object[0] : new[] { value }; }
-		}
-
 		/// <summary>
 		/// The edited objects; setting them asks CustomPropertyDescriptors for the properties of
 		/// the first one (its TypeDescriptor properties unless a handler gives others).
@@ -84,7 +78,7 @@ namespace DevExpress.XtraVerticalGrid
 				selectedObjects = value ?? new object[0];
 				properties = PropertyDescriptorCollection.Empty;
 				if (selectedObjects.Length == 0) return;
-				var e = new CustomPropertyDescriptorsEventArgs(selectedObjects[0], TypeDescriptor.GetProperties(selectedObjects[0]));
+				var e = new CustomPropertyDescriptorsEventArgs(TypeDescriptor.GetProperties(selectedObjects[0]));
 				CustomPropertyDescriptors?.Invoke(this, e);
 				properties = e.Properties ?? PropertyDescriptorCollection.Empty;
 			}
@@ -97,20 +91,14 @@ namespace DevExpress.XtraVerticalGrid
 			set
 			{
 				if (focusedRow == value) return;
-				BaseRow old = focusedRow;
 				focusedRow = value;
 				Invalidate();
-				FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(value, old));
+				FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(value));
 				if (value?.Properties.RowEdit?.OwnerEdit?.Parent == this) value.Properties.RowEdit.OwnerEdit.Focus();
 			}
 		}
 
 		/// <summary>Writes the value through the row's property descriptor into the edited object.</summary>
-		public void SetCellValue(BaseRow row, int recordIndex, object value)
-		{
-			SetCellValueCore(row.Properties, recordIndex, value, true);
-		}
-
 		protected virtual void SetCellValueCore(RowProperties props, int recordIndex, object value, bool endCurrentEdit)
 		{
 			PropertyDescriptor descriptor = properties.Find(props.FieldName ?? string.Empty, false);
@@ -239,16 +227,38 @@ namespace DevExpress.XtraVerticalGrid
 		public void SaveLayoutToStream(Stream stream)
 		{
 			var writer = new StreamWriter(stream);
-			writer.Write(new XElement("PropertyGrid").ToString());
+			writer.Write(new XElement("PropertyGrid", SavedRows(Rows)).ToString());
 			writer.Flush();
 		}
 
-		/// <summary>Reads the layout and lets BeforeLoadLayout see it.</summary>
+		static IEnumerable<XElement> SavedRows(VGridRows rows)
+		{
+			return rows.Select(r => new XElement("Row", new XAttribute("FieldName", r.Properties.FieldName ?? string.Empty),
+				new XAttribute("Expanded", r.Expanded), SavedRows(r.ChildRows)));
+		}
+
+		/// <summary>
+		/// Gives each saved row's expanded state back to the row of its field name among the same
+		/// parent's rows (rows of one name in their order), then lets BeforeLoadLayout see the layout.
+		/// </summary>
 		public void RestoreLayoutFromStream(Stream stream)
 		{
-			XElement.Load(new StreamReader(stream));
+			RestoreRows(Rows, XElement.Load(new StreamReader(stream)));
 			var allow = new LayoutAllowEventArgs(string.Empty);
 			BeforeLoadLayout?.Invoke(this, allow);
+		}
+
+		static void RestoreRows(VGridRows rows, XElement saved)
+		{
+			var left = rows.ToList();
+			foreach (XElement e in saved.Elements("Row"))
+			{
+				BaseRow row = left.FirstOrDefault(r => (r.Properties.FieldName ?? string.Empty) == (string)e.Attribute("FieldName"));
+				if (row == null) continue;
+				left.Remove(row);
+				row.Expanded = (bool)e.Attribute("Expanded");
+				RestoreRows(row.ChildRows, e);
+			}
 		}
 	}
 }
@@ -369,29 +379,25 @@ namespace DevExpress.XtraVerticalGrid.Events
 	public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
 	public delegate void CustomDrawRowHeaderCellEventHandler(object sender, CustomDrawRowHeaderCellEventArgs e);
 
-	/// <summary>The object whose properties the grid asks for; a handler may give others.</summary>
+	/// <summary>The properties the grid asks for, of the first edited object; a handler may give others.</summary>
 	public partial class CustomPropertyDescriptorsEventArgs : EventArgs
 	{
-		public CustomPropertyDescriptorsEventArgs(object source, PropertyDescriptorCollection properties)
+		public CustomPropertyDescriptorsEventArgs(PropertyDescriptorCollection properties)
 		{
-			Source = source;
 			Properties = properties;
 		}
 
-		public object Source { get; }
 		public PropertyDescriptorCollection Properties { get; set; }
 	}
 
 	public partial class FocusedRowChangedEventArgs : EventArgs
 	{
-		public FocusedRowChangedEventArgs(BaseRow row, BaseRow oldRow)
+		public FocusedRowChangedEventArgs(BaseRow row)
 		{
 			Row = row;
-			OldRow = oldRow;
 		}
 
 		public BaseRow Row { get; }
-		public BaseRow OldRow { get; }
 	}
 
 	/// <summary>A header cell to draw; a handler that draws it sets Handled.</summary>
