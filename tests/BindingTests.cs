@@ -225,6 +225,19 @@ namespace BaseLibNet2020.Tests
 		}
 
 		[Fact]
+		public void AddNewWithATakenKeyTakesTheOldItemsPlace()
+		{
+			var dict = new Dictionary<string, Item> { { "a", I("a", 1) }, { "b", I("b", 2) } };
+			var list = new BindingDictionary<string, Item>(dict, "Id");
+			list.onNew += (s, e) => e.newObject = I("a", 5);
+			var a5 = list.AddNew();
+			Assert.Same(a5, dict["a"]);
+			Assert.Equal(new[] { 5, 2 }, list.Select(i => i.value));
+			Assert.True(list.Remove((Item)a5));
+			Assert.Equal(new[] { "b" }, dict.Keys);
+		}
+
+		[Fact]
 		public void WhereFiltersAndResetReloads()
 		{
 			var list = new BindingDictionary<string, Item>(new Dictionary<string, Item> { { "a", I("a", 1) }, { "b", I("b", 2) } }, "Id");

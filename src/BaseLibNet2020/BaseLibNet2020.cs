@@ -330,12 +330,14 @@ namespace TeltaZo
       if ((object) obj1 == null)
         return (object) null;
       Key key1 = this.GetKey(obj1);
-      // A newly created item whose key already exists takes the slot of the existing item instead
-      // of adding a new dictionary entry.
+      // A newly created item whose key already exists takes the slot and the dictionary entry of
+      // the existing item, and the copy that AddNew appended goes.
       if (this.source.ContainsKey(key1))
       {
         T obj2 = this.source[key1];
         this._list[this._list.IndexOf(obj2)] = obj1;
+        this._list.RemoveAt(this._list.Count - 1);
+        this.source[key1] = obj1;
         return obj;
       }
       this.source[key1] = obj1;
