@@ -131,7 +131,7 @@ namespace TeltaZo
 
     public BindingDictionary(IDictionary<Key, T> dictionary, string keyName, Type newType = null, Dictionary<object, double> vScale = null)
       : 
-      base((List<T>) null, (Type) null, RegistryAttribute.activeManager)
+      base((List<T>) null, newType, vScale)
     {
       this.keyName = keyName;
       this._list = new List<T>();
