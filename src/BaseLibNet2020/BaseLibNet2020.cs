@@ -341,7 +341,7 @@ namespace TeltaZo
         return obj;
       }
       this.source[key1] = obj1;
-      this.DoAfterAdd(this.source.Count - ConfigStream.UncheckDisk(352), obj1);
+      this.DoAfterAdd(this._list.Count - ConfigStream.UncheckDisk(352), obj1);
       return obj;
     }
 
