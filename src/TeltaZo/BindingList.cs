@@ -218,12 +218,14 @@ namespace TeltaZo
                         columns.Add(j);
 
                         // Only member types declared in this library's own assembly are flattened
-                        // into child columns. The recursion depth is then fixed at level 4 for the
-                        // nested call.
+                        // into child columns, at most four levels below a top-level or group
+                        // column: each nested call gets a level one lower, from 3 down to 0, where
+                        // it stops, so a member of the record's own type (or a cycle of such
+                        // types) ends.
                         if (j.member.GetMemberObjectType().Assembly == typeof(BindingList<>).Assembly
-                          && level != Defs.Null)
+                          && level > 0)
                         {
-                            this.BuildColumns(j, j.member.GetMemberObjectType(), j.children, names, 4);
+                            this.BuildColumns(j, j.member.GetMemberObjectType(), j.children, names, Math.Min(level, 4) - 1);
                         }
                     }
                 }
