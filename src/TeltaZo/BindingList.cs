@@ -353,8 +353,8 @@ namespace TeltaZo
 
         public System.Reflection.MemberInfo FindMember(string name)
         {
-            var f = _columns.FirstOrDefault(q => q.FullName == name);
-            return f == null ? null : f.member;
+            var f = EnumerateDescriptors(_columns).FirstOrDefault(q => q.Name == name) as ColumnDescriptor;
+            return f == null ? null : f.node.member;
         }
 
         /// <summary>
