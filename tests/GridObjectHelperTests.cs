@@ -41,6 +41,21 @@ namespace BaseLibNet2020.Tests
 			public string Internal { get; set; }
 		}
 
+		public class Piece
+		{
+			[AutoFieldsControl.NumberDefinition(label = "Len", decimals = 2)]
+			public double Len { get; set; }
+		}
+
+		public class Frame
+		{
+			[AutoFieldsControl.StringDefinition(label = "Name")]
+			public string Name { get; set; }
+
+			[BindingExpandable]
+			public List<Piece> pieces = new List<Piece>();
+		}
+
 		static GridObjectHelper Helper() => new GridObjectHelper(typeof(Row))
 		{
 			prefix = "Row",
@@ -127,6 +142,30 @@ namespace BaseLibNet2020.Tests
 			finally
 			{
 				AutoFieldsControl.OnPopulateSelectDefault -= fill;
+			}
+		}
+
+		[Fact]
+		public void AnExpandedGroupGetsItsFieldsOncePerElement()
+		{
+			using (var form = new Form())
+			{
+				var grid = new GridControl();
+				form.Controls.Add(grid);
+				var helper = new GridObjectHelper(typeof(Frame))
+				{
+					prefix = "Frame",
+					expandGrupsCount = 2,
+					vFieldsAttributes = new Dictionary<string, AutoFieldsControl.DataDefinitionAttribute>
+					{
+						{ "Frame/Name", typeof(Frame).GetProperty("Name").GetCustomAttribute<AutoFieldsControl.DataDefinitionAttribute>() },
+						{ "Frame/pieces/Len", typeof(Piece).GetProperty("Len").GetCustomAttribute<AutoFieldsControl.DataDefinitionAttribute>() },
+					},
+				};
+				helper.Init(grid);
+				var view = (GridView)grid.MainView;
+				Assert.Equal(new[] { "Name", "pieces[1]/Len", "pieces[2]/Len" }, view.Columns.Select(c => c.FieldName));
+				Assert.Equal("Len2", Column(view, "pieces[2]/Len").Caption);
 			}
 		}
 

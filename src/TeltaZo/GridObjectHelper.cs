@@ -330,9 +330,10 @@ namespace TeltaZo
                             if ((groupMember != null ? ReflectUti.Attribute<BindingExpandableAttribute>(groupMember) : null) == null)
                                 continue;
                             // The element type is read from the "Item" indexer property of the
-                            // type that declares the group member; that type must expose such a
-                            // property, otherwise GetProperty returns null and this line throws.
-                            Type subContainer = groupMember.DeclaringType.GetProperty(ItemPropertyName).PropertyType;
+                            // group member's own collection type (List<Piece> gives Piece); that
+                            // type must expose such a property, otherwise GetProperty returns null
+                            // and this line throws.
+                            Type subContainer = groupMember.GetMemberType().GetProperty(ItemPropertyName).PropertyType;
                             // The group name is pushed so the recursive calls build their path
                             // prefix as prefix/group/ and pick only this group's fields; it is
                             // popped after all elements are done.
