@@ -146,7 +146,7 @@ namespace BaseLibNet2020.Tests
 		}
 
 		[Fact]
-		public void AnExpandedGroupGetsItsFieldsOncePerElement()
+		public void AnExpandedGroupGetsItsNumberFieldOncePerElementWithItsDecimals()
 		{
 			using (var form = new Form())
 			{
@@ -166,6 +166,8 @@ namespace BaseLibNet2020.Tests
 				var view = (GridView)grid.MainView;
 				Assert.Equal(new[] { "Name", "pieces[1]/Len", "pieces[2]/Len" }, view.Columns.Select(c => c.FieldName));
 				Assert.Equal("Len2", Column(view, "pieces[2]/Len").Caption);
+				// two decimals: a numeric mask with a precision of 2
+				Assert.Equal("n2", ((RepositoryItemSpinEdit)Column(view, "pieces[1]/Len").ColumnEdit).Mask.EditMask);
 			}
 		}
 

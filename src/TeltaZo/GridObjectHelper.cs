@@ -444,10 +444,10 @@ namespace TeltaZo
                             }
                             string mask = NumberMaskBase;
                             if (aDecimals2 > 0) {
-                                // With 3 decimals the mask becomes "n/000" followed by an optional
+                                // With 3 decimals the mask becomes "n3" followed by an optional
                                 // unit suffix when the unit is meant for the editor instead of the
                                 // caption.
-                                mask = mask + field_PathSeparator + new string('0', aDecimals2);
+                                mask = mask + aDecimals2;
                             }
                             if (!UtilUti.emptyString(aNumberAttrib.measureUnit) && aNumberAttrib.unitTarget == AutoFieldsControl.ShowUnitTarget.Field) {
                                 mask = mask + MaskUnitSeparator + aNumberAttrib.measureUnit;
