@@ -101,6 +101,24 @@ namespace BaseLibNet2020.Tests
 		}
 
 		[Fact]
+		public void FocusingARowOfTheGridReachesTheHelpersHandler()
+		{
+			using (var form = new Form())
+			{
+				var grid = new GridControl();
+				form.Controls.Add(grid);
+				var rows = new List<Row> { new Row { Name = "a" }, new Row { Name = "b" } };
+				grid.DataSource = rows;
+				var helper = Helper();
+				var focused = new List<object>();
+				helper.OnFocusedRowChangedHandler += (s, e) => focused.Add(e.row);
+				helper.Init(grid);
+				((GridView)grid.MainView).FocusedRowHandle = 1;
+				Assert.Equal(new object[] { rows[1] }, focused);
+			}
+		}
+
+		[Fact]
 		public void RefreshAsksThePopulateHandlerForTheChoicesAgain()
 		{
 			using (var form = new Form())

@@ -42,6 +42,7 @@ namespace TeltaZo
         DevExpress.XtraGrid.GridControl gridControl = null;
         GridView gridView = null;
         bool eventsAttached = false;
+        bool gridEventsAttached = false;
         bool _canAdd;
         bool _canDelete;
         bool _hideNewRow;
@@ -144,11 +145,10 @@ namespace TeltaZo
                 grid.EmbeddedNavigator.Buttons.EndEdit.Visible = true;
                 grid.EmbeddedNavigator.Buttons.CancelEdit.Visible = true;
             }
-            // The flag is shared with Init(GridView); handlers attached here keep the later
-            // Init(gridView) call from attaching its own, so ShowingEditor and FocusedRowChanged
-            // are then never attached.
-            if (!eventsAttached) {
-                eventsAttached = true;
+            // The grid's handler has its own flag, so the Init(gridView) call below still attaches
+            // the view's handlers (RowCellStyle, ShowingEditor and FocusedRowChanged).
+            if (!gridEventsAttached) {
+                gridEventsAttached = true;
                 grid.EmbeddedNavigator.ButtonClick += (object sender, NavigatorButtonClickEventArgs e) => {
                     // A grid can show detail views too; the delete button only acts when this
                     // helper's view has focus.
@@ -163,7 +163,6 @@ namespace TeltaZo
                         e.Handled = true;
                     }
                 };
-                gridView.RowCellStyle += GridView_RowCellStyle;
             }
             // Columns are built before being renumbered below, so the renumbering sees the new
             // columns.
