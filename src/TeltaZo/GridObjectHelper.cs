@@ -492,8 +492,9 @@ namespace TeltaZo
                     eItem.NullText = UtilUti.translate(aSelectAttrib.emptyString);
                     eItem.Enabled = aSelectAttrib.enabled;
                     eItem.Tag = member;
-                    // The handler is added every time this runs, so a cached editor reused across
-                    // rebuilds gets it more than once.
+                    // The handler is taken off before it is added, so a cached editor reused across
+                    // rebuilds has it once.
+                    eItem.EditValueChanged -= new System.EventHandler(SelectValueChanged);
                     eItem.EditValueChanged += new System.EventHandler(SelectValueChanged);
                     if (asSelectition != null) {
                         asSelectition.ShowDropDown = ShowDropDown.SingleClick;
