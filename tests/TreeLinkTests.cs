@@ -50,6 +50,21 @@ namespace BaseLibNet2020.Tests
 		}
 
 		[Fact]
+		public void ChildControlsOfTheTreeAreLaidOut()
+		{
+			using (var form = new Form { ClientSize = new System.Drawing.Size(300, 200) })
+			{
+				var tree = Build(form, out var root);
+				var bar = new Panel { Dock = DockStyle.Bottom, Height = 20 };
+				tree.Controls.Add(bar);
+				form.Show();
+				Application.DoEvents();
+				Assert.Equal(tree.ClientSize.Width, bar.Width);
+				Assert.Equal(tree.ClientSize.Height - 20, bar.Top);
+			}
+		}
+
+		[Fact]
 		public void CheckingANodeChecksItsChildrenAndSetsItsParent()
 		{
 			using (var form = new Form())

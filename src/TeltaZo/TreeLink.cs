@@ -37,6 +37,7 @@ namespace TeltaZo
             {
                 this.SuspendLayout();
                 this.RepositoryItems.Add(repositoryItemCheckEdit1);
+                this.ResumeLayout(false);
             }
         }
 
