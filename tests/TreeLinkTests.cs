@@ -90,6 +90,37 @@ namespace BaseLibNet2020.Tests
 		}
 
 		[Fact]
+		public void ALeafsCheckReachesEveryAncestor()
+		{
+			using (var form = new Form())
+			{
+				var tree = Build(form, out var root);
+				TreeListNode a = root.Nodes[0], b = root.Nodes[1], c = root.Nodes[2], a1 = a.Nodes[0];
+
+				a1.Checked = true;
+				Assert.Equal(CheckState.Checked, a.CheckState);
+				Assert.Equal(CheckState.Indeterminate, root.CheckState);
+
+				tree.Push(a);
+				var a2 = tree.AddNode("a2", 6);
+				tree.Pop();
+				b.Checked = true;
+				c.Checked = true;
+				a2.Checked = true;
+				Assert.Equal(CheckState.Checked, root.CheckState);
+
+				// a half-checked child keeps its parent half-checked and its own checks
+				a1.Checked = false;
+				Assert.Equal(CheckState.Indeterminate, a.CheckState);
+				Assert.Equal(CheckState.Indeterminate, root.CheckState);
+				b.Checked = false;
+				c.Checked = false;
+				Assert.Equal(CheckState.Indeterminate, root.CheckState);
+				Assert.True(a2.Checked);
+			}
+		}
+
+		[Fact]
 		public void IndeterminateSetFromOutsideBecomesChecked()
 		{
 			using (var form = new Form())

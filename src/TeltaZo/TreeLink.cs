@@ -385,8 +385,8 @@ namespace TeltaZo
         static bool ignorePropagateCheck = false;
         /// <summary>
         /// Keeps check marks consistent in both directions. A checked or unchecked node pushes its
-        /// state down to all of its children. The sibling set is then read to give the parent
-        /// Checked, Unchecked or Indeterminate.
+        /// state down to all of its children. The sibling set is then read to give the parent, and
+        /// each ancestor above it, Checked, Unchecked or Indeterminate.
         /// </summary>
         protected override void InternalNodeChanged(TreeListNode node, TreeListNodes nodes, NodeChangeTypeEnum changeType) // NodeChangeType.Change
         {
@@ -410,17 +410,20 @@ namespace TeltaZo
                         {
                             mc.Checked = node.Checked;
                         }
-                        // Only the change that started the cascade recomputes its parent.
+                        // Only the change that started the cascade recomputes its ancestors, each
+                        // from its children, from the parent up to the root, since their own
+                        // changes run with the flag set.
                         if (!old)
-                            if (node.ParentNode != null)
+                            for (TreeListNode parent = node.ParentNode; parent != null; parent = parent.ParentNode)
                             {
                                 bool act = false;
                                 bool nact = false;
-                                foreach (TreeListNode mc in node.ParentNode.Nodes)
+                                // An Indeterminate child counts as both checked and unchecked.
+                                foreach (TreeListNode mc in parent.Nodes)
                                 {
-                                    if (mc.Checked)
+                                    if (mc.CheckState != CheckState.Unchecked)
                                         act = true;
-                                    else
+                                    if (mc.CheckState != CheckState.Checked)
                                         nact = true;
                                 }
                                 // With mixed siblings, for example 2 of 3 checked, the parent
@@ -428,13 +431,13 @@ namespace TeltaZo
                                 // checked gives Unchecked. Setting the parent to Checked pushes
                                 // Checked back onto children that are already checked.
                                 if (act & nact)
-                                    node.ParentNode.CheckState = CheckState.Indeterminate;
+                                    parent.CheckState = CheckState.Indeterminate;
                                 else
                                     if (act)
-                                    node.ParentNode.CheckState = CheckState.Checked;
+                                    parent.CheckState = CheckState.Checked;
                                 else
                                 if (nact)
-                                    node.ParentNode.CheckState = CheckState.Unchecked;
+                                    parent.CheckState = CheckState.Unchecked;
                             }
                     }
                     finally { ignorePropagateCheck = old; }
