@@ -15,6 +15,7 @@ namespace TeltaZo
 
         DevExpress.XtraEditors.Repository.RepositoryItem repositoryItemCheckEdit1;
         Pen pen;
+        Font boldFont;
         TreeListNode currentNode;
         Rectangle currentRectangle;
 
@@ -239,7 +240,14 @@ namespace TeltaZo
 
             if (Bold)
             {
-                e.Appearance.Font = new System.Drawing.Font(e.Appearance.Font, System.Drawing.FontStyle.Bold);
+                // The bold font is made once and reused, as the pen is, and made again only when
+                // the cell's font changes, so repaints create no new fonts.
+                if (boldFont == null || boldFont.Name != e.Appearance.Font.Name || boldFont.Size != e.Appearance.Font.Size)
+                {
+                    boldFont?.Dispose();
+                    boldFont = new System.Drawing.Font(e.Appearance.Font, System.Drawing.FontStyle.Bold);
+                }
+                e.Appearance.Font = boldFont;
             }
 
             e.Appearance.DrawString(e.Cache, e.CellText, e.Bounds);
