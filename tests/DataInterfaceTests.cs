@@ -180,5 +180,12 @@ namespace BaseLibNet2020.Tests
 				Assert.Equal(0.5, part.Weight);
 			}
 		}
+
+		[Fact]
+		public void ResetUnitsTakesTheSameUnitKeysAgainToSwitchTheUnits()
+		{
+			UIDataInterface.ResetUnits(new Dictionary<string, string> { { "len", "mm" } }, new Dictionary<object, double> { { "len", 1000.0 } });
+			Assert.Null(Record.Exception(() => UIDataInterface.ResetUnits(new Dictionary<string, string> { { "len", "m" } }, new Dictionary<object, double> { { "len", 1.0 } })));
+		}
 	}
 }

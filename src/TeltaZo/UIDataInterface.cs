@@ -69,12 +69,12 @@ namespace TeltaZo {
 		}
 
 		/// <summary>
-		/// Names are added one by one, so a key already present throws ArgumentException; scales
-		/// replace the whole dictionary.
+		/// Names are set one by one, so a key already present takes its new name; scales replace
+		/// the whole dictionary.
 		/// </summary>
 		public static void ResetUnits(Dictionary<string, string> unitStrings, Dictionary<object, double> unitScales) {
 			foreach (var el in unitStrings)
-				unitNames.Add(el.Key, el.Value);
+				unitNames[el.Key] = el.Value;
 			unitScalers = unitScales;
 		}
 
