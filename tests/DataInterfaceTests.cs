@@ -181,6 +181,33 @@ namespace BaseLibNet2020.Tests
 			}
 		}
 
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		static WeakReference BoundPanelOfADisposedForm()
+		{
+			var form = new Form();
+			var ui = new UIDataInterface();
+			form.Controls.Add(ui);
+			form.Show();
+			ui.Bind();
+			Application.DoEvents();
+			form.Close();
+			form.Dispose();
+			Application.DoEvents();
+			return new WeakReference(ui);
+		}
+
+		[Fact]
+		public void ABoundPanelIsLetGoOnceItsFormIsDisposed()
+		{
+			var panel = BoundPanelOfADisposedForm();
+			for (int i = 0; i < 3 && panel.IsAlive; i++) {
+				GC.Collect();
+				GC.WaitForPendingFinalizers();
+				Application.DoEvents();
+			}
+			Assert.False(panel.IsAlive);
+		}
+
 		[Fact]
 		public void ResetUnitsTakesTheSameUnitKeysAgainToSwitchTheUnits()
 		{

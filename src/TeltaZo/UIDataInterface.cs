@@ -154,14 +154,24 @@ namespace TeltaZo {
 
 			} // walk controls
 
-			// The timer is created once and kept across later walks. Because it ticks every 100
-			// ms, OnChange fires between Delay and Delay+100 ms after entry.
+			// The timer is created once and kept across later walks, until the panel is disposed.
+			// Because it ticks every 100 ms, OnChange fires between Delay and Delay+100 ms after
+			// entry.
 			if (timer == null) {
 				timer = new System.Windows.Forms.Timer() { Interval = 100 };
 				timer.Tick += TimerTick;
 				timer.Start();
 			}
 			ShowUnits();
+		}
+
+		/// <summary>
+		/// The timer goes with the panel, so it stops ticking and no longer keeps the panel alive.
+		/// </summary>
+		protected override void Dispose(bool disposing) {
+			if (disposing && timer != null)
+				timer.Dispose();
+			base.Dispose(disposing);
 		}
 
 		void ControlLeave(object sender, EventArgs e) {
