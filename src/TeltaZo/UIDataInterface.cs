@@ -100,8 +100,9 @@ namespace TeltaZo {
 					if (isLoaded)
 						SpinEditDesignerInst.DisableUpdates(comm.spin);
 					try {
-						// Limits are scaled from the values captured during the walk, so repeated
-						// calls do not compound: min 10 with scale 2.5 gives 25 every time.
+						// Limits are scaled from the values captured by the first walk that met the
+						// spin, so repeated calls and walks do not compound: min 10 with scale 2.5
+						// gives 25 every time.
 						comm.spin.Properties.MinValue = (decimal)(comm.minValue * UnitUtils.ParseValue(comm.spin.Unit, unitScalers));
 						comm.spin.Properties.MaxValue = (decimal)(comm.maxValue * UnitUtils.ParseValue(comm.spin.Unit, unitScalers));
 					} finally {
@@ -123,6 +124,8 @@ namespace TeltaZo {
 
 		private void InitWalk(Control parent) {
 			parentWithBorderPanels.Clear();
+			// A spin met by an earlier walk keeps the limits captured then: its own are scaled by now.
+			List<UnitSpin> walked = new List<UnitSpin>(SpinEditControls);
 			SpinEditControls.Clear();
 			// walk all controls
 			foreach (Control control in ControlUti.EnumControls<Control>(parent, true)) {
@@ -150,7 +153,7 @@ namespace TeltaZo {
 				// Gestione unità di misura per i controlli all'interno di un frame
 				SpinEdit spin = control as SpinEdit;
 				if (spin != null)
-					this.SpinEditControls.Add(new UnitSpin { spin = spin, minValue = (double)spin.Properties.MinValue, maxValue = (double)spin.Properties.MaxValue });
+					this.SpinEditControls.Add(walked.Find(w => w.spin == spin) ?? new UnitSpin { spin = spin, minValue = (double)spin.Properties.MinValue, maxValue = (double)spin.Properties.MaxValue });
 
 			} // walk controls
 
