@@ -208,20 +208,22 @@ namespace TeltaZo {
 		void FireChange() {
 			if (currentControl == null)
 				return;
+			IRWDataField control = currentControl;
+			// Cleared before firing, so Leave and the timer do not report the same entry twice,
+			// and a field that the handler moves focus to keeps its entry.
+			currentControl = null;
 			inChangeEvent = true;
 			try {
 				if (onControlChanged != null) {
 					OnChangeArgs a = new OnChangeArgs();
-					a.control = currentControl;
-					a.fieldName = currentControl.FieldName;
-					a.tableName = currentControl.TableName;
+					a.control = control;
+					a.fieldName = control.FieldName;
+					a.tableName = control.TableName;
 					onControlChanged(this, a);
 				}
 			} finally {
 				inChangeEvent = false;
 			}
-			// Cleared after firing, so Leave and the timer do not report the same entry twice.
-			currentControl = null;
 		}
 
 		void TimerTick(object sender, EventArgs e) {
