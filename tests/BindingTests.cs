@@ -255,6 +255,16 @@ namespace BaseLibNet2020.Tests
 		}
 
 		[Fact]
+		public void ClearRefusedBelowMinCountKeepsTheDictionary()
+		{
+			var dict = new Dictionary<string, Item> { { "a", I("a") }, { "b", I("b") } };
+			var list = new BindingDictionary<string, Item>(dict, "Id") { minCount = 1 };
+			list.Clear();
+			Assert.Equal(2, list.Count);
+			Assert.Equal(new[] { "a", "b" }, dict.Keys.OrderBy(k => k));
+		}
+
+		[Fact]
 		public void ItemWithNullKeyIsRefused()
 		{
 			var dict = new Dictionary<string, Item>();

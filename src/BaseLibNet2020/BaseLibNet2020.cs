@@ -244,7 +244,9 @@ namespace TeltaZo
 
     public override void Clear()
     {
-      if (this._list == null)
+      // Refused as the list refuses it, while minCount is positive, so the dictionary is never
+      // emptied under a list that keeps its items.
+      if (this._list == null || this.minCount > 0)
         return;
       this.source.Clear();
       base.Clear();
