@@ -136,6 +136,15 @@ namespace BaseLibNet2020.Tests
 		}
 
 		[Fact]
+		public void CopyingAsACollectionGivesTheRecords()
+		{
+			var a = new Order { number = 1 };
+			var b = new Order { number = 2 };
+			var copy = new System.Collections.ArrayList(new TeltaZo.BindingList<Order>(new List<Order> { a, b }));
+			Assert.Equal(new object[] { a, b }, copy.ToArray());
+		}
+
+		[Fact]
 		public void RemovingBelowMinCountIsRefused()
 		{
 			var a = new Order();

@@ -636,6 +636,10 @@ namespace TeltaZo
 
         public void CopyTo(Array array, int index)
         {
+            if (_list == null)
+                return;
+
+            ((ICollection)_list).CopyTo(array, index);
         }
 
         public bool AllowNew => true;
