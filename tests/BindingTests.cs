@@ -136,6 +136,15 @@ namespace BaseLibNet2020.Tests
 		}
 
 		[Fact]
+		public void CopyingAsACollectionGivesTheRecords()
+		{
+			var a = new Order { number = 1 };
+			var b = new Order { number = 2 };
+			var copy = new System.Collections.ArrayList(new TeltaZo.BindingList<Order>(new List<Order> { a, b }));
+			Assert.Equal(new object[] { a, b }, copy.ToArray());
+		}
+
+		[Fact]
 		public void RemovingBelowMinCountIsRefused()
 		{
 			var a = new Order();
@@ -225,6 +234,19 @@ namespace BaseLibNet2020.Tests
 		}
 
 		[Fact]
+		public void AddNewWithATakenKeyTakesTheOldItemsPlace()
+		{
+			var dict = new Dictionary<string, Item> { { "a", I("a", 1) }, { "b", I("b", 2) } };
+			var list = new BindingDictionary<string, Item>(dict, "Id");
+			list.onNew += (s, e) => e.newObject = I("a", 5);
+			var a5 = list.AddNew();
+			Assert.Same(a5, dict["a"]);
+			Assert.Equal(new[] { 5, 2 }, list.Select(i => i.value));
+			Assert.True(list.Remove((Item)a5));
+			Assert.Equal(new[] { "b" }, dict.Keys);
+		}
+
+		[Fact]
 		public void WhereFiltersAndResetReloads()
 		{
 			var list = new BindingDictionary<string, Item>(new Dictionary<string, Item> { { "a", I("a", 1) }, { "b", I("b", 2) } }, "Id");
@@ -239,6 +261,16 @@ namespace BaseLibNet2020.Tests
 			Assert.Equal(1, resets);
 			list.Reset();
 			Assert.Equal(0, list.Count);
+		}
+
+		[Fact]
+		public void ClearRefusedBelowMinCountKeepsTheDictionary()
+		{
+			var dict = new Dictionary<string, Item> { { "a", I("a") }, { "b", I("b") } };
+			var list = new BindingDictionary<string, Item>(dict, "Id") { minCount = 1 };
+			list.Clear();
+			Assert.Equal(2, list.Count);
+			Assert.Equal(new[] { "a", "b" }, dict.Keys.OrderBy(k => k));
 		}
 
 		[Fact]

@@ -50,6 +50,21 @@ namespace BaseLibNet2020.Tests
 		}
 
 		[Fact]
+		public void ChildControlsOfTheTreeAreLaidOut()
+		{
+			using (var form = new Form { ClientSize = new System.Drawing.Size(300, 200) })
+			{
+				var tree = Build(form, out var root);
+				var bar = new Panel { Dock = DockStyle.Bottom, Height = 20 };
+				tree.Controls.Add(bar);
+				form.Show();
+				Application.DoEvents();
+				Assert.Equal(tree.ClientSize.Width, bar.Width);
+				Assert.Equal(tree.ClientSize.Height - 20, bar.Top);
+			}
+		}
+
+		[Fact]
 		public void CheckingANodeChecksItsChildrenAndSetsItsParent()
 		{
 			using (var form = new Form())
@@ -71,6 +86,37 @@ namespace BaseLibNet2020.Tests
 				Assert.Equal(CheckState.Indeterminate, root.CheckState);
 				c.Checked = false;
 				Assert.Equal(CheckState.Unchecked, root.CheckState);
+			}
+		}
+
+		[Fact]
+		public void ALeafsCheckReachesEveryAncestor()
+		{
+			using (var form = new Form())
+			{
+				var tree = Build(form, out var root);
+				TreeListNode a = root.Nodes[0], b = root.Nodes[1], c = root.Nodes[2], a1 = a.Nodes[0];
+
+				a1.Checked = true;
+				Assert.Equal(CheckState.Checked, a.CheckState);
+				Assert.Equal(CheckState.Indeterminate, root.CheckState);
+
+				tree.Push(a);
+				var a2 = tree.AddNode("a2", 6);
+				tree.Pop();
+				b.Checked = true;
+				c.Checked = true;
+				a2.Checked = true;
+				Assert.Equal(CheckState.Checked, root.CheckState);
+
+				// a half-checked child keeps its parent half-checked and its own checks
+				a1.Checked = false;
+				Assert.Equal(CheckState.Indeterminate, a.CheckState);
+				Assert.Equal(CheckState.Indeterminate, root.CheckState);
+				b.Checked = false;
+				c.Checked = false;
+				Assert.Equal(CheckState.Indeterminate, root.CheckState);
+				Assert.True(a2.Checked);
 			}
 		}
 

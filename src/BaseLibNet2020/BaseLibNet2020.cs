@@ -131,7 +131,7 @@ namespace TeltaZo
 
     public BindingDictionary(IDictionary<Key, T> dictionary, string keyName, Type newType = null, Dictionary<object, double> vScale = null)
       : 
-      base((List<T>) null, (Type) null, RegistryAttribute.activeManager)
+      base((List<T>) null, newType, vScale)
     {
       this.keyName = keyName;
       this._list = new List<T>();
@@ -244,7 +244,9 @@ namespace TeltaZo
 
     public override void Clear()
     {
-      if (this._list == null)
+      // Refused as the list refuses it, while minCount is positive, so the dictionary is never
+      // emptied under a list that keeps its items.
+      if (this._list == null || this.minCount > 0)
         return;
       this.source.Clear();
       base.Clear();
@@ -330,16 +332,18 @@ namespace TeltaZo
       if ((object) obj1 == null)
         return (object) null;
       Key key1 = this.GetKey(obj1);
-      // A newly created item whose key already exists takes the slot of the existing item instead
-      // of adding a new dictionary entry.
+      // A newly created item whose key already exists takes the slot and the dictionary entry of
+      // the existing item, and the copy that AddNew appended goes.
       if (this.source.ContainsKey(key1))
       {
         T obj2 = this.source[key1];
         this._list[this._list.IndexOf(obj2)] = obj1;
+        this._list.RemoveAt(this._list.Count - 1);
+        this.source[key1] = obj1;
         return obj;
       }
       this.source[key1] = obj1;
-      this.DoAfterAdd(this.source.Count - ConfigStream.UncheckDisk(352), obj1);
+      this.DoAfterAdd(this._list.Count - ConfigStream.UncheckDisk(352), obj1);
       return obj;
     }
 

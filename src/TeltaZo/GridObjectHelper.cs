@@ -42,6 +42,7 @@ namespace TeltaZo
         DevExpress.XtraGrid.GridControl gridControl = null;
         GridView gridView = null;
         bool eventsAttached = false;
+        bool gridEventsAttached = false;
         bool _canAdd;
         bool _canDelete;
         bool _hideNewRow;
@@ -144,11 +145,10 @@ namespace TeltaZo
                 grid.EmbeddedNavigator.Buttons.EndEdit.Visible = true;
                 grid.EmbeddedNavigator.Buttons.CancelEdit.Visible = true;
             }
-            // The flag is shared with Init(GridView); handlers attached here keep the later
-            // Init(gridView) call from attaching its own, so ShowingEditor and FocusedRowChanged
-            // are then never attached.
-            if (!eventsAttached) {
-                eventsAttached = true;
+            // The grid's handler has its own flag, so the Init(gridView) call below still attaches
+            // the view's handlers (RowCellStyle, ShowingEditor and FocusedRowChanged).
+            if (!gridEventsAttached) {
+                gridEventsAttached = true;
                 grid.EmbeddedNavigator.ButtonClick += (object sender, NavigatorButtonClickEventArgs e) => {
                     // A grid can show detail views too; the delete button only acts when this
                     // helper's view has focus.
@@ -163,7 +163,6 @@ namespace TeltaZo
                         e.Handled = true;
                     }
                 };
-                gridView.RowCellStyle += GridView_RowCellStyle;
             }
             // Columns are built before being renumbered below, so the renumbering sees the new
             // columns.
@@ -330,9 +329,10 @@ namespace TeltaZo
                             if ((groupMember != null ? ReflectUti.Attribute<BindingExpandableAttribute>(groupMember) : null) == null)
                                 continue;
                             // The element type is read from the "Item" indexer property of the
-                            // type that declares the group member; that type must expose such a
-                            // property, otherwise GetProperty returns null and this line throws.
-                            Type subContainer = groupMember.DeclaringType.GetProperty(ItemPropertyName).PropertyType;
+                            // group member's own collection type (List<Piece> gives Piece); that
+                            // type must expose such a property, otherwise GetProperty returns null
+                            // and this line throws.
+                            Type subContainer = groupMember.GetMemberType().GetProperty(ItemPropertyName).PropertyType;
                             // The group name is pushed so the recursive calls build their path
                             // prefix as prefix/group/ and pick only this group's fields; it is
                             // popped after all elements are done.
@@ -443,10 +443,10 @@ namespace TeltaZo
                             }
                             string mask = NumberMaskBase;
                             if (aDecimals2 > 0) {
-                                // With 3 decimals the mask becomes "n/000" followed by an optional
+                                // With 3 decimals the mask becomes "n3" followed by an optional
                                 // unit suffix when the unit is meant for the editor instead of the
                                 // caption.
-                                mask = mask + field_PathSeparator + new string('0', aDecimals2);
+                                mask = mask + aDecimals2;
                             }
                             if (!UtilUti.emptyString(aNumberAttrib.measureUnit) && aNumberAttrib.unitTarget == AutoFieldsControl.ShowUnitTarget.Field) {
                                 mask = mask + MaskUnitSeparator + aNumberAttrib.measureUnit;
@@ -492,8 +492,9 @@ namespace TeltaZo
                     eItem.NullText = UtilUti.translate(aSelectAttrib.emptyString);
                     eItem.Enabled = aSelectAttrib.enabled;
                     eItem.Tag = member;
-                    // The handler is added every time this runs, so a cached editor reused across
-                    // rebuilds gets it more than once.
+                    // The handler is taken off before it is added, so a cached editor reused across
+                    // rebuilds has it once.
+                    eItem.EditValueChanged -= new System.EventHandler(SelectValueChanged);
                     eItem.EditValueChanged += new System.EventHandler(SelectValueChanged);
                     if (asSelectition != null) {
                         asSelectition.ShowDropDown = ShowDropDown.SingleClick;

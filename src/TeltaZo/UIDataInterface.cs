@@ -69,12 +69,12 @@ namespace TeltaZo {
 		}
 
 		/// <summary>
-		/// Names are added one by one, so a key already present throws ArgumentException; scales
-		/// replace the whole dictionary.
+		/// Names are set one by one, so a key already present takes its new name; scales replace
+		/// the whole dictionary.
 		/// </summary>
 		public static void ResetUnits(Dictionary<string, string> unitStrings, Dictionary<object, double> unitScales) {
 			foreach (var el in unitStrings)
-				unitNames.Add(el.Key, el.Value);
+				unitNames[el.Key] = el.Value;
 			unitScalers = unitScales;
 		}
 
@@ -100,8 +100,9 @@ namespace TeltaZo {
 					if (isLoaded)
 						SpinEditDesignerInst.DisableUpdates(comm.spin);
 					try {
-						// Limits are scaled from the values captured during the walk, so repeated
-						// calls do not compound: min 10 with scale 2.5 gives 25 every time.
+						// Limits are scaled from the values captured by the first walk that met the
+						// spin, so repeated calls and walks do not compound: min 10 with scale 2.5
+						// gives 25 every time.
 						comm.spin.Properties.MinValue = (decimal)(comm.minValue * UnitUtils.ParseValue(comm.spin.Unit, unitScalers));
 						comm.spin.Properties.MaxValue = (decimal)(comm.maxValue * UnitUtils.ParseValue(comm.spin.Unit, unitScalers));
 					} finally {
@@ -123,6 +124,8 @@ namespace TeltaZo {
 
 		private void InitWalk(Control parent) {
 			parentWithBorderPanels.Clear();
+			// A spin met by an earlier walk keeps the limits captured then: its own are scaled by now.
+			List<UnitSpin> walked = new List<UnitSpin>(SpinEditControls);
 			SpinEditControls.Clear();
 			// walk all controls
 			foreach (Control control in ControlUti.EnumControls<Control>(parent, true)) {
@@ -150,18 +153,28 @@ namespace TeltaZo {
 				// Gestione unità di misura per i controlli all'interno di un frame
 				SpinEdit spin = control as SpinEdit;
 				if (spin != null)
-					this.SpinEditControls.Add(new UnitSpin { spin = spin, minValue = (double)spin.Properties.MinValue, maxValue = (double)spin.Properties.MaxValue });
+					this.SpinEditControls.Add(walked.Find(w => w.spin == spin) ?? new UnitSpin { spin = spin, minValue = (double)spin.Properties.MinValue, maxValue = (double)spin.Properties.MaxValue });
 
 			} // walk controls
 
-			// The timer is created once and kept across later walks. Because it ticks every 100
-			// ms, OnChange fires between Delay and Delay+100 ms after entry.
+			// The timer is created once and kept across later walks, until the panel is disposed.
+			// Because it ticks every 100 ms, OnChange fires between Delay and Delay+100 ms after
+			// entry.
 			if (timer == null) {
 				timer = new System.Windows.Forms.Timer() { Interval = 100 };
 				timer.Tick += TimerTick;
 				timer.Start();
 			}
 			ShowUnits();
+		}
+
+		/// <summary>
+		/// The timer goes with the panel, so it stops ticking and no longer keeps the panel alive.
+		/// </summary>
+		protected override void Dispose(bool disposing) {
+			if (disposing && timer != null)
+				timer.Dispose();
+			base.Dispose(disposing);
 		}
 
 		void ControlLeave(object sender, EventArgs e) {
@@ -195,20 +208,22 @@ namespace TeltaZo {
 		void FireChange() {
 			if (currentControl == null)
 				return;
+			IRWDataField control = currentControl;
+			// Cleared before firing, so Leave and the timer do not report the same entry twice,
+			// and a field that the handler moves focus to keeps its entry.
+			currentControl = null;
 			inChangeEvent = true;
 			try {
 				if (onControlChanged != null) {
 					OnChangeArgs a = new OnChangeArgs();
-					a.control = currentControl;
-					a.fieldName = currentControl.FieldName;
-					a.tableName = currentControl.TableName;
+					a.control = control;
+					a.fieldName = control.FieldName;
+					a.tableName = control.TableName;
 					onControlChanged(this, a);
 				}
 			} finally {
 				inChangeEvent = false;
 			}
-			// Cleared after firing, so Leave and the timer do not report the same entry twice.
-			currentControl = null;
 		}
 
 		void TimerTick(object sender, EventArgs e) {
