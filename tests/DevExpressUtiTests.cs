@@ -36,7 +36,7 @@ namespace BaseLibNet2020.Tests
 				new UnaryOperator(UnaryOperatorType.IsNull, P("Note")),
 				new BinaryOperator(P("At"), V(new DateTime(2021, 3, 5, 14, 7, 0)), BinaryOperatorType.Less));
 
-			Assert.Equal("[[([Qty]) >= 5] AND [[ NOT [([Name]) = 'O''Brien']] OR [([Done]) <> 1]] AND [([Note]) ISNULL(] AND [([At]) < '20210305 14:07:00']]",
+			Assert.Equal("[[([Qty]) >= 5] AND [[ NOT [([Name]) = 'O''Brien']] OR [([Done]) <> 1]] AND [([Note]) IS NULL] AND [([At]) < '20210305 14:07:00']]",
 				DevExpressUti.FilterToWhere(filter));
 			Assert.Null(DevExpressUti.FilterToWhere(null));
 		}
@@ -54,7 +54,7 @@ namespace BaseLibNet2020.Tests
 			while (monday.DayOfWeek != DayOfWeek.Monday) monday = monday.AddDays(-1);
 			Assert.Equal(Day(monday), Fn(FunctionOperatorType.LocalDateTimeThisWeek));
 			Assert.Equal(Day(monday.AddDays(7)), Fn(FunctionOperatorType.LocalDateTimeNextWeek));
-			Assert.Equal("([Due]) ISNULL(", DevExpressUti.FilterToWhere(new FunctionOperator(FunctionOperatorType.IsNull, P("Due"))));
+			Assert.Equal("([Due]) IS NULL", DevExpressUti.FilterToWhere(new FunctionOperator(FunctionOperatorType.IsNull, P("Due"))));
 		}
 
 		[Fact]

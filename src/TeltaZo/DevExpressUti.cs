@@ -69,9 +69,8 @@ namespace TeltaZo
             string res = "[";
             switch (op.OperatorType)
                 {
-                // The operand is written before "ISNULL(" and no closing parenthesis is added
-                // here.
-                case UnaryOperatorType.IsNull: res += FilterToWhere(op.Operand) + " ISNULL("; break;
+                // A null check is written as an IS NULL test after the operand.
+                case UnaryOperatorType.IsNull: res += FilterToWhere(op.Operand) + " IS NULL"; break;
                 case UnaryOperatorType.Minus: res += " - " + FilterToWhere(op.Operand); break;
                 case UnaryOperatorType.Not: res += " NOT " + FilterToWhere(op.Operand); break;
                 case UnaryOperatorType.Plus: res += " + " + FilterToWhere(op.Operand); break;
@@ -148,7 +147,7 @@ namespace TeltaZo
             switch (op.OperatorType) 
                 {
                 case FunctionOperatorType.IsNull:
-                    res = FilterToWhere(op.Operands[0]) + " ISNULL(";
+                    res = FilterToWhere(op.Operands[0]) + " IS NULL";
                     break;
                 case FunctionOperatorType.LocalDateTimeDayAfterTomorrow:
                     res = DateTimeToString(DateTime.Today.AddDays(2));
