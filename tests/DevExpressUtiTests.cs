@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using DevExpress.Data.Filtering;
 using DevExpress.Utils;
@@ -39,6 +41,23 @@ namespace BaseLibNet2020.Tests
 			Assert.Equal("[[([Qty]) >= 5] AND [[ NOT [([Name]) = 'O''Brien']] OR [([Done]) <> 1]] AND [([Note]) IS NULL] AND [([At]) < '20210305 14:07:00']]",
 				DevExpressUti.FilterToWhere(filter));
 			Assert.Null(DevExpressUti.FilterToWhere(null));
+		}
+
+		[Fact]
+		public void FilterToWhereWritesNumbersAndDatesAlikeInEveryCulture()
+		{
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			// Finnish writes 1,5 and 14.07.00.
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("fi-FI");
+			try
+			{
+				var filter = new GroupOperator(GroupOperatorType.And,
+					new BinaryOperator(P("Length"), V(1.5), BinaryOperatorType.Greater),
+					new BinaryOperator(P("Price"), V(2.25m), BinaryOperatorType.Less),
+					new BinaryOperator(P("At"), V(new DateTime(2021, 3, 5, 14, 7, 0)), BinaryOperatorType.Less));
+				Assert.Equal("[[([Length]) > 1.5] AND [([Price]) < 2.25] AND [([At]) < '20210305 14:07:00']]", DevExpressUti.FilterToWhere(filter));
+			}
+			finally { Thread.CurrentThread.CurrentCulture = culture; }
 		}
 
 		[Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -31,9 +32,9 @@ namespace TeltaZo
 
         private static string DateTimeToString(DateTime value)
             {
-            // The date is written as a quoted 'yyyyMMdd HH:mm:ss' literal, so 5 March 2021 at
-            // 14:07 becomes '20210305 14:07:00'.
-            return "'" + value.ToString("yyyyMMdd HH:mm:ss") + "'";
+            // The date is written as a quoted 'yyyyMMdd HH:mm:ss' literal in the invariant culture,
+            // so 5 March 2021 at 14:07 becomes '20210305 14:07:00' whatever the current culture.
+            return "'" + value.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
             }
 
         private static string BinaryOperatorToString(BinaryOperator op)
@@ -109,11 +110,11 @@ namespace TeltaZo
         private static string OperandValueToString(OperandValue op)
             {
             string res;
-            // Numbers use the current culture in ToString, so a double or decimal can come out
-            // with a comma as the decimal separator.
+            // Numbers are written in the invariant culture, so a double or decimal always has a
+            // point as the decimal separator.
             if (op.Value is int || op.Value is double || op.Value is decimal)
                 {
-                res = op.Value.ToString();
+                res = Convert.ToString(op.Value, CultureInfo.InvariantCulture);
                 }
             else
             if (op.Value is string)
