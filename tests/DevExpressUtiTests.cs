@@ -67,7 +67,7 @@ namespace BaseLibNet2020.Tests
 			string Fn(FunctionOperatorType type) => DevExpressUti.FilterToWhere(new FunctionOperator(type));
 
 			Assert.Equal(Day(today.AddDays(2)), Fn(FunctionOperatorType.LocalDateTimeDayAfterTomorrow));
-			Assert.Equal(Day(new DateTime(today.Year, 12, 31)), Fn(FunctionOperatorType.LocalDateTimeNextYear));
+			Assert.Equal(Day(new DateTime(today.Year + 1, 1, 1)), Fn(FunctionOperatorType.LocalDateTimeNextYear));
 			Assert.Equal(Day(new DateTime(today.Year, today.Month, 1).AddMonths(1)), Fn(FunctionOperatorType.LocalDateTimeNextMonth));
 			DateTime monday = today;
 			while (monday.DayOfWeek != DayOfWeek.Monday) monday = monday.AddDays(-1);

@@ -168,9 +168,9 @@ namespace TeltaZo
                     res = DateTimeToString(DateTime.Today.AddDays(7 - ((int)DateTime.Today.DayOfWeek + 6) % 7));
                     break;
                 case FunctionOperatorType.LocalDateTimeNextYear:
-                    // Subtracting DayOfYear gives the last day of the previous year, so adding one
-                    // year gives 31 December of the current year.
-                    res = DateTimeToString(DateTime.Today.AddDays(-DateTime.Today.DayOfYear).AddYears(1));
+                    // Subtracting DayOfYear - 1 gives 1 January of the current year, so adding one
+                    // year gives 1 January of next year.
+                    res = DateTimeToString(DateTime.Today.AddDays(1 - DateTime.Today.DayOfYear).AddYears(1));
                     break;
                 default: throw new Exception("Неизвестный оператор фильтра: " + op.OperatorType.ToString());
                 }
