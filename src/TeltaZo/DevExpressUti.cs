@@ -242,21 +242,26 @@ namespace TeltaZo
                         wm.Write(value.Denormalize());
                         wm.Flush();
                         ms.Seek(0, SeekOrigin.Begin);
+                        LayoutAllowEventHandler beforeLoad = null;
                         try
                             {
                             // Panel captions stay as the application sets them and are not
                             // replaced by the captions stored in the layout.
                             bv.SerializationOptions.RestoreDockPanelsText = false;
-                            // The handler is added on every call and is never removed, so each
-                            // restore adds one more subscription; it clears the shared en flag
-                            // used by RestoreLayoutFromXmlOrReset.
-                            bv.BeforeLoadLayout += (s, e) =>
+                            // The handler clears the shared en flag used by
+                            // RestoreLayoutFromXmlOrReset while this layout loads; it is removed
+                            // again afterwards, so restores do not pile up subscriptions.
+                            bv.BeforeLoadLayout += beforeLoad = (s, e) =>
                                 {
                                 en = false;
                                 };
                             bv.RestoreLayoutFromStream(ms);
                             }
                         catch { }
+                        finally
+                            {
+                            bv.BeforeLoadLayout -= beforeLoad;
+                            }
                         }
                     }
                 }
@@ -285,15 +290,20 @@ namespace TeltaZo
                         wm.Write(value.Denormalize());
                         wm.Flush();
                         ms.Seek(0, SeekOrigin.Begin);
+                        LayoutAllowEventHandler beforeLoad = null;
                         try
                             {
-                            bv.BeforeLoadLayout += (s, e) =>
+                            bv.BeforeLoadLayout += beforeLoad = (s, e) =>
                                 {
                                 en = false;
                                 };
                             bv.RestoreLayoutFromStream(ms);
                             }
                         catch { }
+                        finally
+                            {
+                            bv.BeforeLoadLayout -= beforeLoad;
+                            }
                         }
                     }
                 }
