@@ -435,18 +435,20 @@ namespace TeltaZo
                     // restore of the temp file can never set en again.
                     dockManager.LayoutUpgrade += OnLayoutUpgrade;
                     dockManager.RestoreLayoutFromXml(filename);
-                    // If RestoreLayoutFromXml throws, this line is skipped and the handler stays
-                    // subscribed to this DockManager.
                     dockManager.LayoutUpgrade -= OnLayoutUpgrade;
                     // The temp file holds the layout as it was before loading; when a
                     // LayoutUpgrade fired during the load, en is true and that earlier layout is
                     // put back, so an outdated saved layout is replaced by the default one.
                     if (en) dockManager.RestoreLayoutFromXml(ms); // если сохраненная разметка устарела - то вернем исходное состояние
-                    // When any earlier step throws, the delete is skipped and the temp file stays
-                    // on disk.
+                    }
+                // A missing or unreadable file leaves the current layout as it is.
+                catch { }
+                finally
+                    {
+                    // Also when a step throws: the handler is removed and the temp file deleted.
+                    dockManager.LayoutUpgrade -= OnLayoutUpgrade;
                     File.Delete(ms);
                     }
-                catch { }
                 }
             }
         }
