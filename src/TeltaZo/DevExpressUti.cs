@@ -378,10 +378,10 @@ namespace TeltaZo
                         // active theme.
                         if (color.IsSystemColor)
                             {
-                            color = skin.GetSystemColor(skinElement.Color.ForeColor);
+                            color = skin.GetSystemColor(color);
                             }
-                        // This brush is never disposed.
-                        e.Graphics.DrawString(text, font, new SolidBrush(color), textrect, format);
+                        using (SolidBrush brush = new SolidBrush(color))
+                            e.Graphics.DrawString(text, font, brush, textrect, format);
                         }
                     }
                 } 
