@@ -40,7 +40,7 @@ namespace BaseLibNet2020.Tests
 			Assert.Equal(new Localizer().GetLocalizedString((StringId)104), Localizer.Active.GetLocalizedString((StringId)104));
 			Assert.Equal(string.Empty, Localizer.Active.GetLocalizedString(StringId.None));
 			Assert.Equal(new GridLocalizer().GetLocalizedString((GridStringId)999), GridLocalizer.Active.GetLocalizedString((GridStringId)999));
-			Assert.Equal(string.Empty, NavBarLocalizer.Active.GetLocalizedString((NavBarStringId)99));
+			Assert.Equal(new NavBarLocalizer().GetLocalizedString((NavBarStringId)99), NavBarLocalizer.Active.GetLocalizedString((NavBarStringId)99));
 			Assert.Equal(string.Empty, BarLocalizer.Active.GetLocalizedString((BarString)6));
 		}
 

@@ -3,7 +3,7 @@ using DevExpress.XtraNavBar;
 namespace BaseLibNet2020
 {
 	/// <summary>
-	/// Replaces navigation-bar texts; only four ids get a text.
+	/// Replaces navigation-bar texts; four ids get the library's own text, the others the default.
 	/// </summary>
 	internal class DomainEventArgs : NavBarLocalizer
 	{
@@ -19,10 +19,9 @@ namespace BaseLibNet2020
 				return AddinStream.UncheckDisk(17447);
 			case NavBarStringId.NavPaneChevronHint:
 				return AddinStream.UncheckDisk(17502);
-			// Every other id yields an empty string, not the library default, so unlisted captions
-			// show blank.
+			// Every other id takes the default handling.
 			default:
-				return "";
+				return base.GetLocalizedString(id);
 			}
 		}
 	}
