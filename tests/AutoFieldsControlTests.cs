@@ -48,6 +48,15 @@ namespace BaseLibNet2020.Tests
 			public Pipe Pipe { get; set; } = new Pipe();
 		}
 
+		public class Offsets
+		{
+			[AutoFieldsControl.StringDefinition(label = "Plain")]
+			public string Plain { get; set; } = "a";
+
+			[AutoFieldsControl.StringDefinition(label = "Shifted", leftOffsetSize = 1)]
+			public string Shifted { get; set; } = "b";
+		}
+
 		static AutoFieldsControl Show(Form form, AutoFieldsControl.OnInitEvent onInit)
 		{
 			var auto = new AutoFieldsControl { Width = 620, Height = 440 };
@@ -116,6 +125,24 @@ namespace BaseLibNet2020.Tests
 				Assert.Equal(100, System.Convert.ToDouble(length.EditValue));
 				Assert.Equal(new[] { "*", "Name", "*", "Notes", "*", "Length" }, changes);
 			}
+		}
+
+		[Fact]
+		public void ALeftOffsetMovesTheFieldRightByItsColumns()
+		{
+			AutoFieldsControl.columnsCount = 4;
+			try
+			{
+				using (var form = new Form { Width = 640, Height = 480 })
+				{
+					var auto = Show(form, (s, e) => e.obj = new Offsets());
+					// The shifted field does not fit beside the plain one: on the next row, one
+					// column in, its label starts where the plain field's editor does.
+					var plain = auto.Controls.OfType<BaseEdit>().Single(e => "a".Equals(e.EditValue));
+					Assert.Equal(plain.Left, Label(auto, "Shifted").Left);
+				}
+			}
+			finally { AutoFieldsControl.columnsCount = 0; }
 		}
 
 		[Fact]

@@ -131,10 +131,10 @@ namespace TeltaZo {
 
         // Inserisco il control nella chart.
         int offsetColumns = Math.Min(field.urlHeader, columns - labelColumns - editColumns);
-        // The left offset is a span of columns before the label. With no offset columns, a fixed
-        // width is used instead of indexing sizes.
+        // The left offset is a span of columns before the label, sizes[n - 1] wide for n columns,
+        // and its gap. With no offset columns, a fixed width is used instead of indexing sizes.
         int offsetWidth = offsetColumns > BaseLibNet2020.ConfigStream.UncheckDisk(3808)
-          ? sizes[offsetColumns] + BaseLibNet2020.ConfigStream.UncheckDisk(3816)
+          ? sizes[offsetColumns - 1] + BaseLibNet2020.ConfigStream.UncheckDisk(3816)
           : BaseLibNet2020.ConfigStream.UncheckDisk(3812);
 
         int fieldColumns = labelColumns + editColumns;
