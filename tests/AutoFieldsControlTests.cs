@@ -146,6 +146,24 @@ namespace BaseLibNet2020.Tests
 		}
 
 		[Fact]
+		public void SavingAnEditorThatNoLongerCarriesItsFieldWritesAndRaisesNothing()
+		{
+			using (var form = new Form { Width = 640, Height = 480 })
+			{
+				var pipe = new Pipe();
+				var changes = new List<string>();
+				var auto = Show(form, (s, e) => e.obj = pipe);
+				auto.OnChangeField += (s, e) => changes.Add(e.fieldName);
+				var name = auto.Controls.OfType<TeltaZo.TextEdit>().Single();
+				name.Tag = "the caller's own tag";
+				Type(name, "P2");
+				auto.SaveData();
+				Assert.Equal("P1", pipe.Name);
+				Assert.Empty(changes);
+			}
+		}
+
+		[Fact]
 		public void MembersWithoutSetterAreReadOnlyAndUnacceptedClassesAndUnnamedGroupsAddNoCaption()
 		{
 			using (var form = new Form { Width = 640, Height = 480 })

@@ -53,9 +53,11 @@ namespace TeltaZo
                     }
 
                     // The pending editor is cleared before raising change events. A handler that
-                    // calls SaveData or Init then sees no pending edit.
+                    // calls SaveData or Init then sees no pending edit. An editor that carries no
+                    // activity saved nothing, so no change is raised for it.
                     hs = null;
-                    RaiseChanged(activity.fieldName, activity.fi);
+                    if (activity != null)
+                        RaiseChanged(activity.fieldName, activity.fi);
                 }
                 finally
                 {
