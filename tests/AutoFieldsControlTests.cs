@@ -164,6 +164,13 @@ namespace BaseLibNet2020.Tests
 		}
 
 		[Fact]
+		public void AnInlineUnitStacksEveryCharacterOfTheUnit()
+		{
+			var number = new AutoFieldsControl.NumberDefinitionAttribute { measureUnit = "mm2" };
+			Assert.Equal("|\nm|\nm|\n2", number.measureUnitInline);
+		}
+
+		[Fact]
 		public void MembersWithoutSetterAreReadOnlyAndUnacceptedClassesAndUnnamedGroupsAddNoCaption()
 		{
 			using (var form = new Form { Width = 640, Height = 480 })

@@ -454,9 +454,9 @@ namespace TeltaZo
                     if (string.IsNullOrWhiteSpace(measureUnit))
                         return measureUnit;
                     string result = string.Empty;
-                    // Only characters at even positions are used, each preceded by "|\n". For
-                    // example, "abcd" gives "|\na|\nc".
-                    for (int i = 0; i < measureUnit.Length; i += 2)
+                    // Each character is preceded by "|\n", so they stack. For example, "abc" gives
+                    // "|\na|\nb|\nc".
+                    for (int i = 0; i < measureUnit.Length; i++)
                     {
                         char c = measureUnit[i];
                         result += "|\n" + c;
