@@ -482,7 +482,7 @@ namespace TeltaZo
             public NumberDefinitionAttribute(int labelSize = 1, int editSize = 1, int columnSize = 1,
                                              double min = Double.NaN, double max = Double.NaN, int decimals = Int32.MaxValue,
                                              string label = null, string tooltip = null, bool visible = true, int index = 0, bool beginRow = false, int separatorSize = 0, bool enabled = true, string groupLabel = null, object unitType = null, int groupIndex = 1, bool noPrefixName = false, int order = Int32.MaxValue, bool hideOnMultiple = false)
-                : base(FieldType.Number, labelSize, editSize, 1, label, tooltip, visible, index, beginRow, separatorSize, enabled,
+                : base(FieldType.Number, labelSize, editSize, columnSize, label, tooltip, visible, index, beginRow, separatorSize, enabled,
                     groupLabel, groupIndex, noPrefixName, order,hideOnMultiple)
             {
                 this.min = min;
