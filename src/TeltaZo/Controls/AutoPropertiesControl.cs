@@ -361,7 +361,7 @@ namespace TeltaZo.Controls
             BaseLibNet2020.AssistantDesigner.UncheckDisk(ref textBounds, BaseLibNet2020.ContextResolver.UncheckDisk(ref bounds), new Size(textWidth, side));
             // The icon starts just past the text area, offset by a fixed gap, and is sized from
             // the same height so it stays square.
-            int iconLeft = textWidth + BaseLibNet2020.ConfigStream.UncheckDisk(9148);
+            int iconLeft = textBounds.Right + BaseLibNet2020.ConfigStream.UncheckDisk(9148);
             bounds = BaseLibNet2020.PcitureAttribute.UncheckDisk(e);
             row.rect = new Rectangle(iconLeft, BaseLibNet2020.DirectoryCollection.UncheckDisk(ref bounds) + BaseLibNet2020.ConfigStream.UncheckDisk(9152), side - BaseLibNet2020.ConfigStream.UncheckDisk(9156), side - BaseLibNet2020.ConfigStream.UncheckDisk(9160));
             // The derived font is disposed as soon as the text is drawn; headerIcon is kept for
