@@ -53,6 +53,9 @@ namespace BaseLibNet2020.Tests
 			[AutoFieldsControl.StringDefinition(label = "Plain")]
 			public string Plain { get; set; } = "a";
 
+			[AutoFieldsControl.NumberDefinition(label = "Own row", beginRow = true)]
+			public double OwnRow { get; set; }
+
 			[AutoFieldsControl.StringDefinition(label = "Shifted", leftOffsetSize = 1)]
 			public string Shifted { get; set; } = "b";
 		}
@@ -128,7 +131,7 @@ namespace BaseLibNet2020.Tests
 		}
 
 		[Fact]
-		public void ALeftOffsetMovesTheFieldRightByItsColumns()
+		public void ANewRowAndALeftOffsetPlaceTheFieldByColumns()
 		{
 			AutoFieldsControl.columnsCount = 4;
 			try
@@ -136,8 +139,11 @@ namespace BaseLibNet2020.Tests
 				using (var form = new Form { Width = 640, Height = 480 })
 				{
 					var auto = Show(form, (s, e) => e.obj = new Offsets());
-					// The shifted field does not fit beside the plain one: on the next row, one
-					// column in, its label starts where the plain field's editor does.
+					// The field that begins a row does not stand beside the plain one.
+					Assert.Equal(Label(auto, "Plain").Left, Label(auto, "Own row").Left);
+					Assert.True(Label(auto, "Own row").Top > Label(auto, "Plain").Top);
+					// The shifted field does not fit beside it: on the next row, one column in, its
+					// label starts where the plain field's editor does.
 					var plain = auto.Controls.OfType<BaseEdit>().Single(e => "a".Equals(e.EditValue));
 					Assert.Equal(plain.Left, Label(auto, "Shifted").Left);
 				}

@@ -77,7 +77,7 @@ namespace TeltaZo {
             // newLine and separator are by-value parameters, so these adjustments affect only the
             // entry built here.
             if (DiskResolver.UncheckDisk(definition)) {
-                newLine = false;
+                newLine = true;
             }
             if (definition.separatorSize > 0) {
                 separator = definition.separatorSize;
@@ -253,7 +253,7 @@ namespace TeltaZo {
             }
 
             if (DiskResolver.UncheckDisk(definition)) {
-                newLine = false;
+                newLine = true;
             }
             if (definition.separatorSize > 0) {
                 separator = definition.separatorSize;
@@ -418,7 +418,7 @@ namespace TeltaZo {
             }
 
             if (DiskResolver.UncheckDisk(definition)) {
-                newLine = false;
+                newLine = true;
             }
             if (definition.separatorSize > 0) {
                 separator = definition.separatorSize;
