@@ -48,6 +48,18 @@ namespace BaseLibNet2020.Tests
 			public Pipe Pipe { get; set; } = new Pipe();
 		}
 
+		public class Offsets
+		{
+			[AutoFieldsControl.StringDefinition(label = "Plain")]
+			public string Plain { get; set; } = "a";
+
+			[AutoFieldsControl.NumberDefinition(label = "Own row", beginRow = true)]
+			public double OwnRow { get; set; }
+
+			[AutoFieldsControl.StringDefinition(label = "Shifted", leftOffsetSize = 1)]
+			public string Shifted { get; set; } = "b";
+		}
+
 		static AutoFieldsControl Show(Form form, AutoFieldsControl.OnInitEvent onInit)
 		{
 			var auto = new AutoFieldsControl { Width = 620, Height = 440 };
@@ -116,6 +128,52 @@ namespace BaseLibNet2020.Tests
 				Assert.Equal(100, System.Convert.ToDouble(length.EditValue));
 				Assert.Equal(new[] { "*", "Name", "*", "Notes", "*", "Length" }, changes);
 			}
+		}
+
+		[Fact]
+		public void ANewRowAndALeftOffsetPlaceTheFieldByColumns()
+		{
+			AutoFieldsControl.columnsCount = 4;
+			try
+			{
+				using (var form = new Form { Width = 640, Height = 480 })
+				{
+					var auto = Show(form, (s, e) => e.obj = new Offsets());
+					// The field that begins a row does not stand beside the plain one.
+					Assert.Equal(Label(auto, "Plain").Left, Label(auto, "Own row").Left);
+					Assert.True(Label(auto, "Own row").Top > Label(auto, "Plain").Top);
+					// The shifted field does not fit beside it: on the next row, one column in, its
+					// label starts where the plain field's editor does.
+					var plain = auto.Controls.OfType<BaseEdit>().Single(e => "a".Equals(e.EditValue));
+					Assert.Equal(plain.Left, Label(auto, "Shifted").Left);
+				}
+			}
+			finally { AutoFieldsControl.columnsCount = 0; }
+		}
+
+		[Fact]
+		public void SavingAnEditorThatNoLongerCarriesItsFieldWritesAndRaisesNothing()
+		{
+			using (var form = new Form { Width = 640, Height = 480 })
+			{
+				var pipe = new Pipe();
+				var changes = new List<string>();
+				var auto = Show(form, (s, e) => e.obj = pipe);
+				auto.OnChangeField += (s, e) => changes.Add(e.fieldName);
+				var name = auto.Controls.OfType<TeltaZo.TextEdit>().Single();
+				name.Tag = "the caller's own tag";
+				Type(name, "P2");
+				auto.SaveData();
+				Assert.Equal("P1", pipe.Name);
+				Assert.Empty(changes);
+			}
+		}
+
+		[Fact]
+		public void AnInlineUnitStacksEveryCharacterOfTheUnit()
+		{
+			var number = new AutoFieldsControl.NumberDefinitionAttribute { measureUnit = "mm2" };
+			Assert.Equal("|\nm|\nm|\n2", number.measureUnitInline);
 		}
 
 		[Fact]

@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using DevExpress.Data.Filtering;
 using DevExpress.Utils;
@@ -36,9 +38,26 @@ namespace BaseLibNet2020.Tests
 				new UnaryOperator(UnaryOperatorType.IsNull, P("Note")),
 				new BinaryOperator(P("At"), V(new DateTime(2021, 3, 5, 14, 7, 0)), BinaryOperatorType.Less));
 
-			Assert.Equal("[[([Qty]) >= 5] AND [[ NOT [([Name]) = 'O''Brien']] OR [([Done]) <> 1]] AND [([Note]) ISNULL(] AND [([At]) < '20210305 14:07:00']]",
+			Assert.Equal("[[([Qty]) >= 5] AND [[ NOT [([Name]) = 'O''Brien']] OR [([Done]) <> 1]] AND [([Note]) IS NULL] AND [([At]) < '20210305 14:07:00']]",
 				DevExpressUti.FilterToWhere(filter));
 			Assert.Null(DevExpressUti.FilterToWhere(null));
+		}
+
+		[Fact]
+		public void FilterToWhereWritesNumbersAndDatesAlikeInEveryCulture()
+		{
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			// Finnish writes 1,5 and 14.07.00.
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("fi-FI");
+			try
+			{
+				var filter = new GroupOperator(GroupOperatorType.And,
+					new BinaryOperator(P("Length"), V(1.5), BinaryOperatorType.Greater),
+					new BinaryOperator(P("Price"), V(2.25m), BinaryOperatorType.Less),
+					new BinaryOperator(P("At"), V(new DateTime(2021, 3, 5, 14, 7, 0)), BinaryOperatorType.Less));
+				Assert.Equal("[[([Length]) > 1.5] AND [([Price]) < 2.25] AND [([At]) < '20210305 14:07:00']]", DevExpressUti.FilterToWhere(filter));
+			}
+			finally { Thread.CurrentThread.CurrentCulture = culture; }
 		}
 
 		[Fact]
@@ -48,13 +67,13 @@ namespace BaseLibNet2020.Tests
 			string Fn(FunctionOperatorType type) => DevExpressUti.FilterToWhere(new FunctionOperator(type));
 
 			Assert.Equal(Day(today.AddDays(2)), Fn(FunctionOperatorType.LocalDateTimeDayAfterTomorrow));
-			Assert.Equal(Day(new DateTime(today.Year, 12, 31)), Fn(FunctionOperatorType.LocalDateTimeNextYear));
+			Assert.Equal(Day(new DateTime(today.Year + 1, 1, 1)), Fn(FunctionOperatorType.LocalDateTimeNextYear));
 			Assert.Equal(Day(new DateTime(today.Year, today.Month, 1).AddMonths(1)), Fn(FunctionOperatorType.LocalDateTimeNextMonth));
 			DateTime monday = today;
 			while (monday.DayOfWeek != DayOfWeek.Monday) monday = monday.AddDays(-1);
 			Assert.Equal(Day(monday), Fn(FunctionOperatorType.LocalDateTimeThisWeek));
 			Assert.Equal(Day(monday.AddDays(7)), Fn(FunctionOperatorType.LocalDateTimeNextWeek));
-			Assert.Equal("([Due]) ISNULL(", DevExpressUti.FilterToWhere(new FunctionOperator(FunctionOperatorType.IsNull, P("Due"))));
+			Assert.Equal("([Due]) IS NULL", DevExpressUti.FilterToWhere(new FunctionOperator(FunctionOperatorType.IsNull, P("Due"))));
 		}
 
 		[Fact]

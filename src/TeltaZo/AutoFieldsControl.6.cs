@@ -53,9 +53,11 @@ namespace TeltaZo
                     }
 
                     // The pending editor is cleared before raising change events. A handler that
-                    // calls SaveData or Init then sees no pending edit.
+                    // calls SaveData or Init then sees no pending edit. An editor that carries no
+                    // activity saved nothing, so no change is raised for it.
                     hs = null;
-                    RaiseChanged(activity.fieldName, activity.fi);
+                    if (activity != null)
+                        RaiseChanged(activity.fieldName, activity.fi);
                 }
                 finally
                 {
@@ -452,9 +454,9 @@ namespace TeltaZo
                     if (string.IsNullOrWhiteSpace(measureUnit))
                         return measureUnit;
                     string result = string.Empty;
-                    // Only characters at even positions are used, each preceded by "|\n". For
-                    // example, "abcd" gives "|\na|\nc".
-                    for (int i = 0; i < measureUnit.Length; i += 2)
+                    // Each character is preceded by "|\n", so they stack. For example, "abc" gives
+                    // "|\na|\nb|\nc".
+                    for (int i = 0; i < measureUnit.Length; i++)
                     {
                         char c = measureUnit[i];
                         result += "|\n" + c;
@@ -480,7 +482,7 @@ namespace TeltaZo
             public NumberDefinitionAttribute(int labelSize = 1, int editSize = 1, int columnSize = 1,
                                              double min = Double.NaN, double max = Double.NaN, int decimals = Int32.MaxValue,
                                              string label = null, string tooltip = null, bool visible = true, int index = 0, bool beginRow = false, int separatorSize = 0, bool enabled = true, string groupLabel = null, object unitType = null, int groupIndex = 1, bool noPrefixName = false, int order = Int32.MaxValue, bool hideOnMultiple = false)
-                : base(FieldType.Number, labelSize, editSize, 1, label, tooltip, visible, index, beginRow, separatorSize, enabled,
+                : base(FieldType.Number, labelSize, editSize, columnSize, label, tooltip, visible, index, beginRow, separatorSize, enabled,
                     groupLabel, groupIndex, noPrefixName, order,hideOnMultiple)
             {
                 this.min = min;

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -31,9 +32,9 @@ namespace TeltaZo
 
         private static string DateTimeToString(DateTime value)
             {
-            // The date is written as a quoted 'yyyyMMdd HH:mm:ss' literal, so 5 March 2021 at
-            // 14:07 becomes '20210305 14:07:00'.
-            return "'" + value.ToString("yyyyMMdd HH:mm:ss") + "'";
+            // The date is written as a quoted 'yyyyMMdd HH:mm:ss' literal in the invariant culture,
+            // so 5 March 2021 at 14:07 becomes '20210305 14:07:00' whatever the current culture.
+            return "'" + value.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
             }
 
         private static string BinaryOperatorToString(BinaryOperator op)
@@ -69,9 +70,8 @@ namespace TeltaZo
             string res = "[";
             switch (op.OperatorType)
                 {
-                // The operand is written before "ISNULL(" and no closing parenthesis is added
-                // here.
-                case UnaryOperatorType.IsNull: res += FilterToWhere(op.Operand) + " ISNULL("; break;
+                // A null check is written as an IS NULL test after the operand.
+                case UnaryOperatorType.IsNull: res += FilterToWhere(op.Operand) + " IS NULL"; break;
                 case UnaryOperatorType.Minus: res += " - " + FilterToWhere(op.Operand); break;
                 case UnaryOperatorType.Not: res += " NOT " + FilterToWhere(op.Operand); break;
                 case UnaryOperatorType.Plus: res += " + " + FilterToWhere(op.Operand); break;
@@ -110,11 +110,11 @@ namespace TeltaZo
         private static string OperandValueToString(OperandValue op)
             {
             string res;
-            // Numbers use the current culture in ToString, so a double or decimal can come out
-            // with a comma as the decimal separator.
+            // Numbers are written in the invariant culture, so a double or decimal always has a
+            // point as the decimal separator.
             if (op.Value is int || op.Value is double || op.Value is decimal)
                 {
-                res = op.Value.ToString();
+                res = Convert.ToString(op.Value, CultureInfo.InvariantCulture);
                 }
             else
             if (op.Value is string)
@@ -148,7 +148,7 @@ namespace TeltaZo
             switch (op.OperatorType) 
                 {
                 case FunctionOperatorType.IsNull:
-                    res = FilterToWhere(op.Operands[0]) + " ISNULL(";
+                    res = FilterToWhere(op.Operands[0]) + " IS NULL";
                     break;
                 case FunctionOperatorType.LocalDateTimeDayAfterTomorrow:
                     res = DateTimeToString(DateTime.Today.AddDays(2));
@@ -168,9 +168,9 @@ namespace TeltaZo
                     res = DateTimeToString(DateTime.Today.AddDays(7 - ((int)DateTime.Today.DayOfWeek + 6) % 7));
                     break;
                 case FunctionOperatorType.LocalDateTimeNextYear:
-                    // Subtracting DayOfYear gives the last day of the previous year, so adding one
-                    // year gives 31 December of the current year.
-                    res = DateTimeToString(DateTime.Today.AddDays(-DateTime.Today.DayOfYear).AddYears(1));
+                    // Subtracting DayOfYear - 1 gives 1 January of the current year, so adding one
+                    // year gives 1 January of next year.
+                    res = DateTimeToString(DateTime.Today.AddDays(1 - DateTime.Today.DayOfYear).AddYears(1));
                     break;
                 default: throw new Exception("Неизвестный оператор фильтра: " + op.OperatorType.ToString());
                 }
@@ -242,21 +242,26 @@ namespace TeltaZo
                         wm.Write(value.Denormalize());
                         wm.Flush();
                         ms.Seek(0, SeekOrigin.Begin);
+                        LayoutAllowEventHandler beforeLoad = null;
                         try
                             {
                             // Panel captions stay as the application sets them and are not
                             // replaced by the captions stored in the layout.
                             bv.SerializationOptions.RestoreDockPanelsText = false;
-                            // The handler is added on every call and is never removed, so each
-                            // restore adds one more subscription; it clears the shared en flag
-                            // used by RestoreLayoutFromXmlOrReset.
-                            bv.BeforeLoadLayout += (s, e) =>
+                            // The handler clears the shared en flag used by
+                            // RestoreLayoutFromXmlOrReset while this layout loads; it is removed
+                            // again afterwards, so restores do not pile up subscriptions.
+                            bv.BeforeLoadLayout += beforeLoad = (s, e) =>
                                 {
                                 en = false;
                                 };
                             bv.RestoreLayoutFromStream(ms);
                             }
                         catch { }
+                        finally
+                            {
+                            bv.BeforeLoadLayout -= beforeLoad;
+                            }
                         }
                     }
                 }
@@ -285,15 +290,20 @@ namespace TeltaZo
                         wm.Write(value.Denormalize());
                         wm.Flush();
                         ms.Seek(0, SeekOrigin.Begin);
+                        LayoutAllowEventHandler beforeLoad = null;
                         try
                             {
-                            bv.BeforeLoadLayout += (s, e) =>
+                            bv.BeforeLoadLayout += beforeLoad = (s, e) =>
                                 {
                                 en = false;
                                 };
                             bv.RestoreLayoutFromStream(ms);
                             }
                         catch { }
+                        finally
+                            {
+                            bv.BeforeLoadLayout -= beforeLoad;
+                            }
                         }
                     }
                 }
@@ -368,10 +378,10 @@ namespace TeltaZo
                         // active theme.
                         if (color.IsSystemColor)
                             {
-                            color = skin.GetSystemColor(skinElement.Color.ForeColor);
+                            color = skin.GetSystemColor(color);
                             }
-                        // This brush is never disposed.
-                        e.Graphics.DrawString(text, font, new SolidBrush(color), textrect, format);
+                        using (SolidBrush brush = new SolidBrush(color))
+                            e.Graphics.DrawString(text, font, brush, textrect, format);
                         }
                     }
                 } 
@@ -425,18 +435,20 @@ namespace TeltaZo
                     // restore of the temp file can never set en again.
                     dockManager.LayoutUpgrade += OnLayoutUpgrade;
                     dockManager.RestoreLayoutFromXml(filename);
-                    // If RestoreLayoutFromXml throws, this line is skipped and the handler stays
-                    // subscribed to this DockManager.
                     dockManager.LayoutUpgrade -= OnLayoutUpgrade;
                     // The temp file holds the layout as it was before loading; when a
                     // LayoutUpgrade fired during the load, en is true and that earlier layout is
                     // put back, so an outdated saved layout is replaced by the default one.
                     if (en) dockManager.RestoreLayoutFromXml(ms); // если сохраненная разметка устарела - то вернем исходное состояние
-                    // When any earlier step throws, the delete is skipped and the temp file stays
-                    // on disk.
+                    }
+                // A missing or unreadable file leaves the current layout as it is.
+                catch { }
+                finally
+                    {
+                    // Also when a step throws: the handler is removed and the temp file deleted.
+                    dockManager.LayoutUpgrade -= OnLayoutUpgrade;
                     File.Delete(ms);
                     }
-                catch { }
                 }
             }
         }
