@@ -179,8 +179,16 @@ namespace TeltaZo
             BaseLibNet2020.DriveEditor.UncheckDisk(startInfo, BaseLibNet2020.AddinStream.UncheckDisk(2011));
             BaseLibNet2020.FunctionStack.UncheckDisk(startInfo, arguments);
             // The returned process is not awaited or inspected; success of the restart is not
-            // reflected in the return value.
-            Process process = BaseLibNet2020.ServerManager.UncheckDisk(startInfo);
+            // reflected in the return value. A user who cancels the elevation prompt makes the
+            // start throw: then nothing restarts, this process goes on and the answer is false.
+            try
+            {
+                Process process = BaseLibNet2020.ServerManager.UncheckDisk(startInfo);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                return false;
+            }
 
             BaseLibNet2020.AssemblySerializer.UncheckDisk();
             return BaseLibNet2020.ConfigStream.UncheckDisk(3148) != 0;
