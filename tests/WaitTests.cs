@@ -130,5 +130,62 @@ namespace BaseLibNet2020.Tests
 			Assert.True(shown);
 			Assert.True(restored);
 		}
+
+		// A mouse move over the window turns the wait cursor off until the next message. Set to
+		// null on that move, or set again on it and to null later, the wait cursor stays off: a
+		// busy UI thread then keeps its own cursor.
+		[Fact]
+		public void ApplicationWaitCursorSetToNullAfterAMouseMoveStaysOff()
+		{
+			Assert.False(WaitCursorShowsAfterNull(false));
+			Assert.False(WaitCursorShowsAfterNull(true));
+		}
+
+		static bool WaitCursorShowsAfterNull(bool setAgainOnMove)
+		{
+			bool moved = false, shown = true;
+			using (Form form = new Form())
+			using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+			{
+				form.Shown += delegate
+				{
+					ApplicationWaitCursor.Delay = TimeSpan.FromMilliseconds(200);
+					ApplicationWaitCursor.Cursor = Cursors.WaitCursor;
+					timer.Start();
+				};
+				form.MouseMove += delegate
+				{
+					if (moved)
+						return;
+					moved = true;
+					ApplicationWaitCursor.Cursor = setAgainOnMove ? Cursors.WaitCursor : null;
+				};
+				int ticks = 0;
+				timer.Tick += delegate
+				{
+					if (!moved && ++ticks < 100)
+					{
+						// The pointer moves over the window, a little further each time.
+						Cursor.Position = form.PointToScreen(new System.Drawing.Point(40 + ticks, 40 + ticks));
+						return;
+					}
+					if (setAgainOnMove && ApplicationWaitCursor.Cursor != null)
+					{
+						ApplicationWaitCursor.Cursor = null;
+						return;
+					}
+					timer.Stop();
+					Cursor previous = Cursor.Current;
+					Cursor.Current = Cursors.Hand;
+					// The UI thread stays busy for longer than the delay.
+					shown = TestWait.Until(() => Cursor.Current != Cursors.Hand, 1000);
+					Cursor.Current = previous;
+					form.Close();
+				};
+				Application.Run(form);
+			}
+			Assert.True(moved);
+			return shown;
+		}
 	}
 }

@@ -12,6 +12,7 @@ namespace TeltaZo {
 		private static CursorWait cursorWait = new CursorWait(Cursors.WaitCursor, false);
 		private static EventHandler timerTick = null;
 		private static ApplicationWaitCursor filter = null;
+		private static bool hooked = false;
 
 		static ApplicationWaitCursor() {
 			filter = new ApplicationWaitCursor();
@@ -21,14 +22,17 @@ namespace TeltaZo {
 		public static Cursor Cursor {
 			get { return cursorWait.Cursor; }
 			set {
-				// The hooks are added only when going from disabled to a cursor and removed only
-				// when going to null, so repeated sets never register twice.
-				if (value != null && !cursorWait.Enabled) {
+				// The hooks are added only when none are in place and removed only when going to
+				// null, so repeated sets never register twice. Enabled cannot tell: the filter
+				// turns it off on each mouse move.
+				if (value != null && !hooked) {
 					Application.Idle += timerTick;
 					Application.AddMessageFilter(filter);
-				} else if (value == null && cursorWait.Enabled) {
+					hooked = true;
+				} else if (value == null && hooked) {
 					Application.Idle -= timerTick;
 					Application.RemoveMessageFilter(filter);
+					hooked = false;
 				}
 				cursorWait.Cursor = value;
 				cursorWait.Enabled = (value != null);
