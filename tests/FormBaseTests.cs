@@ -54,6 +54,39 @@ namespace BaseLibNet2020.Tests
 			}
 		}
 
+		// A form that is closed (and so disposed) runs OnIdle no more.
+		[Fact]
+		public void ClosedFormsNoLongerRunOnIdle()
+		{
+			var form = new IdleForm { ShowInTaskbar = false };
+			var ribbon = new IdleRibbonForm { ShowInTaskbar = false };
+			int formIdles = -1, ribbonIdles = -1;
+			using (var host = new Form { ShowInTaskbar = false })
+			using (var timer = new Timer { Interval = 50 })
+			{
+				int ticks = 0;
+				timer.Tick += delegate
+				{
+					if (++ticks > 10)
+						host.Close();
+				};
+				host.Shown += delegate
+				{
+					form.Show();
+					ribbon.Show();
+					form.Close();
+					ribbon.Close();
+					formIdles = form.idles;
+					ribbonIdles = ribbon.idles;
+					timer.Start();
+				};
+				Application.Run(host);
+			}
+			Assert.True(form.IsDisposed && ribbon.IsDisposed);
+			Assert.Equal(formIdles, form.idles);
+			Assert.Equal(ribbonIdles, ribbon.idles);
+		}
+
 		[Fact]
 		public void SaveViewWritesTheWindowStateThatLoadViewRestores()
 		{

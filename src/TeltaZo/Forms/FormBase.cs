@@ -19,8 +19,10 @@ namespace TeltaZo.Forms
         {
            
             // The handler is hooked up in the constructor, so every derived form receives the
-            // application event without registering it again.
+            // application event without registering it again. It is unhooked when the form is
+            // disposed, so the static event neither keeps a closed form alive nor calls it.
             DomainStack.UncheckDisk(OnApplicationEvent);
+            Disposed += delegate { Application.Idle -= OnApplicationEvent; };
         }
 
 
@@ -286,9 +288,10 @@ namespace TeltaZo.Forms
         
         public RibbonFormBase()
         {
-            // This form hooks up the same way as FormBase, but the handler below makes a different
-            // call.
+            // This form hooks up (and unhooks) the same way as FormBase, but the handler below
+            // makes a different call.
             DomainStack.UncheckDisk(OnApplicationEvent);
+            Disposed += delegate { Application.Idle -= OnApplicationEvent; };
         }
 
 
