@@ -131,13 +131,16 @@ namespace TeltaZo
             dlg.form.Location = new Point(xPos, yPos);
 
             // Cancel, Escape or closing the window returns defaultResponse; the editor is not
-            // prefilled with it.
-            if (dlg.form.ShowDialog() != DialogResult.OK)
+            // prefilled with it. The form is disposed once the answer is read.
+            using (dlg.form)
             {
-                return defaultResponse;
+                if (dlg.form.ShowDialog() != DialogResult.OK)
+                {
+                    return defaultResponse;
+                }
+
+                return dlg.mainEditor.Text;
             }
-            
-            return dlg.mainEditor.Text;
         }
     }
 }
