@@ -127,8 +127,11 @@ namespace TeltaZo
  
             dlg.promptlabel.Text = prompt;
             dlg.form.Text = title;
-            // The shorter overloads pass -1 for any coordinate not given.
+            // The shorter overloads pass -1 for any coordinate not given; with none given the
+            // dialog is centred on its parent, else it is placed at the location.
             dlg.form.Location = new Point(xPos, yPos);
+            if (xPos != -1 || yPos != -1)
+                dlg.form.StartPosition = FormStartPosition.Manual;
 
             // Cancel, Escape or closing the window returns defaultResponse; the editor is not
             // prefilled with it. The form is disposed once the answer is read.
