@@ -463,7 +463,17 @@ namespace TeltaZo.Forms
 
             // Created before ShowDialog so the first layout pass already sees them.
             dialog.CreateCustomButtons();
-            return dialog.ShowDialog();
+            try
+            {
+                return dialog.ShowDialog();
+            }
+            finally
+            {
+                // The closed window is disposed with its own controls; the content is the
+                // caller's, so it is taken out first and is not disposed with them.
+                dialog.Controls.Remove(control);
+                dialog.Dispose();
+            }
         }
 
         /// <summary>
