@@ -293,7 +293,7 @@ namespace TeltaZo.Forms
             if(!control.appendCustomButtons)
             {
                 buttonsPanel.Controls.Clear();
-                buttonsPanel.Width = okButton.Width * buttons.Length + buttonX * (buttons.Length - BaseLibNet2020.ConfigStream.UncheckDisk(10516)) + BaseLibNet2020.ConfigStream.UncheckDisk(10520) * top;
+                buttonsPanel.Width = (control.customButtonsSize >= BaseLibNet2020.ConfigStream.UncheckDisk(10532) ? control.customButtonsSize : okButton.Width) * buttons.Length + buttonX * (buttons.Length - BaseLibNet2020.ConfigStream.UncheckDisk(10516)) + BaseLibNet2020.ConfigStream.UncheckDisk(10520) * top;
             }
 
             int id = BaseLibNet2020.ConfigStream.UncheckDisk(10524);
