@@ -18,6 +18,7 @@ namespace BaseLibNet2020.Tests
 			public bool Resizeable, Append, Centered;
 			public string[] Custom;
 			public HorizontalAlignment Alignment = HorizontalAlignment.Right;
+			public int OkIndex = -1;
 			public readonly Queue<bool> OkAnswers = new Queue<bool>(), CancelAnswers = new Queue<bool>();
 			public int OkCalls, CancelCalls;
 
@@ -35,6 +36,7 @@ namespace BaseLibNet2020.Tests
 			public override bool appendCustomButtons => Append;
 			public override bool customButtonsCentered => Centered;
 			public override HorizontalAlignment buttonsAlignment => Alignment;
+			public override int customOkButtonIndex => OkIndex;
 			public override DialogResult CustomOnClick(int btnIndex) => btnIndex == 1 ? DialogResult.Retry : DialogResult.None;
 
 			public override void OK(ref bool close)
@@ -128,7 +130,8 @@ namespace BaseLibNet2020.Tests
 
 		// Custom buttons replace OK and Cancel, or come before them when appended (in the same
 		// order however often the row is laid out); a custom button gives what CustomOnClick
-		// gives, and a resizeable dialog gets a sizable border with its content filling it.
+		// gives, or OK when it gives nothing and the content names it the OK button, and a
+		// resizeable dialog gets a sizable border with its content filling it.
 		[Fact]
 		public void CustomButtonsReplaceOrJoinOkAndCancel()
 		{
@@ -140,6 +143,10 @@ namespace BaseLibNet2020.Tests
 			});
 			Assert.Equal("First,Second,Third", texts);
 			Assert.Equal(DialogResult.Retry, result);
+
+			replacing = new Content { Custom = new[] { "Go", "Stop" }, OkIndex = 0 };
+			result = TestModal.Run(() => DialogBox.Show(replacing), dialog => Row(dialog)[0].PerformClick());
+			Assert.Equal(DialogResult.OK, result);
 
 			Content appending = new Content { Custom = new[] { "First", "Second" }, Append = true, Resizeable = true };
 			result = TestModal.Run(() => DialogBox.Show(appending), dialog => {

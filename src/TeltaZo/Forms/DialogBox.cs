@@ -343,8 +343,10 @@ namespace TeltaZo.Forms
                 }
             }
             // The content's CustomOnClick decides the result for every custom button, including
-            // those matched above.
-            BaseLibNet2020.BookmarkInfo.BuildQueue(this, control.CustomOnClick(index));
+            // those matched above; when it gives none, a matched button keeps its OK or Cancel.
+            DialogResult result = control.CustomOnClick(index);
+            if (result != DialogResult.None)
+                BaseLibNet2020.BookmarkInfo.BuildQueue(this, result);
         }
 
         /// <summary>
