@@ -127,17 +127,23 @@ namespace TeltaZo
  
             dlg.promptlabel.Text = prompt;
             dlg.form.Text = title;
-            // The shorter overloads pass -1 for any coordinate not given.
+            // The shorter overloads pass -1 for any coordinate not given; with none given the
+            // dialog is centred on its parent, else it is placed at the location.
             dlg.form.Location = new Point(xPos, yPos);
+            if (xPos != -1 || yPos != -1)
+                dlg.form.StartPosition = FormStartPosition.Manual;
 
             // Cancel, Escape or closing the window returns defaultResponse; the editor is not
-            // prefilled with it.
-            if (dlg.form.ShowDialog() != DialogResult.OK)
+            // prefilled with it. The form is disposed once the answer is read.
+            using (dlg.form)
             {
-                return defaultResponse;
+                if (dlg.form.ShowDialog() != DialogResult.OK)
+                {
+                    return defaultResponse;
+                }
+
+                return dlg.mainEditor.Text;
             }
-            
-            return dlg.mainEditor.Text;
         }
     }
 }

@@ -293,7 +293,7 @@ namespace TeltaZo.Forms
             if(!control.appendCustomButtons)
             {
                 buttonsPanel.Controls.Clear();
-                buttonsPanel.Width = okButton.Width * buttons.Length + buttonX * (buttons.Length - BaseLibNet2020.ConfigStream.UncheckDisk(10516)) + BaseLibNet2020.ConfigStream.UncheckDisk(10520) * top;
+                buttonsPanel.Width = (control.customButtonsSize >= BaseLibNet2020.ConfigStream.UncheckDisk(10532) ? control.customButtonsSize : okButton.Width) * buttons.Length + buttonX * (buttons.Length - BaseLibNet2020.ConfigStream.UncheckDisk(10516)) + BaseLibNet2020.ConfigStream.UncheckDisk(10520) * top;
             }
 
             int id = BaseLibNet2020.ConfigStream.UncheckDisk(10524);
@@ -343,8 +343,10 @@ namespace TeltaZo.Forms
                 }
             }
             // The content's CustomOnClick decides the result for every custom button, including
-            // those matched above.
-            BaseLibNet2020.BookmarkInfo.BuildQueue(this, control.CustomOnClick(index));
+            // those matched above; when it gives none, a matched button keeps its OK or Cancel.
+            DialogResult result = control.CustomOnClick(index);
+            if (result != DialogResult.None)
+                BaseLibNet2020.BookmarkInfo.BuildQueue(this, result);
         }
 
         /// <summary>
@@ -463,7 +465,17 @@ namespace TeltaZo.Forms
 
             // Created before ShowDialog so the first layout pass already sees them.
             dialog.CreateCustomButtons();
-            return dialog.ShowDialog();
+            try
+            {
+                return dialog.ShowDialog();
+            }
+            finally
+            {
+                // The closed window is disposed with its own controls; the content is the
+                // caller's, so it is taken out first and is not disposed with them.
+                dialog.Controls.Remove(control);
+                dialog.Dispose();
+            }
         }
 
         /// <summary>
