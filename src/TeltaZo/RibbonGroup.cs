@@ -90,7 +90,7 @@ namespace TeltaZo {
     /// GroupCaptionHeight, not from captionHeight.
     /// </summary>
     static void drawGroup(Control control, Font font, string text, int captionHeight, StringAlignment alignment, Padding padding, PaintEventArgs e) {
-      Skin skin = CommonSkins.GetSkin(UserLookAndFeel.Default);
+      Skin skin = RibbonSkins.GetSkin(UserLookAndFeel.Default);
 
       SkinElement group = skin[RibbonSkins.SkinTabPanel];
       int ribX = 10;

@@ -45,11 +45,9 @@ namespace DevExpress.Skins
 	{
 		static readonly Dictionary<UserLookAndFeel, Skin> skins = new Dictionary<UserLookAndFeel, Skin>();
 
-		/// <summary>Holds the ribbon group's panel and caption elements that RibbonGroup asks it for.</summary>
 		public static Skin GetSkin(UserLookAndFeel lookAndFeel)
 		{
-			return Skin.Get(skins, lookAndFeel, (RibbonSkins.SkinTabPanel, SystemColors.Control, SystemColors.ControlDark),
-				(RibbonSkins.SkinTabPanelGroupCaption, SystemColors.Control, SystemColors.ControlText));
+			return Skin.Get(skins, lookAndFeel);
 		}
 	}
 
@@ -69,6 +67,14 @@ namespace DevExpress.Skins
 	{
 		public const string SkinTabPanel = "TabPanel";
 		public const string SkinTabPanelGroupCaption = "TabPanelGroupCaption";
+
+		static readonly Dictionary<UserLookAndFeel, Skin> skins = new Dictionary<UserLookAndFeel, Skin>();
+
+		public static Skin GetSkin(UserLookAndFeel lookAndFeel)
+		{
+			return Skin.Get(skins, lookAndFeel, (SkinTabPanel, SystemColors.Control, SystemColors.ControlDark),
+				(SkinTabPanelGroupCaption, SystemColors.Control, SystemColors.ControlText));
+		}
 	}
 
 	public partial class NavPaneSkins
