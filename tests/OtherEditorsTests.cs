@@ -189,6 +189,16 @@ namespace BaseLibNet2020.Tests
 				Assert.Equal("3", one.DataValue);
 				Assert.Equal(1, changes);
 				Assert.True(other.Checked);
+
+				// Writing another value to the checked button alone unchecks it; so does Clear.
+				three.DataValue = 1;
+				Assert.False(three.Checked);
+				Assert.Null(one.DataValue);
+				one.Checked = true;
+				one.Clear();
+				Assert.False(one.Checked);
+				Assert.Null(three.DataValue);
+				Assert.True(other.Checked);
 			}
 		}
 

@@ -73,8 +73,13 @@ namespace TeltaZo
 		public void Clear()
 		{
 			// Clearing unchecks only this button. The group's DataValue becomes null if no other
-			// button in the group is checked.
-			SirioFieldsUtil.SetValue(this, false);
+			// button in the group is checked. The guard keeps it from checking itself again.
+			_performingCheck = true;
+			try {
+				SirioFieldsUtil.SetValue(this, false);
+			} finally {
+				_performingCheck = false;
+			}
 		}
 
 		public void SetError()
@@ -216,6 +221,9 @@ namespace TeltaZo
 				_suspendChange = true;
 				try {
 					string v = Convert.ToString(SirioFieldsUtil.Convert(value, typeof(string)));
+					// Unchecking goes under the guard, as for a sibling, so the button does not
+					// check itself again.
+					_performingCheck = v != Value;
 					if (v == null) {
 						Checked = false;
 						return;
@@ -224,6 +232,7 @@ namespace TeltaZo
 					// its Value. Writing to every button in the group therefore selects one.
 					Checked = v == Value;
 				} finally {
+					_performingCheck = false;
 					_suspendChange = false;
 				}
 			}
