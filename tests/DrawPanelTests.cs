@@ -166,6 +166,23 @@ namespace BaseLibNet2020.Tests
 			}
 		}
 
+		[Fact]
+		public void ViewPoint_TurnsTheSolidViewAboutItsAxes_AndRedrawsIt()
+		{
+			using (var form = new Form())
+			{
+				var dp = Open(form, true, new Shape { key = "a", a = new Point2d(0, 0), b = new Point2d(100, 100) });
+				int paints = 0;
+				Surface(dp).Paint += (s, e) => paints++;
+				// Seen from 45 degrees off Z above the X axis (azimuth 0): turned 45 degrees about X, the
+				// square looks shorter.
+				dp.viewPoint = new Point3d(1, 0, 1);
+				Application.DoEvents();
+				Assert.True(paints > 0);
+				AssertNear(new Rectangle(0, 29, 200, 141), Find(dp, Color.Blue));
+			}
+		}
+
 		static DrawPanel OpenSelectable(Form form, List<string> selected, params Shape[] shapes)
 		{
 			var dp = Open(form, true, shapes);

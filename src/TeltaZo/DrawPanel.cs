@@ -143,11 +143,11 @@ namespace TeltaZo
                 {
                     this.startVerticalAngle = null;
                     this.startHorizontalAngle = null;
-                    this.verticalAngle = a;
-                    this.horizontalAngle = c;
+                    this.verticalAngle = c;
+                    this.horizontalAngle = a;
                 }
 
-                Invalidate();
+                panel.Invalidate();
             }
         }
         public bool canSelect
