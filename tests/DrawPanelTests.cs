@@ -112,6 +112,11 @@ namespace BaseLibNet2020.Tests
 				dp.Refresh();
 				// Plot Y points up: y 20..40 is screen row 160..180.
 				AssertNear(new Rectangle(10, 160, 40, 20), Find(dp, Color.Red));
+
+				// At half the height it is drawn again: row 60..80.
+				dp.Height = 100;
+				Application.DoEvents();
+				AssertNear(new Rectangle(10, 60, 40, 20), Find(dp, Color.Red));
 			}
 		}
 

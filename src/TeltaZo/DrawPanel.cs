@@ -425,7 +425,9 @@ namespace TeltaZo
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
-            Invalidate();
+            // The cached picture has the old size, so the scene is drawn again at the new one.
+            ClearCache();
+            panel.Invalidate();
         }
         private void ClearCache()
         {
