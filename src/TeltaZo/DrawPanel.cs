@@ -419,6 +419,7 @@ namespace TeltaZo
                                          new Rectangle(0, 0, panel.Width, panel.Height),
                                          0, 0, panel.Width, panel.Height,
                                          GraphicsUnit.Pixel, attributes);
+                    attributes.Dispose();
                 }
             }
         }
@@ -804,6 +805,7 @@ namespace TeltaZo
             {
                 if (components != null)
                     components.Dispose();
+                ClearCache();
             }
             base.Dispose(disposing);
         }
