@@ -524,7 +524,7 @@ namespace TeltaZo
                 {
                     ShapeInfo found = FindShapeAt(e.Location);
 
-                    Cursor = found != null ? Cursors.Arrow : Cursors.Cross;
+                    panel.Cursor = found != null ? Cursors.Arrow : Cursors.Cross;
 
                     // The list is rebuilt, and the cache cleared, only when the hovered shape
                     // changes. Moving within one shape does not trigger a redraw. When the pointer
