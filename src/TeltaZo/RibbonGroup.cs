@@ -35,8 +35,8 @@ namespace TeltaZo {
 
     Padding padding;
     /// <summary>
-    /// Hides the base Padding, so assigning this only stores the value; the base padding keeps the
-    /// caption allowance set in the constructor.
+    /// Hides the base Padding: the base padding is this one with the caption allowance added at the
+    /// bottom.
     /// </summary>
     public new Padding Padding {
       get {
@@ -44,6 +44,7 @@ namespace TeltaZo {
       }
       set {
         this.padding = value;
+        this.updatePadding();
       }
     }
 
