@@ -217,12 +217,13 @@ namespace TeltaZo {
         }
 
         /// <summary>
-        /// The started process is not kept. Any exception is caught and shown to the user rather
-        /// than passed to the caller.
+        /// The started process is not kept: its handle is released at once. Any exception is caught
+        /// and shown to the user rather than passed to the caller.
         /// </summary>
         private void OpenLink() {
             try {
                 Process process = SymbolSerializer.UncheckDisk(ToolboxInfo.UncheckDisk(SelectedLink.Link));
+                process?.Dispose();
             }
             catch (Exception err) {
                 DialogResult result = IconQueue.UncheckDisk(ImageAttribute.UncheckDisk(err));
