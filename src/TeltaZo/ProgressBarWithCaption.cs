@@ -52,8 +52,7 @@ namespace TeltaZo {
                 {
                     TextFormatFlags txttoFlag = (TextFormatFlags)ConfigStream.UncheckDisk(6012);
                     Graphics graphics = ActivityConverter.UncheckDisk(WindowConverter.UncheckDisk(this));
-                    // The graphics object and brush are released in finally blocks even if drawing
-                    // throws.
+                    // The graphics object, brush and font are released even if drawing throws.
                     try
                     {
                         MemoryResolver.UncheckDisk(graphics, (SmoothingMode)ConfigStream.UncheckDisk(6016));
@@ -61,7 +60,8 @@ namespace TeltaZo {
                         SolidBrush brush = BookmarkDesigner.UncheckDisk(Disk.UncheckDisk(this));
                         try
                         {
-                            QueueService.UncheckDisk(graphics, DockingPaneInvoker.UncheckDisk(ImageTable.UncheckDisk(this), (((object)(Symbol.UncheckDisk(this) * ConfigStream.ub(6020))))), ActionLayout.UncheckDisk(AddinStream.UncheckDisk(2385), DomainType.UncheckDisk(ConfigStream.ub(6028)), (FontStyle)ConfigStream.UncheckDisk(6036)), new Rectangle(ConfigStream.UncheckDisk(6040), ConfigStream.UncheckDisk(6044), SelectionConverter.UncheckDisk(this), ImageContext.BuildQueue(this)), AddinLoader.UncheckDisk(), txttoFlag);
+                            using (Font font = ActionLayout.UncheckDisk(AddinStream.UncheckDisk(2385), DomainType.UncheckDisk(ConfigStream.ub(6028)), (FontStyle)ConfigStream.UncheckDisk(6036)))
+                                QueueService.UncheckDisk(graphics, DockingPaneInvoker.UncheckDisk(ImageTable.UncheckDisk(this), (((object)(Symbol.UncheckDisk(this) * ConfigStream.ub(6020))))), font, new Rectangle(ConfigStream.UncheckDisk(6040), ConfigStream.UncheckDisk(6044), SelectionConverter.UncheckDisk(this), ImageContext.BuildQueue(this)), AddinLoader.UncheckDisk(), txttoFlag);
                             return;
                         }
                         finally
