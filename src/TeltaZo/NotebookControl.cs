@@ -48,8 +48,10 @@ namespace TeltaZo {
                 this.LookAndFeel.UseDefaultLookAndFeel = false;
                 this.ShowHeaderFocus = DefaultBoolean.False;
                 Skin skin = CommonSkins.GetSkin(UserLookAndFeel.Default);
-                // One brush is shared by every page and layout paint handler.
+                // One brush is shared by every page and layout paint handler, and released with
+                // the control.
                 SolidBrush bkgBrush = new SolidBrush(skin.TranslateColor(SystemColors.Control));
+                this.Disposed += delegate { bkgBrush.Dispose(); };
                 foreach(XtraTabPage tp in TabPages){
                     tp.Paint += delegate (object sender, PaintEventArgs e){
                         e.Graphics.FillRectangle(bkgBrush, e.ClipRectangle);
