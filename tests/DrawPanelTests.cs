@@ -112,6 +112,11 @@ namespace BaseLibNet2020.Tests
 				dp.Refresh();
 				// Plot Y points up: y 20..40 is screen row 160..180.
 				AssertNear(new Rectangle(10, 160, 40, 20), Find(dp, Color.Red));
+
+				// At half the height it is drawn again: row 60..80.
+				dp.Height = 100;
+				Application.DoEvents();
+				AssertNear(new Rectangle(10, 60, 40, 20), Find(dp, Color.Red));
 			}
 		}
 
@@ -163,6 +168,23 @@ namespace BaseLibNet2020.Tests
 				// A drag down a fifth of the width turns the view 36 degrees about X: the square looks shorter.
 				AssertNear(new Rectangle(0, 19, 200, 162), Find(dp, Color.Blue));
 				Send(dp, RightUp, 100, 90);
+			}
+		}
+
+		[Fact]
+		public void ViewPoint_TurnsTheSolidViewAboutItsAxes_AndRedrawsIt()
+		{
+			using (var form = new Form())
+			{
+				var dp = Open(form, true, new Shape { key = "a", a = new Point2d(0, 0), b = new Point2d(100, 100) });
+				int paints = 0;
+				Surface(dp).Paint += (s, e) => paints++;
+				// Seen from 45 degrees off Z above the X axis (azimuth 0): turned 45 degrees about X, the
+				// square looks shorter.
+				dp.viewPoint = new Point3d(1, 0, 1);
+				Application.DoEvents();
+				Assert.True(paints > 0);
+				AssertNear(new Rectangle(0, 29, 200, 141), Find(dp, Color.Blue));
 			}
 		}
 

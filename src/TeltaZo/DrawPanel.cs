@@ -143,11 +143,11 @@ namespace TeltaZo
                 {
                     this.startVerticalAngle = null;
                     this.startHorizontalAngle = null;
-                    this.verticalAngle = a;
-                    this.horizontalAngle = c;
+                    this.verticalAngle = c;
+                    this.horizontalAngle = a;
                 }
 
-                Invalidate();
+                panel.Invalidate();
             }
         }
         public bool canSelect
@@ -419,13 +419,16 @@ namespace TeltaZo
                                          new Rectangle(0, 0, panel.Width, panel.Height),
                                          0, 0, panel.Width, panel.Height,
                                          GraphicsUnit.Pixel, attributes);
+                    attributes.Dispose();
                 }
             }
         }
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
-            Invalidate();
+            // The cached picture has the old size, so the scene is drawn again at the new one.
+            ClearCache();
+            panel.Invalidate();
         }
         private void ClearCache()
         {
@@ -521,7 +524,7 @@ namespace TeltaZo
                 {
                     ShapeInfo found = FindShapeAt(e.Location);
 
-                    Cursor = found != null ? Cursors.Arrow : Cursors.Cross;
+                    panel.Cursor = found != null ? Cursors.Arrow : Cursors.Cross;
 
                     // The list is rebuilt, and the cache cleared, only when the hovered shape
                     // changes. Moving within one shape does not trigger a redraw. When the pointer
@@ -802,6 +805,7 @@ namespace TeltaZo
             {
                 if (components != null)
                     components.Dispose();
+                ClearCache();
             }
             base.Dispose(disposing);
         }
