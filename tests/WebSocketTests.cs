@@ -160,6 +160,52 @@ namespace BaseLibNet2020.Tests
 			}
 		}
 
+		/// <summary>
+		/// Stands in for a caller's UI thread: it runs what the wrapper's async work posts to it, keeps
+		/// what that throws, and tells when an async void method of the wrapper has ended.
+		/// </summary>
+		private class CallerContext : SynchronizationContext
+		{
+			public Exception error;
+			public readonly ManualResetEventSlim ended = new ManualResetEventSlim();
+			public override void Post(SendOrPostCallback d, object state)
+			{
+				try { d(state); }
+				catch (Exception e) { error = e; }
+			}
+			public override void OperationCompleted() { ended.Set(); }
+		}
+
+		[Fact]
+		public void AFailedReconnectLeavesTheWrapperClosed()
+		{
+			int disconnects = 0;
+			SynchronizationContext previous = SynchronizationContext.Current;
+			CallerContext context = new CallerContext();
+			SynchronizationContext.SetSynchronizationContext(context);
+			WebSocketWrapper socket;
+			try
+			{
+				socket = new WebSocketWrapper(uri, new Dictionary<string, string>())
+					.OnDisconnect(s => Interlocked.Increment(ref disconnects))
+					.Connect();
+			}
+			finally { SynchronizationContext.SetSynchronizationContext(previous); }
+			using (socket)
+			{
+				// The server goes away for good: the connection drops, and the listen loop ends after
+				// its reconnect fails, with nothing thrown at the caller's thread.
+				listener.Stop();
+				socket.SendMessage("close");
+				Assert.True(context.ended.Wait(10000));
+				Assert.Null(context.error);
+				Assert.True(TestWait.Until(() => disconnects == 1));
+				Assert.Equal(WebSocketState.Closed, socket.state);
+				Exception error = Assert.Throws<Exception>(() => socket.SendMessage("x"));
+				Assert.Equal("WS Socket is not connected!", error.Message);
+			}
+		}
+
 		[Fact]
 		public void SendingWithoutAConnectionThrows()
 		{

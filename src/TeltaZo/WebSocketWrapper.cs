@@ -105,7 +105,8 @@ namespace TeltaZo
             socket = null;
             if (oldSocket != null)
             {
-                Task closeTask = oldSocket.CloseAsync(WebSocketCloseStatus.NormalClosure, "Connection closed by user.", cancellationToken);
+                // Only an open socket can be closed: one whose connection failed throws instead.
+                Task closeTask = oldSocket.State == WebSocketState.Open ? oldSocket.CloseAsync(WebSocketCloseStatus.NormalClosure, "Connection closed by user.", cancellationToken) : Task.CompletedTask;
                 if (oldSocket.State != WebSocketState.Closed && oldSocket.State != WebSocketState.Aborted)
                 {
                     Thread.Sleep(1);
@@ -331,13 +332,20 @@ namespace TeltaZo
         }
 
         /// <summary>
-        /// Connect raises onConnect again and starts a fresh listen loop on the new socket.
+        /// Connect raises onConnect again and starts a fresh listen loop on the new socket. If the
+        /// server can't be reached, the wrapper stays closed: state tells it and SendMessage throws.
         /// </summary>
         private void Reconnect()
         {
-            socket.Dispose();
-            socket = new ClientWebSocket();
-            Connect();
+            try
+            {
+                socket.Dispose();
+                socket = new ClientWebSocket();
+                Connect();
+            }
+            catch
+            {
+            }
         }
 
         /// <summary>
