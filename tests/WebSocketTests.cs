@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Net.WebSockets;
 using System.Text;
@@ -34,8 +35,8 @@ namespace BaseLibNet2020.Tests
 
 		/// <summary>
 		/// A small WebSocket server (Mono's HttpListener has no WebSocket upgrade). It answers each text
-		/// message with "echo:" and the text; "end" is first answered with "&lt;END&gt;", "later" after half
-		/// a second, and "close" closes the connection.
+		/// message (its fragments joined) with "echo:" and the text; "end" is first answered with
+		/// "&lt;END&gt;", "later" after half a second, and "close" closes the connection.
 		/// </summary>
 		private async Task Serve()
 		{
@@ -73,17 +74,23 @@ namespace BaseLibNet2020.Tests
 				stream.Write(answer, 0, answer.Length);
 				try
 				{
+					MemoryStream message = new MemoryStream();
 					while (true)
 					{
-						int opcode = stream.ReadByte() & 15;
+						int first = stream.ReadByte();
 						int length = stream.ReadByte() & 127;
 						if (length == 126)
 							length = (stream.ReadByte() << 8) | stream.ReadByte();
 						byte[] mask = Read(stream, 4), data = Read(stream, length);
 						for (int i = 0; i < data.Length; i++)
 							data[i] ^= mask[i % 4];
-						string text = Encoding.UTF8.GetString(data);
-						if (opcode == 8 || text == "close")
+						// A message's fragments are joined until the one with the end flag.
+						message.Write(data, 0, data.Length);
+						if ((first & 128) == 0)
+							continue;
+						string text = Encoding.UTF8.GetString(message.ToArray());
+						message.SetLength(0);
+						if ((first & 15) == 8 || text == "close")
 						{
 							Frame(stream, 8, new byte[] { 3, 232 });
 							return;
@@ -117,6 +124,11 @@ namespace BaseLibNet2020.Tests
 		private static void Frame(Stream stream, int opcode, byte[] data)
 		{
 			stream.WriteByte((byte)(0x80 | opcode));
+			if (data.Length > 125)
+			{
+				stream.WriteByte(126);
+				stream.WriteByte((byte)(data.Length >> 8));
+			}
 			stream.WriteByte((byte)data.Length);
 			stream.Write(data, 0, data.Length);
 		}
@@ -157,6 +169,23 @@ namespace BaseLibNet2020.Tests
 				Assert.True(messages.TryTake(out reply, 10000));
 				Assert.Equal("echo:again", reply);
 				Assert.Equal(0, messages.Count);
+			}
+		}
+
+		[Fact]
+		public void MessagesSentFromTwoThreadsArriveWhole()
+		{
+			BlockingCollection<string> messages = new BlockingCollection<string>();
+			using (WebSocketWrapper socket = new WebSocketWrapper(uri, new Dictionary<string, string>())
+				.OnMessage((s, text) => messages.Add(text))
+				.Connect())
+			{
+				// Each message goes out in several chunks.
+				string a = new string('a', 5000), b = new string('b', 5000);
+				Parallel.Invoke(() => socket.SendMessage(a), () => socket.SendMessage(b));
+				Assert.True(messages.TryTake(out string first, 10000));
+				Assert.True(messages.TryTake(out string second, 10000));
+				Assert.Equal(new[] { "echo:" + a, "echo:" + b }, new[] { first, second }.OrderBy(m => m));
 			}
 		}
 

@@ -140,13 +140,15 @@ namespace TeltaZo
                 throw new Exception("WS Socket is not connected!");
             }
 
+            // The send is waited for inside the lock, so one message's chunks are not mixed with
+            // another's, and a failure reaches the caller.
             lock (syncRoot)
             {
-                SendMessageInternal(message);
+                SendMessageInternal(message).GetAwaiter().GetResult();
             }
         }
 
-        private async void SendMessageInternal(string message)
+        private async Task SendMessageInternal(string message)
         {
             if (socket == null || socket.State != WebSocketState.Open)
             {
@@ -170,7 +172,8 @@ namespace TeltaZo
                     }
                     try
                     {
-                        await socket.SendAsync(new ArraySegment<byte>(buffer, offset, count), WebSocketMessageType.Text, endOfMessage, cancellationToken);
+                        // Not resumed on the caller's context, which waits for this send.
+                        await socket.SendAsync(new ArraySegment<byte>(buffer, offset, count), WebSocketMessageType.Text, endOfMessage, cancellationToken).ConfigureAwait(false);
                         sent = true;
                     }
                     catch
@@ -194,11 +197,11 @@ namespace TeltaZo
         {
             lock (syncRoot)
             {
-                SendBytesInternal(bytes);
+                SendBytesInternal(bytes).GetAwaiter().GetResult();
             }
         }
 
-        private async void SendBytesInternal(byte[] bytes)
+        private async Task SendBytesInternal(byte[] bytes)
         {
             if (socket.State != WebSocketState.Open)
             {
@@ -209,7 +212,7 @@ namespace TeltaZo
             {
                 int count = Math.Min(bytes.Length - offset, 1024);
                 bool endOfMessage = offset + count == bytes.Length;
-                await socket.SendAsync(new ArraySegment<byte>(bytes, offset, count), WebSocketMessageType.Binary, endOfMessage, cancellationToken);
+                await socket.SendAsync(new ArraySegment<byte>(bytes, offset, count), WebSocketMessageType.Binary, endOfMessage, cancellationToken).ConfigureAwait(false);
                 offset += count;
             }
         }
@@ -339,8 +342,13 @@ namespace TeltaZo
         {
             try
             {
-                socket.Dispose();
-                socket = new ClientWebSocket();
+                // A send in progress ends first, so it is neither cut off nor carried on over the
+                // new socket.
+                lock (syncRoot)
+                {
+                    socket.Dispose();
+                    socket = new ClientWebSocket();
+                }
                 Connect();
             }
             catch
