@@ -20,6 +20,7 @@ namespace BaseLibNet2020.Tests
 		private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 		private readonly string uri;
 		private string header;
+		private readonly ManualResetEventSlim released = new ManualResetEventSlim();
 
 		public WebSocketTests()
 		{
@@ -30,13 +31,15 @@ namespace BaseLibNet2020.Tests
 
 		public void Dispose()
 		{
+			released.Set();
 			listener.Stop();
 		}
 
 		/// <summary>
 		/// A small WebSocket server (Mono's HttpListener has no WebSocket upgrade). It answers each text
 		/// message (its fragments joined) with "echo:" and the text; "end" is first answered with
-		/// "&lt;END&gt;", "later" after half a second, and "close" closes the connection.
+		/// "&lt;END&gt;", "later" after half a second, "stall" when the test ends (it reads nothing until
+		/// then), and "close" closes the connection.
 		/// </summary>
 		private async Task Serve()
 		{
@@ -99,6 +102,8 @@ namespace BaseLibNet2020.Tests
 							Frame(stream, 1, Encoding.UTF8.GetBytes("<END>"));
 						if (text == "later")
 							Thread.Sleep(500);
+						if (text == "stall")
+							released.Wait();
 						Frame(stream, 1, Encoding.UTF8.GetBytes("echo:" + text));
 					}
 				}
@@ -186,6 +191,20 @@ namespace BaseLibNet2020.Tests
 				Assert.True(messages.TryTake(out string first, 10000));
 				Assert.True(messages.TryTake(out string second, 10000));
 				Assert.Equal(new[] { "echo:" + a, "echo:" + b }, new[] { first, second }.OrderBy(m => m));
+			}
+		}
+
+		[Fact]
+		public void DisposingDuringASendEndsItQuietly()
+		{
+			using (WebSocketWrapper socket = new WebSocketWrapper(uri, new Dictionary<string, string>()).Connect())
+			{
+				// The server stops reading, so a long message stays part-sent until Dispose.
+				socket.SendMessage("stall");
+				Task send = Task.Run(() => socket.SendMessage(new string('x', 16 * 1024 * 1024)));
+				Assert.False(send.Wait(200));
+				socket.Dispose();
+				Assert.True(send.Wait(10000));
 			}
 		}
 

@@ -164,9 +164,10 @@ namespace TeltaZo
                 // 1024 and 452, and only the 452-byte chunk has the end flag set.
                 bool endOfMessage = offset + count == buffer.Length;
                 bool sent = false;
-                for (int attempt = 0; attempt < 3 && !sent; attempt++)
+                // Dispose may set the socket to null at any point; no try is made after it.
+                for (int attempt = 0; attempt < 3 && !sent && !disposed; attempt++)
                 {
-                    if (socket.State == WebSocketState.Closed)
+                    if (socket != null && socket.State == WebSocketState.Closed)
                     {
                         throw new Exception("WS Socket closed while sending");
                     }
@@ -184,7 +185,7 @@ namespace TeltaZo
                     }
                 }
                 // Once disposed, a chunk that could not be sent is skipped without throwing, and
-                // the loop moves on to the next chunk.
+                // the loop moves on to the next chunk, which it skips without trying.
                 if (!sent && !disposed)
                 {
                     throw new Exception("WS Socket send failed");
