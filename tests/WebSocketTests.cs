@@ -38,8 +38,9 @@ namespace BaseLibNet2020.Tests
 		/// <summary>
 		/// A small WebSocket server (Mono's HttpListener has no WebSocket upgrade). It answers each text
 		/// message (its fragments joined) with "echo:" and the text; "end" is first answered with
-		/// "&lt;END&gt;", "later" after half a second, "stall" when the test ends (it reads nothing until
-		/// then), and "close" closes the connection.
+		/// "&lt;END&gt;", "later" after half a second, "twice" after a tenth of a second with two messages
+		/// in one write, "stall" when the test ends (it reads nothing until then), and "close" closes the
+		/// connection.
 		/// </summary>
 		private async Task Serve()
 		{
@@ -102,6 +103,16 @@ namespace BaseLibNet2020.Tests
 							Frame(stream, 1, Encoding.UTF8.GetBytes("<END>"));
 						if (text == "later")
 							Thread.Sleep(500);
+						if (text == "twice")
+						{
+							Thread.Sleep(100);
+							// Two messages in one write.
+							MemoryStream both = new MemoryStream();
+							Frame(both, 1, Encoding.UTF8.GetBytes("echo:twice"));
+							Frame(both, 1, Encoding.UTF8.GetBytes("echo:twice again"));
+							stream.Write(both.ToArray(), 0, (int)both.Length);
+							continue;
+						}
 						if (text == "stall")
 							released.Wait();
 						Frame(stream, 1, Encoding.UTF8.GetBytes("echo:" + text));
@@ -161,6 +172,15 @@ namespace BaseLibNet2020.Tests
 				// A reply awaited with ReceiveMessage does not reach OnMessage.
 				socket.SendMessage("later");
 				Assert.Equal("echo:later", socket.ReceiveMessage());
+				// Of two messages that come together, the first is the reply and the second reaches
+				// OnMessage, whenever in the wait they come.
+				for (int i = 0; i < 5; i++)
+				{
+					socket.SendMessage("twice");
+					Assert.Equal("echo:twice", socket.ReceiveMessage());
+					Assert.True(messages.TryTake(out reply, 10000));
+					Assert.Equal("echo:twice again", reply);
+				}
 
 				// "<END>" is dropped.
 				socket.SendMessage("end");

@@ -27,6 +27,7 @@ namespace TeltaZo
         private bool waitingForResponse;
         private string response;
         private object syncRoot = new object();
+        private object responseSyncRoot = new object();
 
         #endregion
 
@@ -289,11 +290,14 @@ namespace TeltaZo
                 return;
             }
             // While ReceiveMessage is waiting, the next message becomes its reply and onMessage
-            // does not get it.
-            if (waitingForResponse)
+            // does not get it; one that comes after the reply goes on to onMessage.
+            lock (responseSyncRoot)
             {
-                response = builder.ToString();
-                return;
+                if (waitingForResponse && response == null)
+                {
+                    response = builder.ToString();
+                    return;
+                }
             }
             if (onMessage != null)
             {
@@ -313,10 +317,13 @@ namespace TeltaZo
             {
                 Thread.Sleep(1);
             }
-            waitingForResponse = false;
-            string result = response;
-            response = null;
-            return result;
+            lock (responseSyncRoot)
+            {
+                waitingForResponse = false;
+                string result = response;
+                response = null;
+                return result;
+            }
         }
 
         private void CallOnConnected()
