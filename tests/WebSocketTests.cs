@@ -39,8 +39,8 @@ namespace BaseLibNet2020.Tests
 		/// A small WebSocket server (Mono's HttpListener has no WebSocket upgrade). It answers each text
 		/// message (its fragments joined) with "echo:" and the text; "end" is first answered with
 		/// "&lt;END&gt;", "later" after half a second, "twice" after a tenth of a second with two messages
-		/// in one write, "stall" when the test ends (it reads nothing until then), and "close" closes the
-		/// connection.
+		/// in one write, "caff\u00e8" in two fragments, "stall" when the test ends (it reads nothing until
+		/// then), and "close" closes the connection.
 		/// </summary>
 		private async Task Serve()
 		{
@@ -113,6 +113,14 @@ namespace BaseLibNet2020.Tests
 							stream.Write(both.ToArray(), 0, (int)both.Length);
 							continue;
 						}
+						if (text == "caff\u00e8")
+						{
+							// The answer in two fragments, its last character split between them.
+							byte[] echo = Encoding.UTF8.GetBytes("echo:" + text);
+							Frame(stream, 1, echo.Take(echo.Length - 1).ToArray(), false);
+							Frame(stream, 0, echo.Skip(echo.Length - 1).ToArray());
+							continue;
+						}
 						if (text == "stall")
 							released.Wait();
 						Frame(stream, 1, Encoding.UTF8.GetBytes("echo:" + text));
@@ -137,9 +145,9 @@ namespace BaseLibNet2020.Tests
 			return data;
 		}
 
-		private static void Frame(Stream stream, int opcode, byte[] data)
+		private static void Frame(Stream stream, int opcode, byte[] data, bool last = true)
 		{
-			stream.WriteByte((byte)(0x80 | opcode));
+			stream.WriteByte((byte)((last ? 0x80 : 0) | opcode));
 			if (data.Length > 125)
 			{
 				stream.WriteByte(126);
@@ -181,6 +189,11 @@ namespace BaseLibNet2020.Tests
 					Assert.True(messages.TryTake(out reply, 10000));
 					Assert.Equal("echo:twice again", reply);
 				}
+
+				// A character split between two fragments of a message comes whole.
+				socket.SendMessage("caff\u00e8");
+				Assert.True(messages.TryTake(out reply, 10000));
+				Assert.Equal("echo:caff\u00e8", reply);
 
 				// "<END>" is dropped.
 				socket.SendMessage("end");

@@ -230,6 +230,8 @@ namespace TeltaZo
                 while (socket != null && socket.State == WebSocketState.Open && !closed)
                 {
                     StringBuilder builder = new StringBuilder();
+                    // One decoder for the whole message keeps a character split between two parts.
+                    Decoder decoder = new UTF8Encoding(false).GetDecoder();
                     WebSocketReceiveResult result;
                     do
                     {
@@ -251,7 +253,8 @@ namespace TeltaZo
                         }
                         else
                         {
-                            builder.Append(new UTF8Encoding(false).GetString(buffer, 0, result.Count));
+                            char[] chars = new char[decoder.GetCharCount(buffer, 0, result.Count, result.EndOfMessage)];
+                            builder.Append(chars, 0, decoder.GetChars(buffer, 0, result.Count, chars, 0, result.EndOfMessage));
                         }
                     }
                     while (!result.EndOfMessage);
