@@ -200,9 +200,11 @@ namespace BaseLibNet2020.Tests
 				Assert.True(messages.TryTake(out reply, 10000));
 				Assert.Equal("echo:end", reply);
 
-				// The server closes: the wrapper reports it and connects again.
+				// The server closes: the wrapper reports it and connects again, with the same headers.
+				header = null;
 				socket.SendMessage("close");
 				Assert.True(TestWait.Until(() => disconnects == 1 && connects == 2 && socket.state == WebSocketState.Open));
+				Assert.Equal("yes", header);
 				socket.SendMessage("again");
 				Assert.True(messages.TryTake(out reply, 10000));
 				Assert.Equal("echo:again", reply);

@@ -18,6 +18,7 @@ namespace TeltaZo
 
         private ClientWebSocket socket;
         private readonly Uri uri;
+        private readonly Dictionary<string, string> headers = new Dictionary<string, string>();
         private readonly CancellationTokenSource cancellationTokenSource = new CancellationTokenSource();
         private readonly CancellationToken cancellationToken;
         private bool disposed;
@@ -48,6 +49,8 @@ namespace TeltaZo
         /// </summary>
         public WebSocketWrapper(string uri, Dictionary<string, string> headers): this(uri)
         {
+            // Kept for the sockets that Reconnect makes.
+            this.headers = new Dictionary<string, string>(headers);
             foreach (var header in headers)
             {
                 socket.Options.SetRequestHeader(header.Key, header.Value);
@@ -358,7 +361,13 @@ namespace TeltaZo
                 lock (syncRoot)
                 {
                     socket.Dispose();
+                    // Made as the constructors make the first one.
                     socket = new ClientWebSocket();
+                    socket.Options.KeepAliveInterval = TimeSpan.FromSeconds(60);
+                    foreach (var header in headers)
+                    {
+                        socket.Options.SetRequestHeader(header.Key, header.Value);
+                    }
                 }
                 Connect();
             }
