@@ -47,9 +47,9 @@ namespace TeltaZo {
 
 		private void StToDoDelayedCallback() {
 			// true means Reset or Dispose signalled within the delay; the event is cleared so the
-			// next wait starts fresh.
+			// next wait starts fresh. A signal after a timeout is kept for the wait after Start.
 			bool a = resetEvent.WaitOne(delay, false);
-			bool notReset = resetEvent.Reset();
+			bool notReset = a && resetEvent.Reset();
 			if (!a) {
 				// While disabled, a timeout passes with no callback and the loop waits again.
 				if (enabled) {
