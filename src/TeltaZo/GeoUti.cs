@@ -60,7 +60,7 @@ namespace TeltaZo
         {
             try
             {
-                WebClient wc = new WebClient();
+                using WebClient wc = new WebClient();
                 dynamic result = System.Web.Helpers.Json.Decode(wc.DownloadString(ServiceAddress + "geocode/json?sensor=false&key=" + key + "&address=" + DaltaraCommon.Format.UrlEncode(address) + ""));
                 Location res = new Location();
                 // If the service returns no results, indexing [0] throws, and the catch turns that
@@ -90,7 +90,7 @@ namespace TeltaZo
         {
             try
             {
-                WebClient wc = new WebClient();
+                using WebClient wc = new WebClient();
                 // Coordinates are written with the NumberDecimalPoint format so the latlng pair
                 // always uses a dot separator whatever the current culture; a comma decimal would
                 // clash with the comma that separates latitude from longitude.
