@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Net.WebSockets;
 using System.Text;
@@ -19,6 +20,7 @@ namespace BaseLibNet2020.Tests
 		private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 		private readonly string uri;
 		private string header;
+		private readonly ManualResetEventSlim released = new ManualResetEventSlim();
 
 		public WebSocketTests()
 		{
@@ -29,13 +31,16 @@ namespace BaseLibNet2020.Tests
 
 		public void Dispose()
 		{
+			released.Set();
 			listener.Stop();
 		}
 
 		/// <summary>
 		/// A small WebSocket server (Mono's HttpListener has no WebSocket upgrade). It answers each text
-		/// message with "echo:" and the text; "end" is first answered with "&lt;END&gt;", "later" after half
-		/// a second, and "close" closes the connection.
+		/// message (its fragments joined) with "echo:" and the text; "end" is first answered with
+		/// "&lt;END&gt;", "later" after half a second, "twice" after a tenth of a second with two messages
+		/// in one write, "caff\u00e8" in two fragments, "stall" when the test ends (it reads nothing until
+		/// then), and "close" closes the connection.
 		/// </summary>
 		private async Task Serve()
 		{
@@ -73,17 +78,23 @@ namespace BaseLibNet2020.Tests
 				stream.Write(answer, 0, answer.Length);
 				try
 				{
+					MemoryStream message = new MemoryStream();
 					while (true)
 					{
-						int opcode = stream.ReadByte() & 15;
+						int first = stream.ReadByte();
 						int length = stream.ReadByte() & 127;
 						if (length == 126)
 							length = (stream.ReadByte() << 8) | stream.ReadByte();
 						byte[] mask = Read(stream, 4), data = Read(stream, length);
 						for (int i = 0; i < data.Length; i++)
 							data[i] ^= mask[i % 4];
-						string text = Encoding.UTF8.GetString(data);
-						if (opcode == 8 || text == "close")
+						// A message's fragments are joined until the one with the end flag.
+						message.Write(data, 0, data.Length);
+						if ((first & 128) == 0)
+							continue;
+						string text = Encoding.UTF8.GetString(message.ToArray());
+						message.SetLength(0);
+						if ((first & 15) == 8 || text == "close")
 						{
 							Frame(stream, 8, new byte[] { 3, 232 });
 							return;
@@ -92,6 +103,26 @@ namespace BaseLibNet2020.Tests
 							Frame(stream, 1, Encoding.UTF8.GetBytes("<END>"));
 						if (text == "later")
 							Thread.Sleep(500);
+						if (text == "twice")
+						{
+							Thread.Sleep(100);
+							// Two messages in one write.
+							MemoryStream both = new MemoryStream();
+							Frame(both, 1, Encoding.UTF8.GetBytes("echo:twice"));
+							Frame(both, 1, Encoding.UTF8.GetBytes("echo:twice again"));
+							stream.Write(both.ToArray(), 0, (int)both.Length);
+							continue;
+						}
+						if (text == "caff\u00e8")
+						{
+							// The answer in two fragments, its last character split between them.
+							byte[] echo = Encoding.UTF8.GetBytes("echo:" + text);
+							Frame(stream, 1, echo.Take(echo.Length - 1).ToArray(), false);
+							Frame(stream, 0, echo.Skip(echo.Length - 1).ToArray());
+							continue;
+						}
+						if (text == "stall")
+							released.Wait();
 						Frame(stream, 1, Encoding.UTF8.GetBytes("echo:" + text));
 					}
 				}
@@ -114,9 +145,14 @@ namespace BaseLibNet2020.Tests
 			return data;
 		}
 
-		private static void Frame(Stream stream, int opcode, byte[] data)
+		private static void Frame(Stream stream, int opcode, byte[] data, bool last = true)
 		{
-			stream.WriteByte((byte)(0x80 | opcode));
+			stream.WriteByte((byte)((last ? 0x80 : 0) | opcode));
+			if (data.Length > 125)
+			{
+				stream.WriteByte(126);
+				stream.WriteByte((byte)(data.Length >> 8));
+			}
 			stream.WriteByte((byte)data.Length);
 			stream.Write(data, 0, data.Length);
 		}
@@ -144,19 +180,112 @@ namespace BaseLibNet2020.Tests
 				// A reply awaited with ReceiveMessage does not reach OnMessage.
 				socket.SendMessage("later");
 				Assert.Equal("echo:later", socket.ReceiveMessage());
+				// Of two messages that come together, the first is the reply and the second reaches
+				// OnMessage, whenever in the wait they come.
+				for (int i = 0; i < 5; i++)
+				{
+					socket.SendMessage("twice");
+					Assert.Equal("echo:twice", socket.ReceiveMessage());
+					Assert.True(messages.TryTake(out reply, 10000));
+					Assert.Equal("echo:twice again", reply);
+				}
+
+				// A character split between two fragments of a message comes whole.
+				socket.SendMessage("caff\u00e8");
+				Assert.True(messages.TryTake(out reply, 10000));
+				Assert.Equal("echo:caff\u00e8", reply);
 
 				// "<END>" is dropped.
 				socket.SendMessage("end");
 				Assert.True(messages.TryTake(out reply, 10000));
 				Assert.Equal("echo:end", reply);
 
-				// The server closes: the wrapper reports it and connects again.
+				// The server closes: the wrapper reports it and connects again, with the same headers.
+				header = null;
 				socket.SendMessage("close");
 				Assert.True(TestWait.Until(() => disconnects == 1 && connects == 2 && socket.state == WebSocketState.Open));
+				Assert.Equal("yes", header);
 				socket.SendMessage("again");
 				Assert.True(messages.TryTake(out reply, 10000));
 				Assert.Equal("echo:again", reply);
 				Assert.Equal(0, messages.Count);
+			}
+		}
+
+		[Fact]
+		public void MessagesSentFromTwoThreadsArriveWhole()
+		{
+			BlockingCollection<string> messages = new BlockingCollection<string>();
+			using (WebSocketWrapper socket = new WebSocketWrapper(uri, new Dictionary<string, string>())
+				.OnMessage((s, text) => messages.Add(text))
+				.Connect())
+			{
+				// Each message goes out in several chunks.
+				string a = new string('a', 5000), b = new string('b', 5000);
+				Parallel.Invoke(() => socket.SendMessage(a), () => socket.SendMessage(b));
+				Assert.True(messages.TryTake(out string first, 10000));
+				Assert.True(messages.TryTake(out string second, 10000));
+				Assert.Equal(new[] { "echo:" + a, "echo:" + b }, new[] { first, second }.OrderBy(m => m));
+			}
+		}
+
+		[Fact]
+		public void DisposingDuringASendEndsItQuietly()
+		{
+			using (WebSocketWrapper socket = new WebSocketWrapper(uri, new Dictionary<string, string>()).Connect())
+			{
+				// The server stops reading, so a long message stays part-sent until Dispose.
+				socket.SendMessage("stall");
+				Task send = Task.Run(() => socket.SendMessage(new string('x', 16 * 1024 * 1024)));
+				Assert.False(send.Wait(200));
+				socket.Dispose();
+				Assert.True(send.Wait(10000));
+			}
+		}
+
+		/// <summary>
+		/// Stands in for a caller's UI thread: it runs what the wrapper's async work posts to it, keeps
+		/// what that throws, and tells when an async void method of the wrapper has ended.
+		/// </summary>
+		private class CallerContext : SynchronizationContext
+		{
+			public Exception error;
+			public readonly ManualResetEventSlim ended = new ManualResetEventSlim();
+			public override void Post(SendOrPostCallback d, object state)
+			{
+				try { d(state); }
+				catch (Exception e) { error = e; }
+			}
+			public override void OperationCompleted() { ended.Set(); }
+		}
+
+		[Fact]
+		public void AFailedReconnectLeavesTheWrapperClosed()
+		{
+			int disconnects = 0;
+			SynchronizationContext previous = SynchronizationContext.Current;
+			CallerContext context = new CallerContext();
+			SynchronizationContext.SetSynchronizationContext(context);
+			WebSocketWrapper socket;
+			try
+			{
+				socket = new WebSocketWrapper(uri, new Dictionary<string, string>())
+					.OnDisconnect(s => Interlocked.Increment(ref disconnects))
+					.Connect();
+			}
+			finally { SynchronizationContext.SetSynchronizationContext(previous); }
+			using (socket)
+			{
+				// The server goes away for good: the connection drops, and the listen loop ends after
+				// its reconnect fails, with nothing thrown at the caller's thread.
+				listener.Stop();
+				socket.SendMessage("close");
+				Assert.True(context.ended.Wait(10000));
+				Assert.Null(context.error);
+				Assert.True(TestWait.Until(() => disconnects == 1));
+				Assert.Equal(WebSocketState.Closed, socket.state);
+				Exception error = Assert.Throws<Exception>(() => socket.SendMessage("x"));
+				Assert.Equal("WS Socket is not connected!", error.Message);
 			}
 		}
 

@@ -18,6 +18,7 @@ namespace TeltaZo
 
         private ClientWebSocket socket;
         private readonly Uri uri;
+        private readonly Dictionary<string, string> headers = new Dictionary<string, string>();
         private readonly CancellationTokenSource cancellationTokenSource = new CancellationTokenSource();
         private readonly CancellationToken cancellationToken;
         private bool disposed;
@@ -27,6 +28,7 @@ namespace TeltaZo
         private bool waitingForResponse;
         private string response;
         private object syncRoot = new object();
+        private object responseSyncRoot = new object();
 
         #endregion
 
@@ -47,6 +49,8 @@ namespace TeltaZo
         /// </summary>
         public WebSocketWrapper(string uri, Dictionary<string, string> headers): this(uri)
         {
+            // Kept for the sockets that Reconnect makes.
+            this.headers = new Dictionary<string, string>(headers);
             foreach (var header in headers)
             {
                 socket.Options.SetRequestHeader(header.Key, header.Value);
@@ -105,7 +109,8 @@ namespace TeltaZo
             socket = null;
             if (oldSocket != null)
             {
-                Task closeTask = oldSocket.CloseAsync(WebSocketCloseStatus.NormalClosure, "Connection closed by user.", cancellationToken);
+                // Only an open socket can be closed: one whose connection failed throws instead.
+                Task closeTask = oldSocket.State == WebSocketState.Open ? oldSocket.CloseAsync(WebSocketCloseStatus.NormalClosure, "Connection closed by user.", cancellationToken) : Task.CompletedTask;
                 if (oldSocket.State != WebSocketState.Closed && oldSocket.State != WebSocketState.Aborted)
                 {
                     Thread.Sleep(1);
@@ -139,13 +144,15 @@ namespace TeltaZo
                 throw new Exception("WS Socket is not connected!");
             }
 
+            // The send is waited for inside the lock, so one message's chunks are not mixed with
+            // another's, and a failure reaches the caller.
             lock (syncRoot)
             {
-                SendMessageInternal(message);
+                SendMessageInternal(message).GetAwaiter().GetResult();
             }
         }
 
-        private async void SendMessageInternal(string message)
+        private async Task SendMessageInternal(string message)
         {
             if (socket == null || socket.State != WebSocketState.Open)
             {
@@ -161,15 +168,17 @@ namespace TeltaZo
                 // 1024 and 452, and only the 452-byte chunk has the end flag set.
                 bool endOfMessage = offset + count == buffer.Length;
                 bool sent = false;
-                for (int attempt = 0; attempt < 3 && !sent; attempt++)
+                // Dispose may set the socket to null at any point; no try is made after it.
+                for (int attempt = 0; attempt < 3 && !sent && !disposed; attempt++)
                 {
-                    if (socket.State == WebSocketState.Closed)
+                    if (socket != null && socket.State == WebSocketState.Closed)
                     {
                         throw new Exception("WS Socket closed while sending");
                     }
                     try
                     {
-                        await socket.SendAsync(new ArraySegment<byte>(buffer, offset, count), WebSocketMessageType.Text, endOfMessage, cancellationToken);
+                        // Not resumed on the caller's context, which waits for this send.
+                        await socket.SendAsync(new ArraySegment<byte>(buffer, offset, count), WebSocketMessageType.Text, endOfMessage, cancellationToken).ConfigureAwait(false);
                         sent = true;
                     }
                     catch
@@ -180,7 +189,7 @@ namespace TeltaZo
                     }
                 }
                 // Once disposed, a chunk that could not be sent is skipped without throwing, and
-                // the loop moves on to the next chunk.
+                // the loop moves on to the next chunk, which it skips without trying.
                 if (!sent && !disposed)
                 {
                     throw new Exception("WS Socket send failed");
@@ -193,11 +202,11 @@ namespace TeltaZo
         {
             lock (syncRoot)
             {
-                SendBytesInternal(bytes);
+                SendBytesInternal(bytes).GetAwaiter().GetResult();
             }
         }
 
-        private async void SendBytesInternal(byte[] bytes)
+        private async Task SendBytesInternal(byte[] bytes)
         {
             if (socket.State != WebSocketState.Open)
             {
@@ -208,7 +217,7 @@ namespace TeltaZo
             {
                 int count = Math.Min(bytes.Length - offset, 1024);
                 bool endOfMessage = offset + count == bytes.Length;
-                await socket.SendAsync(new ArraySegment<byte>(bytes, offset, count), WebSocketMessageType.Binary, endOfMessage, cancellationToken);
+                await socket.SendAsync(new ArraySegment<byte>(bytes, offset, count), WebSocketMessageType.Binary, endOfMessage, cancellationToken).ConfigureAwait(false);
                 offset += count;
             }
         }
@@ -224,6 +233,8 @@ namespace TeltaZo
                 while (socket != null && socket.State == WebSocketState.Open && !closed)
                 {
                     StringBuilder builder = new StringBuilder();
+                    // One decoder for the whole message keeps a character split between two parts.
+                    Decoder decoder = new UTF8Encoding(false).GetDecoder();
                     WebSocketReceiveResult result;
                     do
                     {
@@ -245,7 +256,8 @@ namespace TeltaZo
                         }
                         else
                         {
-                            builder.Append(new UTF8Encoding(false).GetString(buffer, 0, result.Count));
+                            char[] chars = new char[decoder.GetCharCount(buffer, 0, result.Count, result.EndOfMessage)];
+                            builder.Append(chars, 0, decoder.GetChars(buffer, 0, result.Count, chars, 0, result.EndOfMessage));
                         }
                     }
                     while (!result.EndOfMessage);
@@ -284,11 +296,14 @@ namespace TeltaZo
                 return;
             }
             // While ReceiveMessage is waiting, the next message becomes its reply and onMessage
-            // does not get it.
-            if (waitingForResponse)
+            // does not get it; one that comes after the reply goes on to onMessage.
+            lock (responseSyncRoot)
             {
-                response = builder.ToString();
-                return;
+                if (waitingForResponse && response == null)
+                {
+                    response = builder.ToString();
+                    return;
+                }
             }
             if (onMessage != null)
             {
@@ -308,10 +323,13 @@ namespace TeltaZo
             {
                 Thread.Sleep(1);
             }
-            waitingForResponse = false;
-            string result = response;
-            response = null;
-            return result;
+            lock (responseSyncRoot)
+            {
+                waitingForResponse = false;
+                string result = response;
+                response = null;
+                return result;
+            }
         }
 
         private void CallOnConnected()
@@ -331,13 +349,31 @@ namespace TeltaZo
         }
 
         /// <summary>
-        /// Connect raises onConnect again and starts a fresh listen loop on the new socket.
+        /// Connect raises onConnect again and starts a fresh listen loop on the new socket. If the
+        /// server can't be reached, the wrapper stays closed: state tells it and SendMessage throws.
         /// </summary>
         private void Reconnect()
         {
-            socket.Dispose();
-            socket = new ClientWebSocket();
-            Connect();
+            try
+            {
+                // A send in progress ends first, so it is neither cut off nor carried on over the
+                // new socket.
+                lock (syncRoot)
+                {
+                    socket.Dispose();
+                    // Made as the constructors make the first one.
+                    socket = new ClientWebSocket();
+                    socket.Options.KeepAliveInterval = TimeSpan.FromSeconds(60);
+                    foreach (var header in headers)
+                    {
+                        socket.Options.SetRequestHeader(header.Key, header.Value);
+                    }
+                }
+                Connect();
+            }
+            catch
+            {
+            }
         }
 
         /// <summary>
