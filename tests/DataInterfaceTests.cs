@@ -181,29 +181,29 @@ namespace BaseLibNet2020.Tests
 			}
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		static WeakReference BoundPanelOfADisposedForm()
-		{
-			var form = new Form();
-			var ui = new UIDataInterface();
-			form.Controls.Add(ui);
-			form.Show();
-			ui.Bind();
-			Application.DoEvents();
-			form.Close();
-			form.Dispose();
-			Application.DoEvents();
-			return new WeakReference(ui);
-		}
-
 		[Fact]
 		public void ABoundPanelIsLetGoOnceItsFormIsDisposed()
 		{
-			var panel = BoundPanelOfADisposedForm();
+			// Made on a thread of its own, so no stale slot of this thread's stack holds the panel.
+			WeakReference panel = null;
+			var thread = new System.Threading.Thread(() => {
+				var form = new Form();
+				var ui = new UIDataInterface();
+				form.Controls.Add(ui);
+				form.Show();
+				ui.Bind();
+				Application.DoEvents();
+				form.Close();
+				form.Dispose();
+				Application.DoEvents();
+				panel = new WeakReference(ui);
+			});
+			thread.SetApartmentState(System.Threading.ApartmentState.STA);
+			thread.Start();
+			thread.Join();
 			for (int i = 0; i < 3 && panel.IsAlive; i++) {
 				GC.Collect();
 				GC.WaitForPendingFinalizers();
-				Application.DoEvents();
 			}
 			Assert.False(panel.IsAlive);
 		}
