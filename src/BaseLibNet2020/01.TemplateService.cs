@@ -19,12 +19,5 @@ namespace BaseLibNet2020
 		/// were internal.
 		/// </summary>
 		protected internal static readonly TemplateSettings activeManager;
-		/// <summary>
-		/// An enumerator over the sequence.
-		/// </summary>
-		internal static System.Collections.Generic.IEnumerator<string> UncheckDisk(System.Collections.Generic.IEnumerable<string> activeManager)
-		{
-			return activeManager.GetEnumerator();
-		}
 	}
 }

@@ -29,35 +29,14 @@ namespace BaseLibNet2020
 	internal sealed class ToolboxDictionary
 	{
 		protected internal static readonly ToolboxDictionary activeManager;
-		/// <summary>
-		/// Takes the label's current font for the next measuring.
-		/// </summary>
-		internal static void UncheckDisk(TeltaZo.LinkLabelControlViewInfo activeManager)
-		{
-			activeManager.UpdatePaintAppearance();
-		}
 	}
 	internal sealed class ToolboxEditor
 	{
 		internal static readonly ToolboxEditor activeManager;
-		/// <summary>
-		/// A new, empty XML document.
-		/// </summary>
-		internal static System.Xml.XmlDocument UncheckDisk()
-		{
-			return new System.Xml.XmlDocument();
-		}
 	}
 	internal sealed class ToolboxFactory
 	{
 		protected internal static readonly ToolboxFactory activeManager;
-		/// <summary>
-		/// The name of the skin the look and feel uses.
-		/// </summary>
-		internal static void UncheckDisk(DevExpress.LookAndFeel.UserLookAndFeel activeManager, string nameHeader)
-		{
-			activeManager.SkinName = nameHeader;
-		}
 	}
 	/// <summary>
 	/// Carries a second static slot, nameHeader.
@@ -65,13 +44,6 @@ namespace BaseLibNet2020
 	internal sealed class ToolboxInfo
 	{
 		protected internal static readonly ToolboxInfo activeManager;
-		/// <summary>
-		/// Start information for opening the target (a file, program or address) through the shell.
-		/// </summary>
-		internal static System.Diagnostics.ProcessStartInfo UncheckDisk(string activeManager)
-		{
-			return new System.Diagnostics.ProcessStartInfo(activeManager);
-		}
 		/// <summary>
 		/// Never assigned, so it is null.
 		/// </summary>
@@ -112,13 +84,6 @@ namespace BaseLibNet2020
 	internal sealed class ToolboxSerializer
 	{
 		internal static readonly ToolboxSerializer activeManager;
-		/// <summary>
-		/// The height of one row of fields.
-		/// </summary>
-		internal static int UncheckDisk(TeltaZo.AutoFieldsControl activeManager)
-		{
-			return activeManager.hRow;
-		}
 	}
 	internal sealed class ToolboxService
 	{
@@ -135,23 +100,9 @@ namespace BaseLibNet2020
 	{
 		protected internal static readonly ToolboxSettings activeManager;
 		/// <summary>
-		/// The text's length; null throws.
-		/// </summary>
-		internal static int BuildQueue(string activeManager)
-		{
-			return activeManager.Length;
-		}
-		/// <summary>
 		/// Always null, because it is readonly with no initializer.
 		/// </summary>
 		internal static readonly ToolboxSettings nameHeader;
-		/// <summary>
-		/// The length of the text; null throws.
-		/// </summary>
-		internal static int UncheckDisk(string activeManager)
-		{
-			return activeManager.Length;
-		}
 	}
 	internal sealed class ToolboxSite
 	{

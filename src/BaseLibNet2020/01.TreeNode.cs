@@ -33,13 +33,6 @@ namespace BaseLibNet2020
 	internal sealed class TreeNodeEventArgs
 	{
 		internal static readonly TreeNodeEventArgs activeManager;
-		/// <summary>
-		/// The same padding on every side.
-		/// </summary>
-		internal static void UncheckDisk(TeltaZo.AutoFieldsControl activeManager, int nameHeader)
-		{
-			activeManager.Padding = new System.Windows.Forms.Padding(nameHeader);
-		}
 	}
 	/// <summary>
 	/// Field is an array of types rather than the class's own type.
@@ -89,13 +82,6 @@ namespace BaseLibNet2020
 	internal sealed class TreeNodeProvider
 	{
 		internal static readonly TreeNodeProvider activeManager;
-		/// <summary>
-		/// Near, Center and Far map to the alignments of the same names.
-		/// </summary>
-		internal static DevExpress.Utils.HorzAlignment UncheckDisk(System.Drawing.StringAlignment activeManager)
-		{
-			return (DevExpress.Utils.HorzAlignment)((int)activeManager + 1);
-		}
 	}
 	internal sealed class TreeNodeQueue
 	{
@@ -124,13 +110,6 @@ namespace BaseLibNet2020
 	internal sealed class TreeNodeSettings
 	{
 		internal static readonly TreeNodeSettings activeManager;
-		/// <summary>
-		/// True for NaN, the 'no bound' marker.
-		/// </summary>
-		internal static bool UncheckDisk(double activeManager)
-		{
-			return double.IsNaN(activeManager);
-		}
 	}
 	internal sealed class TreeNodeStack
 	{
@@ -143,12 +122,5 @@ namespace BaseLibNet2020
 	internal sealed class TreeNodeTable
 	{
 		internal static readonly TreeNodeTable activeManager;
-		/// <summary>
-		/// The line height of the default font.
-		/// </summary>
-		internal static int UncheckDisk()
-		{
-			return System.Windows.Forms.Control.DefaultFont.Height;
-		}
 	}
 }

@@ -25,13 +25,6 @@ namespace BaseLibNet2020
 	internal sealed class WindowConverter
 	{
 		internal static readonly WindowConverter activeManager;
-		/// <summary>
-		/// The control's window handle; the window is created if it is not yet.
-		/// </summary>
-		internal static System.IntPtr UncheckDisk(System.Windows.Forms.Control activeManager)
-		{
-			return activeManager.Handle;
-		}
 	}
 	internal sealed class WindowDesigner
 	{
@@ -40,13 +33,6 @@ namespace BaseLibNet2020
 	internal sealed class WindowDictionary
 	{
 		internal static readonly WindowDictionary activeManager;
-		/// <summary>
-		/// True while a designer runs the code.
-		/// </summary>
-		internal static bool UncheckDisk()
-		{
-			return System.ComponentModel.LicenseManager.UsageMode == System.ComponentModel.LicenseUsageMode.Designtime;
-		}
 	}
 	internal sealed class WindowEditor
 	{
@@ -55,13 +41,6 @@ namespace BaseLibNet2020
 	internal sealed class WindowEventArgs
 	{
 		protected internal static readonly WindowEventArgs activeManager;
-		/// <summary>
-		/// The text from the index to its end; an index past the end throws.
-		/// </summary>
-		internal static string UncheckDisk(string activeManager, int nameHeader)
-		{
-			return activeManager.Substring(nameHeader);
-		}
 	}
 	internal sealed class WindowFactory
 	{
@@ -94,13 +73,6 @@ namespace BaseLibNet2020
 	internal sealed class WindowManager
 	{
 		protected internal static readonly WindowManager activeManager;
-		/// <summary>
-		/// The highest value.
-		/// </summary>
-		internal static void UncheckDisk(DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit activeManager, decimal nameHeader)
-		{
-			activeManager.MaxValue = nameHeader;
-		}
 	}
 	internal sealed class WindowProvider
 	{
@@ -141,13 +113,6 @@ namespace BaseLibNet2020
 	internal sealed class WindowStack
 	{
 		internal static readonly WindowStack activeManager;
-		/// <summary>
-		/// Rebuilds the rows from OnInit.
-		/// </summary>
-		internal static void UncheckDisk(TeltaZo.Controls.AutoPropertiesControl activeManager)
-		{
-			activeManager.Reset();
-		}
 	}
 	internal sealed class WindowStream
 	{
@@ -160,13 +125,6 @@ namespace BaseLibNet2020
 	internal sealed class WindowToken
 	{
 		protected internal static readonly WindowToken activeManager;
-		/// <summary>
-		/// The settings of the editor that edits the row's value.
-		/// </summary>
-		internal static void UncheckDisk(DevExpress.XtraVerticalGrid.Rows.RowProperties activeManager, DevExpress.XtraEditors.Repository.RepositoryItem nameHeader)
-		{
-			activeManager.RowEdit = nameHeader;
-		}
 	}
 	internal sealed class WindowTree
 	{

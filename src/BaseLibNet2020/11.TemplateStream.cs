@@ -9,12 +9,5 @@ namespace BaseLibNet2020
 		/// Always null, because it is readonly and nothing assigns it.
 		/// </summary>
 		internal static readonly TemplateType activeManager;
-		/// <summary>
-		/// The width of one column.
-		/// </summary>
-		internal static int UncheckDisk(TeltaZo.AutoFieldsControl activeManager)
-		{
-			return activeManager.widthBlock;
-		}
 	}
 }

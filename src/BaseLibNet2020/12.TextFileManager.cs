@@ -18,13 +18,6 @@ namespace BaseLibNet2020
 	internal sealed class TextFileContext
 	{
 		protected internal static readonly TextFileContext activeManager;
-		/// <summary>
-		/// Sets the window style bits.
-		/// </summary>
-		internal static void UncheckDisk(System.Windows.Forms.CreateParams activeManager, int nameHeader)
-		{
-			activeManager.Style = nameHeader;
-		}
 	}
 	internal sealed class TextFileConverter
 	{
@@ -71,13 +64,6 @@ namespace BaseLibNet2020
 	internal sealed class TextFileResolver
 	{
 		internal static readonly TextFileResolver activeManager;
-		/// <summary>
-		/// Shows the text in a modal message box with the caption and an OK button, and gives the pressed button's result.
-		/// </summary>
-		internal static System.Windows.Forms.DialogResult UncheckDisk(string activeManager, string nameHeader)
-		{
-			return DevExpress.XtraEditors.XtraMessageBox.Show(activeManager, nameHeader);
-		}
 	}
 	internal sealed class TextFileScope
 	{
@@ -89,12 +75,5 @@ namespace BaseLibNet2020
 	internal sealed class TextFileSerializer
 	{
 		protected internal static readonly TextFileSerializer activeManager;
-		/// <summary>
-		/// The node after this one at the same level; null at the last.
-		/// </summary>
-		internal static System.Xml.XmlNode UncheckDisk(System.Xml.XmlNode activeManager)
-		{
-			return activeManager.NextSibling;
-		}
 	}
 }

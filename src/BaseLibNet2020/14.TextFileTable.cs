@@ -13,13 +13,6 @@ namespace BaseLibNet2020
 	internal sealed class TextFileTable
 	{
 		internal static readonly TextFileTable activeManager;
-		/// <summary>
-		/// The application domain the calling thread runs in; never null.
-		/// </summary>
-		internal static System.AppDomain UncheckDisk()
-		{
-			return System.AppDomain.CurrentDomain;
-		}
 	}
 	internal sealed class TextFileToken
 	{

@@ -31,13 +31,6 @@ namespace BaseLibNet2020
 	internal sealed class ToolbarConverter
 	{
 		protected internal static readonly ToolbarConverter activeManager;
-		/// <summary>
-		/// Adds the handler to the domain's AssemblyResolve; a null domain throws, a null handler adds nothing.
-		/// </summary>
-		internal static void UncheckDisk(System.AppDomain activeManager, System.ResolveEventHandler nameHeader)
-		{
-			activeManager.AssemblyResolve += nameHeader;
-		}
 	}
 	internal sealed class ToolbarDesigner
 	{
@@ -50,13 +43,6 @@ namespace BaseLibNet2020
 	internal sealed class ToolbarEditor
 	{
 		internal static readonly ToolbarEditor activeManager;
-		/// <summary>
-		/// The folder of the path; null for a root or a null path.
-		/// </summary>
-		internal static string UncheckDisk(string activeManager)
-		{
-			return System.IO.Path.GetDirectoryName(activeManager);
-		}
 	}
 	internal sealed class ToolbarEventArgs
 	{
@@ -77,13 +63,6 @@ namespace BaseLibNet2020
 	internal sealed class ToolbarLayout
 	{
 		internal static readonly ToolbarLayout activeManager;
-		/// <summary>
-		/// The bar's value.
-		/// </summary>
-		internal static int UncheckDisk(System.Windows.Forms.ProgressBar activeManager)
-		{
-			return activeManager.Value;
-		}
 	}
 	internal sealed class ToolbarList
 	{
@@ -92,13 +71,6 @@ namespace BaseLibNet2020
 	internal sealed class ToolbarManager
 	{
 		protected internal static readonly ToolbarManager activeManager;
-		/// <summary>
-		/// An enumerator over the links.
-		/// </summary>
-		internal static System.Collections.Generic.List<PaneStream>.Enumerator UncheckDisk(System.Collections.Generic.List<PaneStream> activeManager)
-		{
-			return activeManager.GetEnumerator();
-		}
 	}
 	internal sealed class ToolbarOptions
 	{
@@ -107,13 +79,6 @@ namespace BaseLibNet2020
 	internal sealed class ToolbarProvider
 	{
 		internal static readonly ToolbarProvider activeManager;
-		/// <summary>
-		/// The running process.
-		/// </summary>
-		internal static System.Diagnostics.Process UncheckDisk()
-		{
-			return System.Diagnostics.Process.GetCurrentProcess();
-		}
 	}
 	internal sealed class ToolbarQueue
 	{
@@ -146,13 +111,6 @@ namespace BaseLibNet2020
 	internal sealed class ToolbarStack
 	{
 		protected internal static readonly ToolbarStack activeManager;
-		/// <summary>
-		/// The text the writer indents with, once per level; null throws.
-		/// </summary>
-		internal static void UncheckDisk(System.Xml.XmlWriterSettings activeManager, string nameHeader)
-		{
-			activeManager.IndentChars = nameHeader;
-		}
 	}
 	internal sealed class ToolbarStream
 	{

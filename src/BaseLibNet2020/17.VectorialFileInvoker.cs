@@ -25,13 +25,6 @@ namespace BaseLibNet2020
 	internal sealed class VectorAttribute
 	{
 		internal static readonly VectorAttribute activeManager;
-		/// <summary>
-		/// Shows the text in a modal message box with the caption, buttons, icon and default button, and gives the pressed button's result.
-		/// </summary>
-		internal static System.Windows.Forms.DialogResult UncheckDisk(string activeManager, string nameHeader, System.Windows.Forms.MessageBoxButtons messageToken, System.Windows.Forms.MessageBoxIcon nodeHeader, System.Windows.Forms.MessageBoxDefaultButton currentCaption)
-		{
-			return DevExpress.XtraEditors.XtraMessageBox.Show(activeManager, nameHeader, messageToken, nodeHeader, currentCaption);
-		}
 	}
 	internal sealed class VectorContext
 	{
@@ -51,35 +44,14 @@ namespace BaseLibNet2020
 		/// Never assigned, so it is null along with activeManager.
 		/// </summary>
 		protected internal static readonly VectorDesigner nameHeader;
-		/// <summary>
-		/// Resumes the form's layout, laying out now or not.
-		/// </summary>
-		internal static void UncheckDisk(System.Windows.Forms.Form activeManager, bool nameHeader)
-		{
-			activeManager.ResumeLayout(nameHeader);
-		}
 	}
 	internal sealed class VectorDictionary
 	{
 		protected internal static readonly VectorDictionary activeManager;
-		/// <summary>
-		/// Empties the list.
-		/// </summary>
-		internal static void UncheckDisk(System.Collections.Generic.List<TeltaZo.Controls.AutoPropertiesControl.Field> activeManager)
-		{
-			activeManager.Clear();
-		}
 	}
 	internal sealed class VectorEditor
 	{
 		internal static readonly VectorEditor activeManager;
-		/// <summary>
-		/// Rebuilds the fields.
-		/// </summary>
-		internal static void UncheckDisk(TeltaZo.AutoFieldsControl activeManager)
-		{
-			activeManager.Reset();
-		}
 	}
 	internal sealed class VectorEventArgs
 	{
@@ -92,13 +64,6 @@ namespace BaseLibNet2020
 	internal sealed class VectorHelper
 	{
 		internal static readonly VectorHelper activeManager;
-		/// <summary>
-		/// The look and feel the application uses by default.
-		/// </summary>
-		internal static DevExpress.LookAndFeel.UserLookAndFeel UncheckDisk()
-		{
-			return DevExpress.LookAndFeel.UserLookAndFeel.Default;
-		}
 	}
 	internal sealed class VectorInfo
 	{
@@ -121,13 +86,6 @@ namespace BaseLibNet2020
 	internal sealed class VectorLoader
 	{
 		protected internal static readonly VectorLoader activeManager;
-		/// <summary>
-		/// The row whose header cell is drawn.
-		/// </summary>
-		internal static DevExpress.XtraVerticalGrid.Rows.BaseRow UncheckDisk(DevExpress.XtraVerticalGrid.Events.CustomDrawRowHeaderCellEventArgs activeManager)
-		{
-			return activeManager.Row;
-		}
 	}
 	internal sealed class VectorManager
 	{
@@ -136,13 +94,6 @@ namespace BaseLibNet2020
 	internal sealed class VectorOptions
 	{
 		protected internal static readonly VectorOptions activeManager;
-		/// <summary>
-		/// The edges of its parent that the control keeps its distance to.
-		/// </summary>
-		internal static void UncheckDisk(System.Windows.Forms.Control activeManager, System.Windows.Forms.AnchorStyles nameHeader)
-		{
-			activeManager.Anchor = nameHeader;
-		}
 	}
 	internal sealed class VectorProvider
 	{
@@ -151,13 +102,6 @@ namespace BaseLibNet2020
 	internal sealed class VectorQueue
 	{
 		protected internal static readonly VectorQueue activeManager;
-		/// <summary>
-		/// The product name in the file's version information; empty or null when it gives none.
-		/// </summary>
-		internal static string UncheckDisk(System.Diagnostics.FileVersionInfo activeManager)
-		{
-			return activeManager.ProductName;
-		}
 	}
 	internal sealed class VectorResolver
 	{
@@ -166,13 +110,6 @@ namespace BaseLibNet2020
 	internal sealed class VectorScope
 	{
 		internal static readonly VectorScope activeManager;
-		/// <summary>
-		/// Advances to the next item; false past the end.
-		/// </summary>
-		internal static bool UncheckDisk(ref System.Collections.Generic.List<TeltaZo.Controls.AutoPropertiesControl.ICanHighlightField>.Enumerator activeManager)
-		{
-			return activeManager.MoveNext();
-		}
 	}
 	internal sealed class VectorSerializer
 	{
@@ -201,13 +138,6 @@ namespace BaseLibNet2020
 	internal sealed class VectorTable
 	{
 		internal static readonly VectorTable activeManager;
-		/// <summary>
-		/// Shows the text as a message of the application, under the title.
-		/// </summary>
-		internal static void UncheckDisk(string activeManager, string nameHeader, string messageToken)
-		{
-			DevExpress.Forms.Message.ShowMsg(activeManager, nameHeader, messageToken);
-		}
 	}
 	internal sealed class VectorToken
 	{
@@ -222,13 +152,6 @@ namespace BaseLibNet2020
 		/// Stays null for the whole run.
 		/// </summary>
 		internal static readonly VectorTree activeManager;
-		/// <summary>
-		/// A new tab control with no pages.
-		/// </summary>
-		internal static DevExpress.XtraTab.XtraTabControl UncheckDisk()
-		{
-			return new DevExpress.XtraTab.XtraTabControl();
-		}
 	}
 	internal sealed class VectorType
 	{

@@ -9,12 +9,5 @@ namespace BaseLibNet2020
 		/// Stays null, and its protected modifier has no effect in a sealed class.
 		/// </summary>
 		protected internal static readonly TextFileStream activeManager;
-		/// <summary>
-		/// True when the property can be written (it has a public setter).
-		/// </summary>
-		internal static bool UncheckDisk(System.Reflection.PropertyInfo activeManager)
-		{
-			return !TeltaZo.ReflectUti.IsReadOnly(activeManager);
-		}
 	}
 }

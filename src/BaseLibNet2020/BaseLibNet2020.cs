@@ -37,11 +37,11 @@ namespace BaseLibNet2020
 
     static ReferenceLoader()
     {
-      ToolbarConverter.UncheckDisk(TextFileTable.UncheckDisk(), new ResolveEventHandler(ReferenceLoader.ResolveFromManager));
-      ActionConverter.UncheckDisk(TextFileTable.UncheckDisk(), new ResolveEventHandler(ReferenceLoader.ResolveEmbeddedAssembly));
-      Assembly a = Activity.UncheckDisk();
+      AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(ReferenceLoader.ResolveFromManager);
+      AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(ReferenceLoader.ResolveEmbeddedAssembly);
+      Assembly a = Assembly.GetExecutingAssembly();
       string c = ReferenceLoader.GetResourceName(a);
-      ReferenceLoader.manager = LineManager.UncheckDisk(c);
+      ReferenceLoader.manager = Assembly.LoadWithPartialName(c);
     }
 
     [System.Runtime.CompilerServices.ModuleInitializer]
@@ -61,28 +61,28 @@ namespace BaseLibNet2020
 
     private static Assembly ResolveEmbeddedAssembly(object sender, ResolveEventArgs args)
     {
-      Assembly a = Activity.UncheckDisk();
+      Assembly a = Assembly.GetExecutingAssembly();
       string c = ReferenceLoader.GetResourceName(a);
       // The embedded resource is read and loaded only when the requested name matches this
       // assembly's resource name. Otherwise null is returned.
-      if (PartitionToken.UncheckDisk(PackageService.UncheckDisk(args), c))
+      if (args.Name == c)
       {
-        Stream e = ViewDictionary.UncheckDisk(a, c);
-        byte[] f = ActivatorResolver.UncheckDisk(97L, e);
-        return XmlFileEventArgs.UncheckDisk(f);
+        Stream e = a.GetManifestResourceStream(c);
+        byte[] f = new BinaryReader(e).ReadBytes((int)(e.Length - e.Position));
+        return Assembly.Load(f);
       }
       return (Assembly) null;
     }
 
     private static string GetResourceName(Assembly assembly)
     {
-      string a = ServerSettings.UncheckDisk(assembly);
+      string a = assembly.FullName;
       // Only the part before the first comma is kept, so a full assembly display name is reduced
       // to its simple name before the resource name is built.
-      int c = SolutionManager.UncheckDisk(a, ',');
+      int c = a.IndexOf(',');
       if (c >= 0)
-        a = CommandContext.UncheckDisk(a, 0, c);
-      return AssemblyList.UncheckDisk(a, (object) '&');
+        a = a.Substring(0, c);
+      return string.Concat(a, (object) '&');
     }
 
     private static Assembly ResolveFromManager(object sender, ResolveEventArgs args)
@@ -91,14 +91,14 @@ namespace BaseLibNet2020
       // through.
       if (ReferenceLoader.manager == null)
         return ReferenceLoader.manager;
-      string[] items = SymbolEventArgs.UncheckDisk(ReferenceLoader.manager);
+      string[] items = ReferenceLoader.manager.GetManifestResourceNames();
       int index = 0;
       // The manager assembly is returned for the first listed name that matches the requested one.
       // Null is returned when nothing matches.
-      while (index < MethodList.UncheckDisk(items))
+      while (index < items.Length)
       {
         string a = items[index];
-        if (NodeAttribute.UncheckDisk(a, PackageService.UncheckDisk(args)))
+        if (a == args.Name)
           return ReferenceLoader.manager;
         ++index;
       }
@@ -162,7 +162,7 @@ namespace TeltaZo
         return;
       using (IEnumerator<T> enumerator = this.source.Values.GetEnumerator())
       {
-        while (ResourceDesigner.UncheckDisk(enumerator))
+        while (enumerator.MoveNext())
         {
           T current = enumerator.Current;
           // With no filter handler, every dictionary value is listed. With a handler, only items
@@ -185,7 +185,7 @@ namespace TeltaZo
       // Every item must expose a non-null value in the keyName property. Otherwise adding,
       // inserting, setting or removing that item throws.
       if ((object) key == null)
-        throw ProjectProvider.UncheckDisk(AddinStream.UncheckDisk(432));
+        throw new Exception(AddinStream.UncheckDisk(432));
       return key;
     }
 
@@ -359,11 +359,11 @@ namespace TeltaZo
     {
       add
       {
-        this.whereHandler = (BindingDictionary<Key, T>.WhereEventDelegate) SelectionScope.UncheckDisk(this.whereHandler, value);
+        this.whereHandler = (BindingDictionary<Key, T>.WhereEventDelegate) Delegate.Combine(this.whereHandler, value);
       }
       remove
       {
-        this.whereHandler = (BindingDictionary<Key, T>.WhereEventDelegate) StreamManager.UncheckDisk(this.whereHandler, value);
+        this.whereHandler = (BindingDictionary<Key, T>.WhereEventDelegate) Delegate.Remove(this.whereHandler, value);
       }
     }
 

@@ -7,9 +7,9 @@ namespace BaseLibNet2020
 		/// <summary>
 		/// Returns null when the object is not a Form.
 		/// </summary>
-		internal static System.Windows.Forms.Form UncheckDisk(object activeManager)
+		internal static Form UncheckDisk(object activeManager)
 		{
-			return activeManager as System.Windows.Forms.Form;
+			return activeManager as Form;
 		}
 	}
 }

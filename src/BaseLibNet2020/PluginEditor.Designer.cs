@@ -84,7 +84,7 @@ namespace BaseLibNet2020
             {
                 if (components != null)
                 {
-                    DeviceList.UncheckDisk(components);
+                    components.Dispose();
                 }
             }
             base.Dispose(disposing);
@@ -95,230 +95,230 @@ namespace BaseLibNet2020
         private void InitializeComponent()
         {
 
-            StreamAttribute.UncheckDisk(toolBarsList);
-            StreamAttribute.UncheckDisk(lbCommands);
-            StreamAttribute.UncheckDisk(lbCategories);
-            StreamAttribute.UncheckDisk(Process.UncheckDisk(cbOptionsShowFullMenus));
-            StreamAttribute.UncheckDisk(Process.UncheckDisk(cbOptions_showFullMenusAfterDelay));
-            StreamAttribute.UncheckDisk(Process.UncheckDisk(cbOptions_showTips));
-            StreamAttribute.UncheckDisk(Process.UncheckDisk(cbOptions_ShowShortcutInTips));
-            StreamAttribute.UncheckDisk(tabControl);
-            StreamAttribute.UncheckDisk(EmulatorType.BuildQueue(tbNBDlgName));
-            StreamAttribute.UncheckDisk(Process.UncheckDisk(cbOptions_largeIcons));
-            StreamAttribute.UncheckDisk(DialogDesigner.UncheckDisk(cbOptions_MenuAnimation));
+            ((ISupportInitialize)toolBarsList).BeginInit();
+            ((ISupportInitialize)lbCommands).BeginInit();
+            ((ISupportInitialize)lbCategories).BeginInit();
+            ((ISupportInitialize)cbOptionsShowFullMenus.Properties).BeginInit();
+            ((ISupportInitialize)cbOptions_showFullMenusAfterDelay.Properties).BeginInit();
+            ((ISupportInitialize)cbOptions_showTips.Properties).BeginInit();
+            ((ISupportInitialize)cbOptions_ShowShortcutInTips.Properties).BeginInit();
+            ((ISupportInitialize)tabControl).BeginInit();
+            ((ISupportInitialize)tbNBDlgName.Properties).BeginInit();
+            ((ISupportInitialize)cbOptions_largeIcons.Properties).BeginInit();
+            ((ISupportInitialize)cbOptions_MenuAnimation.Properties).BeginInit();
 
             #region btClose
 
 
-            DeploymentResolver.UncheckDisk(btClose, new Point(ConfigStream.UncheckDisk(11036), ConfigStream.UncheckDisk(11040)));
-            QueueQueue.BuildQueue(btClose, AddinStream.UncheckDisk(9842));
-            PaneContext.UncheckDisk(btClose, AddinStream.UncheckDisk(9857));
+            btClose.Location = new Point(ConfigStream.UncheckDisk(11036), ConfigStream.UncheckDisk(11040));
+            btClose.Name = AddinStream.UncheckDisk(9842);
+            btClose.Text = AddinStream.UncheckDisk(9857);
 
             #endregion
 
             #region tpOptions
 
-            QueueQueue.BuildQueue(tpOptions, AddinStream.UncheckDisk(9870));
-            GroupScope.UncheckDisk(tpOptions, new Size(ConfigStream.UncheckDisk(11044), ConfigStream.UncheckDisk(11048)));
-            PaneContext.UncheckDisk(tpOptions, AddinStream.UncheckDisk(9889));
+            tpOptions.Name = AddinStream.UncheckDisk(9870);
+            tpOptions.Size = new Size(ConfigStream.UncheckDisk(11044), ConfigStream.UncheckDisk(11048));
+            tpOptions.Text = AddinStream.UncheckDisk(9889);
 
             #endregion
 
             #region tpCommands
-            QueueQueue.BuildQueue(tpCommands, AddinStream.UncheckDisk(9906));
-            GroupScope.UncheckDisk(tpCommands, new Size(ConfigStream.UncheckDisk(11052), ConfigStream.UncheckDisk(11056)));
-            PaneContext.UncheckDisk(tpCommands, AddinStream.UncheckDisk(9927));
+            tpCommands.Name = AddinStream.UncheckDisk(9906);
+            tpCommands.Size = new Size(ConfigStream.UncheckDisk(11052), ConfigStream.UncheckDisk(11056));
+            tpCommands.Text = AddinStream.UncheckDisk(9927);
 
 
             #endregion
 
             #region tpToolbars
 
-            QueueQueue.BuildQueue(tpToolbars, AddinStream.UncheckDisk(9944));
-            GroupScope.UncheckDisk(tpToolbars, new Size(ConfigStream.UncheckDisk(11060), ConfigStream.UncheckDisk(11064)));
-            PaneContext.UncheckDisk(tpToolbars, AddinStream.UncheckDisk(9965));
+            tpToolbars.Name = AddinStream.UncheckDisk(9944);
+            tpToolbars.Size = new Size(ConfigStream.UncheckDisk(11060), ConfigStream.UncheckDisk(11064));
+            tpToolbars.Text = AddinStream.UncheckDisk(9965);
 
             #endregion
 
             #region toolBarsList
 
-            QueueQueue.BuildQueue(toolBarsList, AddinStream.UncheckDisk(10010));
+            toolBarsList.Name = AddinStream.UncheckDisk(10010);
             #endregion
 
             #region btNewBar
 
-            QueueQueue.BuildQueue(btNewBar, AddinStream.UncheckDisk(10035));
-            PaneContext.UncheckDisk(btNewBar, AddinStream.UncheckDisk(10052));
+            btNewBar.Name = AddinStream.UncheckDisk(10035);
+            btNewBar.Text = AddinStream.UncheckDisk(10052);
 
             #endregion
 
             #region btDeleteBar
 
-            QueueQueue.BuildQueue(btDeleteBar, AddinStream.UncheckDisk(10071));
-            PaneContext.UncheckDisk(btDeleteBar, AddinStream.UncheckDisk(10094));
+            btDeleteBar.Name = AddinStream.UncheckDisk(10071);
+            btDeleteBar.Text = AddinStream.UncheckDisk(10094);
             #endregion
 
             #region lbDescription
 
-            QueueQueue.BuildQueue(lbDescription, AddinStream.UncheckDisk(10111));
-            AddinProvider.BuildQueue(lbDescription, new Size(ConfigStream.UncheckDisk(11068), ConfigStream.UncheckDisk(11072)));
+            lbDescription.Name = AddinStream.UncheckDisk(10111);
+            lbDescription.Size = new Size(ConfigStream.UncheckDisk(11068), ConfigStream.UncheckDisk(11072));
             #endregion
 
             #region lbCommandsControl
 
-            PaneLayout.UncheckDisk(ConfigLayout.UncheckDisk(lbCommands), ControlScope.UncheckDisk());
-            ActivatorDictionary.UncheckDisk(StreamStream.UncheckDisk(ConfigLayout.UncheckDisk(lbCommands)), ConfigStream.UncheckDisk(11076) != 0);
+            lbCommands.Appearance.BackColor = SystemColors.Window;
+            lbCommands.Appearance.Options.UseBackColor = ConfigStream.UncheckDisk(11076) != 0;
 
             #endregion
 
             #region lbCommands
 
-            QueueQueue.BuildQueue(lbCommands, AddinStream.UncheckDisk(10138));
+            lbCommands.Name = AddinStream.UncheckDisk(10138);
 
             #endregion
 
             #region lbCategories
 
-            QueueQueue.BuildQueue(lbCategories, AddinStream.UncheckDisk(10159));
+            lbCategories.Name = AddinStream.UncheckDisk(10159);
 
             #endregion
 
             #region cbOptionsShowFullMenus
 
-            QueueQueue.BuildQueue(cbOptionsShowFullMenus, AddinStream.UncheckDisk(10184));
-            OutlineResolver.UncheckDisk(Process.UncheckDisk(cbOptionsShowFullMenus), AddinStream.UncheckDisk(10229));
+            cbOptionsShowFullMenus.Name = AddinStream.UncheckDisk(10184);
+            cbOptionsShowFullMenus.Properties.Caption = AddinStream.UncheckDisk(10229);
 
             #endregion
 
             #region cbOptions_showFullMenusAfterDelay
 
-            QueueQueue.BuildQueue(cbOptions_showFullMenusAfterDelay, AddinStream.UncheckDisk(10286));
-            OutlineResolver.UncheckDisk(Process.UncheckDisk(cbOptions_showFullMenusAfterDelay), AddinStream.UncheckDisk(10353));
-            AddinProvider.BuildQueue(cbOptions_showFullMenusAfterDelay, new Size(ConfigStream.UncheckDisk(11080), ConfigStream.UncheckDisk(11084)));
+            cbOptions_showFullMenusAfterDelay.Name = AddinStream.UncheckDisk(10286);
+            cbOptions_showFullMenusAfterDelay.Properties.Caption = AddinStream.UncheckDisk(10353);
+            cbOptions_showFullMenusAfterDelay.Size = new Size(ConfigStream.UncheckDisk(11080), ConfigStream.UncheckDisk(11084));
 
 
             #endregion
 
             #region btOptions_Reset
 
-            QueueQueue.BuildQueue(btOptions_Reset, AddinStream.UncheckDisk(10436));
-            AddinProvider.BuildQueue(btOptions_Reset, new Size(ConfigStream.UncheckDisk(11088), ConfigStream.UncheckDisk(11092)));
-            PaneContext.UncheckDisk(btOptions_Reset, AddinStream.UncheckDisk(10467));
+            btOptions_Reset.Name = AddinStream.UncheckDisk(10436);
+            btOptions_Reset.Size = new Size(ConfigStream.UncheckDisk(11088), ConfigStream.UncheckDisk(11092));
+            btOptions_Reset.Text = AddinStream.UncheckDisk(10467);
 
             #endregion
 
             #region cbOptions_showTips
 
-            QueueQueue.BuildQueue(cbOptions_showTips, AddinStream.UncheckDisk(10592));
-            OutlineResolver.UncheckDisk(Process.UncheckDisk(cbOptions_showTips), AddinStream.UncheckDisk(10629));
+            cbOptions_showTips.Name = AddinStream.UncheckDisk(10592);
+            cbOptions_showTips.Properties.Caption = AddinStream.UncheckDisk(10629);
 
             #endregion
 
             #region cbOptions_ShowShortcutInTips
 
-            QueueQueue.BuildQueue(cbOptions_ShowShortcutInTips, AddinStream.UncheckDisk(10684));
-            OutlineResolver.UncheckDisk(Process.UncheckDisk(cbOptions_ShowShortcutInTips), AddinStream.UncheckDisk(10741));
-            AddinProvider.BuildQueue(cbOptions_ShowShortcutInTips, new Size(ConfigStream.UncheckDisk(11096), ConfigStream.UncheckDisk(11100)));
+            cbOptions_ShowShortcutInTips.Name = AddinStream.UncheckDisk(10684);
+            cbOptions_ShowShortcutInTips.Properties.Caption = AddinStream.UncheckDisk(10741);
+            cbOptions_ShowShortcutInTips.Size = new Size(ConfigStream.UncheckDisk(11096), ConfigStream.UncheckDisk(11100));
 
             #endregion
 
             #region lbDescCaption
 
-            QueueQueue.BuildQueue(lbDescCaption, AddinStream.UncheckDisk(10854));
-            AddinProvider.BuildQueue(lbDescCaption, new Size(ConfigStream.UncheckDisk(11104), ConfigStream.UncheckDisk(11108)));
+            lbDescCaption.Name = AddinStream.UncheckDisk(10854);
+            lbDescCaption.Size = new Size(ConfigStream.UncheckDisk(11104), ConfigStream.UncheckDisk(11108));
 
-            PaneContext.UncheckDisk(lbDescCaption, AddinStream.UncheckDisk(10881));
+            lbDescCaption.Text = AddinStream.UncheckDisk(10881);
 
             #endregion
 
             #region lbOptions_Other
 
-            QueueQueue.BuildQueue(lbOptions_Other, AddinStream.UncheckDisk(10904));
-            PaneContext.UncheckDisk(lbOptions_Other, AddinStream.UncheckDisk(10935));
+            lbOptions_Other.Name = AddinStream.UncheckDisk(10904);
+            lbOptions_Other.Text = AddinStream.UncheckDisk(10935);
             #endregion
 
             #region lbOptions_PCaption
 
-            QueueQueue.BuildQueue(lbOptions_PCaption, AddinStream.UncheckDisk(10946));
-            AddinProvider.BuildQueue(lbOptions_PCaption, new Size(ConfigStream.UncheckDisk(11112), ConfigStream.UncheckDisk(11116)));
-            PaneContext.UncheckDisk(lbOptions_PCaption, AddinStream.UncheckDisk(10983));
+            lbOptions_PCaption.Name = AddinStream.UncheckDisk(10946);
+            lbOptions_PCaption.Size = new Size(ConfigStream.UncheckDisk(11112), ConfigStream.UncheckDisk(11116));
+            lbOptions_PCaption.Text = AddinStream.UncheckDisk(10983);
             #endregion
 
             #region tabControl
 
-            QueueQueue.BuildQueue(tabControl, AddinStream.UncheckDisk(11070));
+            tabControl.Name = AddinStream.UncheckDisk(11070);
             #endregion
 
             #region lbCategoriesCaption
 
-            DeploymentResolver.UncheckDisk(lbCategoriesCaption, new Point(ConfigStream.UncheckDisk(11120), ConfigStream.UncheckDisk(11124)));
-            QueueQueue.BuildQueue(lbCategoriesCaption, AddinStream.UncheckDisk(11091));
-            PaneContext.UncheckDisk(lbCategoriesCaption, AddinStream.UncheckDisk(11130));
+            lbCategoriesCaption.Location = new Point(ConfigStream.UncheckDisk(11120), ConfigStream.UncheckDisk(11124));
+            lbCategoriesCaption.Name = AddinStream.UncheckDisk(11091);
+            lbCategoriesCaption.Text = AddinStream.UncheckDisk(11130);
             #endregion
 
             #region lbCommandsCaption
 
-            DeploymentResolver.UncheckDisk(lbCommandsCaption, new Point(ConfigStream.UncheckDisk(11128), ConfigStream.UncheckDisk(11132)));
-            QueueQueue.BuildQueue(lbCommandsCaption, AddinStream.UncheckDisk(11153));
-            PaneContext.UncheckDisk(lbCommandsCaption, AddinStream.UncheckDisk(11188));
+            lbCommandsCaption.Location = new Point(ConfigStream.UncheckDisk(11128), ConfigStream.UncheckDisk(11132));
+            lbCommandsCaption.Name = AddinStream.UncheckDisk(11153);
+            lbCommandsCaption.Text = AddinStream.UncheckDisk(11188);
             #endregion
 
             #region lbToolbarCaption
 
-            QueueQueue.BuildQueue(lbToolbarCaption, AddinStream.UncheckDisk(11207));
-            PaneContext.UncheckDisk(lbToolbarCaption, AddinStream.UncheckDisk(11240));
-            AddinProvider.BuildQueue(lbToolbarCaption, new Size(ConfigStream.UncheckDisk(11136), ConfigStream.UncheckDisk(11140)));
+            lbToolbarCaption.Name = AddinStream.UncheckDisk(11207);
+            lbToolbarCaption.Text = AddinStream.UncheckDisk(11240);
+            lbToolbarCaption.Size = new Size(ConfigStream.UncheckDisk(11136), ConfigStream.UncheckDisk(11140));
             #endregion
 
             #region lbDivider3
 
-            DeploymentResolver.UncheckDisk(lbDivider3, new Point(ConfigStream.UncheckDisk(11144), ConfigStream.UncheckDisk(11148)));
-            QueueQueue.BuildQueue(lbDivider3, AddinStream.UncheckDisk(11287));
-            AddinProvider.BuildQueue(lbDivider3, new Size(ConfigStream.UncheckDisk(11152), ConfigStream.UncheckDisk(11156)));
+            lbDivider3.Location = new Point(ConfigStream.UncheckDisk(11144), ConfigStream.UncheckDisk(11148));
+            lbDivider3.Name = AddinStream.UncheckDisk(11287);
+            lbDivider3.Size = new Size(ConfigStream.UncheckDisk(11152), ConfigStream.UncheckDisk(11156));
 
             #endregion
 
             #region btResetBar
 
-            QueueQueue.BuildQueue(btResetBar, AddinStream.UncheckDisk(11308));
-            PaneContext.UncheckDisk(btResetBar, AddinStream.UncheckDisk(11329));
+            btResetBar.Name = AddinStream.UncheckDisk(11308);
+            btResetBar.Text = AddinStream.UncheckDisk(11329);
             #endregion
 
             #region lbNBDlgCaption
 
-            QueueQueue.BuildQueue(lbNBDlgCaption, AddinStream.UncheckDisk(11356));
+            lbNBDlgCaption.Name = AddinStream.UncheckDisk(11356);
             #endregion
 
             #region tbNBDlgName
 
-            QueueQueue.BuildQueue(tbNBDlgName, AddinStream.UncheckDisk(11385));
+            tbNBDlgName.Name = AddinStream.UncheckDisk(11385);
             #endregion
 
             #region btNBDlgCancel
 
-            QueueQueue.BuildQueue(btNBDlgCancel, AddinStream.UncheckDisk(11408));
+            btNBDlgCancel.Name = AddinStream.UncheckDisk(11408);
             #endregion
 
             #region btNBDlgOk
 
-            QueueQueue.BuildQueue(btNBDlgOk, AddinStream.UncheckDisk(11435));
+            btNBDlgOk.Name = AddinStream.UncheckDisk(11435);
             #endregion
 
             #region pnlNBDlg
 
-            QueueQueue.BuildQueue(pnlNBDlg, AddinStream.UncheckDisk(11454));
+            pnlNBDlg.Name = AddinStream.UncheckDisk(11454);
             #endregion
 
             #region btRenameBar
 
-            QueueQueue.BuildQueue(btRenameBar, AddinStream.UncheckDisk(11471));
-            PaneContext.UncheckDisk(btRenameBar, AddinStream.UncheckDisk(11494));
+            btRenameBar.Name = AddinStream.UncheckDisk(11471);
+            btRenameBar.Text = AddinStream.UncheckDisk(11494);
             #endregion
 
             #region cbOptions_largeIcons
 
-            QueueQueue.BuildQueue(cbOptions_largeIcons, AddinStream.UncheckDisk(11519));
-            OutlineResolver.UncheckDisk(Process.UncheckDisk(cbOptions_largeIcons), AddinStream.UncheckDisk(11560));
+            cbOptions_largeIcons.Name = AddinStream.UncheckDisk(11519);
+            cbOptions_largeIcons.Properties.Caption = AddinStream.UncheckDisk(11560);
 
 
 
@@ -326,32 +326,32 @@ namespace BaseLibNet2020
 
             #region lbOptions_MenuAnimation
 
-            QueueQueue.BuildQueue(lbOptions_MenuAnimation, AddinStream.UncheckDisk(11587));
-            AddinProvider.BuildQueue(lbOptions_MenuAnimation, new Size(ConfigStream.UncheckDisk(11160), ConfigStream.UncheckDisk(11164)));
-            PaneContext.UncheckDisk(lbOptions_MenuAnimation, AddinStream.UncheckDisk(11634));
+            lbOptions_MenuAnimation.Name = AddinStream.UncheckDisk(11587);
+            lbOptions_MenuAnimation.Size = new Size(ConfigStream.UncheckDisk(11160), ConfigStream.UncheckDisk(11164));
+            lbOptions_MenuAnimation.Text = AddinStream.UncheckDisk(11634);
             #endregion
 
             #region cbOptions_MenuAnimation
 
-            DeploymentResolver.UncheckDisk(cbOptions_MenuAnimation, new Point(ConfigStream.UncheckDisk(11168), ConfigStream.UncheckDisk(11172)));
-            QueueQueue.BuildQueue(cbOptions_MenuAnimation, AddinStream.UncheckDisk(11669));
-            AddinProvider.BuildQueue(cbOptions_MenuAnimation, new Size(ConfigStream.UncheckDisk(11176), ConfigStream.UncheckDisk(11180)));
+            cbOptions_MenuAnimation.Location = new Point(ConfigStream.UncheckDisk(11168), ConfigStream.UncheckDisk(11172));
+            cbOptions_MenuAnimation.Name = AddinStream.UncheckDisk(11669);
+            cbOptions_MenuAnimation.Size = new Size(ConfigStream.UncheckDisk(11176), ConfigStream.UncheckDisk(11180));
             #endregion
             #region PluginEditor
-            QueueQueue.UncheckDisk(this, AddinStream.UncheckDisk(11716));
+            this.Name = AddinStream.UncheckDisk(11716);
             #endregion
 
-            DiskProvider.UncheckDisk(toolBarsList);
-            DiskProvider.UncheckDisk(lbCommands);
-            DiskProvider.UncheckDisk(lbCategories);
-            DiskProvider.UncheckDisk(Process.UncheckDisk(cbOptionsShowFullMenus));
-            DiskProvider.UncheckDisk(Process.UncheckDisk(cbOptions_showFullMenusAfterDelay));
-            DiskProvider.UncheckDisk(Process.UncheckDisk(cbOptions_showTips));
-            DiskProvider.UncheckDisk(Process.UncheckDisk(cbOptions_ShowShortcutInTips));
-            DiskProvider.UncheckDisk(tabControl);
-            DiskProvider.UncheckDisk(EmulatorType.BuildQueue(tbNBDlgName));
-            DiskProvider.UncheckDisk(Process.UncheckDisk(cbOptions_largeIcons));
-            DiskProvider.UncheckDisk(DialogDesigner.UncheckDisk(cbOptions_MenuAnimation));
+            ((ISupportInitialize)toolBarsList).EndInit();
+            ((ISupportInitialize)lbCommands).EndInit();
+            ((ISupportInitialize)lbCategories).EndInit();
+            ((ISupportInitialize)cbOptionsShowFullMenus.Properties).EndInit();
+            ((ISupportInitialize)cbOptions_showFullMenusAfterDelay.Properties).EndInit();
+            ((ISupportInitialize)cbOptions_showTips.Properties).EndInit();
+            ((ISupportInitialize)cbOptions_ShowShortcutInTips.Properties).EndInit();
+            ((ISupportInitialize)tabControl).EndInit();
+            ((ISupportInitialize)tbNBDlgName.Properties).EndInit();
+            ((ISupportInitialize)cbOptions_largeIcons.Properties).EndInit();
+            ((ISupportInitialize)cbOptions_MenuAnimation.Properties).EndInit();
 
         }
 

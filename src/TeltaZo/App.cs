@@ -25,15 +25,15 @@ namespace TeltaZo
 
             // The thread captured here belongs to whichever thread first touches App, so call Init
             // early from the startup thread.
-            mainThread = BaseLibNet2020.DeviceFactory.UncheckDisk();
-            BaseLibNet2020.AddinOptions.UncheckDisk(new App.ClientApplication());
+            mainThread = Thread.CurrentThread;
+            ApplicationBase.Current = new App.ClientApplication();
 
             // vi is filled once here; ApplicationName reads it and depends on this constructor
             // having run.
-            vi = BaseLibNet2020.ActionDictionary.UncheckDisk(BaseLibNet2020.FunctionDictionary.UncheckDisk());
+            vi = FileVersionInfo.GetVersionInfo(Application.ExecutablePath);
             // This value is final for the process lifetime, because no other member assigns
             // designMode.
-            designMode = BaseLibNet2020.PartitionToken.UncheckDisk(BaseLibNet2020.EmulatorLayout.UncheckDisk(BaseLibNet2020.ContextDesigner.UncheckDisk(vi)), BaseLibNet2020.AddinStream.UncheckDisk(2022));
+            designMode = Path.GetFileNameWithoutExtension(vi.FileName) == BaseLibNet2020.AddinStream.UncheckDisk(2022);
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace TeltaZo
         {
             get
             {
-                return BaseLibNet2020.ToolbarEditor.UncheckDisk(BaseLibNet2020.FunctionDictionary.UncheckDisk());
+                return Path.GetDirectoryName(Application.ExecutablePath);
             }
         }
 
@@ -85,7 +85,7 @@ namespace TeltaZo
         {
             get
             {
-                return BaseLibNet2020.IconResolver.UncheckDisk(BaseLibNet2020.FunctionDictionary.UncheckDisk());
+                return Path.GetFileName(Application.ExecutablePath);
             }
         }
         public static FileVersionInfo vi;
@@ -93,7 +93,7 @@ namespace TeltaZo
         {
             get
             {
-                return BaseLibNet2020.VectorQueue.UncheckDisk(vi);
+                return vi.ProductName;
             }
         }
 
@@ -105,7 +105,7 @@ namespace TeltaZo
             DialogResult result;
             // The dialog result is discarded; use the Message overload that returns DialogResult
             // when the answer matters.
-            result = BaseLibNet2020.XmlFileConverter.UncheckDisk(text, title, (MessageBoxButtons)BaseLibNet2020.ConfigStream.UncheckDisk(3120), (MessageBoxIcon)BaseLibNet2020.ConfigStream.UncheckDisk(3124));
+            result = DevExpress.XtraEditors.XtraMessageBox.Show(text, title, (MessageBoxButtons)BaseLibNet2020.ConfigStream.UncheckDisk(3120), (MessageBoxIcon)BaseLibNet2020.ConfigStream.UncheckDisk(3124));
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace TeltaZo
             DialogResult result;
             // Same as the two-argument overload, but the caption is supplied by the library
             // instead of the caller.
-            result = BaseLibNet2020.XmlFileConverter.UncheckDisk(Text, BaseLibNet2020.ConfigManager.UncheckDisk(), (MessageBoxButtons)BaseLibNet2020.ConfigStream.UncheckDisk(3128), (MessageBoxIcon)BaseLibNet2020.ConfigStream.UncheckDisk(3132));
+            result = DevExpress.XtraEditors.XtraMessageBox.Show(Text, string.Empty, (MessageBoxButtons)BaseLibNet2020.ConfigStream.UncheckDisk(3128), (MessageBoxIcon)BaseLibNet2020.ConfigStream.UncheckDisk(3132));
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace TeltaZo
         public static void Message(string Text)
         {
             DialogResult result;
-            result = BaseLibNet2020.TextFileResolver.UncheckDisk(Text, BaseLibNet2020.ConfigManager.UncheckDisk());
+            result = DevExpress.XtraEditors.XtraMessageBox.Show(Text, string.Empty);
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace TeltaZo
         public static void Message(string Title, string Text)
         {
             DialogResult result;
-            result = BaseLibNet2020.TextFileResolver.UncheckDisk(Text, Title);
+            result = DevExpress.XtraEditors.XtraMessageBox.Show(Text, Title);
         }
 
         /// <summary>
@@ -144,7 +144,7 @@ namespace TeltaZo
         {
             // The only message helper that returns the user's choice; defaults give no icon and
             // focus on the first button.
-            return BaseLibNet2020.VectorAttribute.UncheckDisk(Text, Title, buttons, icon, defaultButton);
+            return DevExpress.XtraEditors.XtraMessageBox.Show(Text, Title, buttons, icon, defaultButton);
         }
 
         /// <summary>
@@ -155,7 +155,7 @@ namespace TeltaZo
         {
             // Early exit: when this check passes, no new process is started and the result comes
             // from a fixed value.
-            if (BaseLibNet2020.File.UncheckDisk())
+            if (App.isAdministrator)
             {
                 return BaseLibNet2020.ConfigStream.UncheckDisk(3136) != 0;
             }
@@ -163,34 +163,34 @@ namespace TeltaZo
             string arguments = string.Empty;
             // Rebuilds one argument string from the current command-line items, starting from a
             // configured index rather than necessarily zero.
-            for (int i = BaseLibNet2020.ConfigStream.UncheckDisk(3140); i < (int)BaseLibNet2020.MethodList.UncheckDisk(BaseLibNet2020.DomainFactory.UncheckDisk()); i += BaseLibNet2020.ConfigStream.UncheckDisk(3144))
+            for (int i = BaseLibNet2020.ConfigStream.UncheckDisk(3140); i < (int)Environment.GetCommandLineArgs().Length; i += BaseLibNet2020.ConfigStream.UncheckDisk(3144))
             {
                 // A separator is added only between items, so a single item produces no leading
                 // text.
-                if (!BaseLibNet2020.ClientAttribute.UncheckDisk(arguments))
+                if (!string.IsNullOrEmpty(arguments))
                 {
-                    arguments = BaseLibNet2020.ControlStream.UncheckDisk(arguments, BaseLibNet2020.AddinStream.UncheckDisk(874));
+                    arguments = string.Concat(arguments, BaseLibNet2020.AddinStream.UncheckDisk(874));
                 }
-                arguments = BaseLibNet2020.ControlStream.UncheckDisk(arguments, BaseLibNet2020.DomainFactory.UncheckDisk()[i]);
+                arguments = string.Concat(arguments, Environment.GetCommandLineArgs()[i]);
             }
             // The start info is built before its verb and arguments are set; the order of the next
             // two calls does not matter, but both must precede the start.
-            ProcessStartInfo startInfo = BaseLibNet2020.QueueHelper.UncheckDisk(BaseLibNet2020.ComponentScope.UncheckDisk(BaseLibNet2020.SelectionSerializer.UncheckDisk(BaseLibNet2020.ToolbarProvider.UncheckDisk())));
-            BaseLibNet2020.DriveEditor.UncheckDisk(startInfo, BaseLibNet2020.AddinStream.UncheckDisk(2011));
-            BaseLibNet2020.FunctionStack.UncheckDisk(startInfo, arguments);
+            ProcessStartInfo startInfo = new ProcessStartInfo(Process.GetCurrentProcess().MainModule.FileName);
+            startInfo.Verb = BaseLibNet2020.AddinStream.UncheckDisk(2011);
+            startInfo.Arguments = arguments;
             // The returned process is not awaited or inspected; success of the restart is not
             // reflected in the return value. A user who cancels the elevation prompt makes the
             // start throw: then nothing restarts, this process goes on and the answer is false.
             try
             {
-                Process process = BaseLibNet2020.ServerManager.UncheckDisk(startInfo);
+                Process process = Process.Start(startInfo);
             }
             catch (System.ComponentModel.Win32Exception)
             {
                 return false;
             }
 
-            BaseLibNet2020.AssemblySerializer.UncheckDisk();
+            Application.Exit();
             return BaseLibNet2020.ConfigStream.UncheckDisk(3148) != 0;
         }
 
@@ -201,7 +201,7 @@ namespace TeltaZo
         {
             get
             {
-                return BaseLibNet2020.Menu.UncheckDisk(BaseLibNet2020.ConditionTree.UncheckDisk(BaseLibNet2020.BookmarkResolver.UncheckDisk()), (WindowsBuiltInRole)BaseLibNet2020.ConfigStream.UncheckDisk(3152));
+                return new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole((WindowsBuiltInRole)BaseLibNet2020.ConfigStream.UncheckDisk(3152));
             }
         }
 
@@ -218,13 +218,13 @@ namespace TeltaZo
             public override IDisposable Wait()
             {
                 // Callers are expected to dispose the returned object to end the wait state.
-                return BaseLibNet2020.FunctionConverter.UncheckDisk();
+                return new CursorWait();
             }
 
             public override void Show(string message)
             {
                 DialogResult result;
-                result = BaseLibNet2020.OutlineScope.UncheckDisk(message);
+                result = DevExpress.XtraEditors.XtraMessageBox.Show(message);
             }
         }
 

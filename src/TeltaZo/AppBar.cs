@@ -71,7 +71,7 @@ namespace TeltaZo
         /// </summary>
         public void RegisterBar()
         {
-            if (!BaseLibNet2020.FormLoader.UncheckDisk(this))
+            if (!this.mustRegister)
             {
                 return;
             }
@@ -89,16 +89,16 @@ namespace TeltaZo
             {
                 case Edge.Left:
                 case Edge.Right:
-                    screenSize = BaseLibNet2020.PluginContext.UncheckDisk();
+                    screenSize = SystemInformation.PrimaryMonitorSize;
                     // Thickness is a fraction of the screen: a 1920 pixel width at 0.1 gives 192
                     // pixels.
-                    BaseLibNet2020.CommandFactory.UncheckDisk(this, (int)(BaseLibNet2020.IconCollection.UncheckDisk(ref screenSize) * percentageSize));
+                    this.Width = (int)(screenSize.Width * percentageSize);
                     break;
 
                 case Edge.Top:
                 case Edge.Bottom:
-                    screenSize = BaseLibNet2020.PluginContext.UncheckDisk();
-                    BaseLibNet2020.IconAttribute.BuildQueue(this, (int)(BaseLibNet2020.QueueOptions.UncheckDisk(ref screenSize) * percentageSize));
+                    screenSize = SystemInformation.PrimaryMonitorSize;
+                    this.Height = (int)(screenSize.Height * percentageSize);
                     break;
 
                 default:
@@ -108,7 +108,7 @@ namespace TeltaZo
             AppBarData barData = default;
             // cbSize must hold the native size of APPBARDATA or the shell rejects the call.
             barData.cbSize = Marshal.SizeOf(barData);
-            barData.hWnd = BaseLibNet2020.WindowConverter.UncheckDisk(this);
+            barData.hWnd = this.Handle;
 
             if (!appBarRegistered)
             {
@@ -139,7 +139,7 @@ namespace TeltaZo
         /// </summary>
         private void SetPosition()
         {
-            if (!BaseLibNet2020.FormLoader.UncheckDisk(this))
+            if (!this.mustRegister)
             {
                 return;
             }
@@ -147,7 +147,7 @@ namespace TeltaZo
             AppBarData barData;
             barData = default(AppBarData);
             barData.cbSize = Marshal.SizeOf(barData);
-            barData.hWnd = BaseLibNet2020.WindowConverter.UncheckDisk(this);
+            barData.hWnd = this.Handle;
             barData.uEdge = (int)edge;
 
             System.Drawing.Size screenSize;
@@ -155,12 +155,12 @@ namespace TeltaZo
             // Edge values follow the shell ABE constants: 0 left, 1 top, 2 right, 3 bottom.
             if ((int)edge == 0 || (int)edge == BaseLibNet2020.ConfigStream.UncheckDisk(3196))
             {
-                int newSize = BaseLibNet2020.SelectionConverter.UncheckDisk(this);
+                int newSize = this.Width;
 
                 // Tutta l'area standard
                 barData.rc.top = BaseLibNet2020.ConfigStream.UncheckDisk(3200);
-                screenSize = BaseLibNet2020.PluginContext.UncheckDisk();
-                barData.rc.bottom = BaseLibNet2020.QueueOptions.UncheckDisk(ref screenSize);
+                screenSize = SystemInformation.PrimaryMonitorSize;
+                barData.rc.bottom = screenSize.Height;
 
                 if ((int)edge == 0)
                 {
@@ -169,8 +169,8 @@ namespace TeltaZo
                 }
                 else
                 {
-                    screenSize = BaseLibNet2020.PluginContext.UncheckDisk();
-                    barData.rc.right = BaseLibNet2020.IconCollection.UncheckDisk(ref screenSize);
+                    screenSize = SystemInformation.PrimaryMonitorSize;
+                    barData.rc.right = screenSize.Width;
                     // Right-docked bar: with right at 1920 and width 200, left becomes 1720.
                     barData.rc.left = barData.rc.right - newSize;
                 }
@@ -178,12 +178,12 @@ namespace TeltaZo
             else
             {
                 // Calcolo lo spazio dell'altezza
-                int newSize = BaseLibNet2020.ImageContext.BuildQueue(this);
+                int newSize = this.Height;
 
                 // Tutta l'area in larghezza
                 barData.rc.left = BaseLibNet2020.ConfigStream.UncheckDisk(3208);
-                screenSize = BaseLibNet2020.PluginContext.UncheckDisk();
-                barData.rc.right = BaseLibNet2020.IconCollection.UncheckDisk(ref screenSize);
+                screenSize = SystemInformation.PrimaryMonitorSize;
+                barData.rc.right = screenSize.Width;
 
                 if ((int)edge == BaseLibNet2020.ConfigStream.UncheckDisk(3212))
                 {
@@ -192,8 +192,8 @@ namespace TeltaZo
                 }
                 else
                 {
-                    screenSize = BaseLibNet2020.PluginContext.UncheckDisk();
-                    barData.rc.bottom = BaseLibNet2020.QueueOptions.UncheckDisk(ref screenSize);
+                    screenSize = SystemInformation.PrimaryMonitorSize;
+                    barData.rc.bottom = screenSize.Height;
                     // Bottom-docked bar: with bottom at 1080 and height 40, top becomes 1040.
                     barData.rc.top = barData.rc.bottom - newSize;
                 }
@@ -206,19 +206,19 @@ namespace TeltaZo
             switch (edge)
             {
                 case Edge.Left:
-                    barData.rc.right = barData.rc.left + BaseLibNet2020.SelectionConverter.UncheckDisk(this);
+                    barData.rc.right = barData.rc.left + this.Width;
                     break;
 
                 case Edge.Right:
-                    barData.rc.left = barData.rc.right - BaseLibNet2020.SelectionConverter.UncheckDisk(this);
+                    barData.rc.left = barData.rc.right - this.Width;
                     break;
 
                 case Edge.Top:
-                    barData.rc.bottom = barData.rc.top + BaseLibNet2020.ImageContext.BuildQueue(this);
+                    barData.rc.bottom = barData.rc.top + this.Height;
                     break;
 
                 case Edge.Bottom:
-                    barData.rc.top = barData.rc.bottom - BaseLibNet2020.ImageContext.BuildQueue(this);
+                    barData.rc.top = barData.rc.bottom - this.Height;
                     break;
 
                 default:
@@ -234,7 +234,7 @@ namespace TeltaZo
 
         protected override void WndProc(ref Message m)
         {
-            if (!BaseLibNet2020.FormLoader.UncheckDisk(this))
+            if (!this.mustRegister)
             {
                 base.WndProc(ref m);
                 return;
@@ -242,10 +242,10 @@ namespace TeltaZo
 
             // Only the registered shell callback is handled here; every other message goes
             // straight to the base procedure.
-            if (BaseLibNet2020.ActivityProvider.UncheckDisk(ref m) == callbackMessage)
+            if (m.Msg == callbackMessage)
             {
-                IntPtr notification = BaseLibNet2020.PaneHelper.UncheckDisk(ref m);
-                if (BaseLibNet2020.OutlineContext.UncheckDisk(ref notification) == BaseLibNet2020.ConfigStream.UncheckDisk(3232))
+                IntPtr notification = m.WParam;
+                if (notification.ToInt32() == BaseLibNet2020.ConfigStream.UncheckDisk(3232))
                 {
                     // The shell reports that reserved screen space changed, so the bar
                     // recalculates and reclaims its edge.
@@ -261,7 +261,7 @@ namespace TeltaZo
         {
             get
             {
-                if (!BaseLibNet2020.FormLoader.UncheckDisk(this))
+                if (!this.mustRegister)
                 {
                     return base.CreateParams;
                 }
@@ -269,9 +269,9 @@ namespace TeltaZo
                 CreateParams cp = base.CreateParams;
                 // Style bits are cleared through masks before the extended style is set, changing
                 // how the shell treats the window.
-                BaseLibNet2020.TextFileContext.UncheckDisk(cp, BaseLibNet2020.IconOptions.UncheckDisk(cp) & BaseLibNet2020.ConfigStream.UncheckDisk(3236));
-                BaseLibNet2020.TextFileContext.UncheckDisk(cp, BaseLibNet2020.IconOptions.UncheckDisk(cp) & BaseLibNet2020.ConfigStream.UncheckDisk(3240));
-                BaseLibNet2020.ImageType.UncheckDisk(cp, BaseLibNet2020.ConfigStream.UncheckDisk(3244));
+                cp.Style = cp.Style & BaseLibNet2020.ConfigStream.UncheckDisk(3236);
+                cp.Style = cp.Style & BaseLibNet2020.ConfigStream.UncheckDisk(3240);
+                cp.ExStyle = BaseLibNet2020.ConfigStream.UncheckDisk(3244);
                 return cp;
             }
         }
@@ -279,13 +279,13 @@ namespace TeltaZo
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            BaseLibNet2020.IconEditor.UncheckDisk(this);
+            this.RegisterBar();
         }
 
         protected override void OnClosed(EventArgs e)
         {
             base.OnClosed(e);
-            BaseLibNet2020.IconEditor.UncheckDisk(this);
+            this.RegisterBar();
         }
 
         protected override void OnResize(EventArgs e)

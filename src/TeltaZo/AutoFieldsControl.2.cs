@@ -22,12 +22,12 @@ namespace TeltaZo {
       var sizes = hp;
       var columns = d_;
       int rowHeight = 0;
-      GroupControl groupButton = BaseLibNet2020.DatabaseOptions.activeManager;
-      PanelControl groupPanel = BaseLibNet2020.Builder.activeManager;
+      GroupControl groupButton = null;
+      PanelControl groupPanel = null;
       if (painter.activeManager.UncheckDisk) {
         top += BaseLibNet2020.ConfigStream.UncheckDisk(3656);
         var owner = painter;
-        var panel = BaseLibNet2020.DiskSerializer.UncheckDisk();
+        var panel = new PanelControl();
         panel.BorderStyle = (BorderStyles)BaseLibNet2020.ConfigStream.UncheckDisk(3660);
         panel.Top = top;
         panel.Height = BaseLibNet2020.ConfigStream.UncheckDisk(3664);
@@ -54,7 +54,7 @@ namespace TeltaZo {
 
           usedColumns = 0;
           posX = left + indent;
-          var separatorLabel = BaseLibNet2020.EditorList.UncheckDisk(field.detailsControl);
+          var separatorLabel = (object)field.detailsControl as LabelControl;
           separatorLabel.Location = new Point(posX, top + BaseLibNet2020.ConfigStream.UncheckDisk(3700));
           // Separator captions span the full width of all columns.
           separatorLabel.Width = sizes[columns - 1];
@@ -80,7 +80,7 @@ namespace TeltaZo {
           }
 
           // Inserisco il separatore (orizzontale).
-          var line = BaseLibNet2020.QueueResolver.UncheckDisk();
+          var line = new LabelControl();
           line.Text = string.Empty;
           line.AutoSizeMode = (LabelAutoSizeMode)BaseLibNet2020.ConfigStream.UncheckDisk(3740);
           line.Location = new Point(posX, top);
@@ -99,8 +99,8 @@ namespace TeltaZo {
         // Stabilizzo la larghezza della label.
         int labelSize;
         if (field.detailsControl != null) {
-          if ((int)BaseLibNet2020.PluginSerializer.UncheckDisk(this) != BaseLibNet2020.ConfigStream.UncheckDisk(3772)
-            || BaseLibNet2020.EditorList.UncheckDisk(field.detailsControl) == null) {
+          if ((int)this.LabelPosition != BaseLibNet2020.ConfigStream.UncheckDisk(3772)
+            || (object)field.detailsControl as LabelControl == null) {
             labelSize = Math.Min(columns, field.nameHeader);
           } else {
             labelSize = 0;
@@ -157,8 +157,8 @@ namespace TeltaZo {
           // a span of n columns. When there are no label columns, the caption takes the editor's
           // span, which lets it sit above the editor.
           field.detailsControl.Width = sizes[(labelColumns > 0) ? labelColumns - 1 : editColumns - 1];
-          field.detailsControl.Height = BaseLibNet2020.ToolboxSerializer.UncheckDisk(this);
-          if (!BaseLibNet2020.ClientAttribute.UncheckDisk(field.detailsControl.Text)) {
+          field.detailsControl.Height = this.hRow;
+          if (!string.IsNullOrEmpty(field.detailsControl.Text)) {
             container.Add(field.detailsControl);
           }
 
@@ -167,7 +167,7 @@ namespace TeltaZo {
             cursor += field.detailsControl.Width + BaseLibNet2020.ConfigStream.UncheckDisk(3860);
           }
 
-          if (BaseLibNet2020.ServerResolver.UncheckDisk(field.detailsControl) != null) {
+          if (field.detailsControl as BarCaption != null) {
             // Here the field's definition is taken to be a CaptionDefinitionAttribute; a
             // definition of any other type would throw on the cast.
             if (!((CaptionDefinitionAttribute)field.oh).mini) {
@@ -188,25 +188,25 @@ namespace TeltaZo {
             else {
               field.detailsControl.Top = top + BaseLibNet2020.ConfigStream.UncheckDisk(3880);
               field.detailsControl.Height = BaseLibNet2020.ConfigStream.UncheckDisk(3884);
-              rowHeight = Math.Max(BaseLibNet2020.ToolboxSerializer.UncheckDisk(this), rowHeight);
+              rowHeight = Math.Max(this.hRow, rowHeight);
             }
           }
           else if (labelColumns > 0) {
-            rowHeight = MathUti.Max(BaseLibNet2020.ToolboxSerializer.UncheckDisk(this), field.detailsControl.Height, rowHeight);
+            rowHeight = MathUti.Max(this.hRow, field.detailsControl.Height, rowHeight);
           }
           else {
-            rowHeight = Math.Max(BaseLibNet2020.ToolboxSerializer.UncheckDisk(this) + field.detailsControl.Height, rowHeight);
+            rowHeight = Math.Max(this.hRow + field.detailsControl.Height, rowHeight);
           }
         }
 
         if (field.baseControl != null) {
           int editHeight = field.baseControl.Height;
           CheckDefinitionAttribute check;
-          if (BaseLibNet2020.CommandToken.UncheckDisk(field.baseControl) != null) {
-            int lines = BaseLibNet2020.ViewInvoker.UncheckDisk((StringDefinitionAttribute)field.oh);
+          if (field.baseControl as MemoEdit != null) {
+            int lines = ((StringDefinitionAttribute)field.oh).rows;
             // A multi-line editor is as tall as its lines plus the gaps between them. For example,
             // 3 lines at a line height of 20 give 60 plus two gaps.
-            editHeight = lines * BaseLibNet2020.ToolboxSerializer.UncheckDisk(this) + (lines - 1) * BaseLibNet2020.ConfigStream.UncheckDisk(3896);
+            editHeight = lines * this.hRow + (lines - 1) * BaseLibNet2020.ConfigStream.UncheckDisk(3896);
           }
 
           // The row grows to its tallest member, so the next row starts below every control in
@@ -290,7 +290,7 @@ namespace TeltaZo {
         controls.Add(groupButton);
         groupButton.CalcBestSize();
         groupButton.TabStop = BaseLibNet2020.ConfigStream.UncheckDisk(3936) != 0;
-        BaseLibNet2020.CommandLayout.UncheckDisk(groupButton);
+        groupButton.SendToBack();
         // The button grows by the amount the laid-out content exceeds the panel height, so it
         // encloses every field.
         groupButton.Height = groupButton.Height + (top - groupPanel.Height);
@@ -309,7 +309,7 @@ namespace TeltaZo {
     /// when the field's name, or its dummy name, is listed in nameHeader.
     /// </summary>
     LabelControl UncheckDisk(DataDefinitionAttribute definition) {
-      if (BaseLibNet2020.ClientAttribute.UncheckDisk(definition.label)) {
+      if (string.IsNullOrEmpty(definition.label)) {
         return null;
       }
 
@@ -319,29 +319,29 @@ namespace TeltaZo {
 
       var nativeLabeDefinitionAttribute = definition as LabelDefinitionAttribute;
       if (nativeLabeDefinitionAttribute != null) {
-        if (!BaseLibNet2020.ClientAttribute.UncheckDisk(nativeLabeDefinitionAttribute.dummyName)) {
+        if (!string.IsNullOrEmpty(nativeLabeDefinitionAttribute.dummyName)) {
           if (nameHeader.Contains(nativeLabeDefinitionAttribute.dummyName)) {
             return null;
           }
         }
       }
       // Caption.
-      LabelControl label = BaseLibNet2020.QueueResolver.UncheckDisk();
+      LabelControl label = new LabelControl();
       label.AllowHtmlString = BaseLibNet2020.ConfigStream.UncheckDisk(4128) != 0;
       label.AllowHtmlTextInToolTip = (DefaultBoolean)BaseLibNet2020.ConfigStream.UncheckDisk(4132);
-      label.Text = BaseLibNet2020.FunctionDesigner.UncheckDisk(definition.label, BaseLibNet2020.ConfigStream.UncheckDisk(4136) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(4140) != 0, hd);
+      label.Text = SirioBase.SirioUti.BuilderQuery(definition.label, BaseLibNet2020.ConfigStream.UncheckDisk(4136) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(4140) != 0, hd);
       label.UseMnemonic = BaseLibNet2020.ConfigStream.UncheckDisk(4144) != 0;
-      label.AutoSizeMode = (LabelAutoSizeMode)(BaseLibNet2020.PathProvider.UncheckDisk(definition.label, BaseLibNet2020.AddinStream.UncheckDisk(1790)) ? BaseLibNet2020.ConfigStream.UncheckDisk(4148) : BaseLibNet2020.ConfigStream.UncheckDisk(4152));
-      label.Appearance.ForeColor = BaseLibNet2020.OutlineList.UncheckDisk();
+      label.AutoSizeMode = (LabelAutoSizeMode)(definition.label.Contains(BaseLibNet2020.AddinStream.UncheckDisk(1790)) ? BaseLibNet2020.ConfigStream.UncheckDisk(4148) : BaseLibNet2020.ConfigStream.UncheckDisk(4152));
+      label.Appearance.ForeColor = SystemColors.ControlText;
       // The tooltip repeats the full caption, so text that the label cuts short can still be read.
       label.ToolTip = label.Text;
-      label.Appearance.TextOptions.HAlignment = (int)BaseLibNet2020.PluginSerializer.UncheckDisk(this) == BaseLibNet2020.ConfigStream.UncheckDisk(4156)
+      label.Appearance.TextOptions.HAlignment = (int)this.LabelPosition == BaseLibNet2020.ConfigStream.UncheckDisk(4156)
         ? (HorzAlignment)BaseLibNet2020.ConfigStream.UncheckDisk(4160)
-        : BaseLibNet2020.TreeNodeProvider.UncheckDisk(definition.labelAlignment);
+        : (HorzAlignment)((int)definition.labelAlignment + 1);
       label.Enabled = definition.enabled;
       NumberDefinitionAttribute number;
       if ((number = definition as NumberDefinitionAttribute) != null) {
-        if (!BaseLibNet2020.ClientAttribute.UncheckDisk(number.measureUnit)
+        if (!string.IsNullOrEmpty(number.measureUnit)
         && (int)number.unitTarget == BaseLibNet2020.ConfigStream.UncheckDisk(4164)) {
           // The measure unit is appended to the caption only for numbers whose unit target matches
           // this case.
@@ -360,7 +360,7 @@ namespace TeltaZo {
       // Serve a nascondere i controlli, 
       // a seconda del dato corrente in input restituisce
       // true o false.
-      if (hv == null || BaseLibNet2020.ClientAttribute.UncheckDisk(name)) {
+      if (hv == null || string.IsNullOrEmpty(name)) {
         return BaseLibNet2020.ConfigStream.UncheckDisk(4168) != 0;
       }
 
@@ -394,7 +394,7 @@ namespace TeltaZo {
 
       CheckDefinitionAttribute overrideDefinition;
       // A definition stored in gp for this name replaces the one from the attribute.
-      if ((overrideDefinition = BaseLibNet2020.CommandTree.UncheckDisk(gp, name) as CheckDefinitionAttribute) != null) {
+      if ((overrideDefinition = gp[name] as CheckDefinitionAttribute) != null) {
         definition = overrideDefinition;
       }
 
@@ -417,15 +417,15 @@ namespace TeltaZo {
         // named groups.
         var newGroup = new TextFileStack {
           ns = classDefinition, 
-          activeManager = BaseLibNet2020.ClientAttribute.UncheckDisk(groupName) ? BaseLibNet2020.ConfigStream.UncheckDisk(4672) : definition.groupIndex,
-          nr = BaseLibNet2020.FunctionDesigner.UncheckDisk(groupName, BaseLibNet2020.ConfigStream.UncheckDisk(4676) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(4680) != 0, hd),
+          activeManager = string.IsNullOrEmpty(groupName) ? BaseLibNet2020.ConfigStream.UncheckDisk(4672) : definition.groupIndex,
+          nr = SirioBase.SirioUti.BuilderQuery(groupName, BaseLibNet2020.ConfigStream.UncheckDisk(4676) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(4680) != 0, hd),
           nameHeader = classDefinition.size
         };
         group = newGroup;
         groups[groupName] = group;
       }
 
-      if (BaseLibNet2020.DiskResolver.UncheckDisk(definition)) {
+      if (definition.beginRow) {
         newLine = true;
       }
 
@@ -444,18 +444,18 @@ namespace TeltaZo {
       var checkEdit = new CheckEdit();
       checkEdit.Text = string.Empty;
       checkEdit.Tag = field;
-      checkEdit.ToolTip = BaseLibNet2020.FunctionDesigner.UncheckDisk(definition.tooltip, BaseLibNet2020.ConfigStream.UncheckDisk(4692) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(4696) != 0, hd);
+      checkEdit.ToolTip = SirioBase.SirioUti.BuilderQuery(definition.tooltip, BaseLibNet2020.ConfigStream.UncheckDisk(4692) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(4696) != 0, hd);
       checkEdit.AllowHtmlTextInToolTip = (DefaultBoolean)BaseLibNet2020.ConfigStream.UncheckDisk(4700);
       checkEdit.Enabled = definition.enabled;
       var edit = checkEdit;
-      BaseLibNet2020.DeploymentTree.UncheckDisk(edit, new EventHandler(PrintCommand));
+      edit.EditValueChanged += new EventHandler(PrintCommand);
       edit.EditValueChanged += BuildQueue;
       edit.KeyDown += UncheckDisk;
       if (definition.nativeLabel) {
-        if (!BaseLibNet2020.ClientAttribute.UncheckDisk(definition.label)) {
+        if (!string.IsNullOrEmpty(definition.label)) {
           edit.Properties.AllowHtmlDraw = (DefaultBoolean)BaseLibNet2020.ConfigStream.UncheckDisk(4704);
           edit.AllowHtmlTextInToolTip = (DefaultBoolean)BaseLibNet2020.ConfigStream.UncheckDisk(4708);
-          edit.Text = BaseLibNet2020.FunctionDesigner.UncheckDisk(definition.label, BaseLibNet2020.ConfigStream.UncheckDisk(4712) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(4716) != 0, hd);
+          edit.Text = SirioBase.SirioUti.BuilderQuery(definition.label, BaseLibNet2020.ConfigStream.UncheckDisk(4712) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(4716) != 0, hd);
           edit.Properties.GlyphAlignment = (HorzAlignment)(
             definition.textOnTheRight
             ? BaseLibNet2020.ConfigStream.UncheckDisk(4720)

@@ -36,7 +36,7 @@ namespace TeltaZo {
 
             // An entry in gp replaces the attribute-supplied definition entirely, so every setting
             // below (visibility, group, limits, tooltip) comes from the override when one exists.
-            var data = CommandTree.UncheckDisk(this.gp, fieldName) as StringDefinitionAttribute;
+            var data = this.gp[fieldName] as StringDefinitionAttribute;
             if (data != null) {    // esiste in CampiOggetto ?
                 // When the field's own attribute is a memo, the override is forced to a
                 // single-line editor. This writes to the override object itself, so the change
@@ -68,15 +68,15 @@ namespace TeltaZo {
                     ns = currentCone,
                 };
 
-                layout.activeManager = ClientAttribute.UncheckDisk(groupLabel) ? 999 : definition.groupIndex;
-                layout.nr = FunctionDesigner.UncheckDisk(groupLabel, false, true, hd);
+                layout.activeManager = string.IsNullOrEmpty(groupLabel) ? 999 : definition.groupIndex;
+                layout.nr = SirioBase.SirioUti.BuilderQuery(groupLabel, false, true, hd);
                 layout.nameHeader = currentCone.size;
                 groups.Add(groupLabel, layout);
             }
 
             // newLine and separator are by-value parameters, so these adjustments affect only the
             // entry built here.
-            if (DiskResolver.UncheckDisk(definition)) {
+            if (definition.beginRow) {
                 newLine = true;
             }
             if (definition.separatorSize > 0) {
@@ -96,73 +96,73 @@ namespace TeltaZo {
                 // A property that cannot be written gets a plain or button editor, made read-only.
                 // Anything else, a writable property or a field, gets an EditDefault, which
                 // supplies its default value through a callback.
-                if (prop != null && !TextFileStream.UncheckDisk(prop)) {
+                if (prop != null && !!ReflectUti.IsReadOnly(prop)) {
                     if(!definition.hasButton) {
                         editControl = new TextEdit();
                     } else {
                         var button = new ButtonEdit();
-                        ComponentSerializer.UncheckDisk(button, SearchButtonEdit_ButtonPressed);
+                        button.ButtonClick += SearchButtonEdit_ButtonPressed;
                         editControl = button;
                     }
 
-                    MethodEventArgs.UncheckDisk(EmulatorType.BuildQueue(editControl), true);
+                    editControl.Properties.ReadOnly = true;
                 } else {
                     var editDefault = new EditDefault();
-                    ActivityEditor.UncheckDisk(editDefault, new EditDefault.DefaultValueHandler(this.UncheckDisk));
+                    editDefault.DefaultValue += new EditDefault.DefaultValueHandler(this.UncheckDisk);
                     editControl = editDefault;
                 }
 
                 // The entry is attached to the editor so the shared change, validation and key
                 // handlers can find their field from the sender.
-                ReferenceInvoker.UncheckDisk(editControl, layoutParam);
-                PathResolver.UncheckDisk(editControl, (DefaultBoolean)ConfigStream.UncheckDisk(5112));
-                ActionEventArgs.UncheckDisk(editControl, FunctionDesigner.UncheckDisk(definition.tooltip, false, true, hd));
+                editControl.Tag = layoutParam;
+                editControl.AllowHtmlTextInToolTip = (DefaultBoolean)ConfigStream.UncheckDisk(5112);
+                editControl.ToolTip = SirioBase.SirioUti.BuilderQuery(definition.tooltip, false, true, hd);
 
                 // The definition's read-only flag comes first, so it cannot clear the read-only
                 // state of a property that cannot be written.
-                MethodEventArgs.UncheckDisk(EmulatorType.BuildQueue(editControl), definition.readOnly);
+                editControl.Properties.ReadOnly = definition.readOnly;
                 prop = member as PropertyInfo;
-                if (prop != null && !TextFileStream.UncheckDisk(prop)) {
-                    MethodEventArgs.UncheckDisk(EmulatorType.BuildQueue(editControl), true);
-                    XmlFileInfo.BuildQueue(editControl, ConfigStream.UncheckDisk(5128) != 0);
+                if (prop != null && !!ReflectUti.IsReadOnly(prop)) {
+                    editControl.Properties.ReadOnly = true;
+                    editControl.Enabled = ConfigStream.UncheckDisk(5128) != 0;
                 }
 
                 // A maxLength of zero or less leaves the editor's length unlimited.
                 if (definition.maxLength > 0) {
-                    SolutionDictionary.UncheckDisk(EmulatorType.BuildQueue(editControl), definition.maxLength);
+                    editControl.Properties.MaxLength = definition.maxLength;
                 }
 
-                XmlFileInfo.BuildQueue(editControl, definition.enabled);
-                AssemblyAttribute.UncheckDisk(editControl, new ChangingEventHandler(this.UncheckDisk));
-                ConfigSite.UncheckDisk(editControl, this.BuildQueue);
-                PluginInvoker.UncheckDisk(editControl, new KeyEventHandler(this.UncheckDisk));
+                editControl.Enabled = definition.enabled;
+                editControl.EditValueChanging += new ChangingEventHandler(this.UncheckDisk);
+                editControl.LostFocus += this.BuildQueue;
+                editControl.KeyDown += new KeyEventHandler(this.UncheckDisk);
                 layoutParam.baseControl = editControl;
             } else {
                 var memoControl = new MemoEdit();
-                ReferenceInvoker.UncheckDisk(memoControl, layoutParam);
-                PathResolver.UncheckDisk(memoControl, (DefaultBoolean)ConfigStream.UncheckDisk(5136));
-                ActionEventArgs.UncheckDisk(memoControl, FunctionDesigner.UncheckDisk(definition.tooltip, false, true, hd));
+                memoControl.Tag = layoutParam;
+                memoControl.AllowHtmlTextInToolTip = (DefaultBoolean)ConfigStream.UncheckDisk(5136);
+                memoControl.ToolTip = SirioBase.SirioUti.BuilderQuery(definition.tooltip, false, true, hd);
 
                 var memo = memoControl;
                 if (definition.maxLength > 0) {
-                    SolutionDictionary.UncheckDisk(DomainLayout.UncheckDisk(memo), definition.maxLength);
+                    memo.Properties.MaxLength = definition.maxLength;
                 }
-                XmlFileInfo.BuildQueue(memo, definition.enabled);
-                NodeManager.UncheckDisk(memo, definition.readOnly);
-                AssemblyAttribute.UncheckDisk(memo, new ChangingEventHandler(this.UncheckDisk));
-                ConfigSite.UncheckDisk(memo, this.BuildQueue);
-                PluginInvoker.UncheckDisk(memo, new KeyEventHandler(this.UncheckDisk));
+                memo.Enabled = definition.enabled;
+                memo.Properties.ReadOnly = definition.readOnly;
+                memo.EditValueChanging += new ChangingEventHandler(this.UncheckDisk);
+                memo.LostFocus += this.BuildQueue;
+                memo.KeyDown += new KeyEventHandler(this.UncheckDisk);
                 var prop = member as PropertyInfo;
-                if (prop != null && !TextFileStream.UncheckDisk(prop)) {
-                    MethodEventArgs.UncheckDisk(DomainLayout.UncheckDisk(memo), true);
+                if (prop != null && !!ReflectUti.IsReadOnly(prop)) {
+                    memo.Properties.ReadOnly = true;
                 }
 
                 layoutParam.baseControl = memo;
             }
-            // The read-only flag is applied again through FileService on the finished control,
+            // The read-only flag is applied again through Properties on the finished control,
             // whichever branch created it.
             if (definition.readOnly) {
-                MethodEventArgs.UncheckDisk(FileService.BuildQueue(layoutParam.baseControl), definition.readOnly);
+                layoutParam.baseControl.Properties.ReadOnly = definition.readOnly;
             }
             // index orders fields within their group, and labelSize, editSize and leftOffsetSize
             // drive the layout pass.
@@ -227,7 +227,7 @@ namespace TeltaZo {
                 }
             }
 
-            var data = CommandTree.UncheckDisk(this.gp, fieldName) as NumberDefinitionAttribute;
+            var data = this.gp[fieldName] as NumberDefinitionAttribute;
             if (data != null) {    // esiste in CampiOggetto ?
                 definition = data;
             }
@@ -246,13 +246,13 @@ namespace TeltaZo {
                     ns = currentCone,
                 };
 
-                layout.activeManager = ClientAttribute.UncheckDisk(groupLabel) ? 999 : definition.groupIndex;
-                layout.nr = FunctionDesigner.UncheckDisk(groupLabel, false, true, hd);
+                layout.activeManager = string.IsNullOrEmpty(groupLabel) ? 999 : definition.groupIndex;
+                layout.nr = SirioBase.SirioUti.BuilderQuery(groupLabel, false, true, hd);
                 layout.nameHeader = currentCone.size;
                 groups.Add(groupLabel, layout);
             }
 
-            if (DiskResolver.UncheckDisk(definition)) {
+            if (definition.beginRow) {
                 newLine = true;
             }
             if (definition.separatorSize > 0) {
@@ -268,52 +268,52 @@ namespace TeltaZo {
 
             // When a unit is set, the scale comes from the vScale table for that unit at build
             // time rather than from the attribute.
-            var scale = definition.unitType != null ? StoreFactory.UncheckDisk(definition.unitType, this.go) : definition.scale;
-            // When the attribute leaves decimals unset, as judged by OptionsEditor, two digits are
-            // used. PackageStream then derives the digits actually shown from that count and the
+            var scale = definition.unitType != null ? AppleUtil.UnitsUti.scale(definition.unitType, this.go) : definition.scale;
+            // When the attribute leaves decimals unset, as judged by NumberUti.isNull, two digits are
+            // used. NumberUti.countDecimals then derives the digits actually shown from that count and the
             // scale.
-            var decimalsDigits = OptionsEditor.UncheckDisk(definition.decimals) ? 2 : definition.decimals;
-            var decimals = PackageStream.UncheckDisk(decimalsDigits, scale, true);
+            var decimalsDigits = AppleUtil.NumberUti.isNull(definition.decimals) ? 2 : definition.decimals;
+            var decimals = AppleUtil.NumberUti.countDecimals(decimalsDigits, scale, true);
             var newValue = new SpinEdit();
 
-            ActionEventArgs.UncheckDisk(newValue, FunctionDesigner.UncheckDisk(definition.tooltip, false, true, hd));
-            PathResolver.UncheckDisk(newValue, (DefaultBoolean)ConfigStream.UncheckDisk(5244));
+            newValue.ToolTip = SirioBase.SirioUti.BuilderQuery(definition.tooltip, false, true, hd);
+            newValue.AllowHtmlTextInToolTip = (DefaultBoolean)ConfigStream.UncheckDisk(5244);
             // The increment is a power of ten matching the shown decimals, negated so that more
             // decimals give a smaller step.
-            MethodSerializer.UncheckDisk(AssemblyHelper.BuildQueue(newValue), RegistryHelper.UncheckDisk(ConnectionResolver.UncheckDisk(ConfigStream.ub(5248), -decimals)));
+            newValue.Properties.Increment = Convert.ToDecimal(Math.Pow(ConfigStream.ub(5248), -decimals));
 
-            OptionsCollection.UncheckDisk(AssemblyHelper.BuildQueue(newValue), decimals > ConfigStream.UncheckDisk(5256));
+            newValue.Properties.IsFloatValue = decimals > ConfigStream.UncheckDisk(5256);
             // Limits are stored unscaled and multiplied by scale here. For example, min 0.5 with
             // scale 100 gives 50. When only one bound is given, the other takes a fixed configured
             // value so the range stays usable.
-            if (!TreeNodeSettings.UncheckDisk(definition.min)) {
-                PaneTable.UncheckDisk(AssemblyHelper.BuildQueue(newValue), RegistryHelper.UncheckDisk(definition.min * scale));
+            if (!double.IsNaN(definition.min)) {
+                newValue.Properties.MinValue = Convert.ToDecimal(definition.min * scale);
 
-                if (TreeNodeSettings.UncheckDisk(definition.max)) {
-                    WindowManager.UncheckDisk(AssemblyHelper.BuildQueue(newValue), new decimal(ConfigStream.UncheckDisk(5260)));
+                if (double.IsNaN(definition.max)) {
+                    newValue.Properties.MaxValue = new decimal(ConfigStream.UncheckDisk(5260));
                 }
             }
 
-            if (!TreeNodeSettings.UncheckDisk(definition.max)) {
-                WindowManager.UncheckDisk(AssemblyHelper.BuildQueue(newValue), RegistryHelper.UncheckDisk(definition.max * scale));
+            if (!double.IsNaN(definition.max)) {
+                newValue.Properties.MaxValue = Convert.ToDecimal(definition.max * scale);
 
-                if (TreeNodeSettings.UncheckDisk(definition.min)) {
-                    PaneTable.UncheckDisk(AssemblyHelper.BuildQueue(newValue), new decimal(ConfigStream.UncheckDisk(5264)));
+                if (double.IsNaN(definition.min)) {
+                    newValue.Properties.MinValue = new decimal(ConfigStream.UncheckDisk(5264));
                 }
             }
 
-            ViewManager.UncheckDisk(ConfigInfo.UncheckDisk(AssemblyHelper.BuildQueue(newValue)), ConfigStream.UncheckDisk(5268) != 0);
+            newValue.Properties.Mask.UseMaskAsDisplayFormat = ConfigStream.UncheckDisk(5268) != 0;
 
-            XmlFileInfo.BuildQueue(newValue, definition.enabled);
-            AssemblyAttribute.UncheckDisk(newValue, new ChangingEventHandler(this.UncheckDisk));
-            ConfigSite.UncheckDisk(newValue, this.BuildQueue);
-            PluginInvoker.UncheckDisk(newValue, new KeyEventHandler(this.UncheckDisk));
+            newValue.Enabled = definition.enabled;
+            newValue.EditValueChanging += new ChangingEventHandler(this.UncheckDisk);
+            newValue.LostFocus += this.BuildQueue;
+            newValue.KeyDown += new KeyEventHandler(this.UncheckDisk);
 
             // As for strings, the definition's read-only flag comes before the setter check.
-            MethodEventArgs.UncheckDisk(AssemblyHelper.BuildQueue(newValue), definition.readOnly);
+            newValue.Properties.ReadOnly = definition.readOnly;
             var prop = member as PropertyInfo;
-            if (prop != null && !TextFileStream.UncheckDisk(prop)) {
-                MethodEventArgs.UncheckDisk(AssemblyHelper.BuildQueue(newValue), true);
+            if (prop != null && !!ReflectUti.IsReadOnly(prop)) {
+                newValue.Properties.ReadOnly = true;
             }
 
             // The display mask gets one zero per decimal. For example, decimals 3 appends a
@@ -325,11 +325,11 @@ namespace TeltaZo {
 
             // The unit is added to the mask only when a measure unit exists and unitTarget selects
             // the edit box.
-            if (!ClientAttribute.UncheckDisk(definition.measureUnit) && (int)definition.unitTarget == ConfigStream.UncheckDisk(5284)) {
-                valuesSuffix += AddinStream.UncheckDisk(874) + EditorInfo.UncheckDisk(definition);
+            if (!string.IsNullOrEmpty(definition.measureUnit) && (int)definition.unitTarget == ConfigStream.UncheckDisk(5284)) {
+                valuesSuffix += AddinStream.UncheckDisk(874) + definition.measureUnit;
             }
-            ConfigSet.UncheckDisk(ConfigInfo.UncheckDisk(AssemblyHelper.BuildQueue(newValue)), valuesSuffix);
-            ReferenceInvoker.UncheckDisk(newValue, layoutParam);
+            newValue.Properties.Mask.EditMask = valuesSuffix;
+            newValue.Tag = layoutParam;
 
             layoutParam.baseControl = newValue;
             layoutParam.oc = definition.index;
@@ -348,9 +348,9 @@ namespace TeltaZo {
             layoutParam.detailsControl = this.UncheckDisk(definition);
 
             // allinea le labels
-            var dependentLabel = EditorList.UncheckDisk(layoutParam.detailsControl);
+            var dependentLabel = (object)layoutParam.detailsControl as LabelControl;
             if (dependentLabel != null) {
-                PageContext.UncheckDisk(PathSettings.UncheckDisk(ViewSettings.UncheckDisk(dependentLabel)), (HorzAlignment)(definition.alignment == default ? ConfigStream.UncheckDisk(5308) : (int)definition.alignment == ConfigStream.UncheckDisk(5296) ? ConfigStream.UncheckDisk(5304) : ConfigStream.UncheckDisk(5300)));
+                dependentLabel.Appearance.TextOptions.HAlignment = (HorzAlignment)(definition.alignment == default ? ConfigStream.UncheckDisk(5308) : (int)definition.alignment == ConfigStream.UncheckDisk(5296) ? ConfigStream.UncheckDisk(5304) : ConfigStream.UncheckDisk(5300));
             }
 
             // This is the same stable, index-ordered insertion as in the string case.
@@ -411,13 +411,13 @@ namespace TeltaZo {
                     ns = currentCone,
                 };
 
-                layout.activeManager = ClientAttribute.UncheckDisk(groupLabel) ? 999 : definition.groupIndex;
-                layout.nr = FunctionDesigner.UncheckDisk(groupLabel, false, true, hd);
+                layout.activeManager = string.IsNullOrEmpty(groupLabel) ? 999 : definition.groupIndex;
+                layout.nr = SirioBase.SirioUti.BuilderQuery(groupLabel, false, true, hd);
                 layout.nameHeader = currentCone.size;
                 groups.Add(groupLabel, layout);
             }
 
-            if (DiskResolver.UncheckDisk(definition)) {
+            if (definition.beginRow) {
                 newLine = true;
             }
             if (definition.separatorSize > 0) {
@@ -433,24 +433,24 @@ namespace TeltaZo {
 
             // The control is created from the definition's cc type using the current value,
             // editSize and extra attributes.
-            var newValue = CommandManager.UncheckDisk(definition.cc, fieldValue, definition.editSize, definition.attributes, hd);
+            var newValue = definition.cc.Create(fieldValue, definition.editSize, definition.attributes, hd);
             // The back-reference, name and member let the custom control find its owning panel and
             // the field it edits.
             newValue.auto = this;
             newValue.name = fieldName;
             newValue.fi = member;
 
-            ActionEventArgs.UncheckDisk(newValue, FunctionDesigner.UncheckDisk(definition.tooltip, false, true, hd));
-            PathResolver.UncheckDisk(newValue, (DefaultBoolean)ConfigStream.UncheckDisk(5384));
+            newValue.ToolTip = SirioBase.SirioUti.BuilderQuery(definition.tooltip, false, true, hd);
+            newValue.AllowHtmlTextInToolTip = (DefaultBoolean)ConfigStream.UncheckDisk(5384);
 
-            XmlFileInfo.BuildQueue(newValue, definition.enabled);
-            AssemblyAttribute.UncheckDisk(newValue, new ChangingEventHandler(this.UncheckDisk));
-            ConfigSite.UncheckDisk(newValue, this.BuildQueue);
-            PluginInvoker.UncheckDisk(newValue, new KeyEventHandler(this.UncheckDisk));
-            ReferenceInvoker.UncheckDisk(newValue, layoutParam);
-            // The print handler is wired only for controls that XmlFileContext accepts.
-            if (XmlFileContext.UncheckDisk(newValue)) {
-                DeploymentTree.UncheckDisk(newValue, this.PrintCommand);
+            newValue.Enabled = definition.enabled;
+            newValue.EditValueChanging += new ChangingEventHandler(this.UncheckDisk);
+            newValue.LostFocus += this.BuildQueue;
+            newValue.KeyDown += new KeyEventHandler(this.UncheckDisk);
+            newValue.Tag = layoutParam;
+            // The print handler is wired only for controls that set noDelay.
+            if (newValue.noDelay) {
+                newValue.EditValueChanged += this.PrintCommand;
             }
 
             layoutParam.baseControl = newValue;
@@ -458,7 +458,7 @@ namespace TeltaZo {
             layoutParam.nameHeader = definition.labelSize;
             // The edit width is read back from the created control, so definition.editSize only
             // influences its construction.
-            layoutParam.messageToken = BitmapProvider.UncheckDisk(newValue);
+            layoutParam.messageToken = newValue.size;
             layoutParam.of = newLine;
             layoutParam.nodeHeader = separator;
             layoutParam.urlHeader = definition.leftOffsetSize;
@@ -469,9 +469,9 @@ namespace TeltaZo {
             layoutParam.detailsControl = this.UncheckDisk(definition);
 
             // allinea le labels
-            var dependentLabel = EditorList.UncheckDisk(layoutParam.detailsControl);
+            var dependentLabel = (object)layoutParam.detailsControl as LabelControl;
             if (dependentLabel != null) {
-                PageContext.UncheckDisk(PathSettings.UncheckDisk(ViewSettings.UncheckDisk(dependentLabel)), (HorzAlignment)(definition.alignment == default ? ConfigStream.UncheckDisk(5408) : (int)definition.alignment == ConfigStream.UncheckDisk(5396) ? ConfigStream.UncheckDisk(5404) : ConfigStream.UncheckDisk(5400)));
+                dependentLabel.Appearance.TextOptions.HAlignment = (HorzAlignment)(definition.alignment == default ? ConfigStream.UncheckDisk(5408) : (int)definition.alignment == ConfigStream.UncheckDisk(5396) ? ConfigStream.UncheckDisk(5404) : ConfigStream.UncheckDisk(5400));
             }
 
             // This is the same stable, index-ordered insertion as in the other field types.

@@ -67,7 +67,7 @@ namespace TeltaZo
                 // A group with an empty name gets index -1, so the unnamed group sorts before
                 // every named group whose index is zero or more.
                 newGroup.activeManager = string.IsNullOrEmpty(groupName) ? -1 : definition.groupIndex;
-                newGroup.nr = Format.UncheckDisk(groupName, false, false, this.hd);
+                newGroup.nr = SirioBase.SirioUti.BuilderQuery(groupName, false, false, this.hd);
                 newGroup.nameHeader = classDefinition.size;
                 group = newGroup;
                 groups[groupName] = group;
@@ -96,7 +96,7 @@ namespace TeltaZo
 
             BarCaption caption = new BarCaption();
             caption.Tag = args;
-            caption.Text = Format.UncheckDisk(definition.label, false, false, this.hd);
+            caption.Text = SirioBase.SirioUti.BuilderQuery(definition.label, false, false, this.hd);
             caption.Appearance.TextOptions.HAlignment = definition.alignment == StringAlignment.Near ? HorzAlignment.Near : (definition.alignment == StringAlignment.Center ? HorzAlignment.Center : HorzAlignment.Far);
             // The font size scales with the control's own font. For example, a 9 pt font with
             // fontScale 1.5 gives a 13.5 pt caption.
@@ -168,7 +168,7 @@ namespace TeltaZo
             {
                 TextFileStack newGroup = new TextFileStack { ns = classDefinition };
                 newGroup.activeManager = string.IsNullOrEmpty(groupName) ? -1 : definition.groupIndex;
-                newGroup.nr = Format.UncheckDisk(groupName, false, false, this.hd);
+                newGroup.nr = SirioBase.SirioUti.BuilderQuery(groupName, false, false, this.hd);
                 newGroup.nameHeader = classDefinition.size;
                 group = newGroup;
                 groups[groupName] = group;
@@ -281,7 +281,7 @@ namespace TeltaZo
             {
                 TextFileStack newGroup = new TextFileStack { ns = classDefinition };
                 newGroup.activeManager = string.IsNullOrEmpty(groupName) ? -1 : definition.groupIndex;
-                newGroup.nr = Format.UncheckDisk(groupName, false, false, this.hd);
+                newGroup.nr = SirioBase.SirioUti.BuilderQuery(groupName, false, false, this.hd);
                 newGroup.nameHeader = classDefinition.size;
                 group = newGroup;
                 groups[groupName] = group;
@@ -311,7 +311,7 @@ namespace TeltaZo
             PanelControl panel = new PanelControl();
             panel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             panel.Tag = args;
-            panel.Text = Format.UncheckDisk(definition.label, false, false, this.hd);
+            panel.Text = SirioBase.SirioUti.BuilderQuery(definition.label, false, false, this.hd);
 
             args.detailsControl = panel; args.oc = definition.index; args.nameHeader = definition.labelSize; args.messageToken = 0; args.of = alternate; args.nodeHeader = separator; args.urlHeader = definition.leftOffsetSize;
 
@@ -362,7 +362,7 @@ namespace TeltaZo
             {
                 TextFileStack newGroup = new TextFileStack { ns = classDefinition };
                 newGroup.activeManager = string.IsNullOrEmpty(groupName) ? -1 : definition.groupIndex;
-                newGroup.nr = Format.UncheckDisk(groupName, false, false, this.hd);
+                newGroup.nr = SirioBase.SirioUti.BuilderQuery(groupName, false, false, this.hd);
                 newGroup.nameHeader = classDefinition.size;
                 group = newGroup;
                 groups[groupName] = group;

@@ -68,7 +68,7 @@ namespace TeltaZo
 			internal void InitTree(Dictionary<object, double> factors, bool onlyIfChanged = false)
 			{
 				// Returns without touching the editor when the check on fi succeeds.
-				if (DriveSerializer.UncheckDisk(this.fi, ServerFactory.activeManager))
+				if (g.activeManager.UncheckDisk(this.fi))
 				{
 					return;
 				}
@@ -76,18 +76,18 @@ namespace TeltaZo
 				// when it was set, and passes the result through level handling only when level
 				// was set.
 				double? scale = null;
-				FunctionSerializer.UncheckDisk(ref scale, ConfigStream.ub(12996));
+				scale = ConfigStream.ub(12996);
 				int? level = null;
-				ConnectionConverter.UncheckDisk(ref level);
+				level = default(int?);
 				// The scale lookup in the factors table needs both og and factors; a null factors
 				// dictionary leaves the scale from the first call unchanged.
 				if (this.og != null && factors != null)
 				{
-					FunctionSerializer.UncheckDisk(ref scale, MenuItemSet.UncheckDisk(TextFileService.UncheckDisk(ConfigStream.ub(13004), this.og, factors, ConfigStream.UncheckDisk(13012) != 0)));
+					scale = (double)(object)(factors.TryGetValue(this.og, out double value) ? value : ConfigStream.ub(13004));
 				}
-				if (!OptionsEditor.UncheckDisk(this.currentCaption))
+				if (!AppleUtil.NumberUti.isNull(this.currentCaption))
 				{
-					AddinTable.UncheckDisk(ref level, this.currentCaption);
+					level = this.currentCaption;
 				}
 				// The loading flag is raised before any branch writes the editor (the bool, colour
 				// and enum branches write it at once) and restored in the finally block, so neither
@@ -96,29 +96,28 @@ namespace TeltaZo
 				this.activeManager.gr = ConfigStream.UncheckDisk(13032) != 0;
 				try
 				{
-					// o keeps the DeviceType.activeManager value when no branch below matches the
-					// member type, and that value is what reaches the caption or editor.
-					object o = DeviceType.activeManager;
-					Type t = DomainContext.UncheckDisk(this.fi);
+					// o stays null when no branch below matches the member type, and that value is
+					// what reaches the caption or editor.
+					object o = null;
+					Type t = this.fi.GetMemberType();
 					// Branches are tried in order and only the first matching type runs, so a later
 					// branch testing the same type as an earlier one is never reached.
-					if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ActivityLayout.UncheckDisk()))) o = AddinEditor.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs));
-					else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(RegistryList.UncheckDisk()))) { double b = MenuItemSet.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs)); if (OptionsSite.UncheckDisk(ref scale)) { b *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = b; } else o = AssemblyDictionary.UncheckDisk(b, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13016) != 0); }
-					else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ComponentContext.UncheckDisk()))) { double k = (double)PluginType.UncheckDisk(ViewHelper.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs))); if (OptionsSite.UncheckDisk(ref scale)) { k *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = k; } else o = AssemblyDictionary.UncheckDisk(k, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13020) != 0); }
-					else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ComponentContext.UncheckDisk()))) { double n = (double)PluginType.UncheckDisk(ViewHelper.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs))); if (OptionsSite.UncheckDisk(ref scale)) { n *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = n; } else o = AssemblyDictionary.UncheckDisk(n, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13024) != 0); }
-					else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(SelectionStream.UncheckDisk()))) { double r = ActionAttribute.UncheckDisk(OptionsManager.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs))); if (OptionsSite.UncheckDisk(ref scale)) { r *= ReferenceStream.UncheckDisk(ref scale); } if (!DockingPaneQueue.UncheckDisk(ref level)) { o = r; } else o = AssemblyDictionary.UncheckDisk(r, ProcessToken.UncheckDisk(ref level), ConfigStream.UncheckDisk(13028) != 0); }
-					else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(QueueAttribute.UncheckDisk()))) { o = MemoryInfo.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs)); if (o == null) { if (BookmarkManager.UncheckDisk(this.baseControl) != null) { CommandDictionary.UncheckDisk(this.baseControl, DeviceType.activeManager); EditorLayout.UncheckDisk(this.baseControl); } } }
-					else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(ClientToken.UncheckDisk()))) { bool b = StreamScope.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs)); CommandDictionary.UncheckDisk(this.baseControl, b); }
-					else if (DirectoryInvoker.UncheckDisk(t, Emulator.UncheckDisk(RegistryLayout.UncheckDisk()))) { Color c = MemoryOptions.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs)); CommandDictionary.UncheckDisk(this.baseControl, c); }
-					else if (DirectorySerializer.UncheckDisk(t)) { if (ContextEditor.UncheckDisk(this.baseControl) != null) { string s = BuilderAttribute.UncheckDisk(DialogHelper.UncheckDisk(ComponentManager.UncheckDisk(this.fi, this.objs))); o = s; if (o == null) { if (BookmarkManager.UncheckDisk(this.baseControl) != null) { CommandDictionary.UncheckDisk(this.baseControl, DeviceType.activeManager); EditorLayout.UncheckDisk(this.baseControl); } } CommandDictionary.UncheckDisk(this.baseControl, s); } }
+					if (t == typeof(int)) o = (int)this.fi.GetValue(this.objs);
+					else if (t == typeof(double)) { double b = (double)this.fi.GetValue(this.objs); if (scale.HasValue) { b *= scale.Value; } if (!level.HasValue) { o = b; } else o = Math.Round(b, level.Value, ConfigStream.UncheckDisk(13016) != 0 ? MidpointRounding.AwayFromZero : MidpointRounding.ToEven); }
+					else if (t == typeof(decimal)) { double k = (double)decimal.ToDouble((decimal)this.fi.GetValue(this.objs)); if (scale.HasValue) { k *= scale.Value; } if (!level.HasValue) { o = k; } else o = Math.Round(k, level.Value, ConfigStream.UncheckDisk(13020) != 0 ? MidpointRounding.AwayFromZero : MidpointRounding.ToEven); }
+					else if (t == typeof(decimal)) { double n = (double)decimal.ToDouble((decimal)this.fi.GetValue(this.objs)); if (scale.HasValue) { n *= scale.Value; } if (!level.HasValue) { o = n; } else o = Math.Round(n, level.Value, ConfigStream.UncheckDisk(13024) != 0 ? MidpointRounding.AwayFromZero : MidpointRounding.ToEven); }
+					else if (t == typeof(float)) { double r = Convert.ToDouble((float)this.fi.GetValue(this.objs)); if (scale.HasValue) { r *= scale.Value; } if (!level.HasValue) { o = r; } else o = Math.Round(r, level.Value, ConfigStream.UncheckDisk(13028) != 0 ? MidpointRounding.AwayFromZero : MidpointRounding.ToEven); }
+					else if (t == typeof(string)) { o = this.fi.GetValue(this.objs) as string; if (o == null) { if (this.baseControl.EditValue != null) { this.baseControl.EditValue = null; this.baseControl.Refresh(); } } }
+					else if (t == typeof(bool)) { bool b = (bool)this.fi.GetValue(this.objs); this.baseControl.EditValue = b; }
+					else if (t == typeof(Color)) { Color c = (Color)this.fi.GetValue(this.objs); this.baseControl.EditValue = c; }
+					else if (t.IsEnum) { if (this.baseControl as TextEdit != null) { string s = (this.fi.GetValue(this.objs) as Enum)?.ToString(); o = s; if (o == null) { if (this.baseControl.EditValue != null) { this.baseControl.EditValue = null; this.baseControl.Refresh(); } } this.baseControl.EditValue = s; } }
 					// When a bar caption is resolved for this item, the value is shown there and the
 					// method returns before the editor update below.
-					BarCaption ctl = ServerResolver.UncheckDisk(this.detailsControl);
+					BarCaption ctl = this.detailsControl as BarCaption;
 					if (ctl != null)
 					{
-						// A null value reaches the caption as DialogLayout.activeManager rather than
-						// as null.
-						PaneContext.UncheckDisk(ctl, o != null ? AssistantToken.UncheckDisk(o) : DialogLayout.activeManager);
+						// A null value reaches the caption as a null text.
+						ctl.Text = o != null ? o.ToString() : null;
 						return;
 					}
 					if (o != null)
@@ -126,15 +125,15 @@ namespace TeltaZo
 						// With onlyIfChanged set, the editor is written only when it has no value
 						// yet or the two converted forms differ, so unchanged fields are not
 						// refreshed again.
-						if (!onlyIfChanged || BookmarkManager.UncheckDisk(this.baseControl) == null || IconList.UncheckDisk(AssistantToken.UncheckDisk(o), AssistantToken.UncheckDisk(BookmarkManager.UncheckDisk(this.baseControl))))
+						if (!onlyIfChanged || this.baseControl.EditValue == null || o.ToString() != this.baseControl.EditValue.ToString())
 						{
-							CommandDictionary.UncheckDisk(this.baseControl, o);
-							EditorLayout.UncheckDisk(this.baseControl);
+							this.baseControl.EditValue = o;
+							this.baseControl.Refresh();
 						}
 					}
-					else if (MenuConverter.UncheckDisk(this.fi, ServerFactory.activeManager) && this.objs != null)
+					else if (!g.activeManager.UncheckDisk(this.fi) && this.objs != null)
 					{
-						CommandDictionary.UncheckDisk(this.baseControl, ComponentManager.UncheckDisk(this.fi, this.objs));
+						this.baseControl.EditValue = this.fi.GetValue(this.objs);
 					}
 				}
 				finally
@@ -230,9 +229,9 @@ namespace TeltaZo
 			public static Func<MemberInfo, bool> oj;
 			public static ButtonPressedEventHandler ok;
 			public static Func<Activity, bool> ol;
-			public static readonly g activeManager = MenuItemList.UncheckDisk();
+			public static readonly g activeManager = new g();
 			public bool UncheckDisk(string text) { if (text.Contains((char)ConfigStream.UncheckDisk(13052))) return ConfigStream.UncheckDisk(13060) != 0; return text.Contains((char)ConfigStream.UncheckDisk(13056)); }
-			public bool UncheckDisk(MemberInfo member) { return PackageStack.UncheckDisk(member); }
+			public bool UncheckDisk(MemberInfo member) { return member.HasAttribute<XPF.IgnoreSerializationAttribute>(); }
 			/// <summary>
 			/// Handler with an empty body, so a button press routed here has no effect.
 			/// </summary>
@@ -241,7 +240,7 @@ namespace TeltaZo
 			/// An item that has both an editor and objs is decided by the check on fi; every other
 			/// item gets the fixed default.
 			/// </summary>
-			public bool UncheckDisk(Activity item) { if (item.baseControl != null) { if (item.objs != null) return MenuConverter.UncheckDisk(item.fi, ServerFactory.activeManager); } return ConfigStream.UncheckDisk(13064) != 0; }
+			public bool UncheckDisk(Activity item) { if (item.baseControl != null) { if (item.objs != null) return !UncheckDisk(item.fi); } return ConfigStream.UncheckDisk(13064) != 0; }
 		}
 
 		class IconInvoker
@@ -255,14 +254,14 @@ namespace TeltaZo
 			/// </summary>
 			public void UncheckDisk(object sender, PaintEventArgs e)
 			{
-				Font fontF = AddinDictionary.UncheckDisk(OptionsSet.UncheckDisk(this.om), (FontStyle)ConfigStream.UncheckDisk(13068));
+				Font fontF = new Font(this.om.Font, (FontStyle)ConfigStream.UncheckDisk(13068));
 				try
 				{
-					ConnectionScope.UncheckDisk(this.om, fontF, this.activeManager.nr, (StringAlignment)ConfigStream.UncheckDisk(13072), Padding.Empty, e);
+					TextRenderer.DrawText(e.Graphics, this.activeManager.nr, fontF, new Rectangle(Padding.Empty.Left, Padding.Empty.Top, this.om.Width - Padding.Empty.Horizontal, this.om.Height - Padding.Empty.Vertical), this.om.ForeColor, (TextFormatFlags)(StringAlignment)ConfigStream.UncheckDisk(13072) | TextFormatFlags.VerticalCenter);
 				}
 				finally
 				{
-					if (fontF != null) DeviceList.UncheckDisk(fontF);
+					if (fontF != null) fontF.Dispose();
 				}
 			}
 		}
@@ -277,7 +276,7 @@ namespace TeltaZo
 			/// </summary>
 			public bool UncheckDisk(string name)
 			{
-				if (this.activeManager != null) return PartitionToken.UncheckDisk(name, this.activeManager);
+				if (this.activeManager != null) return name == this.activeManager;
 				return ConfigStream.UncheckDisk(13076) != 0;
 			}
 		}
@@ -291,7 +290,7 @@ namespace TeltaZo
 			/// </summary>
 			public bool UncheckDisk(DataDefinitionAttribute definition)
 			{
-				return PartitionToken.UncheckDisk(definition.name, this.activeManager);
+				return definition.name == this.activeManager;
 			}
 		}
 
@@ -301,7 +300,7 @@ namespace TeltaZo
 
 			public bool UncheckDisk(Activity item)
 			{
-				return NodeAttribute.UncheckDisk(item.fieldName, this.activeManager);
+				return item.fieldName == this.activeManager;
 			}
 		}
 

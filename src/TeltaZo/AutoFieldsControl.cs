@@ -19,11 +19,11 @@ namespace TeltaZo
 {
     public partial class AutoFieldsControl : PanelControl, ISupportInitialize
     {
-        private static readonly ClassDefinitionAttribute activeManager = GroupInvoker.UncheckDisk(null, null, ConfigStream.UncheckDisk(5864), ConfigStream.UncheckDisk(5868) != 0, ConfigStream.UncheckDisk(5872), ConfigStream.UncheckDisk(5876) != 0, ConfigStream.UncheckDisk(5880) != 0, ConfigStream.UncheckDisk(5884) != 0, ConfigStream.UncheckDisk(5888) != 0, ConfigStream.UncheckDisk(5892));
+        private static readonly ClassDefinitionAttribute activeManager = new ClassDefinitionAttribute(null, null, ConfigStream.UncheckDisk(5864), ConfigStream.UncheckDisk(5868) != 0, ConfigStream.UncheckDisk(5872), ConfigStream.UncheckDisk(5876) != 0, ConfigStream.UncheckDisk(5880) != 0, ConfigStream.UncheckDisk(5884) != 0, ConfigStream.UncheckDisk(5888) != 0, ConfigStream.UncheckDisk(5892));
 
         private static int gj = ConfigStream.UncheckDisk(5896);
 
-        private static List<CustomControlDefinition> gk = PcitureTree.UncheckDisk();
+        private static List<CustomControlDefinition> gk = new List<CustomControlDefinition>();
 
         public static int columnsCount;
 
@@ -93,7 +93,7 @@ namespace TeltaZo
 
         private LabelPositionType hf;
 
-        private int hg = NetworkManager.UncheckDisk();
+        private int hg = AutoFieldsControl.DefaultModifiedTime;
 
         private int currentCaption;
 
@@ -133,7 +133,7 @@ namespace TeltaZo
 
         public AutoFieldsControl()
         {
-            TreeNodeEventArgs.UncheckDisk(this, ConfigStream.UncheckDisk(5860));
+            this.Padding = new Padding(ConfigStream.UncheckDisk(5860));
         }
 
         public static int DefaultModifiedTime
@@ -148,7 +148,7 @@ namespace TeltaZo
             }
         }
 
-        public int hRow => AssistantOptions.UncheckDisk(ConfigStream.ub(3532) * TreeNodeTable.UncheckDisk());
+        public int hRow => Convert.ToInt32(ConfigStream.ub(3532) * Control.DefaultFont.Height);
 
         public static void AddCustomControls(IEnumerable<CustomControlDefinition> customControls)
         {
@@ -159,7 +159,7 @@ namespace TeltaZo
 
             // A null argument is ignored. Otherwise the definitions are added to a single static
             // list shared by every instance.
-            AssistantSettings.UncheckDisk(gk, customControls);
+            gk.AddRange(customControls);
         }
 
         internal int widthBlock
@@ -212,54 +212,54 @@ namespace TeltaZo
                 return;
             }
 
-            Graphics graphics = ResourceEditor.UncheckDisk(e);
-            Pen pen = AddinQueue.UncheckDisk();
-            Padding padding = MethodStream.UncheckDisk(this);
-            int left = OptionsScope.UncheckDisk(ref padding);
-            padding = MethodStream.UncheckDisk(this);
-            int top = DriveResolver.UncheckDisk(ref padding);
-            Size size = DatabaseCollection.BuildQueue(this);
-            int width = IconCollection.UncheckDisk(ref size);
-            padding = MethodStream.UncheckDisk(this);
+            Graphics graphics = e.Graphics;
+            Pen pen = SystemPens.ControlDark;
+            Padding padding = this.Padding;
+            int left = padding.Left;
+            padding = this.Padding;
+            int top = padding.Top;
+            Size size = this.ClientSize;
+            int width = size.Width;
+            padding = this.Padding;
             // The right and bottom edges are pulled in by the padding plus a fixed offset, so the
             // lines stay inside the client area.
-            int right = width - ContextDictionary.UncheckDisk(ref padding) - ConfigStream.UncheckDisk(3544);
-            size = DatabaseCollection.BuildQueue(this);
-            int height = QueueOptions.UncheckDisk(ref size);
-            padding = MethodStream.UncheckDisk(this);
-            PaneInfo.UncheckDisk(graphics, pen, left, top, right, height - BuilderDictionary.UncheckDisk(ref padding) - ConfigStream.UncheckDisk(3548));
+            int right = width - padding.Right - ConfigStream.UncheckDisk(3544);
+            size = this.ClientSize;
+            int height = size.Height;
+            padding = this.Padding;
+            graphics.DrawLine(pen, left, top, right, height - padding.Bottom - ConfigStream.UncheckDisk(3548));
 
-            graphics = ResourceEditor.UncheckDisk(e);
-            pen = AddinQueue.UncheckDisk();
-            size = DatabaseCollection.BuildQueue(this);
-            width = IconCollection.UncheckDisk(ref size);
-            padding = MethodStream.UncheckDisk(this);
+            graphics = e.Graphics;
+            pen = SystemPens.ControlDark;
+            size = this.ClientSize;
+            width = size.Width;
+            padding = this.Padding;
             // The second line runs from the right edge back to the left padding, giving the
             // opposite diagonal of the first.
-            int startX = width - ContextDictionary.UncheckDisk(ref padding) - ConfigStream.UncheckDisk(3552);
-            padding = MethodStream.UncheckDisk(this);
-            int startY = DriveResolver.UncheckDisk(ref padding);
-            padding = MethodStream.UncheckDisk(this);
-            int endX = OptionsScope.UncheckDisk(ref padding);
-            size = DatabaseCollection.BuildQueue(this);
-            height = QueueOptions.UncheckDisk(ref size);
-            padding = MethodStream.UncheckDisk(this);
-            PaneInfo.UncheckDisk(graphics, pen, startX, startY, endX, height - BuilderDictionary.UncheckDisk(ref padding) - ConfigStream.UncheckDisk(3556));
+            int startX = width - padding.Right - ConfigStream.UncheckDisk(3552);
+            padding = this.Padding;
+            int startY = padding.Top;
+            padding = this.Padding;
+            int endX = padding.Left;
+            size = this.ClientSize;
+            height = size.Height;
+            padding = this.Padding;
+            graphics.DrawLine(pen, startX, startY, endX, height - padding.Bottom - ConfigStream.UncheckDisk(3556));
 
-            graphics = ResourceEditor.UncheckDisk(e);
-            pen = AddinQueue.UncheckDisk();
-            padding = MethodStream.UncheckDisk(this);
-            int rectLeft = OptionsScope.UncheckDisk(ref padding);
-            padding = MethodStream.UncheckDisk(this);
-            int rectTop = DriveResolver.UncheckDisk(ref padding);
-            size = DatabaseCollection.BuildQueue(this);
-            int rectWidth = IconCollection.UncheckDisk(ref size) - ConfigStream.UncheckDisk(3560);
-            padding = MethodStream.UncheckDisk(this);
-            rectWidth -= EmulatorQueue.UncheckDisk(ref padding);
-            size = DatabaseCollection.BuildQueue(this);
-            int rectHeight = QueueOptions.UncheckDisk(ref size) - ConfigStream.UncheckDisk(3564);
-            padding = MethodStream.UncheckDisk(this);
-            MemoryInvoker.UncheckDisk(graphics, pen, rectLeft, rectTop, rectWidth, rectHeight - ContextList.UncheckDisk(ref padding));
+            graphics = e.Graphics;
+            pen = SystemPens.ControlDark;
+            padding = this.Padding;
+            int rectLeft = padding.Left;
+            padding = this.Padding;
+            int rectTop = padding.Top;
+            size = this.ClientSize;
+            int rectWidth = size.Width - ConfigStream.UncheckDisk(3560);
+            padding = this.Padding;
+            rectWidth -= padding.Horizontal;
+            size = this.ClientSize;
+            int rectHeight = size.Height - ConfigStream.UncheckDisk(3564);
+            padding = this.Padding;
+            graphics.DrawRectangle(pen, rectLeft, rectTop, rectWidth, rectHeight - padding.Vertical);
         }
 
         [DefaultValue(0)]
@@ -293,13 +293,13 @@ namespace TeltaZo
             get
             {
                 int minimum = ConfigStream.UncheckDisk(3568);
-                Size size = DatabaseCollection.BuildQueue(this);
-                // The per-column width has a fixed minimum. When ImageInvoker returns more than
+                Size size = this.ClientSize;
+                // The per-column width has a fixed minimum. When maxSize is more than
                 // its threshold, that value caps the width.
-                int a = DriveOptions.UncheckDisk(minimum, (IconCollection.UncheckDisk(ref size) + ConfigStream.UncheckDisk(3572)) / TemplateType.UncheckDisk(this));
-                if (ImageInvoker.UncheckDisk(this) > ConfigStream.UncheckDisk(3576))
+                int a = Math.Max(minimum, (size.Width + ConfigStream.UncheckDisk(3572)) / this.widthBlock);
+                if (this.maxSize > ConfigStream.UncheckDisk(3576))
                 {
-                    return PcitureEditor.UncheckDisk(a, ImageInvoker.UncheckDisk(this));
+                    return Math.Min(a, this.maxSize);
                 }
                 return a;
             }
@@ -328,39 +328,39 @@ namespace TeltaZo
             if (ha)
             {
                 ha = ConfigStream.UncheckDisk(3580) != 0;
-                IEnumerator value = NetworkContext.UncheckDisk(AspectResolver.BuildQueue(this));
+                IEnumerator value = this.Controls.GetEnumerator();
 
                 try
                 {
-                    while (ResourceDesigner.UncheckDisk(value))
+                    while (value.MoveNext())
                     {
-                        Control value2 = MenuItemStack.UncheckDisk(ProcessAttribute.UncheckDisk(value));
+                        Control value2 = (Control)value.Current;
 
-                        ResourceStream.UncheckDisk(gz, value2);
+                        gz.Add(value2);
                     }
                 }
                 finally
                 {
-                    IDisposable disposable = PluginLoader.UncheckDisk(value);
+                    IDisposable disposable = value as IDisposable;
                     if (disposable != null)
                     {
-                        DeviceList.UncheckDisk(disposable);
+                        disposable.Dispose();
                     }
                 }
             }
 
             // Clearing gn and go here means a later OnResize rebuild has no object to bind until
             // Reset supplies one again.
-            gn = DeviceType.activeManager;
-            go = RegistryAttribute.activeManager;
+            gn = null;
+            go = null;
 
-            MenuItemSettings.UncheckDisk(AspectResolver.BuildQueue(this));
-            MemoryConverter.UncheckDisk(gm);
+            this.Controls.Clear();
+            gm.Clear();
         }
 
         public void Init()
         {
-            VectorEditor.UncheckDisk(this);
+            this.Reset();
         }
 
         public void Reset()
@@ -373,26 +373,26 @@ namespace TeltaZo
                 return;
             }
 
-            hd = DialogLayout.activeManager;
+            hd = null;
             // The walk climbs the parent chain and stops at the first ancestor that supplies a
             // localizer, or at the root. hd is cleared first so an earlier value cannot stop the
             // walk early.
-            for (Control control = PcitureConverter.BuildQueue(this); control != null && hd == null; control = PcitureConverter.UncheckDisk(control))
+            for (Control control = this.Parent; control != null && hd == null; control = control.Parent)
             {
-                ILocalizerPrefix localizer = TreeNodeSite.UncheckDisk(control);
+                ILocalizerPrefix localizer = control as ILocalizerPrefix;
                 if (localizer != null)
                 {
-                    hd = CommandOptions.UncheckDisk(localizer);
+                    hd = localizer.LocalizerPrefix;
                 }
             }
 
             // The current tab index is captured before hc is replaced. It is restored at 402 once
             // the rebuild has made a new tab control.
-            int num = (hc != null) ? PcitureDictionary.UncheckDisk(hc) : ConfigStream.UncheckDisk(3584);
+            int num = (hc != null) ? hc.SelectedTabPageIndex : ConfigStream.UncheckDisk(3584);
 
-            hc = ConfigEditor.activeManager;
-            OnInitArgs onInitArgs = ReferenceOptions.UncheckDisk();
-            SolutionService.UncheckDisk(hi, this, onInitArgs);
+            hc = null;
+            OnInitArgs onInitArgs = new OnInitArgs();
+            hi(this, onInitArgs);
             gp = onInitArgs.vFields;
             gq = onInitArgs.vClasses;
             gt = onInitArgs.vAttributeKeys;
@@ -410,7 +410,7 @@ namespace TeltaZo
                 EventHandler eventHandler = hj;
                 if (eventHandler != null)
                 {
-                    ResourceScope.UncheckDisk(eventHandler, this, EventArgs.Empty);
+                    eventHandler(this, EventArgs.Empty);
                 }
             }
             else
@@ -421,34 +421,34 @@ namespace TeltaZo
             // The saved tab index is restored only when it still lies within the new tab control's
             // page range. A rebuild that yields fewer tabs then cannot select a page that no
             // longer exists.
-            if (hc != null && num >= ConfigStream.UncheckDisk(3588) && num < ViewStack.UncheckDisk(ContextSettings.UncheckDisk(hc)))
+            if (hc != null && num >= ConfigStream.UncheckDisk(3588) && num < hc.TabPages.Count)
             {
-                ResourceList.UncheckDisk(hc, num);
+                hc.SelectedTabPageIndex = num;
             }
         }
 
         private void BuildQueue()
         {
-            StoreSet.UncheckDisk(gv);
+            gv.Clear();
             // A Regex is collected only for reject entries that end with the given suffix. gv is
             // cleared first, so it always reflects the current nameHeader and never keeps old
             // patterns.
-            IEnumerator<string> enumerator = TemplateSettings.UncheckDisk(nameHeader.Where(name => name.EndsWith(FilterType.UncheckDisk(ConfigStream.UncheckDisk(3596)))));
+            IEnumerator<string> enumerator = nameHeader.Where(name => name.EndsWith(char.ConvertFromUtf32(ConfigStream.UncheckDisk(3596)))).GetEnumerator();
 
             try
             {
-                while (ResourceDesigner.UncheckDisk(enumerator))
+                while (enumerator.MoveNext())
                 {
-                    string item = StoreSettings.UncheckDisk(enumerator);
+                    string item = enumerator.Current;
 
-                    NodeService.UncheckDisk(gv, DriveType.UncheckDisk(OutlineInfo.UncheckDisk(item)));
+                    gv.Add(new Regex(item.Replace("*", ".*")));
                 }
             }
             finally
             {
                 if (enumerator != null)
                 {
-                    DeviceList.UncheckDisk(enumerator);
+                    enumerator.Dispose();
                 }
             }
         }
@@ -476,22 +476,22 @@ namespace TeltaZo
 
         public void Populate()
         {
-            GroupInfo.UncheckDisk(this);
+            this.RefreshFields();
         }
 
         public void RefreshFields()
         {
             if (gm != null)
             {
-                List<Activity>.Enumerator enumerator = SelectionInvoker.UncheckDisk(gm);
+                List<Activity>.Enumerator enumerator = gm.GetEnumerator();
 
                 try
                 {
-                    while (BitmapStack.UncheckDisk(ref enumerator))
+                    while (enumerator.MoveNext())
                     {
                         // Each stored field refreshes with the current scale map go. Fields are
                         // not rebuilt, so the layout stays as it is.
-                        ViewStream.UncheckDisk(ref enumerator).InitTree(go, ConfigStream.UncheckDisk(3592) != 0);
+                        enumerator.Current.InitTree(go, ConfigStream.UncheckDisk(3592) != 0);
                     }
                 }
                 finally
@@ -503,26 +503,26 @@ namespace TeltaZo
 
         public override void EndInit()
         {
-            // Initialization is skipped while the check on BitmapDesigner holds or the global
-            // check succeeds. In that case EndInit does nothing and Init must be called
+            // Initialization is skipped while delayInit is set or the designer is
+            // running. In that case EndInit does nothing and Init must be called
             // explicitly.
-            if (BitmapDesigner.UncheckDisk(this) || WindowDictionary.UncheckDisk())
+            if (this.delayInit || LicenseManager.UsageMode == LicenseUsageMode.Designtime)
             {
                 return;
             }
 
-            VectorEditor.UncheckDisk(this);
+            this.Reset();
         }
 
         public event OnInitEvent OnInit
         {
             add
             {
-                hi = (OnInitEvent)SelectionScope.UncheckDisk(hi, value);
+                hi = (OnInitEvent)Delegate.Combine(hi, value);
             }
             remove
             {
-                hi = (OnInitEvent)StreamManager.UncheckDisk(hi, value);
+                hi = (OnInitEvent)Delegate.Remove(hi, value);
             }
         }
 
@@ -530,11 +530,11 @@ namespace TeltaZo
         {
             add
             {
-                hj = AssistantHelper.UncheckDisk(SelectionScope.UncheckDisk(hj, value));
+                hj = (EventHandler)Delegate.Combine(hj, value);
             }
             remove
             {
-                hj = AssistantHelper.UncheckDisk(StreamManager.UncheckDisk(hj, value));
+                hj = (EventHandler)Delegate.Remove(hj, value);
             }
         }
 
@@ -542,11 +542,11 @@ namespace TeltaZo
         {
             add
             {
-                hk = (OnButtonClickEvent)SelectionScope.UncheckDisk(hk, value);
+                hk = (OnButtonClickEvent)Delegate.Combine(hk, value);
             }
             remove
             {
-                hk = (OnButtonClickEvent)StreamManager.UncheckDisk(hk, value);
+                hk = (OnButtonClickEvent)Delegate.Remove(hk, value);
             }
         }
 
@@ -554,11 +554,11 @@ namespace TeltaZo
         {
             add
             {
-                hl = (OnPopulateSelectEvent)SelectionScope.UncheckDisk(hl, value);
+                hl = (OnPopulateSelectEvent)Delegate.Combine(hl, value);
             }
             remove
             {
-                hl = (OnPopulateSelectEvent)StreamManager.UncheckDisk(hl, value);
+                hl = (OnPopulateSelectEvent)Delegate.Remove(hl, value);
             }
         }
 
@@ -570,11 +570,11 @@ namespace TeltaZo
         {
             add
             {
-                hm = (OnPopulateSelectEvent)SelectionScope.UncheckDisk(hm, value);
+                hm = (OnPopulateSelectEvent)Delegate.Combine(hm, value);
             }
             remove
             {
-                hm = (OnPopulateSelectEvent)StreamManager.UncheckDisk(hm, value);
+                hm = (OnPopulateSelectEvent)Delegate.Remove(hm, value);
             }
         }
 
@@ -582,11 +582,11 @@ namespace TeltaZo
         {
             add
             {
-                hn = (OnDefaultValueEvent)SelectionScope.UncheckDisk(hn, value);
+                hn = (OnDefaultValueEvent)Delegate.Combine(hn, value);
             }
             remove
             {
-                hn = (OnDefaultValueEvent)StreamManager.UncheckDisk(hn, value);
+                hn = (OnDefaultValueEvent)Delegate.Remove(hn, value);
             }
         }
 
@@ -601,22 +601,22 @@ namespace TeltaZo
                 // is reset to zero.
                 if (ho == 0)
                 {
-                    System.Windows.Forms.Form form = AddinStack.UncheckDisk();
-                    XtraTabControl tabControl = VectorTree.UncheckDisk();
-                    AspectQueue.UncheckDisk(ContextSettings.UncheckDisk(tabControl), AddinStream.UncheckDisk(2177));
-                    ImageSerializer.UncheckDisk(AspectResolver.UncheckDisk(form), tabControl);
-                    FileEditor.BuildQueue(form, ConfigStream.UncheckDisk(3596) != 0);
-                    PluginFactory.UncheckDisk(form, new Point(ConfigStream.UncheckDisk(3600), ConfigStream.UncheckDisk(3604)));
-                    SymbolType.UncheckDisk(form, new Size(ConfigStream.UncheckDisk(3608), ConfigStream.UncheckDisk(3612)));
-                    OutlineInvoker.UncheckDisk(form, (FormStartPosition)ConfigStream.UncheckDisk(3616));
-                    StubService.UncheckDisk(form);
-                    ResourceList.UncheckDisk(tabControl, ConfigStream.UncheckDisk(3620));
-                    int tabHeight = SelectionConverter.BuildQueue(tabControl);
-                    Size pageSize = DatabaseCollection.UncheckDisk(PcitureType.UncheckDisk(ContextSettings.UncheckDisk(tabControl), ConfigStream.UncheckDisk(3624)));
+                    System.Windows.Forms.Form form = new System.Windows.Forms.Form();
+                    XtraTabControl tabControl = new XtraTabControl();
+                    tabControl.TabPages.Add(AddinStream.UncheckDisk(2177));
+                    form.Controls.Add(tabControl);
+                    form.ShowInTaskbar = ConfigStream.UncheckDisk(3596) != 0;
+                    form.Location = new Point(ConfigStream.UncheckDisk(3600), ConfigStream.UncheckDisk(3604));
+                    form.Size = new Size(ConfigStream.UncheckDisk(3608), ConfigStream.UncheckDisk(3612));
+                    form.StartPosition = (FormStartPosition)ConfigStream.UncheckDisk(3616);
+                    form.Show();
+                    tabControl.SelectedTabPageIndex = ConfigStream.UncheckDisk(3620);
+                    int tabHeight = tabControl.Height;
+                    Size pageSize = tabControl.TabPages[ConfigStream.UncheckDisk(3624)].Size;
                     // The tab height minus the page height gives the space the tab strip takes up,
                     // not counting the page body.
-                    ho = tabHeight - QueueOptions.UncheckDisk(ref pageSize);
-                    MethodProvider.UncheckDisk(form);
+                    ho = tabHeight - pageSize.Height;
+                    form.Dispose();
                 }
                 return ho;
             }
@@ -631,7 +631,7 @@ namespace TeltaZo
                 return;
             }
 
-            collection = SolutionEditor.UncheckDisk();
+            collection = new List<int>();
             // Each step adds num, a step derived from templateIcon, to the running position and
             // records it. It then adds a fixed gap. The list ends up holding one entry per
             // iteration, bounded by management.
@@ -640,7 +640,7 @@ namespace TeltaZo
             for (int i = ConfigStream.UncheckDisk(3636); i < management; i += ConfigStream.UncheckDisk(3644))
             {
                 num2 += num;
-                PaneFactory.UncheckDisk(collection, num2);
+                collection.Add(num2);
                 num2 += ConfigStream.UncheckDisk(3640);
             }
         }
@@ -650,26 +650,26 @@ namespace TeltaZo
             base.OnResize(e);
             // The layout is rebuilt only when several conditions all hold. The control must pass
             // the check used at the top of OnPaint, negated here. gx must be false. hp must be
-            // non-null or the check on BitmapDesigner must be false. hb must differ from the value
+            // non-null or delayInit must be false. hb must differ from the value
             // read back from the control. This keeps repeated resizes from rebuilding when nothing
             // changed.
-            if (!DesignMode && !gx && (!BitmapDesigner.UncheckDisk(this) || hp != null) && hb != SelectionConverter.UncheckDisk(this))
+            if (!DesignMode && !gx && (!this.delayInit || hp != null) && hb != this.Width)
             {
-                Size size = DatabaseCollection.BuildQueue(this);
+                Size size = this.ClientSize;
                 // A zero width means there is no room to lay fields out, so the rebuild is
                 // skipped. hp is left as it was in that case.
-                if (IconCollection.UncheckDisk(ref size) != 0)
+                if (size.Width != 0)
                 {
                     // hp is reassigned before the rebuild so the cached list is not reused for the
                     // new size. The helper at 579 fills the list only when it is null.
-                    hp = ServerHelper.activeManager;
+                    hp = null;
                     // The rebuild runs again with the object and scale stored by the last run, gn
                     // and go. OnAfterInit then fires just as it does after Reset.
                     UncheckDisk(gn, go);
                     EventHandler eventHandler = hj;
                     if (eventHandler != null)
                     {
-                        ResourceScope.UncheckDisk(eventHandler, this, EventArgs.Empty);
+                        eventHandler(this, EventArgs.Empty);
                     }
                 }
             }

@@ -48,7 +48,7 @@ namespace TeltaZo {
             {
                 if (m_selectedLink != value) {
                     m_selectedLink = value;
-                    EditorLayout.UncheckDisk(this);
+                    this.Refresh();
                 }
             }
         }
@@ -63,7 +63,7 @@ namespace TeltaZo {
                 return base.Text;
             }
             set {
-                if (OutlineSite.UncheckDisk(this)) { ParseText(value); }
+                if (this.AllowHtmlString) { ParseText(value); }
                 base.Text = value;
             }
         }
@@ -75,7 +75,7 @@ namespace TeltaZo {
         private void ParseText(string text) {
             if(DesignMode) { return; }
 
-            MenuItemToken.UncheckDisk(m_links);
+            m_links.Clear();
             ParseLinks(text);
         }
 
@@ -85,18 +85,18 @@ namespace TeltaZo {
         /// deepens the recursion.
         /// </summary>
         private void ParseLinks(String text) {
-            int openIndex = AspectProvider.UncheckDisk(text, AddinStream.UncheckDisk(2193));
+            int openIndex = text.IndexOf(AddinStream.UncheckDisk(2193));
             // Returning here ends the recursion when no opening marker is left.
             if (openIndex == ConfigStream.UncheckDisk(5904)) { return; }
-            int closeIndex = AspectProvider.UncheckDisk(text, AddinStream.UncheckDisk(2206));
+            int closeIndex = text.IndexOf(AddinStream.UncheckDisk(2206));
             // An opening marker with no closing marker is ignored along with the rest of the text.
             if(closeIndex == ConfigStream.UncheckDisk(5908)) { return; }
 
             // Skips past the opening marker, so the link begins at its first character.
-            int linkStart = openIndex + ToolboxSettings.BuildQueue(AddinStream.UncheckDisk(2193));
+            int linkStart = openIndex + AddinStream.UncheckDisk(2193).Length;
 
-            int nextIndex = DatabaseResolver.UncheckDisk(text, AddinStream.UncheckDisk(1312), linkStart);
-            int linkEnd = DatabaseResolver.UncheckDisk(text, AddinStream.UncheckDisk(1304), linkStart);
+            int nextIndex = text.IndexOf(AddinStream.UncheckDisk(1312), linkStart);
+            int linkEnd = text.IndexOf(AddinStream.UncheckDisk(1304), linkStart);
             // If the first of these two markers comes before the end of the link, the whole
             // remainder is dropped, not only this link.
             if (nextIndex < linkEnd) { return; }
@@ -104,24 +104,24 @@ namespace TeltaZo {
             // The caption runs from just past the link's end to the closing marker. Both lengths
             // are derived from these indices, so markers in the wrong order give a negative
             // length.
-            string link = CommandContext.UncheckDisk(text, linkStart, linkEnd - linkStart);
-            string caption = CommandContext.UncheckDisk(text, (linkEnd + ConfigStream.UncheckDisk(5912)), (closeIndex - linkEnd - ConfigStream.UncheckDisk(5916)));
+            string link = text.Substring(linkStart, linkEnd - linkStart);
+            string caption = text.Substring(linkEnd + ConfigStream.UncheckDisk(5912), closeIndex - linkEnd - ConfigStream.UncheckDisk(5916));
 
             // New links start with the visited state given by this constant. Re-parsing the text
             // resets any visited flags set by earlier clicks.
             AddLink(link, caption, ConfigStream.UncheckDisk(5920) != 0);
 
-            ParseLinks(WindowEventArgs.UncheckDisk(text, closeIndex + ToolboxSettings.BuildQueue(AddinStream.UncheckDisk(2206))));
+            ParseLinks(text.Substring(closeIndex + AddinStream.UncheckDisk(2206).Length));
         }
 
         private void AddLink(String link, String caption, bool visited) {
             PaneStream data = new PaneStream(caption, link, visited);
-            NetworkResolver.UncheckDisk(m_links, data);
+            m_links.Add(data);
         }
 
         protected override BaseStyleControlViewInfo CreateViewInfo() {
-            if (DesignMode) { return RegistryType.UncheckDisk(this); }
-            return PageLayout.UncheckDisk(this);
+            if (DesignMode) { return new LabelControlViewInfo(this); }
+            return new LinkLabelControlViewInfo(this);
         }
         /// <summary>
         /// The base handler runs first, so normal mouse handling happens even when link handling
@@ -131,12 +131,12 @@ namespace TeltaZo {
             base.OnMouseMove(e);
 
             if(DesignMode) { return; }
-            if(OutlineSite.UncheckDisk(this)) { UpdateCursor(e); }
+            if(this.AllowHtmlString) { UpdateCursor(e); }
         }
         private void UpdateCursor(MouseEventArgs e) {
             if ((GetLinkAt(e) != null)) {
-                ClientCollection.UncheckDisk(BookmarkSet.UncheckDisk());
-            } else { ClientCollection.UncheckDisk(ActivitySet.UncheckDisk()); }
+                Cursor.Current = Cursors.Hand;
+            } else { Cursor.Current = Cursors.Default; }
         }
 
         /// <summary>
@@ -147,15 +147,15 @@ namespace TeltaZo {
             string text = GetTextAt(e);
 
             // Empty text means the pointer is over no text block, so no link is looked up.
-            if (ConditionProvider.UncheckDisk(text, string.Empty) == false)
+            if (string.Equals(text, string.Empty) == false)
             {
-                List<PaneStream>.Enumerator enumerator = ToolbarManager.UncheckDisk(Links);
+                List<PaneStream>.Enumerator enumerator = Links.GetEnumerator();
                 try
                 {
-                    while (XmlFileEditor.UncheckDisk(ref enumerator))
+                    while (enumerator.MoveNext())
                     {
-                        PaneStream item = ActionQueue.UncheckDisk(ref enumerator);
-                        if (NodeAttribute.UncheckDisk(item.Caption, text)) { return item; }
+                        PaneStream item = enumerator.Current;
+                        if (item.Caption == text) { return item; }
                     }
                 }
                 finally
@@ -173,14 +173,14 @@ namespace TeltaZo {
         /// order.
         /// </summary>
         private string GetTextAt(MouseEventArgs e) {
-            List<StringBlock> blocks = TextFileProvider.UncheckDisk(ProjectStream.UncheckDisk(SelectionStack.UncheckDisk(DirectoryManager.BuildQueue(StubResolver.UncheckDisk(ViewInfo)), AddinStream.UncheckDisk(2221), (BindingFlags)ConfigStream.UncheckDisk(5924)), StubResolver.UncheckDisk(ViewInfo), PartitionInvoker.activeManager));
-            List<Rectangle> blockBounds = PaneInvoker.UncheckDisk(ProjectStream.UncheckDisk(SelectionStack.UncheckDisk(DirectoryManager.BuildQueue(StubResolver.UncheckDisk(ViewInfo)), AddinStream.UncheckDisk(2234), (BindingFlags)ConfigStream.UncheckDisk(5928)), StubResolver.UncheckDisk(ViewInfo), PartitionInvoker.activeManager));
+            List<StringBlock> blocks = (List<StringBlock>)ViewInfo.StringInfo.GetType().GetProperty(AddinStream.UncheckDisk(2221), (BindingFlags)ConfigStream.UncheckDisk(5924)).GetValue(ViewInfo.StringInfo, null);
+            List<Rectangle> blockBounds = (List<Rectangle>)ViewInfo.StringInfo.GetType().GetProperty(AddinStream.UncheckDisk(2234), (BindingFlags)ConfigStream.UncheckDisk(5928)).GetValue(ViewInfo.StringInfo, null);
 
             // Returns the first block whose bounds contain the pointer, or empty when none do.
-            for (int i = (int)ConfigStream.UncheckDisk(5932); i < ContextService.UncheckDisk(blockBounds); i += ConfigStream.UncheckDisk(5936))
+            for (int i = (int)ConfigStream.UncheckDisk(5932); i < blockBounds.Count; i += ConfigStream.UncheckDisk(5936))
             {
-                Rectangle bounds = StoreHelper.UncheckDisk(blockBounds, i);
-                if (ProcessSite.UncheckDisk(ref bounds, AssemblyManager.UncheckDisk(e))) { return PcitureList.UncheckDisk(SolutionDesigner.UncheckDisk(blocks, i)); }
+                Rectangle bounds = blockBounds[i];
+                if (bounds.Contains(e.Location)) { return blocks[i].Text; }
             }
 
             return String.Empty;
@@ -195,7 +195,7 @@ namespace TeltaZo {
 
             if(DesignMode) { return; }
 
-            if(OutlineSite.UncheckDisk(this)) {
+            if(this.AllowHtmlString) {
                 PaneStream selectedItem = GetLinkAt(e);
                 if(selectedItem != null) { SelectedLink = selectedItem; }
             }
@@ -212,7 +212,7 @@ namespace TeltaZo {
             if (SelectedLink != null) {
                 OpenLink();
                 SelectedLink.Visited = ConfigStream.UncheckDisk(5940) != 0;
-                SelectedLink = DirectoryScope.activeManager;
+                SelectedLink = null;
             }
         }
 
@@ -222,11 +222,11 @@ namespace TeltaZo {
         /// </summary>
         private void OpenLink() {
             try {
-                Process process = SymbolSerializer.UncheckDisk(ToolboxInfo.UncheckDisk(SelectedLink.Link));
+                Process process = Process.Start(new ProcessStartInfo(SelectedLink.Link));
                 process?.Dispose();
             }
             catch (Exception err) {
-                DialogResult result = IconQueue.UncheckDisk(ImageAttribute.UncheckDisk(err));
+                DialogResult result = MessageBox.Show(err.Message);
             }
         }
         
@@ -236,45 +236,45 @@ namespace TeltaZo {
         /// </summary>
         public override Size GetPreferredSize(Size proposedSize)
         {
-            LabelAutoSizeMode autoSizeMode = ConfigSerializer.UncheckDisk(this);
+            LabelAutoSizeMode autoSizeMode = this.AutoSizeMode;
             if (autoSizeMode == (LabelAutoSizeMode)ConfigStream.UncheckDisk(5944))
             {
-                if (IconCollection.UncheckDisk(ref proposedSize) == ConfigStream.UncheckDisk(5948))
+                if (proposedSize.Width == ConfigStream.UncheckDisk(5948))
                 {
-                    StoreService.UncheckDisk(ref proposedSize, (int)ConfigStream.UncheckDisk(5952));
+                    proposedSize.Width = (int)ConfigStream.UncheckDisk(5952);
                 }
-                if (QueueOptions.UncheckDisk(ref proposedSize) == ConfigStream.UncheckDisk(5956))
+                if (proposedSize.Height == ConfigStream.UncheckDisk(5956))
                 {
-                    ConfigOptions.UncheckDisk(ref proposedSize, (int)ConfigStream.UncheckDisk(5960));
+                    proposedSize.Height = (int)ConfigStream.UncheckDisk(5960);
                 }
             }
             else if (autoSizeMode == (LabelAutoSizeMode)ConfigStream.UncheckDisk(5964))
             {
-                if (IconCollection.UncheckDisk(ref proposedSize) == ConfigStream.UncheckDisk(5968) || IconCollection.UncheckDisk(ref proposedSize) == ConfigStream.UncheckDisk(5972))
+                if (proposedSize.Width == ConfigStream.UncheckDisk(5968) || proposedSize.Width == ConfigStream.UncheckDisk(5972))
                 {
-                    StoreService.UncheckDisk(ref proposedSize, SelectionConverter.UncheckDisk(this));
+                    proposedSize.Width = this.Width;
                 }
             }
-            ToolboxDictionary.UncheckDisk(ViewInfo);
-            Size size = ConnectionSet.UncheckDisk(ViewInfo, LineSettings.UncheckDisk(ViewInfo, CommandAttribute.UncheckDisk(ViewInfo), ConfigStream.UncheckDisk(5976) != 0, autoSizeMode, IconCollection.UncheckDisk(ref proposedSize)));
-            int width = IconCollection.UncheckDisk(ref size);
-            Padding padding = MethodStream.UncheckDisk(this);
-            int paddingLeft = OptionsScope.UncheckDisk(ref padding);
-            padding = MethodStream.UncheckDisk(this);
+            ViewInfo.UpdatePaintAppearance();
+            Size size = ViewInfo.CalcSizeByTextSize(ViewInfo.CalcTextSize(ViewInfo.DisplayText, ConfigStream.UncheckDisk(5976) != 0, autoSizeMode, proposedSize.Width));
+            int width = size.Width;
+            Padding padding = this.Padding;
+            int paddingLeft = padding.Left;
+            padding = this.Padding;
             // Width becomes the measured width plus left and right padding. For example, 100 plus
             // paddings of 3 and 3 gives 106.
-            StoreService.UncheckDisk(ref size, (int)(width + (paddingLeft + ContextDictionary.UncheckDisk(ref padding))));
-            int height = QueueOptions.UncheckDisk(ref size);
-            padding = MethodStream.UncheckDisk(this);
-            int paddingTop = DriveResolver.UncheckDisk(ref padding);
-            padding = MethodStream.UncheckDisk(this);
-            ConfigOptions.UncheckDisk(ref size, (int)(height + (paddingTop + BuilderDictionary.UncheckDisk(ref padding))));
+            size.Width = (int)(width + (paddingLeft + padding.Right));
+            int height = size.Height;
+            padding = this.Padding;
+            int paddingTop = padding.Top;
+            padding = this.Padding;
+            size.Height = (int)(height + (paddingTop + padding.Bottom));
             // Limits apply after padding, so the padding counts against the limits.
             size = this.ApplySizeLimits(size);
             if (autoSizeMode == (LabelAutoSizeMode)ConfigStream.UncheckDisk(5980))
             {
                 // These modes keep the proposed width and take only the measured height.
-                return new Size(IconCollection.UncheckDisk(ref proposedSize), QueueOptions.UncheckDisk(ref size));
+                return new Size(proposedSize.Width, size.Height);
             }
             if (autoSizeMode == (LabelAutoSizeMode)ConfigStream.UncheckDisk(5984))
             {
@@ -282,7 +282,7 @@ namespace TeltaZo {
             }
             if (autoSizeMode == (LabelAutoSizeMode)ConfigStream.UncheckDisk(5988))
             {
-                return new Size(IconCollection.UncheckDisk(ref proposedSize), QueueOptions.UncheckDisk(ref size));
+                return new Size(proposedSize.Width, size.Height);
             }
             return base.GetPreferredSize(size);
         }
@@ -291,27 +291,27 @@ namespace TeltaZo {
         /// is left alone, and the second limit is applied to both axes in all cases.
         /// </summary>
         private Size ApplySizeLimits(Size size) {
-            Size limit = PackageEditor.UncheckDisk(this);
-            if (IconCollection.UncheckDisk(ref limit) > ConfigStream.UncheckDisk(5992))
+            Size limit = this.MaximumSize;
+            if (limit.Width > ConfigStream.UncheckDisk(5992))
             {
-                limit = PackageEditor.UncheckDisk(this);
-                StoreService.UncheckDisk(ref size, (int)PcitureEditor.UncheckDisk(IconCollection.UncheckDisk(ref limit), IconCollection.UncheckDisk(ref size)));
+                limit = this.MaximumSize;
+                size.Width = (int)Math.Min(limit.Width, size.Width);
             }
-            limit = PackageEditor.UncheckDisk(this);
-            if (QueueOptions.UncheckDisk(ref limit) > ConfigStream.UncheckDisk(5996))
+            limit = this.MaximumSize;
+            if (limit.Height > ConfigStream.UncheckDisk(5996))
             {
-                limit = PackageEditor.UncheckDisk(this);
-                ConfigOptions.UncheckDisk(ref size, (int)PcitureEditor.UncheckDisk(QueueOptions.UncheckDisk(ref limit), QueueOptions.UncheckDisk(ref size)));
+                limit = this.MaximumSize;
+                size.Height = (int)Math.Min(limit.Height, size.Height);
             }
-            limit = ProcessEditor.UncheckDisk(this);
-            StoreService.UncheckDisk(ref size, (int)DriveOptions.UncheckDisk(IconCollection.UncheckDisk(ref limit), IconCollection.UncheckDisk(ref size)));
-            limit = ProcessEditor.UncheckDisk(this);
-            ConfigOptions.UncheckDisk(ref size, (int)DriveOptions.UncheckDisk(QueueOptions.UncheckDisk(ref limit), QueueOptions.UncheckDisk(ref size)));
+            limit = this.MinimumSize;
+            size.Width = (int)Math.Max(limit.Width, size.Width);
+            limit = this.MinimumSize;
+            size.Height = (int)Math.Max(limit.Height, size.Height);
             return size;
         }
         
         protected LinkLabelControlViewInfo ViewInfo {
-            get { return MenuType.UncheckDisk(base.ViewInfo);}
+            get { return (LinkLabelControlViewInfo)base.ViewInfo;}
         }
     }
 }

@@ -20,22 +20,22 @@ namespace TeltaZo {
                 // Replaces each link's opening and link portion with one of three replacements:
                 // one for the selected link, one for a visited link, one for the rest. The
                 // selected state takes precedence over visited.
-                if(TemplateQueue.UncheckDisk(this).Links != null) {
-                    List<PaneStream>.Enumerator enumerator = ToolbarManager.UncheckDisk(TemplateQueue.UncheckDisk(this).Links);
+                if(this.OwnerControl.Links != null) {
+                    List<PaneStream>.Enumerator enumerator = this.OwnerControl.Links.GetEnumerator();
                     try
                     {
-                        while (XmlFileEditor.UncheckDisk(ref enumerator))
+                        while (enumerator.MoveNext())
                         {
-                            PaneStream item = ActionQueue.UncheckDisk(ref enumerator);
-                            if (EmulatorService.UncheckDisk(item, TemplateQueue.UncheckDisk(this).SelectedLink))
+                            PaneStream item = enumerator.Current;
+                            if (item == this.OwnerControl.SelectedLink)
                             {
-                                displayText = ImageCollection.UncheckDisk(displayText, BitmapInfo.UncheckDisk(AddinStream.UncheckDisk(2193), item.Link, AddinStream.UncheckDisk(1304)), AddinStream.UncheckDisk(2259));
+                                displayText = displayText.Replace(string.Concat(AddinStream.UncheckDisk(2193), item.Link, AddinStream.UncheckDisk(1304)), AddinStream.UncheckDisk(2259));
                             }
-                            else if (item.Visited) { displayText = ImageCollection.UncheckDisk(displayText, BitmapInfo.UncheckDisk(AddinStream.UncheckDisk(2193), item.Link, AddinStream.UncheckDisk(1304)), AddinStream.UncheckDisk(2288)); }
-                            else { displayText = ImageCollection.UncheckDisk(displayText, BitmapInfo.UncheckDisk(AddinStream.UncheckDisk(2193), item.Link, AddinStream.UncheckDisk(1304)), AddinStream.UncheckDisk(2329)); }
+                            else if (item.Visited) { displayText = displayText.Replace(string.Concat(AddinStream.UncheckDisk(2193), item.Link, AddinStream.UncheckDisk(1304)), AddinStream.UncheckDisk(2288)); }
+                            else { displayText = displayText.Replace(string.Concat(AddinStream.UncheckDisk(2193), item.Link, AddinStream.UncheckDisk(1304)), AddinStream.UncheckDisk(2329)); }
                             // Replaces the closing marker after each link. It runs inside the
                             // loop, once per link.
-                            displayText = ImageCollection.UncheckDisk(displayText, AddinStream.UncheckDisk(2206), AddinStream.UncheckDisk(2360));
+                            displayText = displayText.Replace(AddinStream.UncheckDisk(2206), AddinStream.UncheckDisk(2360));
                         }
                     }
                     finally
@@ -48,7 +48,7 @@ namespace TeltaZo {
             }
         }
         public LinkLabelControl OwnerControl {
-            get { return Queue.UncheckDisk(Group.UncheckDisk(this)); }
+            get { return (LinkLabelControl)((BaseStyleControlViewInfo)this).OwnerControl; }
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace TeltaZo {
             set
             {
                 m_text = value;
-                PcitureResolver.UncheckDisk(this);
+                this.Refresh();
             }
         }
 
@@ -34,10 +34,10 @@ namespace TeltaZo {
         /// </summary>
         public double valuePerc
         {
-            get { return (double)ToolbarLayout.UncheckDisk(this) / AddinType.UncheckDisk(this); }
+            get { return (double)this.Value / this.Maximum; }
             // Maps the fraction onto the range from minimum to maximum, adds a constant and clamps
             // the result. For example, 0.5 over 0 to 200 gives 100 plus the constant.
-            set { QueueSerializer.UncheckDisk(this, MathUti.Range((int)(FileHelper.UncheckDisk(this) + (int)((value * (AddinType.UncheckDisk(this) - FileHelper.UncheckDisk(this))) + ConfigStream.ub(6000))), FileHelper.UncheckDisk(this), AddinType.UncheckDisk(this))); }
+            set { this.Value = MathUti.Range((int)(this.Minimum + (int)((value * (this.Maximum - this.Minimum)) + ConfigStream.ub(6000))), this.Minimum, this.Maximum); }
         }
 
         protected override void WndProc(ref Message m)
@@ -45,30 +45,30 @@ namespace TeltaZo {
             // The base handling runs first, so the caption is drawn over the bar's own painting.
             base.WndProc(ref m);
 
-            if (ActivityProvider.UncheckDisk(ref m) == ConfigStream.UncheckDisk(6008))
+            if (m.Msg == ConfigStream.UncheckDisk(6008))
             {
                 // Nothing is drawn when this check holds, so the bar shows no caption then.
-                if (ClientAttribute.UncheckDisk(ImageTable.UncheckDisk(this)) == false)
+                if (string.IsNullOrEmpty(this.text) == false)
                 {
                     TextFormatFlags txttoFlag = (TextFormatFlags)ConfigStream.UncheckDisk(6012);
-                    Graphics graphics = ActivityConverter.UncheckDisk(WindowConverter.UncheckDisk(this));
+                    Graphics graphics = Graphics.FromHwnd(this.Handle);
                     // The graphics object, brush and font are released even if drawing throws.
                     try
                     {
-                        MemoryResolver.UncheckDisk(graphics, (SmoothingMode)ConfigStream.UncheckDisk(6016));
+                        graphics.SmoothingMode = (SmoothingMode)ConfigStream.UncheckDisk(6016);
 
-                        SolidBrush brush = BookmarkDesigner.UncheckDisk(Disk.UncheckDisk(this));
+                        SolidBrush brush = new SolidBrush(this.ForeColor);
                         try
                         {
-                            using (Font font = ActionLayout.UncheckDisk(AddinStream.UncheckDisk(2385), DomainType.UncheckDisk(ConfigStream.ub(6028)), (FontStyle)ConfigStream.UncheckDisk(6036)))
-                                QueueService.UncheckDisk(graphics, DockingPaneInvoker.UncheckDisk(ImageTable.UncheckDisk(this), (((object)(Symbol.UncheckDisk(this) * ConfigStream.ub(6020))))), font, new Rectangle(ConfigStream.UncheckDisk(6040), ConfigStream.UncheckDisk(6044), SelectionConverter.UncheckDisk(this), ImageContext.BuildQueue(this)), AddinLoader.UncheckDisk(), txttoFlag);
+                            using (Font font = new Font(AddinStream.UncheckDisk(2385), Convert.ToSingle(ConfigStream.ub(6028)), (FontStyle)ConfigStream.UncheckDisk(6036)))
+                                TextRenderer.DrawText(graphics, string.Format(this.text, (object)(this.valuePerc * ConfigStream.ub(6020))), font, new Rectangle(ConfigStream.UncheckDisk(6040), ConfigStream.UncheckDisk(6044), this.Width, this.Height), Color.Black, txttoFlag);
                             return;
                         }
                         finally
                         {
                             if (brush != null)
                             {
-                                DeviceList.UncheckDisk(brush);
+                                brush.Dispose();
                             }
                         }
                     }
@@ -76,7 +76,7 @@ namespace TeltaZo {
                     {
                         if (graphics != null)
                         {
-                            DeviceList.UncheckDisk(graphics);
+                            graphics.Dispose();
                         }
                     }
                 }

@@ -50,55 +50,64 @@ namespace DevExpress.Forms
         /// </summary>
         public static void ShowMsg(string sApplication, string title, string text)
         {
-            List<Button> allButtons = BaseLibNet2020.StoreInvoker.UncheckDisk();
-            BaseLibNet2020.ConnectionProvider.UncheckDisk(allButtons, BaseLibNet2020.Database.UncheckDisk(BaseLibNet2020.AddinStream.UncheckDisk(1), (DialogResult) BaseLibNet2020.ConfigStream.UncheckDisk(0)));
-            DialogResult result = BaseLibNet2020.NetworkInvoker.UncheckDisk(sApplication).ShowMessage((MessageKind) BaseLibNet2020.ConfigStream.UncheckDisk(4), null, title, text, allButtons, BaseLibNet2020.ConfigStream.UncheckDisk(8), BaseLibNet2020.ConfigStream.UncheckDisk(12), BaseLibNet2020.ConfigStream.UncheckDisk(16), BaseLibNet2020.MethodDictionary.UncheckDisk());
+            List<Button> allButtons = new List<Button>();
+            allButtons.Add(new Button(BaseLibNet2020.AddinStream.UncheckDisk(1), (DialogResult) BaseLibNet2020.ConfigStream.UncheckDisk(0)));
+            DialogResult result = new Message(sApplication).ShowMessage((MessageKind) BaseLibNet2020.ConfigStream.UncheckDisk(4), null, title, text, allButtons, BaseLibNet2020.ConfigStream.UncheckDisk(8), BaseLibNet2020.ConfigStream.UncheckDisk(12), BaseLibNet2020.ConfigStream.UncheckDisk(16), SystemIcons.Information);
         }
 
         public static void ShowMsg(string text)
         {
-            BaseLibNet2020.MenuEventArgs.UncheckDisk(null, text);
+            Message.ShowMsg(null, text);
         }
 
         public static void ShowMsg(string application, string text)
         {
-            BaseLibNet2020.VectorTable.UncheckDisk(application, null, text);
+            Message.ShowMsg(application, null, text);
         }
 
         public static void ShowError(string text)
         {
-            BaseLibNet2020.AssistantSet.UncheckDisk(null, text);
+            Message.ShowError(null, text);
         }
 
         public static void ShowError(string application, string text)
         {
-            List<Button> allButtons = BaseLibNet2020.StoreInvoker.UncheckDisk();
-            BaseLibNet2020.ConnectionProvider.UncheckDisk(allButtons, BaseLibNet2020.Database.UncheckDisk(BaseLibNet2020.AddinStream.UncheckDisk(1), (DialogResult) BaseLibNet2020.ConfigStream.UncheckDisk(20)));
-            DialogResult result = BaseLibNet2020.RegistryOptions.UncheckDisk(BaseLibNet2020.NetworkInvoker.UncheckDisk(application), null, text, allButtons, BaseLibNet2020.ConfigStream.UncheckDisk(24), BaseLibNet2020.ConfigStream.UncheckDisk(28), BaseLibNet2020.ConfigStream.UncheckDisk(32), BaseLibNet2020.AddinList.UncheckDisk());
+            List<Button> allButtons = new List<Button>();
+            allButtons.Add(new Button(BaseLibNet2020.AddinStream.UncheckDisk(1), (DialogResult) BaseLibNet2020.ConfigStream.UncheckDisk(20)));
+            DialogResult result = new Message(application).Error(null, text, allButtons, BaseLibNet2020.ConfigStream.UncheckDisk(24), BaseLibNet2020.ConfigStream.UncheckDisk(28), BaseLibNet2020.ConfigStream.UncheckDisk(32), SystemIcons.Error);
         }
 
         public static void ShowError(string application, string title, string text)
         {
-            List<Button> allButtons = BaseLibNet2020.StoreInvoker.UncheckDisk();
-            BaseLibNet2020.ConnectionProvider.UncheckDisk(allButtons, BaseLibNet2020.Database.UncheckDisk(BaseLibNet2020.AddinStream.UncheckDisk(1), (DialogResult) BaseLibNet2020.ConfigStream.UncheckDisk(36)));
-            DialogResult result = BaseLibNet2020.NetworkInvoker.UncheckDisk(application).ShowMessage((MessageKind) BaseLibNet2020.ConfigStream.UncheckDisk(40), null, title, text, allButtons, BaseLibNet2020.ConfigStream.UncheckDisk(44), BaseLibNet2020.ConfigStream.UncheckDisk(48), BaseLibNet2020.ConfigStream.UncheckDisk(52), BaseLibNet2020.AddinList.UncheckDisk());
+            List<Button> allButtons = new List<Button>();
+            allButtons.Add(new Button(BaseLibNet2020.AddinStream.UncheckDisk(1), (DialogResult) BaseLibNet2020.ConfigStream.UncheckDisk(36)));
+            DialogResult result = new Message(application).ShowMessage((MessageKind) BaseLibNet2020.ConfigStream.UncheckDisk(40), null, title, text, allButtons, BaseLibNet2020.ConfigStream.UncheckDisk(44), BaseLibNet2020.ConfigStream.UncheckDisk(48), BaseLibNet2020.ConfigStream.UncheckDisk(52), SystemIcons.Error);
         }
 
         public static DialogResult ShowMsg(string application, string title, string text, List<Button> vButtons, int wButtonSize, int iDefault, int iCancel, Icon icon)
         {
-            return BaseLibNet2020.NetworkInvoker.UncheckDisk(application).ShowMessage((MessageKind) BaseLibNet2020.ConfigStream.UncheckDisk(56), null, title, text, vButtons, wButtonSize, iDefault, iCancel, icon);
+            return new Message(application).ShowMessage((MessageKind) BaseLibNet2020.ConfigStream.UncheckDisk(56), null, title, text, vButtons, wButtonSize, iDefault, iCancel, icon);
         }
 
         public static DialogResult ShowError(string application, string title, string text, List<Button> vButtons, int wButtonSize, int iDefault, int iCancel, Icon icon)
         {
-            return BaseLibNet2020.NetworkInvoker.UncheckDisk(application).ShowMessage((MessageKind) BaseLibNet2020.ConfigStream.UncheckDisk(60), null, title, text, vButtons, wButtonSize, iDefault, iCancel, icon);
+            return new Message(application).ShowMessage((MessageKind) BaseLibNet2020.ConfigStream.UncheckDisk(60), null, title, text, vButtons, wButtonSize, iDefault, iCancel, icon);
         }
 
         public static DialogResult ShowMsg(string application, string title, string text, Icon icon)
         {
-            List<Button> allButtons = BaseLibNet2020.StoreInvoker.UncheckDisk();
-            BaseLibNet2020.ConnectionProvider.UncheckDisk(allButtons, BaseLibNet2020.Database.UncheckDisk(BaseLibNet2020.AddinStream.UncheckDisk(1), (DialogResult) BaseLibNet2020.ConfigStream.UncheckDisk(64)));
-            return BaseLibNet2020.NetworkInvoker.UncheckDisk(application).ShowMessage((MessageKind) BaseLibNet2020.ConfigStream.UncheckDisk(68), application, title, text, allButtons, BaseLibNet2020.ConfigStream.UncheckDisk(72), BaseLibNet2020.ConfigStream.UncheckDisk(76), BaseLibNet2020.ConfigStream.UncheckDisk(80), icon);
+            List<Button> allButtons = new List<Button>();
+            allButtons.Add(new Button(BaseLibNet2020.AddinStream.UncheckDisk(1), (DialogResult) BaseLibNet2020.ConfigStream.UncheckDisk(64)));
+            return new Message(application).ShowMessage((MessageKind) BaseLibNet2020.ConfigStream.UncheckDisk(68), application, title, text, allButtons, BaseLibNet2020.ConfigStream.UncheckDisk(72), BaseLibNet2020.ConfigStream.UncheckDisk(76), BaseLibNet2020.ConfigStream.UncheckDisk(80), icon);
+        }
+
+        /// <summary>
+        /// Appends the part after the separator; an empty part adds nothing, and an empty text
+        /// takes the part alone.
+        /// </summary>
+        private static void AppendPart(ref string text, string separator, string part)
+        {
+            text = string.IsNullOrEmpty(part) ? text : string.IsNullOrEmpty(text) ? part : text + separator + part;
         }
 
         /// <summary>
@@ -114,11 +123,11 @@ namespace DevExpress.Forms
             // before anything is shown, so the entry exists even if showing the dialog fails.
             if (kind == MessageKind.Error)
             {
-                logText = BaseLibNet2020.DialogLayout.activeManager;
-                BaseLibNet2020.ProcessTree.UncheckDisk(ref logText, BaseLibNet2020.AddinStream.UncheckDisk(6), caption);
-                BaseLibNet2020.ProcessTree.UncheckDisk(ref logText, BaseLibNet2020.AddinStream.UncheckDisk(6), title);
-                BaseLibNet2020.ProcessTree.UncheckDisk(ref logText, BaseLibNet2020.AddinStream.UncheckDisk(6), text);
-                BaseLibNet2020.StubHelper.UncheckDisk(BaseLibNet2020.PaneEventArgs.UncheckDisk(BaseLibNet2020.ControlStream.UncheckDisk(BaseLibNet2020.AddinStream.UncheckDisk(9), logText)));
+                logText = null;
+                AppendPart(ref logText, BaseLibNet2020.AddinStream.UncheckDisk(6), caption);
+                AppendPart(ref logText, BaseLibNet2020.AddinStream.UncheckDisk(6), title);
+                AppendPart(ref logText, BaseLibNet2020.AddinStream.UncheckDisk(6), text);
+                System.Diagnostics.Trace.TraceError(string.Concat(BaseLibNet2020.AddinStream.UncheckDisk(9), logText).Trim());
             }
             this.defaultButtonIndex = iDefault;
             // A null title takes the other branch, which hides the caption label and changes the
@@ -126,16 +135,16 @@ namespace DevExpress.Forms
             // they always take that branch.
             if (title != null)
             {
-                BaseLibNet2020.PaneContext.UncheckDisk(this.labelCaption, title);
+                this.labelCaption.Text = title;
             }
             else
             {
-                BaseLibNet2020.ConfigAttribute.UncheckDisk(this.labelCaption, BaseLibNet2020.ConfigStream.UncheckDisk(84) != 0);
-                BaseLibNet2020.SolutionTable.UncheckDisk(this.labelText, BaseLibNet2020.MemoryTable.UncheckDisk(this.labelText) - BaseLibNet2020.ConfigStream.UncheckDisk(88));
+                this.labelCaption.Visible = BaseLibNet2020.ConfigStream.UncheckDisk(84) != 0;
+                this.labelText.Top = this.labelText.Top - BaseLibNet2020.ConfigStream.UncheckDisk(88);
             }
             // This reuses the click handler to flip the details state read in the constructor, so
             // the first layout matches it. Calling it twice would flip the state back.
-            this.ButtonDetails_Click(null, BaseLibNet2020.ImageConverter.activeManager);
+            this.ButtonDetails_Click(null, null);
             // A zero width means "use the default width". Every width and position below depends
             // on this value.
             if (wButtonSize == 0)
@@ -144,88 +153,88 @@ namespace DevExpress.Forms
             }
             // Walks the list from the end so that removing an entry never shifts an entry not yet
             // visited.
-            for (int i = BaseLibNet2020.AddinTree.UncheckDisk(vButtons) - BaseLibNet2020.ConfigStream.UncheckDisk(96); i >= BaseLibNet2020.ConfigStream.UncheckDisk(104); i -= BaseLibNet2020.ConfigStream.UncheckDisk(100))
+            for (int i = vButtons.Count - BaseLibNet2020.ConfigStream.UncheckDisk(96); i >= BaseLibNet2020.ConfigStream.UncheckDisk(104); i -= BaseLibNet2020.ConfigStream.UncheckDisk(100))
             {
-                if (BaseLibNet2020.ToolboxSettings.UncheckDisk(BaseLibNet2020.SymbolOptions.UncheckDisk(vButtons, i).caption) == 0)
+                if (vButtons[i].caption.Length == 0)
                 {
-                    BaseLibNet2020.XmlFileHelper.UncheckDisk(vButtons, i);
+                    vButtons.RemoveAt(i);
                 }
             }
             // Counted after the removals. This count sets the form width at the end of this method
             // and in AdjustLayout.
-            this.number = BaseLibNet2020.AddinTree.UncheckDisk(vButtons);
-            string itemName = BaseLibNet2020.ConfigManager.UncheckDisk();
-            BaseLibNet2020.ProcessTree.UncheckDisk(ref itemName, BaseLibNet2020.AddinStream.UncheckDisk(30), this.title);
-            BaseLibNet2020.ProcessTree.UncheckDisk(ref itemName, BaseLibNet2020.AddinStream.UncheckDisk(39), caption);
-            BaseLibNet2020.PaneContext.UncheckDisk(this, itemName);
-            BaseLibNet2020.PaneContext.UncheckDisk(this.labelText, BaseLibNet2020.ControlStream.UncheckDisk(text, BaseLibNet2020.AddinStream.UncheckDisk(46)));
-            BaseLibNet2020.ProcessProvider.UncheckDisk(this.picture, BaseLibNet2020.PcitureContext.UncheckDisk(icon));
+            this.number = vButtons.Count;
+            string itemName = string.Empty;
+            AppendPart(ref itemName, BaseLibNet2020.AddinStream.UncheckDisk(30), this.title);
+            AppendPart(ref itemName, BaseLibNet2020.AddinStream.UncheckDisk(39), caption);
+            this.Text = itemName;
+            this.labelText.Text = string.Concat(text, BaseLibNet2020.AddinStream.UncheckDisk(46));
+            this.picture.Image = icon.ToBitmap();
             // The details button is shrunk to wButtonSize while its right edge is kept. Cancel and
             // OK are then lined up from its position, so these lines must run in this order.
             SimpleButton thatButton = this.buttonDetails;
-            BaseLibNet2020.ActivatorLoader.UncheckDisk(thatButton, BaseLibNet2020.DatabaseType.UncheckDisk(thatButton) + (BaseLibNet2020.SelectionConverter.BuildQueue(this.buttonDetails) - wButtonSize));
-            BaseLibNet2020.CommandFactory.BuildQueue(this.buttonDetails, wButtonSize);
-            BaseLibNet2020.CommandFactory.BuildQueue(this.buttonCancel, wButtonSize);
-            BaseLibNet2020.ActivatorLoader.UncheckDisk(this.buttonCancel, BaseLibNet2020.DatabaseType.UncheckDisk(this.buttonDetails));
-            BaseLibNet2020.CommandFactory.BuildQueue(this.buttonOk, wButtonSize);
-            BaseLibNet2020.ActivatorLoader.UncheckDisk(this.buttonOk, BaseLibNet2020.DatabaseType.UncheckDisk(this.buttonCancel) - wButtonSize - BaseLibNet2020.ConfigStream.UncheckDisk(108));
-            this.buttons = BaseLibNet2020.Bookmark.UncheckDisk();
+            thatButton.Left = thatButton.Left + (this.buttonDetails.Width - wButtonSize);
+            this.buttonDetails.Width = wButtonSize;
+            this.buttonCancel.Width = wButtonSize;
+            this.buttonCancel.Left = this.buttonDetails.Left;
+            this.buttonOk.Width = wButtonSize;
+            this.buttonOk.Left = this.buttonCancel.Left - wButtonSize - BaseLibNet2020.ConfigStream.UncheckDisk(108);
+            this.buttons = new List<SimpleButton>();
             // The running x position starts one step to the right of the details button. Each loop
             // pass subtracts a step before placing a button, so the first button placed sits left
             // of details.
-            int left = BaseLibNet2020.DatabaseType.UncheckDisk(this.buttonDetails) + BaseLibNet2020.SelectionConverter.BuildQueue(this.buttonDetails) - wButtonSize;
+            int left = this.buttonDetails.Left + this.buttonDetails.Width - wButtonSize;
             left += BaseLibNet2020.ConfigStream.UncheckDisk(112) + wButtonSize;
-            BaseLibNet2020.ConfigAttribute.UncheckDisk(this.buttonDetails, BaseLibNet2020.ConfigStream.UncheckDisk(116) != 0);
+            this.buttonDetails.Visible = BaseLibNet2020.ConfigStream.UncheckDisk(116) != 0;
             // Buttons are taken from the end of the list and placed right to left, so the list
             // order reads left to right on screen.
-            for (int j = BaseLibNet2020.ConfigStream.UncheckDisk(120); j < BaseLibNet2020.AddinTree.UncheckDisk(vButtons); j += BaseLibNet2020.ConfigStream.UncheckDisk(148))
+            for (int j = BaseLibNet2020.ConfigStream.UncheckDisk(120); j < vButtons.Count; j += BaseLibNet2020.ConfigStream.UncheckDisk(148))
             {
                 left -= BaseLibNet2020.ConfigStream.UncheckDisk(124) + wButtonSize;
-                Button button = BaseLibNet2020.SymbolOptions.UncheckDisk(vButtons, BaseLibNet2020.AddinTree.UncheckDisk(vButtons) - j - BaseLibNet2020.ConfigStream.UncheckDisk(128));
-                SimpleButton sb = BaseLibNet2020.PaneStack.UncheckDisk();
-                BaseLibNet2020.ImageSerializer.UncheckDisk(BaseLibNet2020.AspectResolver.UncheckDisk(BaseLibNet2020.PcitureConverter.UncheckDisk(this.buttonDetails)), sb);
-                BaseLibNet2020.ActivatorLoader.UncheckDisk(sb, left);
-                BaseLibNet2020.SolutionTable.UncheckDisk(sb, BaseLibNet2020.MemoryTable.UncheckDisk(this.buttonDetails));
-                BaseLibNet2020.CommandFactory.BuildQueue(sb, wButtonSize);
-                BaseLibNet2020.IconAttribute.UncheckDisk(sb, BaseLibNet2020.ImageContext.UncheckDisk(this.buttonDetails));
-                BaseLibNet2020.ConfigAttribute.UncheckDisk(sb, BaseLibNet2020.ConfigStream.UncheckDisk(132) != 0);
-                BaseLibNet2020.PaneContext.UncheckDisk(sb, button.caption);
-                BaseLibNet2020.VectorOptions.UncheckDisk(sb, BaseLibNet2020.Store.UncheckDisk(this.buttonDetails));
-                BaseLibNet2020.ControlTree.UncheckDisk(sb, new EventHandler(this.Button_Click));
+                Button button = vButtons[vButtons.Count - j - BaseLibNet2020.ConfigStream.UncheckDisk(128)];
+                SimpleButton sb = new SimpleButton();
+                this.buttonDetails.Parent.Controls.Add(sb);
+                sb.Left = left;
+                sb.Top = this.buttonDetails.Top;
+                sb.Width = wButtonSize;
+                sb.Height = this.buttonDetails.Height;
+                sb.Visible = BaseLibNet2020.ConfigStream.UncheckDisk(132) != 0;
+                sb.Text = button.caption;
+                sb.Anchor = this.buttonDetails.Anchor;
+                sb.Click += new EventHandler(this.Button_Click);
                 // The stored index counts down from the list size, and Button_Click and the
                 // default/cancel checks below read this value back.
-                BaseLibNet2020.ReferenceInvoker.UncheckDisk(sb, BaseLibNet2020.AddinTree.UncheckDisk(vButtons) - j);
-                BaseLibNet2020.ReferenceProvider.UncheckDisk(sb, button.result);
-                BaseLibNet2020.QueueFactory.UncheckDisk(sb, BaseLibNet2020.AddinTree.UncheckDisk(vButtons) - j);
+                sb.Tag = vButtons.Count - j;
+                sb.DialogResult = button.result;
+                sb.TabIndex = vButtons.Count - j;
                 // The default test runs first and the cancel test sits in an else branch. A button
                 // matching both iDefault and iCancel becomes only the default button.
-                if (BaseLibNet2020.AddinEditor.UncheckDisk(BaseLibNet2020.MemorySite.UncheckDisk(sb)) - BaseLibNet2020.ConfigStream.UncheckDisk(136) == this.defaultButtonIndex)
+                if ((int)sb.Tag - BaseLibNet2020.ConfigStream.UncheckDisk(136) == this.defaultButtonIndex)
                 {
                     this.defaultButton = sb;
-                    BaseLibNet2020.GroupCollection.UncheckDisk(this, this.defaultButton);
-                    BaseLibNet2020.DatabaseEditor.UncheckDisk(sb, BaseLibNet2020.ConfigStream.UncheckDisk(140) != 0);
+                    this.AcceptButton = this.defaultButton;
+                    sb.NotifyDefault(BaseLibNet2020.ConfigStream.UncheckDisk(140) != 0);
                 }
-                else if (BaseLibNet2020.AddinEditor.UncheckDisk(BaseLibNet2020.MemorySite.UncheckDisk(sb)) - BaseLibNet2020.ConfigStream.UncheckDisk(144) == iCancel)
+                else if ((int)sb.Tag - BaseLibNet2020.ConfigStream.UncheckDisk(144) == iCancel)
                 {
                     this.cancelButton = sb;
-                    BaseLibNet2020.StreamDesigner.UncheckDisk(this, this.cancelButton);
+                    this.CancelButton = this.cancelButton;
                 }
-                BaseLibNet2020.OptionsStack.UncheckDisk(this.buttons, sb);
+                this.buttons.Add(sb);
             }
             // The form width is the larger of its current width and a value that grows with the
             // button count, so many buttons widen the dialog but few never shrink it.
-            BaseLibNet2020.CommandFactory.UncheckDisk(this, BaseLibNet2020.DriveOptions.UncheckDisk(BaseLibNet2020.SelectionConverter.UncheckDisk(this), (this.number + BaseLibNet2020.ConfigStream.UncheckDisk(152)) * wButtonSize + (this.number * BaseLibNet2020.ConfigStream.UncheckDisk(156))));
+            this.Width = Math.Max(this.Width, (this.number + BaseLibNet2020.ConfigStream.UncheckDisk(152)) * wButtonSize + (this.number * BaseLibNet2020.ConfigStream.UncheckDisk(156)));
             // Called directly to size the form to the texts set above, because the caption's
             // change handler may not fire before showing.
-            this.AdjustLayout(this, BaseLibNet2020.ImageConverter.activeManager);
-            return BaseLibNet2020.NodeQueue.UncheckDisk(this);
+            this.AdjustLayout(this, null);
+            return this.ShowDialog();
         }
 
         public void Error(string caption, string text)
         {
-            List<Button> allButtons = BaseLibNet2020.StoreInvoker.UncheckDisk();
-            BaseLibNet2020.ConnectionProvider.UncheckDisk(allButtons, BaseLibNet2020.Database.UncheckDisk(BaseLibNet2020.AddinStream.UncheckDisk(51), (DialogResult) BaseLibNet2020.ConfigStream.UncheckDisk(160)));
-            DialogResult result = this.ShowMessage((MessageKind) BaseLibNet2020.ConfigStream.UncheckDisk(164), caption, null, text, allButtons, BaseLibNet2020.ConfigStream.UncheckDisk(168), BaseLibNet2020.ConfigStream.UncheckDisk(172), BaseLibNet2020.ConfigStream.UncheckDisk(176), BaseLibNet2020.PaneService.UncheckDisk());
+            List<Button> allButtons = new List<Button>();
+            allButtons.Add(new Button(BaseLibNet2020.AddinStream.UncheckDisk(51), (DialogResult) BaseLibNet2020.ConfigStream.UncheckDisk(160)));
+            DialogResult result = this.ShowMessage((MessageKind) BaseLibNet2020.ConfigStream.UncheckDisk(164), caption, null, text, allButtons, BaseLibNet2020.ConfigStream.UncheckDisk(168), BaseLibNet2020.ConfigStream.UncheckDisk(172), BaseLibNet2020.ConfigStream.UncheckDisk(176), SystemIcons.Hand);
         }
 
         public DialogResult Error(string caption, string text, List<Button> vButtons, int wButtonSize, int iDefault, int iCancel, Icon icon)
@@ -246,97 +255,97 @@ namespace DevExpress.Forms
         {
             if (disposing && (this.components != null))
             {
-                BaseLibNet2020.Method.UncheckDisk(this.components);
+                this.components.Dispose();
             }
             base.Dispose(disposing);
         }
 
         private void InitializeComponent()
         {
-            ComponentResourceManager resources = BaseLibNet2020.ReferenceCollection.UncheckDisk(BaseLibNet2020.Emulator.UncheckDisk(BaseLibNet2020.PluginToken.UncheckDisk()));
-            this.panelMessage = BaseLibNet2020.BitmapCollection.UncheckDisk();
-            this.buttonOk = BaseLibNet2020.PaneStack.UncheckDisk();
-            this.buttonCancel = BaseLibNet2020.PaneStack.UncheckDisk();
-            this.panel2 = BaseLibNet2020.DiskSerializer.UncheckDisk();
-            this.labelCaption = BaseLibNet2020.PcitureLayout.UncheckDisk();
-            this.labelText = BaseLibNet2020.PcitureLayout.UncheckDisk();
-            this.picture = BaseLibNet2020.ConditionLoader.UncheckDisk();
-            this.panel1 = BaseLibNet2020.BitmapCollection.UncheckDisk();
-            this.chekEdit = BaseLibNet2020.Form.UncheckDisk();
-            this.buttonDetails = BaseLibNet2020.PaneStack.UncheckDisk();
-            this.textBox = BaseLibNet2020.ResourceLoader.UncheckDisk();
-            BaseLibNet2020.StubEventArgs.UncheckDisk(this.panelMessage);
-            BaseLibNet2020.StreamAttribute.UncheckDisk(this.panel2);
-            BaseLibNet2020.StubEventArgs.UncheckDisk(this.panel2);
-            BaseLibNet2020.StreamAttribute.UncheckDisk(this.picture);
-            BaseLibNet2020.StubEventArgs.UncheckDisk(this.panel1);
-            BaseLibNet2020.StreamAttribute.UncheckDisk(BaseLibNet2020.Process.UncheckDisk(this.chekEdit));
-            BaseLibNet2020.StreamAttribute.UncheckDisk(BaseLibNet2020.DomainLayout.UncheckDisk(this.textBox));
-            BaseLibNet2020.ActivatorInvoker.UncheckDisk(this);
-            BaseLibNet2020.ImageSerializer.UncheckDisk(BaseLibNet2020.AspectResolver.UncheckDisk(this.panelMessage), this.buttonOk);
-            BaseLibNet2020.ImageSerializer.UncheckDisk(BaseLibNet2020.AspectResolver.UncheckDisk(this.panelMessage), this.buttonCancel);
-            BaseLibNet2020.DatabaseLayout.UncheckDisk(resources, this.panelMessage, BaseLibNet2020.AddinStream.UncheckDisk(56));
-            BaseLibNet2020.QueueQueue.BuildQueue(this.panelMessage, BaseLibNet2020.AddinStream.UncheckDisk(56));
-            BaseLibNet2020.DatabaseLayout.UncheckDisk(resources, this.buttonOk, BaseLibNet2020.AddinStream.UncheckDisk(79));
-            BaseLibNet2020.DiskSet.BuildQueue(this.buttonOk, BaseLibNet2020.ConfigStream.UncheckDisk(188) != 0);
-            BaseLibNet2020.QueueQueue.BuildQueue(this.buttonOk, BaseLibNet2020.AddinStream.UncheckDisk(79));
-            BaseLibNet2020.DatabaseLayout.UncheckDisk(resources, this.buttonCancel, BaseLibNet2020.AddinStream.UncheckDisk(98));
-            BaseLibNet2020.DiskSet.BuildQueue(this.buttonCancel, BaseLibNet2020.ConfigStream.UncheckDisk(192) != 0);
-            BaseLibNet2020.QueueQueue.BuildQueue(this.buttonCancel, BaseLibNet2020.AddinStream.UncheckDisk(98));
-            BaseLibNet2020.ImageSerializer.UncheckDisk(BaseLibNet2020.AspectResolver.UncheckDisk(this.panel2), this.labelCaption);
-            BaseLibNet2020.ImageSerializer.UncheckDisk(BaseLibNet2020.AspectResolver.UncheckDisk(this.panel2), this.labelText);
-            BaseLibNet2020.ImageSerializer.UncheckDisk(BaseLibNet2020.AspectResolver.UncheckDisk(this.panel2), this.picture);
-            BaseLibNet2020.DatabaseLayout.UncheckDisk(resources, this.panel2, BaseLibNet2020.AddinStream.UncheckDisk(121));
-            BaseLibNet2020.QueueQueue.BuildQueue(this.panel2, BaseLibNet2020.AddinStream.UncheckDisk(121));
-            BaseLibNet2020.DatabaseLayout.UncheckDisk(resources, this.labelCaption, BaseLibNet2020.AddinStream.UncheckDisk(138));
-            BaseLibNet2020.OptionsSettings.UncheckDisk(this.labelCaption, BaseLibNet2020.AddinLoader.UncheckDisk());
-            BaseLibNet2020.QueueQueue.BuildQueue(this.labelCaption, BaseLibNet2020.AddinStream.UncheckDisk(138));
-            BaseLibNet2020.PageProvider.UncheckDisk(this.labelCaption, new EventHandler(this.AdjustLayout));
-            BaseLibNet2020.DatabaseLayout.UncheckDisk(resources, this.labelText, BaseLibNet2020.AddinStream.UncheckDisk(159));
-            BaseLibNet2020.OptionsSettings.UncheckDisk(this.labelText, BaseLibNet2020.AddinLoader.UncheckDisk());
-            BaseLibNet2020.QueueQueue.BuildQueue(this.labelText, BaseLibNet2020.AddinStream.UncheckDisk(159));
-            BaseLibNet2020.DatabaseLayout.UncheckDisk(resources, this.picture, BaseLibNet2020.AddinStream.UncheckDisk(178));
-            BaseLibNet2020.QueueQueue.BuildQueue(this.picture, BaseLibNet2020.AddinStream.UncheckDisk(178));
-            BaseLibNet2020.BitmapSettings.UncheckDisk(this.picture, BaseLibNet2020.ConfigStream.UncheckDisk(196) != 0);
-            BaseLibNet2020.ImageSerializer.UncheckDisk(BaseLibNet2020.AspectResolver.UncheckDisk(this.panel1), this.chekEdit);
-            BaseLibNet2020.ImageSerializer.UncheckDisk(BaseLibNet2020.AspectResolver.UncheckDisk(this.panel1), this.buttonDetails);
-            BaseLibNet2020.DatabaseLayout.UncheckDisk(resources, this.panel1, BaseLibNet2020.AddinStream.UncheckDisk(201));
-            BaseLibNet2020.QueueQueue.BuildQueue(this.panel1, BaseLibNet2020.AddinStream.UncheckDisk(201));
-            BaseLibNet2020.DatabaseLayout.UncheckDisk(resources, this.chekEdit, BaseLibNet2020.AddinStream.UncheckDisk(226));
-            BaseLibNet2020.QueueQueue.BuildQueue(this.chekEdit, BaseLibNet2020.AddinStream.UncheckDisk(226));
-            BaseLibNet2020.OutlineResolver.UncheckDisk(BaseLibNet2020.Process.UncheckDisk(this.chekEdit), BaseLibNet2020.IconManager.UncheckDisk(resources, BaseLibNet2020.AddinStream.UncheckDisk(249)));
-            BaseLibNet2020.DatabaseLayout.UncheckDisk(resources, this.buttonDetails, BaseLibNet2020.AddinStream.UncheckDisk(310));
-            BaseLibNet2020.DiskSet.BuildQueue(this.buttonDetails, BaseLibNet2020.ConfigStream.UncheckDisk(200) != 0);
-            BaseLibNet2020.QueueQueue.BuildQueue(this.buttonDetails, BaseLibNet2020.AddinStream.UncheckDisk(310));
-            BaseLibNet2020.ControlTree.UncheckDisk(this.buttonDetails, new EventHandler(this.ButtonDetails_Click));
-            BaseLibNet2020.DatabaseLayout.UncheckDisk(resources, this.textBox, BaseLibNet2020.AddinStream.UncheckDisk(337));
-            BaseLibNet2020.QueueQueue.BuildQueue(this.textBox, BaseLibNet2020.AddinStream.UncheckDisk(337));
-            BaseLibNet2020.MethodEventArgs.UncheckDisk(BaseLibNet2020.DomainLayout.UncheckDisk(this.textBox), BaseLibNet2020.ConfigStream.UncheckDisk(204) != 0);
-            BaseLibNet2020.PaneLayout.UncheckDisk(BaseLibNet2020.PaneScope.UncheckDisk(this), BaseLibNet2020.ControlScope.UncheckDisk());
-            BaseLibNet2020.ActivatorDictionary.UncheckDisk(BaseLibNet2020.StreamStream.UncheckDisk(BaseLibNet2020.PaneScope.UncheckDisk(this)), BaseLibNet2020.ConfigStream.UncheckDisk(208) != 0);
-            BaseLibNet2020.DatabaseLayout.UncheckDisk(resources, this, BaseLibNet2020.AddinStream.UncheckDisk(370));
-            BaseLibNet2020.DiskSet.UncheckDisk(this, BaseLibNet2020.ConfigStream.UncheckDisk(212) != 0);
-            BaseLibNet2020.ImageSerializer.UncheckDisk(BaseLibNet2020.AspectResolver.BuildQueue(this), this.textBox);
-            BaseLibNet2020.ImageSerializer.UncheckDisk(BaseLibNet2020.AspectResolver.BuildQueue(this), this.panel1);
-            BaseLibNet2020.ImageSerializer.UncheckDisk(BaseLibNet2020.AspectResolver.BuildQueue(this), this.panel2);
-            BaseLibNet2020.ImageSerializer.UncheckDisk(BaseLibNet2020.AspectResolver.BuildQueue(this), this.panelMessage);
-            BaseLibNet2020.ServerProvider.UncheckDisk(this, (FormBorderStyle) BaseLibNet2020.ConfigStream.UncheckDisk(216));
-            BaseLibNet2020.ToolboxFactory.UncheckDisk(BaseLibNet2020.PluginDesigner.UncheckDisk(this), BaseLibNet2020.AddinStream.UncheckDisk(381));
-            BaseLibNet2020.ServerDictionary.UncheckDisk(this, BaseLibNet2020.ConfigStream.UncheckDisk(220) != 0);
-            BaseLibNet2020.BuilderInvoker.UncheckDisk(this, BaseLibNet2020.ConfigStream.UncheckDisk(224) != 0);
-            BaseLibNet2020.QueueQueue.UncheckDisk(this, BaseLibNet2020.AddinStream.UncheckDisk(392));
-            BaseLibNet2020.NodeTree.UncheckDisk(this, BaseLibNet2020.ConfigStream.UncheckDisk(228) != 0);
-            BaseLibNet2020.FileEditor.UncheckDisk(this, BaseLibNet2020.ConfigStream.UncheckDisk(232) != 0);
-            BaseLibNet2020.DatabaseService.UncheckDisk(this, new EventHandler(this.Message_Load));
-            BaseLibNet2020.StoreEditor.UncheckDisk(this.panelMessage, BaseLibNet2020.ConfigStream.UncheckDisk(236) != 0);
-            BaseLibNet2020.DiskProvider.UncheckDisk(this.panel2);
-            BaseLibNet2020.StoreEditor.UncheckDisk(this.panel2, BaseLibNet2020.ConfigStream.UncheckDisk(240) != 0);
-            BaseLibNet2020.CommandLayout.UncheckDisk(this.panel2);
-            BaseLibNet2020.DiskProvider.UncheckDisk(this.picture);
-            BaseLibNet2020.StoreEditor.UncheckDisk(this.panel1, BaseLibNet2020.ConfigStream.UncheckDisk(244) != 0);
-            BaseLibNet2020.DiskProvider.UncheckDisk(BaseLibNet2020.Process.UncheckDisk(this.chekEdit));
-            BaseLibNet2020.DiskProvider.UncheckDisk(BaseLibNet2020.DomainLayout.UncheckDisk(this.textBox));
-            BaseLibNet2020.VectorDesigner.UncheckDisk(this, BaseLibNet2020.ConfigStream.UncheckDisk(248) != 0);
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(Message));
+            this.panelMessage = new Panel();
+            this.buttonOk = new SimpleButton();
+            this.buttonCancel = new SimpleButton();
+            this.panel2 = new PanelControl();
+            this.labelCaption = new Label();
+            this.labelText = new Label();
+            this.picture = new PictureBox();
+            this.panel1 = new Panel();
+            this.chekEdit = new CheckEdit();
+            this.buttonDetails = new SimpleButton();
+            this.textBox = new MemoEdit();
+            this.panelMessage.SuspendLayout();
+            ((ISupportInitialize)this.panel2).BeginInit();
+            this.panel2.SuspendLayout();
+            ((ISupportInitialize)this.picture).BeginInit();
+            this.panel1.SuspendLayout();
+            ((ISupportInitialize)this.chekEdit.Properties).BeginInit();
+            ((ISupportInitialize)this.textBox.Properties).BeginInit();
+            this.SuspendLayout();
+            this.panelMessage.Controls.Add(this.buttonOk);
+            this.panelMessage.Controls.Add(this.buttonCancel);
+            resources.ApplyResources(this.panelMessage, BaseLibNet2020.AddinStream.UncheckDisk(56));
+            this.panelMessage.Name = BaseLibNet2020.AddinStream.UncheckDisk(56);
+            resources.ApplyResources(this.buttonOk, BaseLibNet2020.AddinStream.UncheckDisk(79));
+            this.buttonOk.CausesValidation = BaseLibNet2020.ConfigStream.UncheckDisk(188) != 0;
+            this.buttonOk.Name = BaseLibNet2020.AddinStream.UncheckDisk(79);
+            resources.ApplyResources(this.buttonCancel, BaseLibNet2020.AddinStream.UncheckDisk(98));
+            this.buttonCancel.CausesValidation = BaseLibNet2020.ConfigStream.UncheckDisk(192) != 0;
+            this.buttonCancel.Name = BaseLibNet2020.AddinStream.UncheckDisk(98);
+            this.panel2.Controls.Add(this.labelCaption);
+            this.panel2.Controls.Add(this.labelText);
+            this.panel2.Controls.Add(this.picture);
+            resources.ApplyResources(this.panel2, BaseLibNet2020.AddinStream.UncheckDisk(121));
+            this.panel2.Name = BaseLibNet2020.AddinStream.UncheckDisk(121);
+            resources.ApplyResources(this.labelCaption, BaseLibNet2020.AddinStream.UncheckDisk(138));
+            this.labelCaption.ForeColor = Color.Black;
+            this.labelCaption.Name = BaseLibNet2020.AddinStream.UncheckDisk(138);
+            this.labelCaption.TextChanged += new EventHandler(this.AdjustLayout);
+            resources.ApplyResources(this.labelText, BaseLibNet2020.AddinStream.UncheckDisk(159));
+            this.labelText.ForeColor = Color.Black;
+            this.labelText.Name = BaseLibNet2020.AddinStream.UncheckDisk(159);
+            resources.ApplyResources(this.picture, BaseLibNet2020.AddinStream.UncheckDisk(178));
+            this.picture.Name = BaseLibNet2020.AddinStream.UncheckDisk(178);
+            this.picture.TabStop = BaseLibNet2020.ConfigStream.UncheckDisk(196) != 0;
+            this.panel1.Controls.Add(this.chekEdit);
+            this.panel1.Controls.Add(this.buttonDetails);
+            resources.ApplyResources(this.panel1, BaseLibNet2020.AddinStream.UncheckDisk(201));
+            this.panel1.Name = BaseLibNet2020.AddinStream.UncheckDisk(201);
+            resources.ApplyResources(this.chekEdit, BaseLibNet2020.AddinStream.UncheckDisk(226));
+            this.chekEdit.Name = BaseLibNet2020.AddinStream.UncheckDisk(226);
+            this.chekEdit.Properties.Caption = resources.GetString(BaseLibNet2020.AddinStream.UncheckDisk(249));
+            resources.ApplyResources(this.buttonDetails, BaseLibNet2020.AddinStream.UncheckDisk(310));
+            this.buttonDetails.CausesValidation = BaseLibNet2020.ConfigStream.UncheckDisk(200) != 0;
+            this.buttonDetails.Name = BaseLibNet2020.AddinStream.UncheckDisk(310);
+            this.buttonDetails.Click += new EventHandler(this.ButtonDetails_Click);
+            resources.ApplyResources(this.textBox, BaseLibNet2020.AddinStream.UncheckDisk(337));
+            this.textBox.Name = BaseLibNet2020.AddinStream.UncheckDisk(337);
+            this.textBox.Properties.ReadOnly = BaseLibNet2020.ConfigStream.UncheckDisk(204) != 0;
+            this.Appearance.BackColor = SystemColors.Window;
+            this.Appearance.Options.UseBackColor = BaseLibNet2020.ConfigStream.UncheckDisk(208) != 0;
+            resources.ApplyResources(this, BaseLibNet2020.AddinStream.UncheckDisk(370));
+            this.CausesValidation = BaseLibNet2020.ConfigStream.UncheckDisk(212) != 0;
+            this.Controls.Add(this.textBox);
+            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.panel2);
+            this.Controls.Add(this.panelMessage);
+            this.FormBorderStyle = (FormBorderStyle) BaseLibNet2020.ConfigStream.UncheckDisk(216);
+            this.LookAndFeel.SkinName = BaseLibNet2020.AddinStream.UncheckDisk(381);
+            this.MaximizeBox = BaseLibNet2020.ConfigStream.UncheckDisk(220) != 0;
+            this.MinimizeBox = BaseLibNet2020.ConfigStream.UncheckDisk(224) != 0;
+            this.Name = BaseLibNet2020.AddinStream.UncheckDisk(392);
+            this.ShowIcon = BaseLibNet2020.ConfigStream.UncheckDisk(228) != 0;
+            this.ShowInTaskbar = BaseLibNet2020.ConfigStream.UncheckDisk(232) != 0;
+            this.Load += new EventHandler(this.Message_Load);
+            this.panelMessage.ResumeLayout(BaseLibNet2020.ConfigStream.UncheckDisk(236) != 0);
+            ((ISupportInitialize)this.panel2).EndInit();
+            this.panel2.ResumeLayout(BaseLibNet2020.ConfigStream.UncheckDisk(240) != 0);
+            this.panel2.PerformLayout();
+            ((ISupportInitialize)this.picture).EndInit();
+            this.panel1.ResumeLayout(BaseLibNet2020.ConfigStream.UncheckDisk(244) != 0);
+            ((ISupportInitialize)this.chekEdit.Properties).EndInit();
+            ((ISupportInitialize)this.textBox.Properties).EndInit();
+            this.ResumeLayout(BaseLibNet2020.ConfigStream.UncheckDisk(248) != 0);
         }
 
         /// <summary>
@@ -346,21 +355,21 @@ namespace DevExpress.Forms
         /// </summary>
         private void AdjustLayout(object sender, EventArgs e)
         {
-            int textWidth = BaseLibNet2020.DriveOptions.UncheckDisk(BaseLibNet2020.SelectionConverter.BuildQueue(this.labelCaption), BaseLibNet2020.SelectionConverter.BuildQueue(this.labelText));
+            int textWidth = Math.Max(this.labelCaption.Width, this.labelText.Width);
             // Width must fit the wider of caption and text plus the picture's right edge, and is
             // never less than panel2's current width.
-            int newWidth = BaseLibNet2020.DriveOptions.UncheckDisk(BaseLibNet2020.SelectionConverter.BuildQueue(this.panel2), textWidth + BaseLibNet2020.DatabaseType.UncheckDisk(this.picture) + BaseLibNet2020.SelectionConverter.BuildQueue(this.picture) + BaseLibNet2020.ConfigStream.UncheckDisk(252));
-            int newHeight = BaseLibNet2020.DriveOptions.UncheckDisk(BaseLibNet2020.ImageContext.UncheckDisk(this.panel2), BaseLibNet2020.ImageContext.UncheckDisk(this.labelText) + BaseLibNet2020.MemoryTable.UncheckDisk(this.labelText) + BaseLibNet2020.ConfigStream.UncheckDisk(256));
+            int newWidth = Math.Max(this.panel2.Width, textWidth + this.picture.Left + this.picture.Width + BaseLibNet2020.ConfigStream.UncheckDisk(252));
+            int newHeight = Math.Max(this.panel2.Height, this.labelText.Height + this.labelText.Top + BaseLibNet2020.ConfigStream.UncheckDisk(256));
             // This makes sure the button row, sized from the details button width and the button
             // count, also fits.
-            newWidth = BaseLibNet2020.DriveOptions.UncheckDisk(newWidth, (this.number + BaseLibNet2020.ConfigStream.UncheckDisk(260)) * BaseLibNet2020.SelectionConverter.BuildQueue(this.buttonDetails) + BaseLibNet2020.ConfigStream.UncheckDisk(264));
-            BaseLibNet2020.CommandFactory.UncheckDisk(this, BaseLibNet2020.SelectionConverter.UncheckDisk(this) + (newWidth - BaseLibNet2020.SelectionConverter.BuildQueue(this.panel2)));
-            BaseLibNet2020.IconAttribute.BuildQueue(this, BaseLibNet2020.ImageContext.BuildQueue(this) + (newHeight - BaseLibNet2020.ImageContext.UncheckDisk(this.panel2)));
+            newWidth = Math.Max(newWidth, (this.number + BaseLibNet2020.ConfigStream.UncheckDisk(260)) * this.buttonDetails.Width + BaseLibNet2020.ConfigStream.UncheckDisk(264));
+            this.Width = this.Width + (newWidth - this.panel2.Width);
+            this.Height = this.Height + (newHeight - this.panel2.Height);
             MemoEdit thatMemoEdit = this.textBox;
-            BaseLibNet2020.SolutionTable.UncheckDisk(thatMemoEdit, BaseLibNet2020.MemoryTable.UncheckDisk(thatMemoEdit) + (newHeight - BaseLibNet2020.ImageContext.UncheckDisk(this.panel2)));
+            thatMemoEdit.Top = thatMemoEdit.Top + (newHeight - this.panel2.Height);
             Panel thatPanel = this.panelMessage;
-            BaseLibNet2020.SolutionTable.UncheckDisk(thatPanel, BaseLibNet2020.MemoryTable.UncheckDisk(thatPanel) + (newHeight - BaseLibNet2020.ImageContext.UncheckDisk(this.panel2)));
-            BaseLibNet2020.IconAttribute.UncheckDisk(this.panel2, newHeight);
+            thatPanel.Top = thatPanel.Top + (newHeight - this.panel2.Height);
+            this.panel2.Height = newHeight;
         }
 
         private void ButtonDetails_Click(object sender, EventArgs e)
@@ -368,9 +377,9 @@ namespace DevExpress.Forms
             // Toggles the flag. The memo and message panel are then shown or hidden together, and
             // the form height changes by a fixed step in the matching direction.
             this.detailsVisible = (this.detailsVisible ? 1 : 0) == BaseLibNet2020.ConfigStream.UncheckDisk(268);
-            BaseLibNet2020.ConfigAttribute.UncheckDisk(this.textBox, this.detailsVisible);
-            BaseLibNet2020.ConfigAttribute.UncheckDisk(this.panelMessage, this.detailsVisible);
-            int height = BaseLibNet2020.ImageContext.BuildQueue(this);
+            this.textBox.Visible = this.detailsVisible;
+            this.panelMessage.Visible = this.detailsVisible;
+            int height = this.Height;
             int factor;
             if (!this.detailsVisible)
             {
@@ -380,11 +389,11 @@ namespace DevExpress.Forms
             {
                 factor = BaseLibNet2020.ConfigStream.UncheckDisk(276);
             }
-            BaseLibNet2020.IconAttribute.BuildQueue(this, height + factor * BaseLibNet2020.ConfigStream.UncheckDisk(280));
+            this.Height = height + factor * BaseLibNet2020.ConfigStream.UncheckDisk(280);
             string resourceName = BaseLibNet2020.AddinStream.UncheckDisk(407);
             // The details button caption is built from the same resource string with a different
             // part added for each state.
-            BaseLibNet2020.PaneContext.UncheckDisk(this.buttonDetails, this.detailsVisible ? BaseLibNet2020.ControlStream.UncheckDisk(BaseLibNet2020.AddinStream.UncheckDisk(427), resourceName) : BaseLibNet2020.ControlStream.UncheckDisk(resourceName, BaseLibNet2020.AddinStream.UncheckDisk(422)));
+            this.buttonDetails.Text = this.detailsVisible ? string.Concat(BaseLibNet2020.AddinStream.UncheckDisk(427), resourceName) : string.Concat(resourceName, BaseLibNet2020.AddinStream.UncheckDisk(422));
         }
 
         /// <summary>
@@ -394,14 +403,14 @@ namespace DevExpress.Forms
         /// </summary>
         private void Button_Click(object sender, EventArgs e)
         {
-            SimpleButton thatSimpleButton = BaseLibNet2020.ToolboxStream.UncheckDisk(sender);
+            SimpleButton thatSimpleButton = sender as SimpleButton;
             if (thatSimpleButton == null)
             {
                 return;
             }
             // The index stored on the button when it was created in ShowMessage. Zero marks a
             // button that should not raise the event.
-            int index = BaseLibNet2020.AddinEditor.UncheckDisk(BaseLibNet2020.MemorySite.UncheckDisk(thatSimpleButton));
+            int index = (int)thatSimpleButton.Tag;
             if (index == 0)
             {
                 return;
@@ -415,7 +424,7 @@ namespace DevExpress.Forms
             }
             // The event receives the stored index shifted by the same offset ShowMessage uses when
             // it compares an index with iDefault and iCancel.
-            BaseLibNet2020.EditorSite.UncheckDisk(handler, thatSimpleButton, index - BaseLibNet2020.ConfigStream.UncheckDisk(284));
+            handler(thatSimpleButton, index - BaseLibNet2020.ConfigStream.UncheckDisk(284));
         }
 
         /// <summary>
@@ -426,16 +435,16 @@ namespace DevExpress.Forms
         {
             if (this.defaultButton != null)
             {
-                BaseLibNet2020.BookmarkStream.UncheckDisk(this.defaultButton);
+                this.defaultButton.Select();
             }
-            BaseLibNet2020.GroupCollection.UncheckDisk(this, this.defaultButton);
-            BaseLibNet2020.StreamDesigner.UncheckDisk(this, this.cancelButton);
+            this.AcceptButton = this.defaultButton;
+            this.CancelButton = this.cancelButton;
             // Finds the leftmost generated button. The i == 0 test seeds the minimum with the
             // first button, whatever the initial value.
             int minLeft = BaseLibNet2020.ConfigStream.UncheckDisk(288);
-            for (int i = BaseLibNet2020.ConfigStream.UncheckDisk(292); i < BaseLibNet2020.SolutionLayout.UncheckDisk(this.buttons); i += BaseLibNet2020.ConfigStream.UncheckDisk(296))
+            for (int i = BaseLibNet2020.ConfigStream.UncheckDisk(292); i < this.buttons.Count; i += BaseLibNet2020.ConfigStream.UncheckDisk(296))
             {
-                int buttonLeft = BaseLibNet2020.DatabaseType.UncheckDisk(BaseLibNet2020.DeploymentService.UncheckDisk(this.buttons, i));
+                int buttonLeft = this.buttons[i].Left;
                 if ((i == 0) || (minLeft > buttonLeft))
                 {
                     minLeft = buttonLeft;
@@ -443,20 +452,20 @@ namespace DevExpress.Forms
             }
             // If the visible check box would reach into the button row, it is moved down by a
             // button height, and the panel and form grow to make room.
-            if (BaseLibNet2020.StoreCollection.UncheckDisk(this.chekEdit) && (this.buttons != null))
+            if (this.chekEdit.Visible && (this.buttons != null))
             {
-                if ((BaseLibNet2020.DatabaseType.UncheckDisk(this.chekEdit) + BaseLibNet2020.SelectionConverter.BuildQueue(this.chekEdit)) >= (minLeft - BaseLibNet2020.ConfigStream.UncheckDisk(300)))
+                if ((this.chekEdit.Left + this.chekEdit.Width) >= (minLeft - BaseLibNet2020.ConfigStream.UncheckDisk(300)))
                 {
-                    int buttonHeight = BaseLibNet2020.ImageContext.UncheckDisk(this.buttonDetails);
-                    BaseLibNet2020.SolutionTable.UncheckDisk(this.chekEdit, BaseLibNet2020.MemoryTable.UncheckDisk(this.chekEdit) + (BaseLibNet2020.ConfigStream.UncheckDisk(304) + BaseLibNet2020.ImageContext.UncheckDisk(this.buttonDetails)));
-                    BaseLibNet2020.IconAttribute.UncheckDisk(this.panel1, BaseLibNet2020.ImageContext.UncheckDisk(this.panel1) + buttonHeight);
-                    BaseLibNet2020.IconAttribute.BuildQueue(this, BaseLibNet2020.ImageContext.BuildQueue(this) + buttonHeight);
-                    BaseLibNet2020.SolutionTable.UncheckDisk(this.chekEdit, BaseLibNet2020.MemoryTable.UncheckDisk(this.chekEdit));
-                    BaseLibNet2020.IconAttribute.UncheckDisk(this.panel1, BaseLibNet2020.ImageContext.UncheckDisk(this.panel1) + BaseLibNet2020.ConfigStream.UncheckDisk(308));
-                    BaseLibNet2020.IconAttribute.BuildQueue(this, BaseLibNet2020.ImageContext.BuildQueue(this) + BaseLibNet2020.ConfigStream.UncheckDisk(312));
+                    int buttonHeight = this.buttonDetails.Height;
+                    this.chekEdit.Top = this.chekEdit.Top + (BaseLibNet2020.ConfigStream.UncheckDisk(304) + this.buttonDetails.Height);
+                    this.panel1.Height = this.panel1.Height + buttonHeight;
+                    this.Height = this.Height + buttonHeight;
+                    this.chekEdit.Top = this.chekEdit.Top;
+                    this.panel1.Height = this.panel1.Height + BaseLibNet2020.ConfigStream.UncheckDisk(308);
+                    this.Height = this.Height + BaseLibNet2020.ConfigStream.UncheckDisk(312);
                 }
             }
-            BaseLibNet2020.RegistryTree.UncheckDisk(this);
+            this.Activate();
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace TeltaZo.Controls {
          if (control == null) {
             return;
          }
-         if ((int) e.KeyCode == ConstantTable.Get(10320)) {
+         if ((int) e.KeyCode == ConfigStream.UncheckDisk(10320)) {
             lock (this) {
                // Only the editor with a pending change saves; Enter in any other editor does
                // nothing.
@@ -55,7 +55,7 @@ namespace TeltaZo.Controls {
          if (combo == null) {
             return;
          }
-         if ((int) e.KeyCode == ConstantTable.Get(10328)) {
+         if ((int) e.KeyCode == ConfigStream.UncheckDisk(10328)) {
             if (combo.Properties.AllowNullInput == DefaultBoolean.True) {
                combo.EditValue = null;
             }
@@ -95,7 +95,7 @@ namespace TeltaZo.Controls {
                lastTime = DateTime.Now;
                if (timer == null) {
                   Timer saveTimer = new Timer();
-                  saveTimer.Interval = ConstantTable.Get(10340);
+                  saveTimer.Interval = ConfigStream.UncheckDisk(10340);
                   timer = saveTimer;
                   timer.Tick += OnSaveTimerTick;
                }
@@ -185,7 +185,7 @@ namespace TeltaZo.Controls {
                   // Every field's editor is refreshed after one field is applied, since one value
                   // may change what other fields show.
                   foreach (Field item in fields) {
-                     item.ReadValue(scales, ConstantTable.Get(10372) != 0);
+                     item.ReadValue(scales, ConfigStream.UncheckDisk(10372) != 0);
                   }
                }
                if (timer != null) {
@@ -211,14 +211,14 @@ namespace TeltaZo.Controls {
                stateFlag = true;
                // selectedObjects is indexed only after its count is checked, so an empty list
                // raises neither receiver call.
-               if (selectedObjects.Count > ConstantTable.Get(10392)) {
-                  IChangeReceiver changeReceiver = selectedObjects[ConstantTable.Get(10396)] as IChangeReceiver;
+               if (selectedObjects.Count > ConfigStream.UncheckDisk(10392)) {
+                  IChangeReceiver changeReceiver = selectedObjects[ConfigStream.UncheckDisk(10396)] as IChangeReceiver;
                   if (changeReceiver != null) {
                      changeReceiver.OnChange(this);
                   }
                }
-               if (selectedObjects.Count > ConstantTable.Get(10400)) {
-                  IChangeFieldReceiver changeFieldReceiver = selectedObjects[ConstantTable.Get(10404)] as IChangeFieldReceiver;
+               if (selectedObjects.Count > ConfigStream.UncheckDisk(10400)) {
+                  IChangeFieldReceiver changeFieldReceiver = selectedObjects[ConfigStream.UncheckDisk(10404)] as IChangeFieldReceiver;
                   if (changeFieldReceiver != null) {
                      if (!String.IsNullOrEmpty(fieldName)) changeFieldReceiver.OnChange(this, fieldName);
                   }
@@ -404,9 +404,9 @@ namespace TeltaZo.Controls {
          internal bool IsMarked {
             get {
                if (!String.IsNullOrEmpty(name)) {
-                  return (name.StartsWith(StringTable.Get(17694)) ? 1 : 0) == ConstantTable.Get(13768);
+                  return (name.StartsWith(AddinStream.UncheckDisk(17694)) ? 1 : 0) == ConfigStream.UncheckDisk(13768);
                }
-               return ConstantTable.Get(13772) != 0;
+               return ConfigStream.UncheckDisk(13772) != 0;
             }
          }
 
@@ -414,7 +414,7 @@ namespace TeltaZo.Controls {
             // Null or equal order gives the same fixed result, so groups with the same order are
             // not ranked against each other.
             if (other == null || order == other.order)
-               return ConstantTable.Get(13776);
+               return ConfigStream.UncheckDisk(13776);
             return order.CompareTo(other.order);
          }
       }
@@ -440,9 +440,9 @@ namespace TeltaZo.Controls {
          internal FieldGroup group;
 
          internal Field(AutoPropertiesControl owner) {
-            precision = ConstantTable.Get(13904);
-            enabled = ConstantTable.Get(13908) != 0;
-            visible = ConstantTable.Get(13912) != 0;
+            precision = ConfigStream.UncheckDisk(13904);
+            enabled = ConfigStream.UncheckDisk(13908) != 0;
+            visible = ConfigStream.UncheckDisk(13912) != 0;
             this.owner = owner;
          }
       }

@@ -127,7 +127,7 @@ namespace TeltaZo.Controls
                 // The parsed title is used as a format string with count as argument zero, so a
                 // title containing "{0}" shows the number of items, e.g. "Points ({0})" with count
                 // 3 becomes "Points (3)".
-                return string.Format(SirioUti.BuilderQuery(title, false, false, BaseLibNet2020.DialogLayout.activeManager), this.count);
+                return string.Format(SirioUti.BuilderQuery(title, false, false, null), this.count);
             }
 
             public abstract IEnumerable<ListItem> items

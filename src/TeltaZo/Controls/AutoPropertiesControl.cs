@@ -69,7 +69,7 @@ namespace TeltaZo.Controls
         /// Each instance starts from this call, not from DefaultModifiedTime; changing the static
         /// value later does not affect existing controls.
         /// </summary>
-        private int modifiedTime = BaseLibNet2020.BookmarkTree.UncheckDisk();
+        private int modifiedTime = AutoPropertiesControl.DefaultModifiedTime;
 
         /// <summary>
         /// 延时初始化
@@ -92,24 +92,20 @@ namespace TeltaZo.Controls
         public AutoPropertiesControl()
             : base()
         {
-            BaseLibNet2020.DatabaseSite.UncheckDisk(this, BaseLibNet2020.ConfigStream.UncheckDisk(10412) != 0);
-            BaseLibNet2020.ViewTable.UncheckDisk(BaseLibNet2020.PcitureSettings.UncheckDisk(this), BaseLibNet2020.ConfigStream.UncheckDisk(10416) != 0);
+            this.AutoGenerateRows = BaseLibNet2020.ConfigStream.UncheckDisk(10412) != 0;
+            this.OptionsBehavior.Editable = BaseLibNet2020.ConfigStream.UncheckDisk(10416) != 0;
 
             // When this check passes, the rest of the setup is skipped, including hooking the
             // descriptor and focused-row handlers.
-            if (BaseLibNet2020.WindowDictionary.UncheckDisk()) 
+            if (LicenseManager.UsageMode == LicenseUsageMode.Designtime) 
                 return;
 
-            BaseLibNet2020.AspectOptions.UncheckDisk(
-                BaseLibNet2020.AssistantResolver.UncheckDisk(this),
-                BaseLibNet2020.ConfigStream.UncheckDisk(10420));
-            BaseLibNet2020.PageSite.UncheckDisk(BaseLibNet2020.AssistantResolver.UncheckDisk(this), BaseLibNet2020.ConfigStream.UncheckDisk(10424) != 0);
+            this.OptionsView.LevelIndent = BaseLibNet2020.ConfigStream.UncheckDisk(10420);
+            this.OptionsView.ShowFocusedFrame = BaseLibNet2020.ConfigStream.UncheckDisk(10424) != 0;
 
-            BaseLibNet2020.OptionsInfo.UncheckDisk(
-                BaseLibNet2020.PcitureSettings.UncheckDisk(this),
-                (DevExpress.XtraVerticalGrid.PropertySort)BaseLibNet2020.ConfigStream.UncheckDisk(10428));
-            BaseLibNet2020.MenuItemQueue.UncheckDisk(this, new CustomPropertyDescriptorsEventHandler(OnCustomPropertyDescriptors));
-            BaseLibNet2020.EmulatorTable.UncheckDisk(this, new FocusedRowChangedEventHandler(OnFocusedRowChanged));
+            this.OptionsBehavior.PropertySort = (DevExpress.XtraVerticalGrid.PropertySort)BaseLibNet2020.ConfigStream.UncheckDisk(10428);
+            this.CustomPropertyDescriptors += new CustomPropertyDescriptorsEventHandler(OnCustomPropertyDescriptors);
+            this.FocusedRowChanged += new FocusedRowChangedEventHandler(OnFocusedRowChanged);
         }
 
         /// <summary>
@@ -117,11 +113,7 @@ namespace TeltaZo.Controls
         /// </summary>
         static AutoPropertiesControl()
         {
-            defaultClassDefinition = BaseLibNet2020.GroupInvoker.UncheckDisk(null, null,
-                BaseLibNet2020.ConfigStream.UncheckDisk(10432), BaseLibNet2020.ConfigStream.UncheckDisk(10436) != 0,
-                BaseLibNet2020.ConfigStream.UncheckDisk(10440), BaseLibNet2020.ConfigStream.UncheckDisk(10444) != 0,
-                BaseLibNet2020.ConfigStream.UncheckDisk(10448) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(10452) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(10456) != 0,
-                BaseLibNet2020.ConfigStream.UncheckDisk(10460));
+            defaultClassDefinition = new AutoFieldsControl.ClassDefinitionAttribute(null, null, BaseLibNet2020.ConfigStream.UncheckDisk(10432), BaseLibNet2020.ConfigStream.UncheckDisk(10436) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(10440), BaseLibNet2020.ConfigStream.UncheckDisk(10444) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(10448) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(10452) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(10456) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(10460));
 
             defaultModifiedTime = BaseLibNet2020.ConfigStream.UncheckDisk(10464) ;
         }
@@ -138,18 +130,18 @@ namespace TeltaZo.Controls
         {
             // The enumerator is disposed in finally so it is released even if handling an item
             // throws; the list is cleared only after every item has been handled.
-            var items = BaseLibNet2020.PartitionStack.UncheckDisk(highlightFields);
+            var items = highlightFields.GetEnumerator();
             try
             {
-                while (BaseLibNet2020.VectorScope.UncheckDisk(ref items))
-                    BaseLibNet2020.ControlLoader.UncheckDisk(BaseLibNet2020.AssemblyScope.UncheckDisk(ref items), BaseLibNet2020.DialogLayout.activeManager);
+                while (items.MoveNext())
+                    items.Current.Highlight(null);
             }
             finally
             {
                 items.Dispose();
             }
 
-            BaseLibNet2020.OptionsStream.UncheckDisk(highlightFields);
+            highlightFields.Clear();
         }
 
         protected override void OnLoaded()
@@ -157,12 +149,10 @@ namespace TeltaZo.Controls
             base.OnLoaded();
             // The sort applied here is skipped under the same condition as the constructor's later
             // setup.
-            if (BaseLibNet2020.WindowDictionary.UncheckDisk()) 
+            if (LicenseManager.UsageMode == LicenseUsageMode.Designtime) 
                 return;
 
-            BaseLibNet2020.OptionsInfo.UncheckDisk(
-                BaseLibNet2020.PcitureSettings.UncheckDisk(this),
-                (DevExpress.XtraVerticalGrid.PropertySort)BaseLibNet2020.ConfigStream.UncheckDisk(9128));
+            this.OptionsBehavior.PropertySort = (DevExpress.XtraVerticalGrid.PropertySort)BaseLibNet2020.ConfigStream.UncheckDisk(9128);
         }
 
         /// <summary>
@@ -184,24 +174,24 @@ namespace TeltaZo.Controls
 
         public void Reset()
         {
-            BaseLibNet2020.AssistantLayout.UncheckDisk(this);
+            this.SaveData();
             ClearHighlightFields();
 			
 
-            BaseLibNet2020.SolutionCollection.UncheckDisk(this, BaseLibNet2020.ControlOptions.UncheckDisk());
-            BaseLibNet2020.ViewOptions.UncheckDisk(BaseLibNet2020.PcitureScope.UncheckDisk(this));
+            this.selectedObjects = new List<object>();
+            this.Rows.Clear();
 
-            BaseLibNet2020.VectorDictionary.UncheckDisk(fields);
-            BaseLibNet2020.FileProvider.UncheckDisk(fieldsByName);
-            BaseLibNet2020.LineTable.UncheckDisk(rowsByName);
+            fields.Clear();
+            fieldsByName.Clear();
+            rowsByName.Clear();
 
             // Without an onInit handler, Reset only clears: fields, fieldsByName and rowsByName
             // are emptied and no rows are rebuilt, leaving the grid empty.
             if (onInit == null)
                 return;
 
-            OnInitArgs initArgs = BaseLibNet2020.PluginLayout.UncheckDisk();
-            BaseLibNet2020.ControlDictionary.UncheckDisk(onInit, this, initArgs);
+            OnInitArgs initArgs = new OnInitArgs();
+            onInit(this, initArgs);
             AfterOnInit(initArgs);
 
             fieldDefinitions = initArgs.vFields;
@@ -211,13 +201,13 @@ namespace TeltaZo.Controls
             rejectedNames = initArgs.vReject;
             prefix = initArgs.prefix;
              ignoreClassName = initArgs.ignoreClassName;
-            BaseLibNet2020.SolutionCollection.UncheckDisk(this, BaseLibNet2020.ControlOptions.UncheckDisk());
+            this.selectedObjects = new List<object>();
             // A single obj wins over objs; objs is used only when obj is null, and neither being
             // set leaves the selection as it was.
             if (initArgs.obj != null)
-                BaseLibNet2020.ViewLayout.UncheckDisk(BaseLibNet2020.ClientSerializer.UncheckDisk(this), initArgs.obj);
+                this.selectedObjects.Add(initArgs.obj);
             else if (initArgs.objs != null)
-                BaseLibNet2020.FormDesigner.UncheckDisk(BaseLibNet2020.ClientSerializer.UncheckDisk(this), initArgs.objs);
+                this.selectedObjects.AddRange(initArgs.objs);
             
             UncheckDisk(initArgs.vScale);
         }
@@ -228,8 +218,8 @@ namespace TeltaZo.Controls
         /// </summary>
         public void Reset(OnInitArgs args)
         {
-            BaseLibNet2020.ViewOptions.UncheckDisk(BaseLibNet2020.PcitureScope.UncheckDisk(this));
-            BaseLibNet2020.SolutionCollection.UncheckDisk(this, BaseLibNet2020.ControlOptions.UncheckDisk());
+            this.Rows.Clear();
+            this.selectedObjects = new List<object>();
             fieldDefinitions = args.vFields;
             classDefinitions = args.vClasses;
             attributeKeys = args.vAttributeKeys;
@@ -238,18 +228,18 @@ namespace TeltaZo.Controls
             prefix = args.prefix;
              ignoreClassName = args.ignoreClassName;
             if (args.obj != null)
-                BaseLibNet2020.ViewLayout.UncheckDisk(BaseLibNet2020.ClientSerializer.UncheckDisk(this), args.obj);
+                this.selectedObjects.Add(args.obj);
             else if (args.objs != null)
-                BaseLibNet2020.FormDesigner.UncheckDisk(BaseLibNet2020.ClientSerializer.UncheckDisk(this), args.objs);
+                this.selectedObjects.AddRange(args.objs);
             UncheckDisk(args.vScale);
         }
 
         public void Renew(Dictionary<object, double> vScale = null)
         {
-            // Rebuilding is skipped when there is nothing to edit or when the count from
-            // DialogSite is above a threshold, so calling Renew with a large selection keeps the
+            // Rebuilding is skipped when there is nothing to edit or when the count of
+            // selectedObjects is above a threshold, so calling Renew with a large selection keeps the
             // current rows.
-            if (BaseLibNet2020.ClientSerializer.UncheckDisk(this) == null || BaseLibNet2020.DialogSite.UncheckDisk(BaseLibNet2020.ClientSerializer.UncheckDisk(this)) > BaseLibNet2020.ConfigStream.UncheckDisk(9132))
+            if (this.selectedObjects == null || this.selectedObjects.Count > BaseLibNet2020.ConfigStream.UncheckDisk(9132))
                 return;
 
             // Passing null reuses the scales from the last build, so Renew() alone repeats the
@@ -267,12 +257,12 @@ namespace TeltaZo.Controls
 
         public override void EndInit()
         {
-            // Setup is skipped under the same condition as in the constructor, or when the
-            // XmlFileFactory check on this control holds.
-            if (BaseLibNet2020.WindowDictionary.UncheckDisk() || BaseLibNet2020.XmlFileFactory.UncheckDisk(this))
+            // Setup is skipped under the same condition as in the constructor, or when
+            // delayInit is set on this control.
+            if (LicenseManager.UsageMode == LicenseUsageMode.Designtime || this.delayInit)
                 return;
 
-            BaseLibNet2020.WindowStack.UncheckDisk(this);
+            this.Reset();
         }
 
         /// <summary>
@@ -289,7 +279,7 @@ namespace TeltaZo.Controls
         {
             ContextStack context = new ContextStack();
             base.OnMouseDown(e);
-            VGridHitInfo hitInfo = BaseLibNet2020.QueueContext.UncheckDisk(this, BaseLibNet2020.AssemblyManager.UncheckDisk(e));
+            VGridHitInfo hitInfo = this.CalcHitInfo(e.Location);
             if (hitInfo.Row != null)
             {
                 BaseRow row = hitInfo.Row;
@@ -299,27 +289,24 @@ namespace TeltaZo.Controls
                     PcitureEventArgs headerRow = context.activeManager;
                     // row.rect is the icon rectangle stored while drawing the header, so a click
                     // only lands on the icon after that row has been painted at least once.
-                    if (BaseLibNet2020.ProcessSite.UncheckDisk(ref headerRow.rect, BaseLibNet2020.AssemblyManager.UncheckDisk(e)))
+                    if (headerRow.rect.Contains(e.Location))
                     {
                         // Nothing further happens unless the row passes this check, even when the
                         // click is inside the icon.
-                        if (!BaseLibNet2020.PathContext.UncheckDisk(headerRow.selected))
+                        if (!headerRow.selected.Delete())
                             return;
-                        Field field = BaseLibNet2020.PcitureService.UncheckDisk(BaseLibNet2020.MenuInfo.UncheckDisk(headerRow)) as Field;
+                        Field field = headerRow.ParentRow.Tag as Field;
                         field.ReadValue(scales, BaseLibNet2020.ConfigStream.UncheckDisk(9136) != 0);
-                        BaseLibNet2020.PackageInfo.UncheckDisk(
-                            BaseLibNet2020.DeviceLayout.UncheckDisk(BaseLibNet2020.MenuInfo.UncheckDisk(headerRow)),
-                            headerRow);
-                        bool result = BaseLibNet2020.ControlCollection.UncheckDisk(field.providers,
-                            BaseLibNet2020.XmlFileScope.UncheckDisk(field.providers, new Predicate<ViewProvider>(context.UncheckDisk)));
+                        headerRow.ParentRow.ChildRows.Remove(headerRow);
+                        bool result = field.providers.Remove(field.providers.Find(new Predicate<ViewProvider>(context.UncheckDisk)));
 
-                        var providers = BaseLibNet2020.ImageStack.UncheckDisk(field.providers);
+                        var providers = field.providers.GetEnumerator();
                         try
                         {
-                            while (BaseLibNet2020.StubList.UncheckDisk(ref providers))
+                            while (providers.MoveNext())
                             {
-                                ViewProvider provider = BaseLibNet2020.ContextSerializer.UncheckDisk(ref providers);
-                                BaseLibNet2020.StubCollection.UncheckDisk(BaseLibNet2020.SelectionList.UncheckDisk(provider.header), BaseLibNet2020.PathEventArgs.UncheckDisk(provider.item));
+                                ViewProvider provider = providers.Current;
+                                provider.header.Properties.Caption = provider.item.title;
                             }
                         }
                         finally
@@ -333,7 +320,7 @@ namespace TeltaZo.Controls
 
         protected override void RaiseCustomDrawRowHeaderCell(DevExpress.XtraVerticalGrid.Events.CustomDrawRowHeaderCellEventArgs e)
         {
-            PcitureEventArgs row = BaseLibNet2020.VectorLoader.UncheckDisk(e) as PcitureEventArgs;
+            PcitureEventArgs row = e.Row as PcitureEventArgs;
             // Rows of any other type fall back to the standard header drawing and get no icon or
             // hit rectangle.
             if (row == null)
@@ -345,33 +332,31 @@ namespace TeltaZo.Controls
             // The icon is static and loaded only once, so every instance of this control draws the
             // same bitmap.
             if (headerIcon == null)
-                headerIcon = BaseLibNet2020.CommandSite.UncheckDisk(BaseLibNet2020.AddinStream.UncheckDisk(7620));
+                headerIcon = new Bitmap(BaseLibNet2020.AddinStream.UncheckDisk(7620));
 
-            Rectangle bounds = BaseLibNet2020.PcitureAttribute.UncheckDisk(e);
-            Size boundsSize = BaseLibNet2020.SolutionInvoker.UncheckDisk(ref bounds);
-            int side = BaseLibNet2020.QueueOptions.UncheckDisk(ref boundsSize);
+            Rectangle bounds = e.Bounds;
+            Size boundsSize = bounds.Size;
+            int side = boundsSize.Height;
             // bounds is read again before each helper call because the helpers take it by ref, and
             // reusing one copy could pass on a changed rectangle.
-            bounds = BaseLibNet2020.PcitureAttribute.UncheckDisk(e);
+            bounds = e.Bounds;
             // The text area is the header width minus a multiple of the row height, which leaves
             // room at the right for the icon.
-            int textWidth = BaseLibNet2020.ReferenceTable.UncheckDisk(ref bounds) - (int)(BaseLibNet2020.ConfigStream.ub(9140) * side);
+            int textWidth = bounds.Width - (int)(BaseLibNet2020.ConfigStream.ub(9140) * side);
             Rectangle textBounds = new Rectangle();
-            bounds = BaseLibNet2020.PcitureAttribute.UncheckDisk(e);
-            BaseLibNet2020.AssistantDesigner.UncheckDisk(ref textBounds, BaseLibNet2020.ContextResolver.UncheckDisk(ref bounds), new Size(textWidth, side));
+            bounds = e.Bounds;
+            textBounds = new Rectangle(bounds.Location, new Size(textWidth, side));
             // The icon starts just past the text area, offset by a fixed gap, and is sized from
             // the same height so it stays square.
             int iconLeft = textBounds.Right + BaseLibNet2020.ConfigStream.UncheckDisk(9148);
-            bounds = BaseLibNet2020.PcitureAttribute.UncheckDisk(e);
-            row.rect = new Rectangle(iconLeft, BaseLibNet2020.DirectoryCollection.UncheckDisk(ref bounds) + BaseLibNet2020.ConfigStream.UncheckDisk(9152), side - BaseLibNet2020.ConfigStream.UncheckDisk(9156), side - BaseLibNet2020.ConfigStream.UncheckDisk(9160));
+            bounds = e.Bounds;
+            row.rect = new Rectangle(iconLeft, bounds.Top + BaseLibNet2020.ConfigStream.UncheckDisk(9152), side - BaseLibNet2020.ConfigStream.UncheckDisk(9156), side - BaseLibNet2020.ConfigStream.UncheckDisk(9160));
             // The derived font is disposed as soon as the text is drawn; headerIcon is kept for
             // later rows.
-            using (Font font = BaseLibNet2020.AddinDictionary.UncheckDisk(BaseLibNet2020.OptionsTree.UncheckDisk(BaseLibNet2020.BuilderTable.UncheckDisk(e)), (FontStyle)BaseLibNet2020.ConfigStream.UncheckDisk(9164)))
-                BaseLibNet2020.ActivitySettings.UncheckDisk(BaseLibNet2020.DialogTree.UncheckDisk(e), BaseLibNet2020.MenuItemSite.UncheckDisk(e), font,
-                    BaseLibNet2020.ProjectTable.UncheckDisk(BaseLibNet2020.BuilderTable.UncheckDisk(e), BaseLibNet2020.DialogTree.UncheckDisk(e)), textBounds,
-                    BaseLibNet2020.TemplateManager.UncheckDisk(BaseLibNet2020.BuilderTable.UncheckDisk(e)));
-            BaseLibNet2020.EmulatorInfo.UncheckDisk(BaseLibNet2020.DialogTree.UncheckDisk(e), headerIcon, row.rect);
-            BaseLibNet2020.IconTable.UncheckDisk(e, BaseLibNet2020.ConfigStream.UncheckDisk(9168) != 0);
+            using (Font font = new Font(e.Appearance.Font, (FontStyle)BaseLibNet2020.ConfigStream.UncheckDisk(9164)))
+                e.Cache.DrawString(e.Caption, font, e.Appearance.GetForeBrush(e.Cache), textBounds, e.Appearance.GetStringFormat());
+            e.Cache.DrawImage(headerIcon, row.rect);
+            e.Handled = BaseLibNet2020.ConfigStream.UncheckDisk(9168) != 0;
         }
 
         /// <summary>
@@ -397,41 +382,40 @@ namespace TeltaZo.Controls
 
         private void AddFieldRow(VGridRows rows, Field field)
         {
-            EditorRow editorRow = BaseLibNet2020.BuilderManager.UncheckDisk(BaseLibNet2020.ControlStream.UncheckDisk(BaseLibNet2020.ImageFactory.UncheckDisk(field.fi),
-                BaseLibNet2020.AddinStream.UncheckDisk(8398)));
-            BaseLibNet2020.WindowToken.UncheckDisk(BaseLibNet2020.SelectionList.UncheckDisk(editorRow), BaseLibNet2020.FileService.BuildQueue(field.editor));
-            BaseLibNet2020.StubCollection.UncheckDisk(BaseLibNet2020.SelectionList.UncheckDisk(editorRow), field.label);
-            BaseLibNet2020.PathDictionary.UncheckDisk(BaseLibNet2020.SelectionList.UncheckDisk(editorRow), new bool?(field.locked));
-            BaseLibNet2020.NodeEventArgs.UncheckDisk(editorRow, field.visible);
-            BaseLibNet2020.QueueDesigner.UncheckDisk(editorRow, BaseLibNet2020.MemorySite.UncheckDisk(field.editor));
-            BaseLibNet2020.XmlFileStack.UncheckDisk(editorRow, BaseLibNet2020.ConfigStream.UncheckDisk(9220) != 0);
-            BaseLibNet2020.StreamEventArgs.UncheckDisk(editorRow, field.enabled);
+            EditorRow editorRow = new EditorRow(string.Concat(field.fi.Name, BaseLibNet2020.AddinStream.UncheckDisk(8398)));
+            editorRow.Properties.RowEdit = field.editor.Properties;
+            editorRow.Properties.Caption = field.label;
+            editorRow.Properties.ReadOnly = new bool?(field.locked);
+            editorRow.Visible = field.visible;
+            editorRow.Tag = field.editor.Tag;
+            editorRow.Expanded = BaseLibNet2020.ConfigStream.UncheckDisk(9220) != 0;
+            editorRow.Enabled = field.enabled;
             // The row is stored on the field before children are added, because the child and
             // group rows below are placed under field.row.
             field.row = editorRow;
             // rowsByName is keyed by field.fieldName, so each field's editor row can be looked up
             // again later by that name.
-            BaseLibNet2020.DeploymentScope.UncheckDisk(rowsByName, field.fieldName, editorRow);
-            int index = BaseLibNet2020.ProjectSettings.UncheckDisk(rows, editorRow);
+            rowsByName[field.fieldName] = editorRow;
+            int index = rows.Add(editorRow);
             // Category children are added by recursion, so nested fields get their own rows and
             // category rows under this one to any depth.
             if (field.providers != null)
             {
-                var providers = BaseLibNet2020.ImageStack.UncheckDisk(field.providers);
+                var providers = field.providers.GetEnumerator();
                 try
                 {
-                    while (BaseLibNet2020.StubList.UncheckDisk(ref providers))
+                    while (providers.MoveNext())
                     {
-                        ViewProvider provider = BaseLibNet2020.ContextSerializer.UncheckDisk(ref providers);
+                        ViewProvider provider = providers.Current;
                         CategoryRow categoryRow = provider.CreateHeaderField();
-                        BaseLibNet2020.MenuContext.UncheckDisk(BaseLibNet2020.PackageFactory.UncheckDisk(categoryRow), BaseLibNet2020.ConfigStream.UncheckDisk(9224) != 0);
-                        BaseLibNet2020.XmlFileStack.UncheckDisk(categoryRow, BaseLibNet2020.ConfigStream.UncheckDisk(9228) != 0);
-                        int categoryIndex = BaseLibNet2020.ProjectSettings.UncheckDisk(BaseLibNet2020.DeviceLayout.UncheckDisk(editorRow), categoryRow);
-                        var children = BaseLibNet2020.ProcessHelper.UncheckDisk(provider.fields);
+                        categoryRow.OptionsRow.AllowFocus = BaseLibNet2020.ConfigStream.UncheckDisk(9224) != 0;
+                        categoryRow.Expanded = BaseLibNet2020.ConfigStream.UncheckDisk(9228) != 0;
+                        int categoryIndex = editorRow.ChildRows.Add(categoryRow);
+                        var children = provider.fields.GetEnumerator();
                         try
                         {
-                            while (BaseLibNet2020.ClientFactory.UncheckDisk(ref children))
-                                AddFieldRow(BaseLibNet2020.DeviceLayout.UncheckDisk(categoryRow), BaseLibNet2020.GroupService.UncheckDisk(ref children));
+                            while (children.MoveNext())
+                                AddFieldRow(categoryRow.ChildRows, children.Current);
                         }
                         finally
                         {
@@ -448,7 +432,7 @@ namespace TeltaZo.Controls
             if (field.group != null)
             {
                 // Children in field.group are laid out only when their count is above a threshold.
-                if (BaseLibNet2020.DockingPaneSet.UncheckDisk(field.group.fields) > BaseLibNet2020.ConfigStream.UncheckDisk(9232))
+                if (field.group.fields.Count > BaseLibNet2020.ConfigStream.UncheckDisk(9232))
                 {
                     // The number of distinct labels decides whether group label rows are worth
                     // inserting at all.
@@ -458,29 +442,29 @@ namespace TeltaZo.Controls
                     string lastGroup = string.Empty;
                     // Sorting by label then position keeps children with the same label together,
                     // so a group label row is inserted only when the group changes.
-                    var sortedFields = BaseLibNet2020.OptionsSerializer.UncheckDisk(field.group.fields.OrderBy(j => j.label).
-                        ThenBy(j => j.position));
+                    var sortedFields = field.group.fields.OrderBy(j => j.label).
+                        ThenBy(j => j.position).GetEnumerator();
                     try
                     {
-                        while (BaseLibNet2020.ResourceDesigner.UncheckDisk(sortedFields))
+                        while (sortedFields.MoveNext())
                         {
-                            Field child = BaseLibNet2020.ActivatorTable.UncheckDisk(sortedFields);
+                            Field child = sortedFields.Current;
                             string groupLabel = child.definition.groupLabel;
                             // A child without a group label is treated as having an empty group
                             // name.
-                            string groupName = (groupLabel == null ? null : BaseLibNet2020.PathScope.UncheckDisk(groupLabel, BaseLibNet2020.ConfigStream.UncheckDisk(9236) != 0)) ?? string.Empty;
-                            if (BaseLibNet2020.IconList.UncheckDisk(lastGroup, groupName) && groupCount > BaseLibNet2020.ConfigStream.UncheckDisk(9240))
+                            string groupName = (groupLabel == null ? null : SirioBase.SirioUti.BuilderQuery(groupLabel, BaseLibNet2020.ConfigStream.UncheckDisk(9236) != 0, true, null)) ?? string.Empty;
+                            if (lastGroup != groupName && groupCount > BaseLibNet2020.ConfigStream.UncheckDisk(9240))
                             {
                                 lastGroup = groupName;
-                                int groupIndex = BaseLibNet2020.ProjectSettings.UncheckDisk(BaseLibNet2020.DeviceLayout.UncheckDisk(field.row), BaseLibNet2020.BitmapEventArgs.UncheckDisk(groupName));
+                                int groupIndex = field.row.ChildRows.Add(new CategoryRow(groupName));
                             }
-                            AddFieldRow(BaseLibNet2020.DeviceLayout.UncheckDisk(field.row), child);
+                            AddFieldRow(field.row.ChildRows, child);
                         }
                     }
                     finally
                     {
                         if (sortedFields != null)
-                            BaseLibNet2020.DeviceList.UncheckDisk(sortedFields);
+                            sortedFields.Dispose();
                     }
                 }
             }
@@ -492,14 +476,14 @@ namespace TeltaZo.Controls
             if (provider == null)
                 return;
             CategoryRow categoryRow = provider.CreateHeaderField();
-            BaseLibNet2020.MenuContext.UncheckDisk(BaseLibNet2020.PackageFactory.UncheckDisk(categoryRow), BaseLibNet2020.ConfigStream.UncheckDisk(9244) != 0);
-            BaseLibNet2020.XmlFileStack.UncheckDisk(categoryRow, BaseLibNet2020.ConfigStream.UncheckDisk(9248) != 0);
-            int index = BaseLibNet2020.ProjectSettings.UncheckDisk(rows, categoryRow);
-            var children = BaseLibNet2020.ProcessHelper.UncheckDisk(provider.fields);
+            categoryRow.OptionsRow.AllowFocus = BaseLibNet2020.ConfigStream.UncheckDisk(9244) != 0;
+            categoryRow.Expanded = BaseLibNet2020.ConfigStream.UncheckDisk(9248) != 0;
+            int index = rows.Add(categoryRow);
+            var children = provider.fields.GetEnumerator();
             try
             {
-                while (BaseLibNet2020.ClientFactory.UncheckDisk(ref children))
-                    AddFieldRow(BaseLibNet2020.DeviceLayout.UncheckDisk(categoryRow), BaseLibNet2020.GroupService.UncheckDisk(ref children));
+                while (children.MoveNext())
+                    AddFieldRow(categoryRow.ChildRows, children.Current);
             }
             finally
             {
@@ -510,25 +494,25 @@ namespace TeltaZo.Controls
         private void AddGroupRows(ControlCollection controls, FieldGroup group, bool visible)
         {
             // A group with no fields adds nothing, not even its category row.
-            if (BaseLibNet2020.DockingPaneSet.UncheckDisk(group.fields) == 0)
+            if (group.fields.Count == 0)
                 return;
-            VGridRows rows = BaseLibNet2020.PcitureScope.UncheckDisk(this);
+            VGridRows rows = this.Rows;
             CategoryRow categoryRow;
             // When the check on group.name fails, a category row is created and the group's fields
             // go beneath it; otherwise they go straight into the top-level rows.
-            if (!BaseLibNet2020.ClientAttribute.UncheckDisk(group.name))
+            if (!string.IsNullOrEmpty(group.name))
             {
-                categoryRow = BaseLibNet2020.BitmapEventArgs.UncheckDisk(group.name);
-                BaseLibNet2020.MenuContext.UncheckDisk(BaseLibNet2020.PackageFactory.UncheckDisk(categoryRow), BaseLibNet2020.ConfigStream.UncheckDisk(9252) != 0);
-                BaseLibNet2020.XmlFileStack.UncheckDisk(categoryRow, BaseLibNet2020.ConfigStream.UncheckDisk(9256) != 0);
-                int index = BaseLibNet2020.ProjectSettings.UncheckDisk(rows, categoryRow);
-                rows = BaseLibNet2020.DeviceLayout.UncheckDisk(categoryRow);
+                categoryRow = new CategoryRow(group.name);
+                categoryRow.OptionsRow.AllowFocus = BaseLibNet2020.ConfigStream.UncheckDisk(9252) != 0;
+                categoryRow.Expanded = BaseLibNet2020.ConfigStream.UncheckDisk(9256) != 0;
+                int index = rows.Add(categoryRow);
+                rows = categoryRow.ChildRows;
             }
-            var groupFields = BaseLibNet2020.ProcessHelper.UncheckDisk(group.fields);
+            var groupFields = group.fields.GetEnumerator();
             try
             {
-                while (BaseLibNet2020.ClientFactory.UncheckDisk(ref groupFields))
-                    AddFieldRow(rows, BaseLibNet2020.GroupService.UncheckDisk(ref groupFields));
+                while (groupFields.MoveNext())
+                    AddFieldRow(rows, groupFields.Current);
             }
             finally
             {
@@ -540,17 +524,15 @@ namespace TeltaZo.Controls
         {
             // When the check on definition.label passes, no label is produced and null is
             // returned.
-            if (BaseLibNet2020.ClientAttribute.UncheckDisk(definition.label))
+            if (string.IsNullOrEmpty(definition.label))
                 return null;
-            string label = BaseLibNet2020.FunctionDesigner.UncheckDisk(definition.label,
-                BaseLibNet2020.ConfigStream.UncheckDisk(9260) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(9264) != 0,
-                BaseLibNet2020.DialogLayout.activeManager);
+            string label = SirioBase.SirioUti.BuilderQuery(definition.label, BaseLibNet2020.ConfigStream.UncheckDisk(9260) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(9264) != 0, null);
             // A unit is appended only for number definitions that have a measureUnit and whose
             // unitTarget matches the configured value; other labels are returned unchanged.
             if (definition is AutoFieldsControl.NumberDefinitionAttribute numberDefinition)
-                if (!BaseLibNet2020.ClientAttribute.UncheckDisk(numberDefinition.measureUnit))
+                if (!string.IsNullOrEmpty(numberDefinition.measureUnit))
                     if ((int)numberDefinition.unitTarget == BaseLibNet2020.ConfigStream.UncheckDisk(9268))
-                        label = BaseLibNet2020.NetworkCollection.UncheckDisk(label, BaseLibNet2020.AddinStream.UncheckDisk(2188), numberDefinition.measureUnit, BaseLibNet2020.AddinStream.UncheckDisk(1516));
+                        label = string.Concat(label, BaseLibNet2020.AddinStream.UncheckDisk(2188), numberDefinition.measureUnit, BaseLibNet2020.AddinStream.UncheckDisk(1516));
             return label;
         }
     }

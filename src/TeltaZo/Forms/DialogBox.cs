@@ -185,7 +185,7 @@ namespace TeltaZo.Forms
             {
                 // Needs the dialog reference that Show assigns, so this only works once the
                 // control is hosted.
-                BaseLibNet2020.BookmarkInfo.UncheckDisk(dialog, dialogResult);
+                dialog.DialogResult = dialogResult;
             }
 
       ///<include file='../XmlDoc/BaseLibNet2020_DialogBox.DialogBoxControl.xml' path='DOC/DialogBoxControl/Method[@name="EnableButtons(bool)"]/*'/>
@@ -228,11 +228,11 @@ namespace TeltaZo.Forms
         {
 
             InitializeComponent();
-            DevExpress.Skins.Skin skin = BaseLibNet2020.ContextQueue.UncheckDisk(BaseLibNet2020.VectorHelper.UncheckDisk());
+            DevExpress.Skins.Skin skin = DevExpress.Skins.CommonSkins.GetSkin(DevExpress.LookAndFeel.UserLookAndFeel.Default);
             descriptionLabel.Dock = (DockStyle)BaseLibNet2020.ConfigStream.UncheckDisk(11008);
-            BaseLibNet2020.DriveTable.UncheckDisk(descriptionLabel, BaseLibNet2020.EditorSettings.UncheckDisk(BaseLibNet2020.ImageProvider.UncheckDisk(BaseLibNet2020.PartitionTree.UncheckDisk(skin)), BaseLibNet2020.AddinStream.UncheckDisk(1151)));
-            BaseLibNet2020.OptionsSettings.UncheckDisk(descriptionLabel, BaseLibNet2020.EditorSettings.UncheckDisk(BaseLibNet2020.ImageProvider.UncheckDisk(BaseLibNet2020.PartitionTree.UncheckDisk(skin)), BaseLibNet2020.AddinStream.UncheckDisk(1164)));
-            BaseLibNet2020.SymbolToken.UncheckDisk(this, BaseLibNet2020.ConfigStream.UncheckDisk(11012) != 0);
+            descriptionLabel.BackColor = skin.SvgPalettes.DefaultPalette.GetColor(BaseLibNet2020.AddinStream.UncheckDisk(1151));
+            descriptionLabel.ForeColor = skin.SvgPalettes.DefaultPalette.GetColor(BaseLibNet2020.AddinStream.UncheckDisk(1164));
+            this.AutoSize = BaseLibNet2020.ConfigStream.UncheckDisk(11012) != 0;
         }
 
 
@@ -245,7 +245,7 @@ namespace TeltaZo.Forms
             if (close)
             {
                 closing = BaseLibNet2020.ConfigStream.UncheckDisk(10480) != 0;
-                BaseLibNet2020.BookmarkInfo.BuildQueue(this, (DialogResult)BaseLibNet2020.ConfigStream.UncheckDisk(10484));
+                this.DialogResult = (DialogResult)BaseLibNet2020.ConfigStream.UncheckDisk(10484);
             }
         }
 
@@ -256,7 +256,7 @@ namespace TeltaZo.Forms
             if (close)
             {
                 closing = BaseLibNet2020.ConfigStream.UncheckDisk(10492) != 0;
-                BaseLibNet2020.BookmarkInfo.BuildQueue(this, (DialogResult)BaseLibNet2020.ConfigStream.UncheckDisk(10496));
+                this.DialogResult = (DialogResult)BaseLibNet2020.ConfigStream.UncheckDisk(10496);
             }
         }
 
@@ -332,21 +332,21 @@ namespace TeltaZo.Forms
             {
                 if (index == control.customOkButtonIndex)
                 {
-                    BaseLibNet2020.BookmarkInfo.BuildQueue(this, (DialogResult)BaseLibNet2020.ConfigStream.UncheckDisk(14032));
+                    this.DialogResult = (DialogResult)BaseLibNet2020.ConfigStream.UncheckDisk(14032);
                 }
             }
             if (!control.appendCustomButtons)
             {
                 if (index == control.customCancelButtonIndex)
                 {
-                    BaseLibNet2020.BookmarkInfo.BuildQueue(this, (DialogResult)BaseLibNet2020.ConfigStream.UncheckDisk(14036));
+                    this.DialogResult = (DialogResult)BaseLibNet2020.ConfigStream.UncheckDisk(14036);
                 }
             }
             // The content's CustomOnClick decides the result for every custom button, including
             // those matched above; when it gives none, a matched button keeps its OK or Cancel.
             DialogResult result = control.CustomOnClick(index);
             if (result != DialogResult.None)
-                BaseLibNet2020.BookmarkInfo.BuildQueue(this, result);
+                this.DialogResult = result;
         }
 
         /// <summary>
@@ -355,10 +355,10 @@ namespace TeltaZo.Forms
         /// </summary>
         public static DialogResult Show(DialogBoxControl control, int padding = 0)
         {
-            BaseLibNet2020.SymbolToken.UncheckDisk(control, BaseLibNet2020.ConfigStream.UncheckDisk(10544) != 0);
+            control.AutoSize = BaseLibNet2020.ConfigStream.UncheckDisk(10544) != 0;
             control.Top = padding;
             control.Left = padding;
-            BaseLibNet2020.ControlSettings.UncheckDisk(control);
+            control.OnInit();
 
             DialogBox dialog = new DialogBox();
             dialog.botPanel.Dock = (DockStyle)BaseLibNet2020.ConfigStream.UncheckDisk(10548);
@@ -367,9 +367,9 @@ namespace TeltaZo.Forms
 
             dialog.SizeGripStyle = (SizeGripStyle)(control.resizeable ? BaseLibNet2020.ConfigStream.UncheckDisk(10564) : BaseLibNet2020.ConfigStream.UncheckDisk(10560));
             dialog.FormBorderStyle = (FormBorderStyle)(control.resizeable ? BaseLibNet2020.ConfigStream.UncheckDisk(10572) : BaseLibNet2020.ConfigStream.UncheckDisk(10568));
-            if(!BaseLibNet2020.ClientAttribute.UncheckDisk(control.okText)) dialog.okButton.Text = control.okText;
+            if(!string.IsNullOrEmpty(control.okText)) dialog.okButton.Text = control.okText;
 
-            if((BaseLibNet2020.ClientAttribute.UncheckDisk(control.description) ? 1 : 0) == BaseLibNet2020.ConfigStream.UncheckDisk(10576))
+            if((string.IsNullOrEmpty(control.description) ? 1 : 0) == BaseLibNet2020.ConfigStream.UncheckDisk(10576))
             {
                 dialog.descriptionLabel.Top = padding;
                 dialog.descriptionLabel.Left = padding;
@@ -394,13 +394,13 @@ namespace TeltaZo.Forms
                 // The content's design size is captured before docking changes it. The window is
                 // then sized so that this size fits the client area.
                 Size controlSize = control.Size;
-                Rectangle bounds = BaseLibNet2020.XmlFileService.UncheckDisk(dialog);
+                Rectangle bounds = dialog.ClientRectangle;
                 Size clientSize = bounds.Size;
 
                 control.Dock = (DockStyle)BaseLibNet2020.ConfigStream.UncheckDisk(10588);
                 dialog.botPanel.Dock = (DockStyle)BaseLibNet2020.ConfigStream.UncheckDisk(10592);
 
-                BaseLibNet2020.StreamQueue.UncheckDisk(dialog, BaseLibNet2020.ConfigStream.UncheckDisk(10596) != 0);
+                dialog.ControlBox = BaseLibNet2020.ConfigStream.UncheckDisk(10596) != 0;
                 dialog.MaximizeBox = BaseLibNet2020.ConfigStream.UncheckDisk(10600) != 0;
                 dialog.MinimizeBox = BaseLibNet2020.ConfigStream.UncheckDisk(10604) != 0;
                 // The outer width minus the client width gives the frame size. Adding the content
@@ -412,11 +412,11 @@ namespace TeltaZo.Forms
                 // content.
                 dialog.Height = dialog.Height - clientSize.Height + (controlSize.Height + dialog.botPanel.Height);
 
-                bounds = BaseLibNet2020.EmulatorStack.UncheckDisk(control);
+                bounds = Screen.GetWorkingArea(control);
                 // Centres on the screen bounds that contain the control. The same sizing is
                 // repeated in the layout handler for fixed-size dialogs.
                 dialog.Left = (bounds.Width - dialog.Width) / BaseLibNet2020.ConfigStream.UncheckDisk(10612);
-                bounds = BaseLibNet2020.EmulatorStack.UncheckDisk(control);
+                bounds = Screen.GetWorkingArea(control);
                 dialog.Top = (bounds.Height - dialog.Height) / BaseLibNet2020.ConfigStream.UncheckDisk(10616);
             }
 
@@ -440,10 +440,10 @@ namespace TeltaZo.Forms
 
             dialog.Text = control.title;
 
-            BaseLibNet2020.ConditionSet.UncheckDisk(dialog, (sender, e) =>
+            dialog.Layout += (sender, e) =>
             {
                 Size controlSize = control.Size;
-                Rectangle bounds = BaseLibNet2020.XmlFileService.UncheckDisk(dialog);
+                Rectangle bounds = dialog.ClientRectangle;
                 Size clientSize = bounds.Size;
                 if(!control.resizeable)
                 {
@@ -454,14 +454,14 @@ namespace TeltaZo.Forms
                     dialog.Width = dialog.Width - clientSize.Width + controlSize.Width + BaseLibNet2020.ConfigStream.UncheckDisk(14044) * padding;
                     dialog.Height = dialog.Height - clientSize.Height + (dialog.botPanel.Top + dialog.botPanel.Height);
 
-                    bounds = BaseLibNet2020.EmulatorStack.UncheckDisk(control);
+                    bounds = Screen.GetWorkingArea(control);
                     dialog.Left = (bounds.Width - dialog.Width) / BaseLibNet2020.ConfigStream.UncheckDisk(14048);
-                    bounds = BaseLibNet2020.EmulatorStack.UncheckDisk(control);
+                    bounds = Screen.GetWorkingArea(control);
                     dialog.Top = (bounds.Height - dialog.Height) / BaseLibNet2020.ConfigStream.UncheckDisk(14052);
                 }
                 dialog.ArrangeButtons();
-            });
-            BaseLibNet2020.DockingPaneTree.UncheckDisk(dialog, (sender, e) => dialog.ArrangeButtons());
+            };
+            dialog.Resize += (sender, e) => dialog.ArrangeButtons();
 
             // Created before ShowDialog so the first layout pass already sees them.
             dialog.CreateCustomButtons();
@@ -521,7 +521,7 @@ namespace TeltaZo.Forms
                         int x = BaseLibNet2020.ConfigStream.UncheckDisk(10636);
                         foreach(SimpleButton btn in buttons)
                         {
-                            BaseLibNet2020.PcitureInfo.UncheckDisk(btn, BaseLibNet2020.ConfigStream.UncheckDisk(10640) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(10644) != 0);
+                            btn.Anchor = AnchorStyles.Top | (BaseLibNet2020.ConfigStream.UncheckDisk(10640) != 0 ? AnchorStyles.Left : AnchorStyles.None) | (BaseLibNet2020.ConfigStream.UncheckDisk(10644) != 0 ? AnchorStyles.Right : AnchorStyles.None);
                             // Appended custom buttons flagged as centred are skipped here and
                             // placed separately below.
                             if(btn.Tag != null && control.appendCustomButtons && control.customButtonsCentered)
@@ -543,11 +543,11 @@ namespace TeltaZo.Forms
                         // A reversed copy, placed from the right edge: the last button goes
                         // rightmost, and customButtons keeps its order.
                         buttons = new List<SimpleButton>(buttons);
-                        BaseLibNet2020.ControlEventArgs.UncheckDisk(buttons);
+                        buttons.Reverse();
 
                         foreach(SimpleButton btn in buttons)
                         {
-                            BaseLibNet2020.PcitureInfo.UncheckDisk(btn, BaseLibNet2020.ConfigStream.UncheckDisk(10656) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(10660) != 0);
+                            btn.Anchor = AnchorStyles.Top | (BaseLibNet2020.ConfigStream.UncheckDisk(10656) != 0 ? AnchorStyles.Left : AnchorStyles.None) | (BaseLibNet2020.ConfigStream.UncheckDisk(10660) != 0 ? AnchorStyles.Right : AnchorStyles.None);
                             if(btn.Tag != null && control.appendCustomButtons && control.customButtonsCentered)
                             {
                                 centeredButtons.Add(btn);
@@ -568,7 +568,7 @@ namespace TeltaZo.Forms
 
                         foreach(SimpleButton btn in buttons)
                         {
-                            BaseLibNet2020.PcitureInfo.UncheckDisk(btn, BaseLibNet2020.ConfigStream.UncheckDisk(10668) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(10672) != 0);
+                            btn.Anchor = AnchorStyles.Top | (BaseLibNet2020.ConfigStream.UncheckDisk(10668) != 0 ? AnchorStyles.Left : AnchorStyles.None) | (BaseLibNet2020.ConfigStream.UncheckDisk(10672) != 0 ? AnchorStyles.Right : AnchorStyles.None);
                             space -= btn.Width;
                         }
 
@@ -724,7 +724,7 @@ namespace TeltaZo.Forms
             descriptionLabel.Appearance.Options.UseTextOptions = BaseLibNet2020.ConfigStream.UncheckDisk(10872) != 0;
             descriptionLabel.Appearance.TextOptions.VAlignment = (VertAlignment)BaseLibNet2020.ConfigStream.UncheckDisk(10876);
             descriptionLabel.Appearance.TextOptions.WordWrap = (WordWrap)BaseLibNet2020.ConfigStream.UncheckDisk(10880);
-            BaseLibNet2020.StubLoader.UncheckDisk(descriptionLabel, BaseLibNet2020.ConfigStream.UncheckDisk(10884) != 0);
+            descriptionLabel.AutoEllipsis = BaseLibNet2020.ConfigStream.UncheckDisk(10884) != 0;
             descriptionLabel.AutoSizeMode = (LabelAutoSizeMode)BaseLibNet2020.ConfigStream.UncheckDisk(10888);
             descriptionLabel.Dock = (DockStyle)BaseLibNet2020.ConfigStream.UncheckDisk(10892);
             descriptionLabel.Location = new Point(BaseLibNet2020.ConfigStream.UncheckDisk(10896), BaseLibNet2020.ConfigStream.UncheckDisk(10900));
@@ -749,7 +749,7 @@ namespace TeltaZo.Forms
             MinimizeBox = BaseLibNet2020.ConfigStream.UncheckDisk(10976) != 0;
             MinimumSize = new Size(BaseLibNet2020.ConfigStream.UncheckDisk(10980), BaseLibNet2020.ConfigStream.UncheckDisk(10984));
             Name = BaseLibNet2020.AddinStream.UncheckDisk(8714);
-            BaseLibNet2020.FileEditor.UncheckDisk(this, BaseLibNet2020.ConfigStream.UncheckDisk(10988) != 0);
+            this.ShowInTaskbar = BaseLibNet2020.ConfigStream.UncheckDisk(10988) != 0;
             StartPosition = (FormStartPosition)BaseLibNet2020.ConfigStream.UncheckDisk(10992);
             Text = BaseLibNet2020.AddinStream.UncheckDisk(8714);
 

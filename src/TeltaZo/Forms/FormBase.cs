@@ -21,7 +21,7 @@ namespace TeltaZo.Forms
             // The handler is hooked up in the constructor, so every derived form receives the
             // application event without registering it again. It is unhooked when the form is
             // disposed, so the static event neither keeps a closed form alive nor calls it.
-            DomainStack.UncheckDisk(OnApplicationEvent);
+            Application.Idle += OnApplicationEvent;
             Disposed += delegate { Application.Idle -= OnApplicationEvent; };
         }
 
@@ -48,7 +48,7 @@ namespace TeltaZo.Forms
 
         void OnApplicationEvent(object sender, EventArgs e)
         {
-            ActionSet.UncheckDisk(this);
+            this.OnIdle();
 
         }
 
@@ -68,79 +68,79 @@ namespace TeltaZo.Forms
 
             // These two checks leave the form unchanged: the first regardless of input, the second
             // depending on the xml text.
-            if (WindowDictionary.UncheckDisk()) return;
-            if (ClientAttribute.UncheckDisk(xml))
+            if (System.ComponentModel.LicenseManager.UsageMode == System.ComponentModel.LicenseUsageMode.Designtime) return;
+            if (string.IsNullOrEmpty(xml))
                 return;
 
-            var xmlDocument = ToolboxEditor.UncheckDisk();
-            PageSerializer.UncheckDisk(xmlDocument, xml);
-            var tree = PluginEventArgs.UncheckDisk(xmlDocument);
+            var xmlDocument = new XmlDocument();
+            xmlDocument.LoadXml(xml);
+            var tree = xmlDocument.FirstChild;
 
 
             // This walks forward while the current node's name matches, and stops at the first
             // non-matching node or at the end.
-            while (MethodQueue.UncheckDisk(tree) != null &&
-                  IconList.UncheckDisk(MethodQueue.UncheckDisk(tree), AddinStream.UncheckDisk(8733)))
-                tree = TextFileSerializer.UncheckDisk(tree);
+            while (tree.Name != null &&
+                  tree.Name != AddinStream.UncheckDisk(8733))
+                tree = tree.NextSibling;
 
 
             // If nothing is left to read, the form keeps its current layout.
             if (tree == null) return;
 
-            var iterator = StubEditor.UncheckDisk(MenuItemOptions.UncheckDisk(tree));
+            var iterator = tree.ChildNodes.GetEnumerator();
             try
             {
-                while (ResourceDesigner.UncheckDisk(iterator))
+                while (iterator.MoveNext())
                 {
 
-                    var thumbCommand = IconScope.UncheckDisk(ProcessAttribute.UncheckDisk(iterator));
+                    var thumbCommand = (XmlNode)iterator.Current;
 
                     // Only children whose name matches are read. Other children are skipped
                     // without error.
-                    if (NodeAttribute.UncheckDisk(MethodQueue.UncheckDisk(thumbCommand), AddinStream.UncheckDisk(8742)))
+                    if (thumbCommand.Name == AddinStream.UncheckDisk(8742))
                     {
 
-                        var attIterator = OutlineOptions.UncheckDisk(FormQueue.UncheckDisk(thumbCommand));
+                        var attIterator = thumbCommand.Attributes.GetEnumerator();
 
                         try
                         {
-                            while (ResourceDesigner.UncheckDisk(attIterator))
+                            while (attIterator.MoveNext())
                             {
-                                var attr = DockingPaneDesigner.UncheckDisk(ProcessAttribute.UncheckDisk(attIterator));
+                                var attr = (XmlAttribute)attIterator.Current;
 
-                                var attName = MethodQueue.UncheckDisk(attr);
+                                var attName = attr.Name;
  
 
-                                if (NodeAttribute.UncheckDisk(attName, AddinStream.UncheckDisk(8759)))
+                                if (attName == AddinStream.UncheckDisk(8759))
                                 {
-                                    ImageScope.UncheckDisk(form, ContextInfo.UncheckDisk(AssemblyCollection.UncheckDisk(Emulator.UncheckDisk(ImageSite.UncheckDisk()), RegistryInfo.UncheckDisk(attr))));
+                                    form.WindowState = (FormWindowState)Enum.Parse(typeof(FormWindowState), attr.Value);
                                     continue;
 
                                 }
 
-                                if (NodeAttribute.UncheckDisk(attName, AddinStream.UncheckDisk(8784)))
+                                if (attName == AddinStream.UncheckDisk(8784))
                                 {
                                     // Each branch ends in continue, so an attribute is handled by
                                     // the first name it matches and by no later check.
-                                    try { ActivatorLoader.UncheckDisk(form, ContextCollection.UncheckDisk(RegistryInfo.UncheckDisk(attr))); } catch { };
+                                    try { form.Left = int.Parse(attr.Value); } catch { };
                                     continue;
                                 }
 
-                                if (NodeAttribute.UncheckDisk(attName, AddinStream.UncheckDisk(8793)))
+                                if (attName == AddinStream.UncheckDisk(8793))
                                 {
-                                    try { SolutionTable.UncheckDisk(form, ContextCollection.UncheckDisk(RegistryInfo.UncheckDisk(attr))); } catch { }
+                                    try { form.Top = int.Parse(attr.Value); } catch { }
                                     continue;
                                 }
 
-                                if (NodeAttribute.UncheckDisk(attName, AddinStream.UncheckDisk(8800)))
+                                if (attName == AddinStream.UncheckDisk(8800))
                                 {
-                                    try { CommandFactory.BuildQueue(form, ContextCollection.UncheckDisk(RegistryInfo.UncheckDisk(attr))); } catch { };
+                                    try { form.Width = int.Parse(attr.Value); } catch { };
                                     continue;
                                 }
 
-                                if (NodeAttribute.UncheckDisk(attName, AddinStream.UncheckDisk(8811)))
+                                if (attName == AddinStream.UncheckDisk(8811))
                                 {
-                                    try { IconAttribute.UncheckDisk(form, ContextCollection.UncheckDisk(RegistryInfo.UncheckDisk(attr))); } catch { }
+                                    try { form.Height = int.Parse(attr.Value); } catch { }
                                     continue;
                                 }
 
@@ -152,8 +152,8 @@ namespace TeltaZo.Forms
                         {
                             // The attribute iterator is released even if applying a value throws,
                             // so that nothing stays open across the outer loop.
-                            var attDisposable = PluginLoader.UncheckDisk(attIterator);
-                            if (attDisposable != null) DeviceList.UncheckDisk(attDisposable);
+                            var attDisposable = attIterator as IDisposable;
+                            if (attDisposable != null) attDisposable.Dispose();
                         }
 
 
@@ -169,8 +169,8 @@ namespace TeltaZo.Forms
             {
                 // The outer iterator is released the same way, including on an early exit from the
                 // loop.
-                var disposable = PluginLoader.UncheckDisk(iterator);
-                if (disposable != null) DeviceList.UncheckDisk(disposable);
+                var disposable = iterator as IDisposable;
+                if (disposable != null) disposable.Dispose();
             }
 
 
@@ -184,7 +184,7 @@ namespace TeltaZo.Forms
 
         public static string SaveView(this  Form form)
         {
-            if (WindowDictionary.UncheckDisk()) return null;
+            if (System.ComponentModel.LicenseManager.UsageMode == System.ComponentModel.LicenseUsageMode.Designtime) return null;
 
             // A null form yields an empty string, while the check above yields null. Callers can
             // tell the two cases apart.
@@ -192,81 +192,81 @@ namespace TeltaZo.Forms
 
 
 
-            IFormBase prop = DeviceCollection.UncheckDisk(form);
+            IFormBase prop = (object)form as IFormBase;
 
 
 
-            StringBuilder sb = MenuItemStream.UncheckDisk();
+            StringBuilder sb = new StringBuilder();
 
-            XmlWriterSettings settings = ConditionResolver.UncheckDisk();
+            XmlWriterSettings settings = new XmlWriterSettings();
 
-            DockingPaneEditor.UncheckDisk(settings, ConfigStream.UncheckDisk(11020) != 0);
-            ToolbarStack.UncheckDisk(settings, AddinStream.UncheckDisk(8824));
-            EditorTree.UncheckDisk(settings, AddinStream.UncheckDisk(1790));
-            AspectSerializer.UncheckDisk(settings, ConfigStream.UncheckDisk(11024) != 0);
+            settings.Indent = ConfigStream.UncheckDisk(11020) != 0;
+            settings.IndentChars = AddinStream.UncheckDisk(8824);
+            settings.NewLineChars = AddinStream.UncheckDisk(1790);
+            settings.OmitXmlDeclaration = ConfigStream.UncheckDisk(11024) != 0;
 
 
-            var xmlStrWriter = DiskConverter.UncheckDisk(sb, settings);
+            var xmlStrWriter = XmlWriter.Create(sb, settings);
 
             try
             {
 
-                XmlFileSite.UncheckDisk(xmlStrWriter, AddinStream.UncheckDisk(8733));
+                xmlStrWriter.WriteStartElement(AddinStream.UncheckDisk(8733));
 
                 int value;
 
                 if (prop != null)
                 {
-                    value = StoreResolver.UncheckDisk(prop);
-                    DockingPaneInfo.UncheckDisk(xmlStrWriter, AddinStream.UncheckDisk(7462), ActivatorSettings.UncheckDisk(ref value));
+                    value = prop.Version;
+                    xmlStrWriter.WriteAttributeString(AddinStream.UncheckDisk(7462), value.ToString());
                 }
 
                 // The element holding the form values is written when there is no IFormBase, or
                 // when its flag is true. The Version-style value above is written only when the
                 // form has an IFormBase.
-                if (prop == null || NodeTable.UncheckDisk(prop) == true)
+                if (prop == null || prop.MustSavePosition == true)
                 {
-                    XmlFileSite.UncheckDisk(xmlStrWriter, AddinStream.UncheckDisk(8742));
-                    DockingPaneInfo.UncheckDisk(xmlStrWriter, AddinStream.UncheckDisk(8759), PackageType.UncheckDisk(form).ToString());
+                    xmlStrWriter.WriteStartElement(AddinStream.UncheckDisk(8742));
+                    xmlStrWriter.WriteAttributeString(AddinStream.UncheckDisk(8759), form.WindowState.ToString());
 
                     // The four numeric values are written only when this form value is 0.
                     // Otherwise only that value is stored, and LoadView gets nothing further to
                     // apply.
-                    if (PackageType.UncheckDisk(form) == 0)
+                    if (form.WindowState == 0)
                     {
-                        value = DatabaseType.UncheckDisk(form);
-                        DockingPaneInfo.UncheckDisk(xmlStrWriter, AddinStream.UncheckDisk(8784), ActivatorSettings.UncheckDisk(ref value));
-                        value = MemoryTable.UncheckDisk(form);
-                        DockingPaneInfo.UncheckDisk(xmlStrWriter, AddinStream.UncheckDisk(8793), ActivatorSettings.UncheckDisk(ref value));
-                        value = SelectionConverter.BuildQueue(form);
-                        DockingPaneInfo.UncheckDisk(xmlStrWriter, AddinStream.UncheckDisk(8800), ActivatorSettings.UncheckDisk(ref value));
-                        value = ImageContext.UncheckDisk(form);
-                        DockingPaneInfo.UncheckDisk(xmlStrWriter, AddinStream.UncheckDisk(8811), ActivatorSettings.UncheckDisk(ref value));
+                        value = form.Left;
+                        xmlStrWriter.WriteAttributeString(AddinStream.UncheckDisk(8784), value.ToString());
+                        value = form.Top;
+                        xmlStrWriter.WriteAttributeString(AddinStream.UncheckDisk(8793), value.ToString());
+                        value = form.Width;
+                        xmlStrWriter.WriteAttributeString(AddinStream.UncheckDisk(8800), value.ToString());
+                        value = form.Height;
+                        xmlStrWriter.WriteAttributeString(AddinStream.UncheckDisk(8811), value.ToString());
 
                     }
 
 
                     // This pairs with the element opened just above it, so it closes before the
                     // outer element.
-                    PageConverter.UncheckDisk(xmlStrWriter);
+                    xmlStrWriter.WriteEndElement();
 
                 }
 
                 // This pairs with the outer element opened at the start of the try block.
-                PageConverter.UncheckDisk(xmlStrWriter);
+                xmlStrWriter.WriteEndElement();
 
             }
             finally
             {
                 // The writer is disposed before the builder is read below, so the returned text is
                 // complete.
-                if (xmlStrWriter != null) DeviceList.UncheckDisk(xmlStrWriter);
+                if (xmlStrWriter != null) xmlStrWriter.Dispose();
 
             }
 
 
 
-            return AssistantToken.UncheckDisk(sb);
+            return sb.ToString();
         }
 
 
@@ -290,7 +290,7 @@ namespace TeltaZo.Forms
         {
             // This form hooks up (and unhooks) the same way as FormBase, but the handler below
             // makes a different call.
-            DomainStack.UncheckDisk(OnApplicationEvent);
+            Application.Idle += OnApplicationEvent;
             Disposed += delegate { Application.Idle -= OnApplicationEvent; };
         }
 
@@ -315,7 +315,7 @@ namespace TeltaZo.Forms
 
         void OnApplicationEvent(object sender, EventArgs e)
         {
-            ViewList.UncheckDisk(this);
+            this.OnIdle();
 
         }
 

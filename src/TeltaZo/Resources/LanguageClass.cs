@@ -48,89 +48,88 @@ namespace TeltaZo.Resources {
 
 				// Years
 				var loSourcesMYears = new Dictionary<string, string>();
-				 // The first argument is the table being filled, the second is the language key,
-				 // and the third is the text for that language. The text is resolved once, here,
-				 // at construction.
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesMYears, global::BaseLibNet2020.AddinStream.UncheckDisk(18001), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(18006)));
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesMYears, global::BaseLibNet2020.AddinStream.UncheckDisk(18023), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(18028)));
+				 // Each entry maps a language key to the text for that language. The text is
+				 // resolved once, here, at construction.
+				 loSourcesMYears.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18006)));
+				 loSourcesMYears.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18028)));
 				 mYears = new StringItem(loSourcesMYears);
 				// Months
 				var loSourcesBMonths = new Dictionary<string, string>();
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesBMonths, global::BaseLibNet2020.AddinStream.UncheckDisk(18001), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(18045)));
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesBMonths, global::BaseLibNet2020.AddinStream.UncheckDisk(18023), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(18062)));
+				 loSourcesBMonths.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18045)));
+				 loSourcesBMonths.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18062)));
 				 mMonths = new StringItem(loSourcesBMonths);
 				// Days
 				var loSourcesKDays = new Dictionary<string, string>();
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesKDays, global::BaseLibNet2020.AddinStream.UncheckDisk(18001), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(18079)));
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesKDays, global::BaseLibNet2020.AddinStream.UncheckDisk(18023), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(18096)));
+				 loSourcesKDays.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18079)));
+				 loSourcesKDays.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18096)));
 				 mDays = new StringItem(loSourcesKDays);
 				// Hours
 				var loSourcesVHours = new Dictionary<string, string>();
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesVHours, global::BaseLibNet2020.AddinStream.UncheckDisk(18001), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(18113)));
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesVHours, global::BaseLibNet2020.AddinStream.UncheckDisk(18023), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(18130)));
+				 loSourcesVHours.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18113)));
+				 loSourcesVHours.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18130)));
 				 mHours = new StringItem(loSourcesVHours);
 				// Minutes
 				var loSourcesMinutes = new Dictionary<string, string>();
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesMinutes, global::BaseLibNet2020.AddinStream.UncheckDisk(18001), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(18139)));
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesMinutes, global::BaseLibNet2020.AddinStream.UncheckDisk(18023), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(18164)));
+				 loSourcesMinutes.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18139)));
+				 loSourcesMinutes.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18164)));
 				 mMinutes = new StringItem(loSourcesMinutes);
 				// Seconds
 				var loSourcesDSeconds = new Dictionary<string, string>();
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesDSeconds, global::BaseLibNet2020.AddinStream.UncheckDisk(18001), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(18181)));
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesDSeconds, global::BaseLibNet2020.AddinStream.UncheckDisk(18023), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(18206)));
+				 loSourcesDSeconds.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18181)));
+				 loSourcesDSeconds.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18206)));
 				 mSeconds = new StringItem(loSourcesDSeconds);
 				// Cancel
 				var loSourcesUCancel = new Dictionary<string, string>();
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesUCancel, global::BaseLibNet2020.AddinStream.UncheckDisk(18001), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(18231)));
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesUCancel, global::BaseLibNet2020.AddinStream.UncheckDisk(18023), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(18248)));
+				 loSourcesUCancel.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18231)));
+				 loSourcesUCancel.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18248)));
 				 mCancel = new StringItem(loSourcesUCancel);
 				// Yes
 				var loSourcesWYes = new Dictionary<string, string>();
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesWYes, global::BaseLibNet2020.AddinStream.UncheckDisk(18001), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(18273)));
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesWYes, global::BaseLibNet2020.AddinStream.UncheckDisk(18023), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(18282)));
+				 loSourcesWYes.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18273)));
+				 loSourcesWYes.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18282)));
 				 mYes = new StringItem(loSourcesWYes);
 				// No
 				var loSourcesSNo = new Dictionary<string, string>();
 				 // Both entries read value 18291, so this text comes out the same in either
 				 // language. Give the second entry its own value if the two languages should
 				 // differ.
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesSNo, global::BaseLibNet2020.AddinStream.UncheckDisk(18001), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(18291)));
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesSNo, global::BaseLibNet2020.AddinStream.UncheckDisk(18023), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(18291)));
+				 loSourcesSNo.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18291)));
+				 loSourcesSNo.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18291)));
 				 mNo = new StringItem(loSourcesSNo);
 				// ErrorGlobal
 				var loSourcesXErrorGlobal = new Dictionary<string, string>();
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesXErrorGlobal, global::BaseLibNet2020.AddinStream.UncheckDisk(18001), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(18300)));
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesXErrorGlobal, global::BaseLibNet2020.AddinStream.UncheckDisk(18023), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(18486)));
+				 loSourcesXErrorGlobal.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18300)));
+				 loSourcesXErrorGlobal.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18486)));
 				 mErrorGlobal = new StringItem(loSourcesXErrorGlobal);
 				// ErrorNoScript
 				var loSourcesMErrorNoScript = new Dictionary<string, string>();
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesMErrorNoScript, global::BaseLibNet2020.AddinStream.UncheckDisk(18001), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(18696)));
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesMErrorNoScript, global::BaseLibNet2020.AddinStream.UncheckDisk(18023), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(18842)));
+				 loSourcesMErrorNoScript.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18696)));
+				 loSourcesMErrorNoScript.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18842)));
 				 mErrorNoScript = new StringItem(loSourcesMErrorNoScript);
 				// Error
 				var loSourcesWError = new Dictionary<string, string>();
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesWError, global::BaseLibNet2020.AddinStream.UncheckDisk(18001), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(19020)));
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesWError, global::BaseLibNet2020.AddinStream.UncheckDisk(18023), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(19037)));
+				 loSourcesWError.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19020)));
+				 loSourcesWError.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19037)));
 				 mError = new StringItem(loSourcesWError);
 				// Today
 				var loSourcesYToday = new Dictionary<string, string>();
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesYToday, global::BaseLibNet2020.AddinStream.UncheckDisk(18001), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(19054)));
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesYToday, global::BaseLibNet2020.AddinStream.UncheckDisk(18023), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(19071)));
+				 loSourcesYToday.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19054)));
+				 loSourcesYToday.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19071)));
 				 mToday = new StringItem(loSourcesYToday);
 				// CookieConfirm
 				var loSourcesQCookieConfirm = new Dictionary<string, string>();
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesQCookieConfirm, global::BaseLibNet2020.AddinStream.UncheckDisk(18001), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(19088)));
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesQCookieConfirm, global::BaseLibNet2020.AddinStream.UncheckDisk(18023), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(19466)));
+				 loSourcesQCookieConfirm.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19088)));
+				 loSourcesQCookieConfirm.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19466)));
 				 mCookieConfirm = new StringItem(loSourcesQCookieConfirm);
 				// SessionExpired
 				var loSourcesASessionExpired = new Dictionary<string, string>();
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesASessionExpired, global::BaseLibNet2020.AddinStream.UncheckDisk(18001), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(19812)));
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesASessionExpired, global::BaseLibNet2020.AddinStream.UncheckDisk(18023), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(19917)));
+				 loSourcesASessionExpired.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19812)));
+				 loSourcesASessionExpired.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19917)));
 				 mSessionExpired = new StringItem(loSourcesASessionExpired);
 				// Warning
 				var loSourcesZWarning = new Dictionary<string, string>();
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesZWarning, global::BaseLibNet2020.AddinStream.UncheckDisk(18001), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(20022)));
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesZWarning, global::BaseLibNet2020.AddinStream.UncheckDisk(18023), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(20047)));
+				 loSourcesZWarning.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20022)));
+				 loSourcesZWarning.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20047)));
 				 mWarning = new StringItem(loSourcesZWarning);
 			}
 
@@ -140,55 +139,55 @@ namespace TeltaZo.Resources {
 			/// </summary>
 			public string Years {
 				get {
-					return global::BaseLibNet2020.AssistantToken.UncheckDisk(mYears);
+					return mYears.ToString();
 				}
 			}
 
 			public string Months {
 				get {
-					return global::BaseLibNet2020.AssistantToken.UncheckDisk(mMonths);
+					return mMonths.ToString();
 				}
 			}
 
 			public string Days {
 				get {
-					return global::BaseLibNet2020.AssistantToken.UncheckDisk(mDays);
+					return mDays.ToString();
 				}
 			}
 
 			public string Hours {
 				get {
-					return global::BaseLibNet2020.AssistantToken.UncheckDisk(mHours);
+					return mHours.ToString();
 				}
 			}
 
 			public string Minutes {
 				get {
-					return global::BaseLibNet2020.AssistantToken.UncheckDisk(mMinutes);
+					return mMinutes.ToString();
 				}
 			}
 
 			public string Seconds {
 				get {
-					return global::BaseLibNet2020.AssistantToken.UncheckDisk(mSeconds);
+					return mSeconds.ToString();
 				}
 			}
 
 			public string Cancel {
 				get {
-					return global::BaseLibNet2020.AssistantToken.UncheckDisk(mCancel);
+					return mCancel.ToString();
 				}
 			}
 
 			public string Yes {
 				get {
-					return global::BaseLibNet2020.AssistantToken.UncheckDisk(mYes);
+					return mYes.ToString();
 				}
 			}
 
 			public string No {
 				get {
-					return global::BaseLibNet2020.AssistantToken.UncheckDisk(mNo);
+					return mNo.ToString();
 				}
 			}
 
@@ -198,43 +197,43 @@ namespace TeltaZo.Resources {
 			/// </summary>
 			public string ErrorGlobal {
 				get {
-					return global::BaseLibNet2020.AssistantToken.UncheckDisk(mErrorGlobal);
+					return mErrorGlobal.ToString();
 				}
 			}
 
 			public string ErrorNoScript {
 				get {
-					return global::BaseLibNet2020.AssistantToken.UncheckDisk(mErrorNoScript);
+					return mErrorNoScript.ToString();
 				}
 			}
 
 			public string Error {
 				get {
-					return global::BaseLibNet2020.AssistantToken.UncheckDisk(mError);
+					return mError.ToString();
 				}
 			}
 
 			public string Today {
 				get {
-					return global::BaseLibNet2020.AssistantToken.UncheckDisk(mToday);
+					return mToday.ToString();
 				}
 			}
 
 			public string CookieConfirm {
 				get {
-					return global::BaseLibNet2020.AssistantToken.UncheckDisk(mCookieConfirm);
+					return mCookieConfirm.ToString();
 				}
 			}
 
 			public string SessionExpired {
 				get {
-					return global::BaseLibNet2020.AssistantToken.UncheckDisk(mSessionExpired);
+					return mSessionExpired.ToString();
 				}
 			}
 
 			public string Warning {
 				get {
-					return global::BaseLibNet2020.AssistantToken.UncheckDisk(mWarning);
+					return mWarning.ToString();
 				}
 			}
 			#endregion
@@ -265,18 +264,18 @@ namespace TeltaZo.Resources {
 				var loSourcesCImageFileFormat = new Dictionary<string, string>();
 				 // Each filter text is passed through unchanged. Any separators it needs must
 				 // already be part of the resolved value.
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesCImageFileFormat, global::BaseLibNet2020.AddinStream.UncheckDisk(18001), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(20080)));
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesCImageFileFormat, global::BaseLibNet2020.AddinStream.UncheckDisk(18023), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(20105)));
+				 loSourcesCImageFileFormat.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20080)));
+				 loSourcesCImageFileFormat.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20105)));
 				 mImageFileFormat = new StringItem(loSourcesCImageFileFormat);
 				// ImageFileAll
 				var loSourcesBImageFileAll = new Dictionary<string, string>();
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesBImageFileAll, global::BaseLibNet2020.AddinStream.UncheckDisk(18001), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(20130)));
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesBImageFileAll, global::BaseLibNet2020.AddinStream.UncheckDisk(18023), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(20171)));
+				 loSourcesBImageFileAll.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20130)));
+				 loSourcesBImageFileAll.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20171)));
 				 mImageFileAll = new StringItem(loSourcesBImageFileAll);
 				// FileAll
 				var loSourcesKFileAll = new Dictionary<string, string>();
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesKFileAll, global::BaseLibNet2020.AddinStream.UncheckDisk(18001), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(20228)));
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesKFileAll, global::BaseLibNet2020.AddinStream.UncheckDisk(18023), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(20269)));
+				 loSourcesKFileAll.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20228)));
+				 loSourcesKFileAll.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20269)));
 				 mFileAll = new StringItem(loSourcesKFileAll);
 			}
 
@@ -284,19 +283,19 @@ namespace TeltaZo.Resources {
 				get {
 					// Like the other getters, this one resolves the text on each read, so a filter
 					// built from it reflects the language selected at that moment.
-					return global::BaseLibNet2020.AssistantToken.UncheckDisk(mImageFileFormat);
+					return mImageFileFormat.ToString();
 				}
 			}
 
 			public string ImageFileAll {
 				get {
-					return global::BaseLibNet2020.AssistantToken.UncheckDisk(mImageFileAll);
+					return mImageFileAll.ToString();
 				}
 			}
 
 			public string FileAll {
 				get {
-					return global::BaseLibNet2020.AssistantToken.UncheckDisk(mFileAll);
+					return mFileAll.ToString();
 				}
 			}
 			#endregion
@@ -324,19 +323,19 @@ namespace TeltaZo.Resources {
 
 				// ErrorDeriveAnEquation
 				var loSourcesJErrorDeriveAnEquation = new Dictionary<string, string>();
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesJErrorDeriveAnEquation, global::BaseLibNet2020.AddinStream.UncheckDisk(18001), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(20318)));
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesJErrorDeriveAnEquation, global::BaseLibNet2020.AddinStream.UncheckDisk(18023), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(20391)));
+				 loSourcesJErrorDeriveAnEquation.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20318)));
+				 loSourcesJErrorDeriveAnEquation.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20391)));
 				 mErrorDeriveAnEquation = new StringItem(loSourcesJErrorDeriveAnEquation);
 				// ErrorUnableToDeriveComplexExponents
 				var loSourcesBErrorUnableToDeriveComplexExponents = new Dictionary<string, string>();
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesBErrorUnableToDeriveComplexExponents, global::BaseLibNet2020.AddinStream.UncheckDisk(18001), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(20480)));
-				 global::BaseLibNet2020.ControlDesigner.UncheckDisk(loSourcesBErrorUnableToDeriveComplexExponents, global::BaseLibNet2020.AddinStream.UncheckDisk(18023), global::BaseLibNet2020.DeviceOptions.UncheckDisk(global::BaseLibNet2020.AddinStream.UncheckDisk(20634)));
+				 loSourcesBErrorUnableToDeriveComplexExponents.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20480)));
+				 loSourcesBErrorUnableToDeriveComplexExponents.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20634)));
 				 mErrorUnableToDeriveComplexExponents = new StringItem(loSourcesBErrorUnableToDeriveComplexExponents);
 			}
 
 			public string ErrorDeriveAnEquation {
 				get {
-					return global::BaseLibNet2020.AssistantToken.UncheckDisk(mErrorDeriveAnEquation);
+					return mErrorDeriveAnEquation.ToString();
 				}
 			}
 
@@ -346,7 +345,7 @@ namespace TeltaZo.Resources {
 			/// </summary>
 			public string ErrorUnableToDeriveComplexExponents {
 				get {
-					return global::BaseLibNet2020.AssistantToken.UncheckDisk(mErrorUnableToDeriveComplexExponents);
+					return mErrorUnableToDeriveComplexExponents.ToString();
 				}
 			}
 			#endregion
