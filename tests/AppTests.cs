@@ -10,10 +10,6 @@ using Xunit;
 
 namespace BaseLibNet2020.Tests
 {
-	// Not the library's proxies BaseLibNet2020.Form and Process, which would hide them here.
-	using Form = System.Windows.Forms.Form;
-	using Process = System.Diagnostics.Process;
-
 	public class AppTests
 	{
 		// What a shown message box says: caption, text, icon and its buttons from left to right.

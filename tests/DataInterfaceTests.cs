@@ -7,9 +7,6 @@ using Xunit;
 
 namespace BaseLibNet2020.Tests
 {
-	// Not the library's proxy BaseLibNet2020.Form, which would hide it here.
-	using Form = System.Windows.Forms.Form;
-
 	public class DataInterfaceTests
 	{
 		static readonly string ConnectionString = Environment.GetEnvironmentVariable("BASELIB_TEST_DB")

@@ -15,10 +15,6 @@ using Xunit;
 
 namespace BaseLibNet2020.Tests
 {
-	// Not the library's proxies BaseLibNet2020.Form and File, which would hide them here.
-	using Form = System.Windows.Forms.Form;
-	using File = System.IO.File;
-
 	public class DevExpressUtiTests
 	{
 		static OperandProperty P(string name) => new OperandProperty(name);

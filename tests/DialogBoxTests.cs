@@ -8,8 +8,6 @@ using Xunit;
 
 namespace BaseLibNet2020.Tests
 {
-	using Form = System.Windows.Forms.Form;
-
 	public class DialogBoxTests
 	{
 		class Content : DialogBox.DialogBoxControl

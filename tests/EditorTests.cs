@@ -10,9 +10,6 @@ using Xunit;
 
 namespace BaseLibNet2020.Tests
 {
-	// Not the library's proxy BaseLibNet2020.Form, which would hide it here.
-	using Form = System.Windows.Forms.Form;
-
 	public class EditorTests
 	{
 		static Form NewForm()

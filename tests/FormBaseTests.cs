@@ -6,8 +6,6 @@ using Xunit;
 
 namespace BaseLibNet2020.Tests
 {
-	using Form = System.Windows.Forms.Form;
-
 	public class FormBaseTests
 	{
 		class IdleForm : FormBase

@@ -6,9 +6,6 @@ using Xunit;
 
 namespace BaseLibNet2020.Tests
 {
-	using File = System.IO.File;
-	using Form = System.Windows.Forms.Form;
-
 	public class LinkLabelControlTests
 	{
 		/// <summary>A link label as a form hosts it, with its view info's text and a mouse release at hand.</summary>

@@ -10,8 +10,6 @@ using Message = DevExpress.Forms.Message;
 
 namespace BaseLibNet2020.Tests
 {
-	using Form = System.Windows.Forms.Form;
-
 	public class MessageTests
 	{
 		// The buttons made from the list (they carry their index as Tag), from left to right.

@@ -12,9 +12,6 @@ using Xunit;
 
 namespace BaseLibNet2020.Tests
 {
-	// Not the library's proxy BaseLibNet2020.Form, which would hide it here.
-	using Form = System.Windows.Forms.Form;
-
 	public class OtherEditorsTests
 	{
 		public enum Size3 { Small = 1, [Description("Middle size")] Medium = 2, Large = 3 }

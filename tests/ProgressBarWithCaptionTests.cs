@@ -5,8 +5,6 @@ using Xunit;
 
 namespace BaseLibNet2020.Tests
 {
-	using Form = System.Windows.Forms.Form;
-
 	public class ProgressBarWithCaptionTests
 	{
 		/// <summary>The bar as the screen shows it: the caption is drawn on the window, after its own painting.</summary>

@@ -5,9 +5,6 @@ using Xunit;
 
 namespace BaseLibNet2020.Tests
 {
-	// Not the library's proxy BaseLibNet2020.File, which would hide it here.
-	using File = System.IO.File;
-
 	public class SimpleProtectionTests
 	{
 		[Fact]

@@ -8,9 +8,6 @@ using Xunit;
 
 namespace BaseLibNet2020.Tests
 {
-	// Not the library's proxy BaseLibNet2020.Form, which would hide it here.
-	using Form = System.Windows.Forms.Form;
-
 	public class TreeLinkTests
 	{
 		// root(1) with a(2) [a1(5)], b(3), c(4), and a second root without data

@@ -6,9 +6,6 @@ using Xunit;
 
 namespace BaseLibNet2020.Tests
 {
-	// Not the library's proxy BaseLibNet2020.Form, which would hide it here.
-	using Form = System.Windows.Forms.Form;
-
 	public class WaitTests
 	{
 		private class Handler : IDelayedCallbackHandler
