@@ -20,10 +20,10 @@ namespace BaseLibNet2020.Tests
 		[Fact]
 		public void OnceTheLibraryIsLoadedItsLocalizersGiveTheSuitesTexts()
 		{
-			Assert.IsType<DriveInvoker>(Localizer.Active);
-			Assert.IsType<Command>(GridLocalizer.Active);
-			Assert.IsType<DomainEventArgs>(NavBarLocalizer.Active);
-			Assert.IsType<SymbolStream>(BarLocalizer.Active);
+			Assert.IsType<EditorTexts>(Localizer.Active);
+			Assert.IsType<GridTexts>(GridLocalizer.Active);
+			Assert.IsType<NavBarTexts>(NavBarLocalizer.Active);
+			Assert.IsType<BarTexts>(BarLocalizer.Active);
 			// The texts are the library's hidden strings, here AddinStream's stand-in texts.
 			Assert.Equal("s11916", Localizer.Active.GetLocalizedString(StringId.XtraMessageBoxOkButtonText));
 			Assert.Equal("s16100", GridLocalizer.Active.GetLocalizedString(GridStringId.GridGroupPanelText));
@@ -42,13 +42,13 @@ namespace BaseLibNet2020.Tests
 		}
 
 		[Fact]
-		public void OpeningABarManagersCustomizationShowsTheLibrarysPluginEditor()
+		public void OpeningABarManagersCustomizationShowsTheLibrarysBarCustomizationControl()
 		{
 			var before = Application.OpenForms.Cast<Form>().ToList();
 			new BarManager().Customize();
 			Form window = Application.OpenForms.Cast<Form>().Except(before).Single();
 			try {
-				PluginEditor editor = Assert.IsType<PluginEditor>(window.Controls.Cast<Control>().Single());
+				BarCustomizationControl editor = Assert.IsType<BarCustomizationControl>(window.Controls.Cast<Control>().Single());
 				// Its designer part names the controls and gives them the library's texts.
 				Assert.Equal("s11716", editor.Name);
 				Assert.Equal("s9857", editor.Controls.Find("s9842", true).Single().Text);

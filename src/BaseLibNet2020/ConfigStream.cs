@@ -577,8 +577,8 @@ namespace BaseLibNet2020
 			{ 7868, 0 },	// the call is missing: no serial
 			{ 7872, 0 },	// the drive letter: the first character of the system folder
 			{ 7876, 1 },	// true: the network adapter is part of the machine id by default
-			// BaseLibNet2020/PluginEditor.Designer.cs
-			{ 11032, 0 },	// the first bar text id that SymbolStream gives a text (the stand-in BarString starts at 0)
+			// BaseLibNet2020/BarTexts.cs
+			{ 11032, 0 },	// the first bar text id that BarTexts gives a text (the stand-in BarString starts at 0)
 			{ 11036, 316 },	// Close button: left, at the control's bottom right
 			{ 11040, 310 },	// and top
 			{ 11044, 384 },	// options page: width of the tab control's client area
@@ -616,7 +616,7 @@ namespace BaseLibNet2020
 			{ 11172, 199 },	// on the caption's line
 			{ 11176, 150 },	// menu animation choice: width
 			{ 11180, 20 },	// editor height
-			// BaseLibNet2020/DriveInvoker.cs
+			// BaseLibNet2020/EditorTexts.cs
 			{ 11184, 103 },	// the editor text id one past the last that the stand-in StringId names
 			// TeltaZo/Controls/AutoPropertiesControl.cs
 			{ 9128, 3 },	// PropertySort.NoSort once loaded: rows in the order they are made

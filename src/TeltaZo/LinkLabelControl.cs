@@ -24,15 +24,15 @@ namespace TeltaZo {
         /// Filled only by ParseLinks and emptied before each parse, so it reflects the most
         /// recently parsed text.
         /// </summary>
-        private List<PaneStream> m_links;
-        private PaneStream m_selectedLink;
+        private List<LinkData> m_links;
+        private LinkData m_selectedLink;
 
         public LinkLabelControl()
         {
-            m_links = new List<PaneStream>();
+            m_links = new List<LinkData>();
         }
 
-        internal List<PaneStream> Links
+        internal List<LinkData> Links
         {
             get { return m_links; }
         }
@@ -41,7 +41,7 @@ namespace TeltaZo {
         /// Only a change of value takes the call below, so setting the same link again does nothing
         /// further.
         /// </summary>
-        internal PaneStream SelectedLink
+        internal LinkData SelectedLink
         {
             get { return m_selectedLink; }
             set
@@ -115,7 +115,7 @@ namespace TeltaZo {
         }
 
         private void AddLink(String link, String caption, bool visited) {
-            PaneStream data = new PaneStream(caption, link, visited);
+            LinkData data = new LinkData(caption, link, visited);
             m_links.Add(data);
         }
 
@@ -143,18 +143,18 @@ namespace TeltaZo {
         /// Matches on caption text, not on position. Two links with the same caption resolve to the
         /// first in the list.
         /// </summary>
-        private PaneStream GetLinkAt(MouseEventArgs e) {
+        private LinkData GetLinkAt(MouseEventArgs e) {
             string text = GetTextAt(e);
 
             // Empty text means the pointer is over no text block, so no link is looked up.
             if (string.Equals(text, string.Empty) == false)
             {
-                List<PaneStream>.Enumerator enumerator = Links.GetEnumerator();
+                List<LinkData>.Enumerator enumerator = Links.GetEnumerator();
                 try
                 {
                     while (enumerator.MoveNext())
                     {
-                        PaneStream item = enumerator.Current;
+                        LinkData item = enumerator.Current;
                         if (item.Caption == text) { return item; }
                     }
                 }
@@ -196,7 +196,7 @@ namespace TeltaZo {
             if(DesignMode) { return; }
 
             if(this.AllowHtmlString) {
-                PaneStream selectedItem = GetLinkAt(e);
+                LinkData selectedItem = GetLinkAt(e);
                 if(selectedItem != null) { SelectedLink = selectedItem; }
             }
         }

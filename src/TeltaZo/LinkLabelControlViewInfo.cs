@@ -21,12 +21,12 @@ namespace TeltaZo {
                 // one for the selected link, one for a visited link, one for the rest. The
                 // selected state takes precedence over visited.
                 if(this.OwnerControl.Links != null) {
-                    List<PaneStream>.Enumerator enumerator = this.OwnerControl.Links.GetEnumerator();
+                    List<LinkData>.Enumerator enumerator = this.OwnerControl.Links.GetEnumerator();
                     try
                     {
                         while (enumerator.MoveNext())
                         {
-                            PaneStream item = enumerator.Current;
+                            LinkData item = enumerator.Current;
                             if (item == this.OwnerControl.SelectedLink)
                             {
                                 displayText = displayText.Replace(string.Concat(AddinStream.UncheckDisk(2193), item.Link, AddinStream.UncheckDisk(1304)), AddinStream.UncheckDisk(2259));

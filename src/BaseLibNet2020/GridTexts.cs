@@ -5,7 +5,7 @@ namespace BaseLibNet2020
 	/// <summary>
 	/// Replaces grid texts; ids not listed fall through to the default handling in the last branch.
 	/// </summary>
-	internal class Command : GridLocalizer
+	internal class GridTexts : GridLocalizer
 	{
 		/// <summary>
 		/// The same numeric keys as the editor texts appear here too, so grid and editor share

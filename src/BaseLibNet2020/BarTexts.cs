@@ -10,16 +10,16 @@ using DevExpress.XtraEditors;
 
 namespace BaseLibNet2020
 {
-    internal class SymbolStream : DevExpress.XtraBars.Localization.BarLocalizer
+    internal class BarTexts : DevExpress.XtraBars.Localization.BarLocalizer
     {
 
 
-        public SymbolStream()
+        public BarTexts()
         {
         }
         protected override DevExpress.XtraBars.Customization.CustomizationControl CreateCustomizationControl()
         {
-            return new PluginEditor();
+            return new BarCustomizationControl();
         }
 
         public override string GetLocalizedString(DevExpress.XtraBars.Localization.BarString id)
@@ -54,12 +54,12 @@ namespace BaseLibNet2020
 
 
 
-    internal partial class PluginEditor : CustomizationControl
+    internal partial class BarCustomizationControl : CustomizationControl
     {
         private IContainer components;
 
 
-        public PluginEditor()
+        public BarCustomizationControl()
         {
 
             InitializeComponent();
@@ -337,7 +337,7 @@ namespace BaseLibNet2020
             cbOptions_MenuAnimation.Name = AddinStream.UncheckDisk(11669);
             cbOptions_MenuAnimation.Size = new Size(ConfigStream.UncheckDisk(11176), ConfigStream.UncheckDisk(11180));
             #endregion
-            #region PluginEditor
+            #region BarCustomizationControl
             this.Name = AddinStream.UncheckDisk(11716);
             #endregion
 

@@ -6,14 +6,14 @@ namespace BaseLibNet2020
     /// Holds one parsed link. Caption and target cannot change after construction; only the visited
     /// flag can.
     /// </summary>
-    class PaneStream
+    class LinkData
     {
         private string m_caption;
         private string m_link;
 
         private bool m_visited;
 
-        public PaneStream(String caption, String link, bool visited) {
+        public LinkData(String caption, String link, bool visited) {
             m_caption = caption;
             m_link = link;
             m_visited = visited;

@@ -5,7 +5,7 @@ namespace BaseLibNet2020
 	/// <summary>
 	/// Replaces navigation-bar texts; four ids get the library's own text, the others the default.
 	/// </summary>
-	internal class DomainEventArgs : NavBarLocalizer
+	internal class NavBarTexts : NavBarLocalizer
 	{
 		public override string GetLocalizedString(NavBarStringId id)
 		{

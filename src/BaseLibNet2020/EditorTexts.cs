@@ -6,7 +6,7 @@ namespace BaseLibNet2020
 	/// Replaces the editor library's texts; every id not matched in the switch falls through to the
 	/// check below and then to the default handling.
 	/// </summary>
-	internal class DriveInvoker : Localizer
+	internal class EditorTexts : Localizer
 	{
 		/// <summary>
 		/// Each case returns the text stored under a fixed numeric key; several ids share one key,

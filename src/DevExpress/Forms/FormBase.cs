@@ -1,0 +1,11 @@
+using DevExpress.XtraEditors;
+
+namespace DevExpress.Forms
+{
+    public class FormBase : XtraForm
+    {
+        public FormBase(){}
+    }
+
+
+}
