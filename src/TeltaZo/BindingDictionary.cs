@@ -98,18 +98,18 @@ namespace TeltaZo
     {
       if (this._list == null)
         return;
-      Key key1 = this.GetKey(item);
+      Key key = this.GetKey(item);
       // An item whose key is already present takes the place of the existing item's list slot
       // instead of adding a second row with the same key.
-      if (this.source.ContainsKey(key1))
+      if (this.source.ContainsKey(key))
       {
-        T obj = this.source[key1];
-        this._list[this._list.IndexOf(obj)] = item;
-        this.source[key1] = item;
+        T existing = this.source[key];
+        this._list[this._list.IndexOf(existing)] = item;
+        this.source[key] = item;
       }
       else
       {
-        this.source[key1] = item;
+        this.source[key] = item;
         base.Insert(index, item);
       }
     }
@@ -124,16 +124,16 @@ namespace TeltaZo
     {
       if (this._list == null)
         return;
-      Key key1 = this.GetKey(item);
-      if (this.source.ContainsKey(key1))
+      Key key = this.GetKey(item);
+      if (this.source.ContainsKey(key))
       {
-        T obj = this.source[key1];
-        this._list[this._list.IndexOf(obj)] = item;
-        this.source[key1] = item;
+        T existing = this.source[key];
+        this._list[this._list.IndexOf(existing)] = item;
+        this.source[key] = item;
       }
       else
       {
-        this.source[key1] = item;
+        this.source[key] = item;
         base.Add(item);
       }
     }
@@ -157,12 +157,12 @@ namespace TeltaZo
       Key key = this.GetKey(item);
       // The dictionary entry is removed only when the list removal succeeded, so a failed removal
       // leaves both collections unchanged.
-      bool flag = base.Remove(item);
-      if (flag)
+      bool removed = base.Remove(item);
+      if (removed)
       {
         bool local = this.source.Remove(key);
       }
-      return flag;
+      return removed;
     }
 
     public override object this[int index]
@@ -176,70 +176,70 @@ namespace TeltaZo
         if (this._list == null)
           return;
         // Values that are not of type T are ignored, and neither collection changes.
-        T obj = value as T;
-        if ((object) obj == null)
+        T item = value as T;
+        if ((object) item == null)
           return;
-        Key key = this.GetKey(obj);
+        Key key = this.GetKey(item);
         if (this.source.ContainsKey(key))
         {
-          T obj1 = this.source[key];
-          this._list[this._list.IndexOf(obj1)] = obj;
-          this.source[key] = obj;
+          T existing = this.source[key];
+          this._list[this._list.IndexOf(existing)] = item;
+          this.source[key] = item;
         }
         else
         {
           this.source.Remove(this.GetKey(this._list[index]));
-          this.source[key] = obj;
-          base[index] = (object) obj;
+          this.source[key] = item;
+          base[index] = (object) item;
         }
       }
     }
 
     public override int Add(object value)
     {
-      T obj = value as T;
+      T item = value as T;
       // A value that is not of type T is never added. A fixed result is returned in its place.
-      if ((object) obj == null)
+      if ((object) item == null)
         return ConfigStream.UncheckDisk(340);
-      this.Add(obj);
+      this.Add(item);
       return this._list.Count - ConfigStream.UncheckDisk(344);
     }
 
     public override void Insert(int index, object value)
     {
-      T obj = value as T;
-      if ((object) obj == null)
+      T item = value as T;
+      if ((object) item == null)
         return;
-      this.Insert(index, obj);
+      this.Insert(index, item);
     }
 
     public override void Remove(object value)
     {
-      T obj = value as T;
-      if ((object) obj == null)
+      T item = value as T;
+      if ((object) item == null)
         return;
-      bool flag = this.Remove(obj);
+      bool flag = this.Remove(item);
     }
 
     public override object AddNew()
     {
       object obj = this.AddNew(ConfigStream.UncheckDisk(348) != 0);
-      T obj1 = obj as T;
-      if ((object) obj1 == null)
+      T item = obj as T;
+      if ((object) item == null)
         return (object) null;
-      Key key1 = this.GetKey(obj1);
+      Key key = this.GetKey(item);
       // A newly created item whose key already exists takes the slot and the dictionary entry of
       // the existing item, and the copy that AddNew appended goes.
-      if (this.source.ContainsKey(key1))
+      if (this.source.ContainsKey(key))
       {
-        T obj2 = this.source[key1];
-        this._list[this._list.IndexOf(obj2)] = obj1;
+        T existing = this.source[key];
+        this._list[this._list.IndexOf(existing)] = item;
         this._list.RemoveAt(this._list.Count - 1);
-        this.source[key1] = obj1;
+        this.source[key] = item;
         return obj;
       }
-      this.source[key1] = obj1;
-      this.DoAfterAdd(this._list.Count - ConfigStream.UncheckDisk(352), obj1);
+      this.source[key] = item;
+      this.DoAfterAdd(this._list.Count - ConfigStream.UncheckDisk(352), item);
       return obj;
     }
 

@@ -97,13 +97,13 @@ namespace TeltaZo
                 // A nested expandable member falls through to the ordinary column handling below.
                 if (ReflectUti.HasAttribute<BindingExpandableAttribute>(m) && parent == null && _list != null)
                 {
-                    var e = 0;
+                    var groupCount = 0;
                     // A fixed expandGrupsCount takes priority. Otherwise the group count is the
                     // longest list found in any record, e.g. records holding 2, 5 and 3 items give
                     // 5. Records whose member is not an IList count as 0.
                     if (expandGrupsCount != Defs.Null)
                     {
-                        e = expandGrupsCount;
+                        groupCount = expandGrupsCount;
                     }
                     else
                     {
@@ -113,13 +113,13 @@ namespace TeltaZo
 
                             if (list != null)
                             {
-                                e = Math.Max(e, list.Count);
+                                groupCount = Math.Max(groupCount, list.Count);
                             }
                         }
                     }
                     // With 0 groups (no records, or only empty lists) the member gets no column at
                     // all.
-                    if (e > 0)
+                    if (groupCount > 0)
                     {
                         var attr = ReflectUti.Attribute<BindingExpandableAttribute>(m);
                         var cn = new ColumnNode();
@@ -141,7 +141,7 @@ namespace TeltaZo
                         // Each pass over a record builds children of the element type at a level
                         // that starts at 4 and rises by 2 (4, 6, 8, ...). Children whose full name
                         // already exists are not added again.
-                        var cc = 4;
+                        var childLevel = 4;
                         foreach (var item in _list)
                         {
                             var q = m.GetValue(item);
@@ -150,8 +150,8 @@ namespace TeltaZo
                             var typeishka = type;
                             var messishka = ma.children;
                             var nodishka = names;
-                            var ccishka = cc;
-                            cc = cc + 2;
+                            var ccishka = childLevel;
+                            childLevel = childLevel + 2;
                             
                             this.BuildColumns(mtishka, typeishka, messishka, nodishka, ccishka);
                         }
@@ -163,8 +163,8 @@ namespace TeltaZo
 
                 if (!ReflectUti.HasAttribute<ReadOnlyAttribute>(m) && !ReflectUti.HasAttribute<HiddenAttribute>(m))
                 {
-                    ColumnNode j = null;
-                    bool ggg = false;
+                    ColumnNode column = null;
+                    bool browsable = false;
 
                     // Attribute precedence is Visible, then Name, then Serialize, and each counts
                     // only when its name is non-empty. Only Visible can make the column browsable.
@@ -172,14 +172,14 @@ namespace TeltaZo
                     if (ReflectUti.HasAttribute<VisibleAttribute>(m) && !ReflectUti.Attribute<VisibleAttribute>(m).name.NullOrEmpty())
                     {
                         var attr = ReflectUti.Attribute<VisibleAttribute>(m);
-                        ggg = attr.visible;
+                        browsable = attr.visible;
                         var cn = new ColumnNode();
                         cn.parent = parent;
                         cn.member = m;
                         cn.name = attr.name;
                         cn.level = level;
 
-                        j = cn;
+                        column = cn;
                     }
                     else if (ReflectUti.HasAttribute<NameAttribute>(m) && !ReflectUti.Attribute<NameAttribute>(m).name.NullOrEmpty())
                     {
@@ -191,7 +191,7 @@ namespace TeltaZo
                         cn.name = attr.name;
                         cn.level = level;
 
-                        j = cn;
+                        column = cn;
                     }
                     else if (ReflectUti.HasAttribute<SerializeAttribute>(m) && !ReflectUti.Attribute<SerializeAttribute>(m).name.NullOrEmpty())
                     {
@@ -203,29 +203,29 @@ namespace TeltaZo
                         cn.name = attr.name;
                         cn.level = level;
 
-                        j = cn;
+                        column = cn;
                     }
 
                     // A member without any usable name attribute, or whose full name is already
                     // taken, produces no column and is not descended into.
-                    if (j != null && !names.Contains(j.FullName))
+                    if (column != null && !names.Contains(column.FullName))
                     {
 
-                        names.Add(j.FullName);
+                        names.Add(column.FullName);
 
-                        j.descriptor = new ColumnDescriptor(this, j, j.FullName, ggg);
+                        column.descriptor = new ColumnDescriptor(this, column, column.FullName, browsable);
 
-                        columns.Add(j);
+                        columns.Add(column);
 
                         // Only member types declared in this library's own assembly are flattened
                         // into child columns, at most four levels below a top-level or group
                         // column: each nested call gets a level one lower, from 3 down to 0, where
                         // it stops, so a member of the record's own type (or a cycle of such
                         // types) ends.
-                        if (j.member.GetMemberObjectType().Assembly == typeof(BindingList<>).Assembly
+                        if (column.member.GetMemberObjectType().Assembly == typeof(BindingList<>).Assembly
                           && level > 0)
                         {
-                            this.BuildColumns(j, j.member.GetMemberObjectType(), j.children, names, Math.Min(level, 4) - 1);
+                            this.BuildColumns(column, column.member.GetMemberObjectType(), column.children, names, Math.Min(level, 4) - 1);
                         }
                     }
                 }
@@ -257,11 +257,11 @@ namespace TeltaZo
                     if (_path == null)
                     {
                         _path = new List<ColumnNode>();
-                        for (var q = this; q != null; q = q.parent)
+                        for (var node = this; node != null; node = node.parent)
                         {
                             // Inserting at the front orders the path from the root down to this
                             // node.
-                            _path.Insert(0, q);
+                            _path.Insert(0, node);
                         }
                     }
                     return _path;
@@ -363,14 +363,14 @@ namespace TeltaZo
         /// </summary>
         static IEnumerable<PropertyDescriptor> EnumerateDescriptors(List<ColumnNode> nodes)
         {
-            foreach (var t in nodes)
+            foreach (var node in nodes)
             {
-                yield return t.descriptor;
+                yield return node.descriptor;
             }
 
-            foreach (var t in nodes)
+            foreach (var node in nodes)
             {
-                foreach (var child in BindingList<T>.EnumerateDescriptors(t.children)) {
+                foreach (var child in BindingList<T>.EnumerateDescriptors(node.children)) {
                     yield return child;
                 }
             }
@@ -562,11 +562,11 @@ namespace TeltaZo
 
                 // Values that are not T are ignored without an exception, so the slot keeps its
                 // old record.
-                var th = value as T;
-                if (th == null)
+                var item = value as T;
+                if (item == null)
                     return;
 
-                _list[index] = th;
+                _list[index] = item;
                 this.OnReplace?.Invoke(this, EventArgs.Empty);
                 Changed(ListChangedType.ItemChanged, index);
             }
@@ -577,11 +577,11 @@ namespace TeltaZo
             if (_list == null)
                 return -1;
 
-            var th = value as T;
-            if (th == null)
+            var item = value as T;
+            if (item == null)
                 return -1;
 
-            this.Add(th);
+            this.Add(item);
             // Returns the new last index. If a subclass override of Add(T) does not append, this
             // may not match the value's position.
             return _list.Count - 1;
@@ -592,11 +592,11 @@ namespace TeltaZo
             if (_list == null)
                 return false;
 
-            var th = value as T;
-            if (th == null)
+            var item = value as T;
+            if (item == null)
                 return false;
 
-            return _list.Contains(th);
+            return _list.Contains(item);
         }
 
         public int IndexOf(object value)
@@ -604,11 +604,11 @@ namespace TeltaZo
             if (_list == null)
                 return -1;
 
-            var th = value as T;
-            if (th == null)
+            var item = value as T;
+            if (item == null)
                 return -1;
 
-            return _list.IndexOf(th);
+            return _list.IndexOf(item);
         }
 
         public virtual void Insert(int index, object value)
@@ -616,22 +616,22 @@ namespace TeltaZo
             if (_list == null)
                 return;
 
-            var th = value as T;
-            if (th == null)
+            var item = value as T;
+            if (item == null)
                 return;
 
-            this.Insert(index, th);
+            this.Insert(index, item);
         }
 
         public virtual void Remove(object value)
         {
             if (_list == null || this.Count <= this.minCount)
                 return;
-            var th = value as T;
-            if (th == null)
+            var item = value as T;
+            if (item == null)
                 return;
 
-            var t = this.Remove(th);
+            var t = this.Remove(item);
         }
 
         public void CopyTo(Array array, int index)
@@ -695,9 +695,9 @@ namespace TeltaZo
             if (obj == null) {
                 // Only a public static method literally named AddNew on T is used. Its result is
                 // discarded if it is not a T.
-                var h = typeof(T).GetMethod(nameof(AddNew), BindingFlags.Public | BindingFlags.Static);
-                if (h != null) {
-                    var obj1 = h.Invoke(null, null);
+                var addNewMethod = typeof(T).GetMethod(nameof(AddNew), BindingFlags.Public | BindingFlags.Static);
+                if (addNewMethod != null) {
+                    var obj1 = addNewMethod.Invoke(null, null);
                     
                     obj = obj1 as T;
                 }

@@ -31,7 +31,7 @@ namespace TeltaZo
     private EventHandler onRemove;
     private EventHandler onReplace;
     public Dictionary<object, double> vScale;
-    private BindingObject<T>.NewEvent newEvent;
+    private BindingObject<T>.NewEvent newHandler;
 
     public BindingObject(T obj, Dictionary<object, double> vScale = null)
     {
@@ -137,7 +137,7 @@ namespace TeltaZo
           // Only members whose VisibleAttribute is present and set to visible become columns;
           // unmarked members are left out of the binding entirely.
           if (current.HasAttribute<VisibleAttribute>() && current.Attribute<VisibleAttribute>().visible)
-            propertyDescriptorList.Add((PropertyDescriptor) new BindingObject<T>.NodeSite(this, current.Display(), current));
+            propertyDescriptorList.Add((PropertyDescriptor) new BindingObject<T>.ColumnDescriptor(this, current.Display(), current));
         }
       }
       finally
@@ -324,11 +324,11 @@ namespace TeltaZo
     {
       add
       {
-        this.newEvent = (BindingObject<T>.NewEvent) Delegate.Combine((Delegate) this.newEvent, (Delegate) value);
+        this.newHandler = (BindingObject<T>.NewEvent) Delegate.Combine((Delegate) this.newHandler, (Delegate) value);
       }
       remove
       {
-        this.newEvent = (BindingObject<T>.NewEvent) Delegate.Remove((Delegate) this.newEvent, (Delegate) value);
+        this.newHandler = (BindingObject<T>.NewEvent) Delegate.Remove((Delegate) this.newHandler, (Delegate) value);
       }
     }
 
@@ -339,27 +339,27 @@ namespace TeltaZo
 
     public delegate void NewEvent(object sender, BindingObject<T>.NewArgs e);
 
-    private class NodeSite : PropertyDescriptor
+    private class ColumnDescriptor : PropertyDescriptor
     {
-      private MemberInfo obj;
+      private MemberInfo member;
       private BindingObject<T> owner;
 
-      public NodeSite(BindingObject<T> owner, string name, MemberInfo obj)
+      public ColumnDescriptor(BindingObject<T> owner, string name, MemberInfo member)
         : base(name, new Attribute[0])
       {
         this.owner = owner;
-        this.obj = obj;
+        this.member = member;
       }
 
       /// <summary>
       /// Descriptor metadata comes straight from the member, so a read-only member also shows
       /// read-only in bound controls.
       /// </summary>
-      public override Type ComponentType => this.obj.TypeOf();
+      public override Type ComponentType => this.member.TypeOf();
 
-      public override bool IsReadOnly => this.obj.IsReadOnly();
+      public override bool IsReadOnly => this.member.IsReadOnly();
 
-      public override Type PropertyType => this.obj.ValueType();
+      public override Type PropertyType => this.member.ValueType();
 
       public override bool CanResetValue(object component) => false;
 
@@ -372,7 +372,7 @@ namespace TeltaZo
         // The raw member value is scaled for display using the member's ScaleAttribute and the
         // owner's vScale table; SetValue passes true to apply the reverse direction before
         // storing.
-        return this.obj.GetOrSetValue(component).Scale(this.obj.Attribute<ScaleAttribute>(), this.owner.vScale, false);
+        return this.member.GetOrSetValue(component).Scale(this.member.Attribute<ScaleAttribute>(), this.owner.vScale, false);
       }
 
       public override void ResetValue(object component)
@@ -386,7 +386,7 @@ namespace TeltaZo
         // Scaling runs before the write so the member keeps its unscaled value, and the
         // ItemChanged notice afterwards makes bound controls read the new value back through
         // GetValue.
-        this.obj.GetOrSetValue(component, value.Scale(this.obj.Attribute<ScaleAttribute>(), this.owner.vScale, true));
+        this.member.GetOrSetValue(component, value.Scale(this.member.Attribute<ScaleAttribute>(), this.owner.vScale, true));
         this.owner.RaiseListChanged(ListChangedType.ItemChanged, 0);
       }
 

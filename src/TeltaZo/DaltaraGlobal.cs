@@ -71,9 +71,9 @@ namespace TeltaZo
             }
             // Children are visited even when this control is not bound or not an IRDataField, so
             // nested containers get bound as well.
-            foreach (Control controller in c.Controls)
+            foreach (Control child in c.Controls)
             {
-                Link(internalName, o, controller);
+                Link(internalName, o, child);
             }
         }
 
@@ -123,13 +123,13 @@ namespace TeltaZo
             System.Windows.Forms.ContextMenu cmenu = new System.Windows.Forms.ContextMenu();
             // The first pass finds the highest explicit ItemId, so the ids handed out below never
             // clash with ones already set. With ids 3 and 0 and 7, the item with 0 gets 8.
-            int idm = 0;
+            int maxId = 0;
             foreach (ContextMenuElement el in Items)
             {
                 if (el is ContextMenuItem)
                 {
                     ContextMenuItem eli = (ContextMenuItem)el;
-                    if (idm < eli.ItemId) idm = eli.ItemId;
+                    if (maxId < eli.ItemId) maxId = eli.ItemId;
                 }
             }
             foreach (ContextMenuElement el in Items)
@@ -139,7 +139,7 @@ namespace TeltaZo
                     ContextMenuItem eli = (ContextMenuItem)el;
                     // An id of 0 means unassigned. The new id is written back to the item, so the
                     // next call keeps it.
-                    if (eli.ItemId == 0) eli.ItemId = idm = idm + 1;
+                    if (eli.ItemId == 0) eli.ItemId = maxId = maxId + 1;
                     MenuItem mi = new MenuItem();
                     mi.Text = eli.Text;
                     mi.Tag = eli.ItemId;
@@ -214,7 +214,7 @@ namespace TeltaZo
                 bool disabled = !Enabled || string.IsNullOrEmpty(OnClientClick);
                 // The click code is HTML-encoded before it goes into the markup; Text is appended
                 // without encoding.
-                string en = string.IsNullOrEmpty(OnClientClick) ? string.Empty : "<div class=\"map\">" + WebUtility.HtmlEncode(OnClientClick) + "</div>";
+                string clickHtml = string.IsNullOrEmpty(OnClientClick) ? string.Empty : "<div class=\"map\">" + WebUtility.HtmlEncode(OnClientClick) + "</div>";
                 sb.Append(string.Concat(new string[]
                 {
                     "",
@@ -223,7 +223,7 @@ namespace TeltaZo
                     "",
                     ItemId.ToString(),
                     "",
-                    en,
+                    clickHtml,
                     "",
                     Text,
                     ""

@@ -146,18 +146,18 @@ namespace TeltaZo {
 		/// Metodo richiamato per recuperare le colonne coinvolte dai controlli presenti sul 
 		/// form. È unico per campo
 		/// </summary>
-		/// <param name="activeManager">Control dal quale partire a associare colonne</param>
-		/// <param name="nameHeader"></param>
+		/// <param name="container">Control dal quale partire a associare colonne</param>
+		/// <param name="o"></param>
 		/// <returns></returns>
-		private System.Collections.Generic.Dictionary<string, FieldInfo> BuildFields(System.Windows.Forms.Control activeManager, object nameHeader = null) {
-			// SetUpdateClick runs before the null check on activeManager, so it is called even
+		private System.Collections.Generic.Dictionary<string, FieldInfo> BuildFields(System.Windows.Forms.Control container, object o = null) {
+			// SetUpdateClick runs before the null check on container, so it is called even
 			// when the method returns an empty map.
-			SetUpdateClick(nameHeader);
+			SetUpdateClick(o);
 
-			System.Collections.Generic.Dictionary<string, FieldInfo> cl = new System.Collections.Generic.Dictionary<string, FieldInfo>();
-			if (activeManager == null) return cl;
+			System.Collections.Generic.Dictionary<string, FieldInfo> fields = new System.Collections.Generic.Dictionary<string, FieldInfo>();
+			if (container == null) return fields;
 
-			foreach (System.Windows.Forms.Control c in FindControls(activeManager, null, true)) {
+			foreach (System.Windows.Forms.Control c in FindControls(container, null, true)) {
 				IRDataField df = GetDataField(c);
 				if (df == null) continue;
 
@@ -179,12 +179,12 @@ namespace TeltaZo {
 					// Several controls may be bound to the same column. They share one FieldInfo
 					// keyed by field name, and each control is appended to its vEdits list, so a
 					// duplicate binding adds an edit instead of replacing the entry.
-					if (!cl.ContainsKey(df.FieldName)) {
+					if (!fields.ContainsKey(df.FieldName)) {
 						cf       = new FieldInfo();
 						cf.Field = col;
-						cl.Add(df.FieldName, cf);
+						fields.Add(df.FieldName, cf);
 					} else
-						cf = cl[df.FieldName];
+						cf = fields[df.FieldName];
 
 					cf.vEdits.Add(c);
 
@@ -204,7 +204,7 @@ namespace TeltaZo {
 				if (!found && c!=null)
 					c.Enabled = false;
 			}
-			return cl;
+			return fields;
 		}
 
 

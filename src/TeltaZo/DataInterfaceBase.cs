@@ -326,7 +326,7 @@ namespace TeltaZo {
 			/// </summary>
 			public int Write(int id, bool update) {
 				DbConnection conn  = db.connection;
-				DbCommandBuilder b = DbProviderFactories.GetFactory(conn).CreateCommandBuilder();
+				DbCommandBuilder builder = DbProviderFactories.GetFactory(conn).CreateCommandBuilder();
 				DataColumn idCol   = IdColumn;
 				List<DataColumn> cols = set.FindAll(c => c != idCol);
 				bool close = conn.State != ConnectionState.Open;
@@ -335,23 +335,23 @@ namespace TeltaZo {
 					using (DbCommand cmd = conn.CreateCommand()) {
 						for (int i = 0; i < cols.Count; i++) AddParameter(cmd, "p" + i, row[cols[i]]);
 						AddParameter(cmd, "id", id);
-						string id_ = b.QuoteIdentifier(idCol.ColumnName);
+						string quotedId = builder.QuoteIdentifier(idCol.ColumnName);
 						if (update && id != -1 && cols.Count > 0) {
 							List<string> sets = new List<string>();
-							for (int i = 0; i < cols.Count; i++) sets.Add(b.QuoteIdentifier(cols[i].ColumnName) + " = @p" + i);
-							cmd.CommandText = "UPDATE " + db.TableName + " SET " + string.Join(", ", sets) + " WHERE " + id_ + " = @id";
+							for (int i = 0; i < cols.Count; i++) sets.Add(builder.QuoteIdentifier(cols[i].ColumnName) + " = @p" + i);
+							cmd.CommandText = "UPDATE " + db.TableName + " SET " + string.Join(", ", sets) + " WHERE " + quotedId + " = @id";
 							if (cmd.ExecuteNonQuery() > 0) return id;
 						}
 						List<string> names = new List<string>(), values = new List<string>();
 						for (int i = 0; i < cols.Count; i++) {
-							names.Add(b.QuoteIdentifier(cols[i].ColumnName));
+							names.Add(builder.QuoteIdentifier(cols[i].ColumnName));
 							values.Add("@p" + i);
 						}
 						if (id != -1) {
-							names.Add(id_);
+							names.Add(quotedId);
 							values.Add("@id");
 						}
-						cmd.CommandText = "INSERT INTO " + db.TableName + " (" + string.Join(", ", names) + ") VALUES (" + string.Join(", ", values) + ") RETURNING " + id_;
+						cmd.CommandText = "INSERT INTO " + db.TableName + " (" + string.Join(", ", names) + ") VALUES (" + string.Join(", ", values) + ") RETURNING " + quotedId;
 						return Convert.ToInt32(cmd.ExecuteScalar());
 					}
 				} finally {

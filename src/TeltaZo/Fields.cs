@@ -484,13 +484,13 @@ namespace TeltaZo
         /// "Car/Engine/power". Text and comment nodes also fall into the default case. They have no
         /// children, so the recursion adds nothing for them.
         /// </summary>
-        static void loadFieldsFromNode(XmlNode node, string nameHeader, bool foldersNamesInclude)
+        static void loadFieldsFromNode(XmlNode node, string prefix, bool foldersNamesInclude)
         {
             if (foldersNamesInclude)
             {
                 // The prefix is built from the element's own name, so sibling sections with the
                 // same name share one prefix. Fields under both can overwrite each other.
-                nameHeader = string.Concat(nameHeader, node.Name, "/");
+                prefix = string.Concat(prefix, node.Name, "/");
             }
             foreach (XmlNode child in node.ChildNodes)
             {
@@ -506,7 +506,7 @@ namespace TeltaZo
                                     case "name":
                                         // The section prefix goes only on the name. Labels and the
                                         // other texts stay as written.
-                                        sf.name = nameHeader + attribute.Value;
+                                        sf.name = prefix + attribute.Value;
                                         break;
                                     case "label":
                                         sf.label = attribute.Value;
@@ -575,7 +575,7 @@ namespace TeltaZo
                                 switch (attribute.Name)
                                 {
                                     case "name":
-                                        cp.name = nameHeader + attribute.Value;
+                                        cp.name = prefix + attribute.Value;
                                         break;
                                     case "label":
                                         cp.label = attribute.Value;
@@ -609,7 +609,7 @@ namespace TeltaZo
                                 switch (attribute.Name)
                                 {
                                     case "name":
-                                        nf.name = nameHeader + attribute.Value;
+                                        nf.name = prefix + attribute.Value;
                                         break;
                                     case "label":
                                         nf.label = attribute.Value;
@@ -663,7 +663,7 @@ namespace TeltaZo
                                 switch (attribute.Name)
                                 {
                                     case "name":
-                                        sl.name = nameHeader + attribute.Value;
+                                        sl.name = prefix + attribute.Value;
                                         break;
                                     case "label":
                                         sl.label = attribute.Value;
@@ -725,7 +725,7 @@ namespace TeltaZo
                                 switch (attribute.Name)
                                 {
                                     case "name":
-                                        rs.name = nameHeader + attribute.Value;
+                                        rs.name = prefix + attribute.Value;
                                         break;
                                     case "label":
                                         rs.label = attribute.Value;
@@ -793,7 +793,7 @@ namespace TeltaZo
                                 switch (attribute.Name)
                                 {
                                     case "name":
-                                        df.name = nameHeader + attribute.Value;
+                                        df.name = prefix + attribute.Value;
                                         break;
                                     case "label":
                                         df.label = attribute.Value;
@@ -827,7 +827,7 @@ namespace TeltaZo
                                 switch (attribute.Name)
                                 {
                                     case "name":
-                                        cf.name = nameHeader + attribute.Value;
+                                        cf.name = prefix + attribute.Value;
                                         break;
                                     case "label":
                                         cf.label = attribute.Value;
@@ -861,7 +861,7 @@ namespace TeltaZo
                     default:
                         // Passing true makes every level below the root contribute its name to the
                         // prefix.
-                        loadFieldsFromNode(child, nameHeader, true);
+                        loadFieldsFromNode(child, prefix, true);
                         break;
                 }
             }

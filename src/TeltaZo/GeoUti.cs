@@ -231,7 +231,7 @@ namespace TeltaZo
                     // Each marker adds its own markers parameter, so every marker keeps its own
                     // colour, size and label.
                     imgquery.Append("&markers=");
-                    imgquery.Append("color:" + marker.color.Yield() + "");
+                    imgquery.Append("color:" + marker.color.ToHex() + "");
                     imgquery.Append("|size:" + marker.size.Convert(true) + "");
                     // A label of (char)0 means no label, so the label part is left out of that
                     // marker.

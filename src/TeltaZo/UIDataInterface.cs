@@ -19,7 +19,7 @@ namespace TeltaZo {
 		private const string UnitPlaceholder = "";
 		private const string DecimalMaskPrefix = "";
 
-		List<IRWDataField> data = new List<IRWDataField>();
+		List<IRWDataField> editors = new List<IRWDataField>();
 		IRWDataField currentControl;
 		private bool isLoaded = false;
 		private DateTime lastControlEntered = DateTime.Now;
@@ -27,8 +27,8 @@ namespace TeltaZo {
 		private bool inChangeEvent;
 		string tableName;
 		OnChangeHandler onControlChanged;
-		List<UnitLabel> parentWithBorderPanels = new List<UnitLabel>();
-		List<UnitSpin> SpinEditControls = new List<UnitSpin>();
+		List<UnitLabel> unitLabels = new List<UnitLabel>();
+		List<UnitSpin> unitSpins = new List<UnitSpin>();
 		int delay = 500;
 		public UIDataInterface() {
 			this.BorderStyle = BorderStyles.NoBorder;
@@ -79,35 +79,35 @@ namespace TeltaZo {
 		}
 
 		public void ShowUnits() {
-			foreach (UnitLabel el in parentWithBorderPanels)
+			foreach (UnitLabel el in unitLabels)
 				el.control.Text = string.Format(el.format, unitNames[el.unitKey]);
 
 			// Set Units for Controls Frame
 
-			foreach (UnitSpin comm in SpinEditControls) {
-				if (string.IsNullOrEmpty(comm.spin.Unit))
+			foreach (UnitSpin unitSpin in unitSpins) {
+				if (string.IsNullOrEmpty(unitSpin.spin.Unit))
 					continue;
-				int decimals = UnitUtils.GetDecimals(comm.spin.Name, comm.spin.Unit, unitScalers, true);
+				int decimals = UnitUtils.GetDecimals(unitSpin.spin.Name, unitSpin.spin.Unit, unitScalers, true);
 				if (UnitUtils.IsNoDim(decimals))
 					continue;
-				comm.spin.Properties.DisplayFormat.FormatType = FormatType.Numeric;
-				comm.spin.Properties.Mask.EditMask = DecimalMaskPrefix + new string('0', decimals);
-				comm.spin.Properties.Mask.ShowPlaceHolders = false;
-				comm.spin.Properties.Increment = (decimal)(1.0 * UnitUtils.ParseValue(comm.spin.Unit, unitScalers));
+				unitSpin.spin.Properties.DisplayFormat.FormatType = FormatType.Numeric;
+				unitSpin.spin.Properties.Mask.EditMask = DecimalMaskPrefix + new string('0', decimals);
+				unitSpin.spin.Properties.Mask.ShowPlaceHolders = false;
+				unitSpin.spin.Properties.Increment = (decimal)(1.0 * UnitUtils.ParseValue(unitSpin.spin.Unit, unitScalers));
 				// Equal limits, such as 0 and 0, count as no range, and the editor's limits are
 				// left as they are.
-				if (comm.HasRange) {
+				if (unitSpin.HasRange) {
 					if (isLoaded)
-						SpinEditDesignerInst.DisableUpdates(comm.spin);
+						SpinEditDesignerInst.DisableUpdates(unitSpin.spin);
 					try {
 						// Limits are scaled from the values captured by the first walk that met the
 						// spin, so repeated calls and walks do not compound: min 10 with scale 2.5
 						// gives 25 every time.
-						comm.spin.Properties.MinValue = (decimal)(comm.minValue * UnitUtils.ParseValue(comm.spin.Unit, unitScalers));
-						comm.spin.Properties.MaxValue = (decimal)(comm.maxValue * UnitUtils.ParseValue(comm.spin.Unit, unitScalers));
+						unitSpin.spin.Properties.MinValue = (decimal)(unitSpin.minValue * UnitUtils.ParseValue(unitSpin.spin.Unit, unitScalers));
+						unitSpin.spin.Properties.MaxValue = (decimal)(unitSpin.maxValue * UnitUtils.ParseValue(unitSpin.spin.Unit, unitScalers));
 					} finally {
 						if (isLoaded)
-							SpinEditDesignerInst.EnableUpdates(comm.spin);
+							SpinEditDesignerInst.EnableUpdates(unitSpin.spin);
 					}
 				}
 			}
@@ -123,10 +123,10 @@ namespace TeltaZo {
 		}
 
 		private void InitWalk(Control parent) {
-			parentWithBorderPanels.Clear();
+			unitLabels.Clear();
 			// A spin met by an earlier walk keeps the limits captured then: its own are scaled by now.
-			List<UnitSpin> walked = new List<UnitSpin>(SpinEditControls);
-			SpinEditControls.Clear();
+			List<UnitSpin> walked = new List<UnitSpin>(unitSpins);
+			unitSpins.Clear();
 			// walk all controls
 			foreach (Control control in ControlUti.EnumControls<Control>(parent, true)) {
 				if (control is IRWDataField) {
@@ -136,7 +136,7 @@ namespace TeltaZo {
 						if (string.IsNullOrEmpty(TableName) || string.IsNullOrEmpty(editor.TableName) || editor.TableName == TableName || editor.TableName.StartsWith(TableName + TableNameSeparator)) {
 							control.Enter += new EventHandler(ControlEnter);
 							control.Leave += new EventHandler(ControlLeave);
-							data.Add(editor);
+							editors.Add(editor);
 						}
 					}
 				}
@@ -148,12 +148,12 @@ namespace TeltaZo {
 					// the text between the markers becomes the unit key.
 					string unitFormat = control.Text.Substring(0, prefixIndex) + UnitPlaceholder + control.Text.Substring(suffixIndex + 1);
 					string unitKey = control.Text.Substring(prefixIndex + 1, suffixIndex - prefixIndex - 1);
-					this.parentWithBorderPanels.Add(new UnitLabel { control = control, format = unitFormat, unitKey = unitKey });
+					this.unitLabels.Add(new UnitLabel { control = control, format = unitFormat, unitKey = unitKey });
 				}
 				// Gestione unità di misura per i controlli all'interno di un frame
 				SpinEdit spin = control as SpinEdit;
 				if (spin != null)
-					this.SpinEditControls.Add(walked.Find(w => w.spin == spin) ?? new UnitSpin { spin = spin, minValue = (double)spin.Properties.MinValue, maxValue = (double)spin.Properties.MaxValue });
+					this.unitSpins.Add(walked.Find(w => w.spin == spin) ?? new UnitSpin { spin = spin, minValue = (double)spin.Properties.MinValue, maxValue = (double)spin.Properties.MaxValue });
 
 			} // walk controls
 

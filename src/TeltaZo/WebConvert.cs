@@ -33,7 +33,7 @@ namespace TeltaZo
 		/// <summary>
 		/// The colour as 0xRRGGBB.
 		/// </summary>
-		public static string Yield(this Color color)
+		public static string ToHex(this Color color)
 		{
 			return "0x" + color.R.ToString("X2") + color.G.ToString("X2") + color.B.ToString("X2");
 		}

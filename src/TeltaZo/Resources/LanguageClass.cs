@@ -47,90 +47,90 @@ namespace TeltaZo.Resources {
 			public GeneralClass()  {
 
 				// Years
-				var loSourcesMYears = new Dictionary<string, string>();
+				var loSourcesYears = new Dictionary<string, string>();
 				 // Each entry maps a language key to the text for that language. The text is
 				 // resolved once, here, at construction.
-				 loSourcesMYears.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18006)));
-				 loSourcesMYears.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18028)));
-				 mYears = new StringItem(loSourcesMYears);
+				 loSourcesYears.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18006)));
+				 loSourcesYears.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18028)));
+				 mYears = new StringItem(loSourcesYears);
 				// Months
-				var loSourcesBMonths = new Dictionary<string, string>();
-				 loSourcesBMonths.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18045)));
-				 loSourcesBMonths.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18062)));
-				 mMonths = new StringItem(loSourcesBMonths);
+				var loSourcesMonths = new Dictionary<string, string>();
+				 loSourcesMonths.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18045)));
+				 loSourcesMonths.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18062)));
+				 mMonths = new StringItem(loSourcesMonths);
 				// Days
-				var loSourcesKDays = new Dictionary<string, string>();
-				 loSourcesKDays.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18079)));
-				 loSourcesKDays.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18096)));
-				 mDays = new StringItem(loSourcesKDays);
+				var loSourcesDays = new Dictionary<string, string>();
+				 loSourcesDays.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18079)));
+				 loSourcesDays.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18096)));
+				 mDays = new StringItem(loSourcesDays);
 				// Hours
-				var loSourcesVHours = new Dictionary<string, string>();
-				 loSourcesVHours.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18113)));
-				 loSourcesVHours.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18130)));
-				 mHours = new StringItem(loSourcesVHours);
+				var loSourcesHours = new Dictionary<string, string>();
+				 loSourcesHours.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18113)));
+				 loSourcesHours.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18130)));
+				 mHours = new StringItem(loSourcesHours);
 				// Minutes
 				var loSourcesMinutes = new Dictionary<string, string>();
 				 loSourcesMinutes.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18139)));
 				 loSourcesMinutes.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18164)));
 				 mMinutes = new StringItem(loSourcesMinutes);
 				// Seconds
-				var loSourcesDSeconds = new Dictionary<string, string>();
-				 loSourcesDSeconds.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18181)));
-				 loSourcesDSeconds.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18206)));
-				 mSeconds = new StringItem(loSourcesDSeconds);
+				var loSourcesSeconds = new Dictionary<string, string>();
+				 loSourcesSeconds.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18181)));
+				 loSourcesSeconds.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18206)));
+				 mSeconds = new StringItem(loSourcesSeconds);
 				// Cancel
-				var loSourcesUCancel = new Dictionary<string, string>();
-				 loSourcesUCancel.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18231)));
-				 loSourcesUCancel.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18248)));
-				 mCancel = new StringItem(loSourcesUCancel);
+				var loSourcesCancel = new Dictionary<string, string>();
+				 loSourcesCancel.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18231)));
+				 loSourcesCancel.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18248)));
+				 mCancel = new StringItem(loSourcesCancel);
 				// Yes
-				var loSourcesWYes = new Dictionary<string, string>();
-				 loSourcesWYes.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18273)));
-				 loSourcesWYes.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18282)));
-				 mYes = new StringItem(loSourcesWYes);
+				var loSourcesYes = new Dictionary<string, string>();
+				 loSourcesYes.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18273)));
+				 loSourcesYes.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18282)));
+				 mYes = new StringItem(loSourcesYes);
 				// No
-				var loSourcesSNo = new Dictionary<string, string>();
+				var loSourcesNo = new Dictionary<string, string>();
 				 // Both entries read value 18291, so this text comes out the same in either
 				 // language. Give the second entry its own value if the two languages should
 				 // differ.
-				 loSourcesSNo.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18291)));
-				 loSourcesSNo.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18291)));
-				 mNo = new StringItem(loSourcesSNo);
+				 loSourcesNo.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18291)));
+				 loSourcesNo.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18291)));
+				 mNo = new StringItem(loSourcesNo);
 				// ErrorGlobal
-				var loSourcesXErrorGlobal = new Dictionary<string, string>();
-				 loSourcesXErrorGlobal.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18300)));
-				 loSourcesXErrorGlobal.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18486)));
-				 mErrorGlobal = new StringItem(loSourcesXErrorGlobal);
+				var loSourcesErrorGlobal = new Dictionary<string, string>();
+				 loSourcesErrorGlobal.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18300)));
+				 loSourcesErrorGlobal.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18486)));
+				 mErrorGlobal = new StringItem(loSourcesErrorGlobal);
 				// ErrorNoScript
-				var loSourcesMErrorNoScript = new Dictionary<string, string>();
-				 loSourcesMErrorNoScript.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18696)));
-				 loSourcesMErrorNoScript.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18842)));
-				 mErrorNoScript = new StringItem(loSourcesMErrorNoScript);
+				var loSourcesErrorNoScript = new Dictionary<string, string>();
+				 loSourcesErrorNoScript.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18696)));
+				 loSourcesErrorNoScript.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(18842)));
+				 mErrorNoScript = new StringItem(loSourcesErrorNoScript);
 				// Error
-				var loSourcesWError = new Dictionary<string, string>();
-				 loSourcesWError.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19020)));
-				 loSourcesWError.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19037)));
-				 mError = new StringItem(loSourcesWError);
+				var loSourcesError = new Dictionary<string, string>();
+				 loSourcesError.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19020)));
+				 loSourcesError.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19037)));
+				 mError = new StringItem(loSourcesError);
 				// Today
-				var loSourcesYToday = new Dictionary<string, string>();
-				 loSourcesYToday.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19054)));
-				 loSourcesYToday.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19071)));
-				 mToday = new StringItem(loSourcesYToday);
+				var loSourcesToday = new Dictionary<string, string>();
+				 loSourcesToday.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19054)));
+				 loSourcesToday.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19071)));
+				 mToday = new StringItem(loSourcesToday);
 				// CookieConfirm
-				var loSourcesQCookieConfirm = new Dictionary<string, string>();
-				 loSourcesQCookieConfirm.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19088)));
-				 loSourcesQCookieConfirm.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19466)));
-				 mCookieConfirm = new StringItem(loSourcesQCookieConfirm);
+				var loSourcesCookieConfirm = new Dictionary<string, string>();
+				 loSourcesCookieConfirm.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19088)));
+				 loSourcesCookieConfirm.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19466)));
+				 mCookieConfirm = new StringItem(loSourcesCookieConfirm);
 				// SessionExpired
-				var loSourcesASessionExpired = new Dictionary<string, string>();
-				 loSourcesASessionExpired.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19812)));
-				 loSourcesASessionExpired.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19917)));
-				 mSessionExpired = new StringItem(loSourcesASessionExpired);
+				var loSourcesSessionExpired = new Dictionary<string, string>();
+				 loSourcesSessionExpired.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19812)));
+				 loSourcesSessionExpired.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(19917)));
+				 mSessionExpired = new StringItem(loSourcesSessionExpired);
 				// Warning
-				var loSourcesZWarning = new Dictionary<string, string>();
-				 loSourcesZWarning.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20022)));
-				 loSourcesZWarning.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20047)));
-				 mWarning = new StringItem(loSourcesZWarning);
+				var loSourcesWarning = new Dictionary<string, string>();
+				 loSourcesWarning.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20022)));
+				 loSourcesWarning.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20047)));
+				 mWarning = new StringItem(loSourcesWarning);
 			}
 
 			/// <summary>
@@ -261,22 +261,22 @@ namespace TeltaZo.Resources {
 			public FormUtiClass()  {
 
 				// ImageFileFormat
-				var loSourcesCImageFileFormat = new Dictionary<string, string>();
+				var loSourcesImageFileFormat = new Dictionary<string, string>();
 				 // Each filter text is passed through unchanged. Any separators it needs must
 				 // already be part of the resolved value.
-				 loSourcesCImageFileFormat.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20080)));
-				 loSourcesCImageFileFormat.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20105)));
-				 mImageFileFormat = new StringItem(loSourcesCImageFileFormat);
+				 loSourcesImageFileFormat.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20080)));
+				 loSourcesImageFileFormat.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20105)));
+				 mImageFileFormat = new StringItem(loSourcesImageFileFormat);
 				// ImageFileAll
-				var loSourcesBImageFileAll = new Dictionary<string, string>();
-				 loSourcesBImageFileAll.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20130)));
-				 loSourcesBImageFileAll.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20171)));
-				 mImageFileAll = new StringItem(loSourcesBImageFileAll);
+				var loSourcesImageFileAll = new Dictionary<string, string>();
+				 loSourcesImageFileAll.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20130)));
+				 loSourcesImageFileAll.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20171)));
+				 mImageFileAll = new StringItem(loSourcesImageFileAll);
 				// FileAll
-				var loSourcesKFileAll = new Dictionary<string, string>();
-				 loSourcesKFileAll.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20228)));
-				 loSourcesKFileAll.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20269)));
-				 mFileAll = new StringItem(loSourcesKFileAll);
+				var loSourcesFileAll = new Dictionary<string, string>();
+				 loSourcesFileAll.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20228)));
+				 loSourcesFileAll.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20269)));
+				 mFileAll = new StringItem(loSourcesFileAll);
 			}
 
 			public string ImageFileFormat {
@@ -322,15 +322,15 @@ namespace TeltaZo.Resources {
 			public MathClass()  {
 
 				// ErrorDeriveAnEquation
-				var loSourcesJErrorDeriveAnEquation = new Dictionary<string, string>();
-				 loSourcesJErrorDeriveAnEquation.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20318)));
-				 loSourcesJErrorDeriveAnEquation.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20391)));
-				 mErrorDeriveAnEquation = new StringItem(loSourcesJErrorDeriveAnEquation);
+				var loSourcesErrorDeriveAnEquation = new Dictionary<string, string>();
+				 loSourcesErrorDeriveAnEquation.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20318)));
+				 loSourcesErrorDeriveAnEquation.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20391)));
+				 mErrorDeriveAnEquation = new StringItem(loSourcesErrorDeriveAnEquation);
 				// ErrorUnableToDeriveComplexExponents
-				var loSourcesBErrorUnableToDeriveComplexExponents = new Dictionary<string, string>();
-				 loSourcesBErrorUnableToDeriveComplexExponents.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20480)));
-				 loSourcesBErrorUnableToDeriveComplexExponents.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20634)));
-				 mErrorUnableToDeriveComplexExponents = new StringItem(loSourcesBErrorUnableToDeriveComplexExponents);
+				var loSourcesErrorUnableToDeriveComplexExponents = new Dictionary<string, string>();
+				 loSourcesErrorUnableToDeriveComplexExponents.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18001), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20480)));
+				 loSourcesErrorUnableToDeriveComplexExponents.Add(global::BaseLibNet2020.AddinStream.UncheckDisk(18023), string.Intern(global::BaseLibNet2020.AddinStream.UncheckDisk(20634)));
+				 mErrorUnableToDeriveComplexExponents = new StringItem(loSourcesErrorUnableToDeriveComplexExponents);
 			}
 
 			public string ErrorDeriveAnEquation {
