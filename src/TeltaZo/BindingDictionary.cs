@@ -66,7 +66,7 @@ namespace TeltaZo
           if (this.whereHandler != null)
           {
             var args = new BindingDictionary<Key, T>.WhereEventArgs() {item = current};
-            this.whereHandler((object) this, args);
+            this.whereHandler(this, args);
             if (!args.accept)
               continue;
           }
@@ -77,7 +77,7 @@ namespace TeltaZo
 
     private Key GetKey(T item)
     {
-      Key key = ReflectUti.FindPropertyByName<Key>((object) item, this.keyName, (BindingFlags) ConfigStream.UncheckDisk(324));
+      Key key = ReflectUti.FindPropertyByName<Key>(item, this.keyName, (BindingFlags) ConfigStream.UncheckDisk(324));
       // Every item must expose a non-null value in the keyName property. Otherwise adding,
       // inserting, setting or removing that item throws.
       if ((object) key == null)
@@ -117,7 +117,7 @@ namespace TeltaZo
     protected override void EvRemoved(T item)
     {
       Key key = this.GetKey(item);
-      bool flag = this.source.Remove(key);
+      this.source.Remove(key);
     }
 
     public override void Add(T item)
@@ -152,7 +152,7 @@ namespace TeltaZo
     {
       // Removal is refused when the list is missing, the item is null, or the count has already
       // fallen to minCount.
-      if (this._list == null || (object) item == null || this.Count <= this.minCount)
+      if (this._list == null || item == null || this.Count <= this.minCount)
         return ConfigStream.UncheckDisk(336) != 0;
       Key key = this.GetKey(item);
       // The dictionary entry is removed only when the list removal succeeded, so a failed removal
@@ -160,7 +160,7 @@ namespace TeltaZo
       bool removed = base.Remove(item);
       if (removed)
       {
-        bool local = this.source.Remove(key);
+        this.source.Remove(key);
       }
       return removed;
     }
@@ -177,7 +177,7 @@ namespace TeltaZo
           return;
         // Values that are not of type T are ignored, and neither collection changes.
         T item = value as T;
-        if ((object) item == null)
+        if (item == null)
           return;
         Key key = this.GetKey(item);
         if (this.source.ContainsKey(key))
@@ -190,7 +190,7 @@ namespace TeltaZo
         {
           this.source.Remove(this.GetKey(this._list[index]));
           this.source[key] = item;
-          base[index] = (object) item;
+          base[index] = item;
         }
       }
     }
@@ -199,7 +199,7 @@ namespace TeltaZo
     {
       T item = value as T;
       // A value that is not of type T is never added. A fixed result is returned in its place.
-      if ((object) item == null)
+      if (item == null)
         return ConfigStream.UncheckDisk(340);
       this.Add(item);
       return this._list.Count - ConfigStream.UncheckDisk(344);
@@ -208,7 +208,7 @@ namespace TeltaZo
     public override void Insert(int index, object value)
     {
       T item = value as T;
-      if ((object) item == null)
+      if (item == null)
         return;
       this.Insert(index, item);
     }
@@ -216,17 +216,17 @@ namespace TeltaZo
     public override void Remove(object value)
     {
       T item = value as T;
-      if ((object) item == null)
+      if (item == null)
         return;
-      bool flag = this.Remove(item);
+      this.Remove(item);
     }
 
     public override object AddNew()
     {
       object obj = this.AddNew(ConfigStream.UncheckDisk(348) != 0);
       T item = obj as T;
-      if ((object) item == null)
-        return (object) null;
+      if (item == null)
+        return null;
       Key key = this.GetKey(item);
       // A newly created item whose key already exists takes the slot and the dictionary entry of
       // the existing item, and the copy that AddNew appended goes.

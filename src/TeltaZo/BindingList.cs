@@ -128,14 +128,12 @@ namespace TeltaZo
                         cn.name = m.Name;
                         cn.autoAdd = attr.autoAdd;
 
-                        ColumnNode ma = cn;
-
-                        names.Add(ma.FullName);
+                        names.Add(cn.FullName);
 
                         // The group header column is always created as not browsable.
-                        ma.descriptor = new ColumnDescriptor(this, ma, ma.FullName, false);
+                        cn.descriptor = new ColumnDescriptor(this, cn, cn.FullName, false);
 
-                        columns.Add(ma);
+                        columns.Add(cn);
 
                         var type = ConvertUtil.GetElementType(m.GetMemberType());
                         // Each pass over a record builds children of the element type at a level
@@ -144,16 +142,9 @@ namespace TeltaZo
                         var childLevel = 4;
                         foreach (var item in _list)
                         {
-                            var q = m.GetValue(item);
-                            
-                            var mtishka = ma;
-                            var typeishka = type;
-                            var messishka = ma.children;
-                            var nodishka = names;
-                            var ccishka = childLevel;
+                            var value = m.GetValue(item);
+                            this.BuildColumns(cn, type, cn.children, names, childLevel);
                             childLevel = childLevel + 2;
-                            
-                            this.BuildColumns(mtishka, typeishka, messishka, nodishka, ccishka);
                         }
                     }
                     // This return ends the whole member loop, so members listed after the first
@@ -631,7 +622,7 @@ namespace TeltaZo
             if (item == null)
                 return;
 
-            var t = this.Remove(item);
+            this.Remove(item);
         }
 
         public void CopyTo(Array array, int index)
@@ -697,9 +688,7 @@ namespace TeltaZo
                 // discarded if it is not a T.
                 var addNewMethod = typeof(T).GetMethod(nameof(AddNew), BindingFlags.Public | BindingFlags.Static);
                 if (addNewMethod != null) {
-                    var obj1 = addNewMethod.Invoke(null, null);
-                    
-                    obj = obj1 as T;
+                    obj = addNewMethod.Invoke(null, null) as T;
                 }
             }
 

@@ -44,11 +44,11 @@ namespace TeltaZo
     {
       add
       {
-        this.onListChanged = (ListChangedEventHandler) Delegate.Combine((Delegate) this.onListChanged, (Delegate) value);
+        this.onListChanged = (ListChangedEventHandler) Delegate.Combine(this.onListChanged, value);
       }
       remove
       {
-        this.onListChanged = (ListChangedEventHandler) Delegate.Remove((Delegate) this.onListChanged, (Delegate) value);
+        this.onListChanged = (ListChangedEventHandler) Delegate.Remove(this.onListChanged, value);
       }
     }
 
@@ -57,11 +57,11 @@ namespace TeltaZo
     {
       add
       {
-        this.onAdd = (System.EventHandler) Delegate.Combine((Delegate) this.onAdd, (Delegate) value);
+        this.onAdd = (System.EventHandler) Delegate.Combine(this.onAdd, value);
       }
       remove
       {
-        this.onAdd = (System.EventHandler) Delegate.Remove((Delegate) this.onAdd, (Delegate) value);
+        this.onAdd = (System.EventHandler) Delegate.Remove(this.onAdd, value);
       }
     }
 
@@ -69,11 +69,11 @@ namespace TeltaZo
     {
       add
       {
-        this.onRemove = (System.EventHandler) Delegate.Combine((Delegate) this.onRemove, (Delegate) value);
+        this.onRemove = (System.EventHandler) Delegate.Combine(this.onRemove, value);
       }
       remove
       {
-        this.onRemove = (System.EventHandler) Delegate.Remove((Delegate) this.onRemove, (Delegate) value);
+        this.onRemove = (System.EventHandler) Delegate.Remove(this.onRemove, value);
       }
     }
 
@@ -81,11 +81,11 @@ namespace TeltaZo
     {
       add
       {
-        this.onReplace = (System.EventHandler) Delegate.Combine((Delegate) this.onReplace, (Delegate) value);
+        this.onReplace = (System.EventHandler) Delegate.Combine(this.onReplace, value);
       }
       remove
       {
-        this.onReplace = (System.EventHandler) Delegate.Remove((Delegate) this.onReplace, (Delegate) value);
+        this.onReplace = (System.EventHandler) Delegate.Remove(this.onReplace, value);
       }
     }
 
@@ -103,7 +103,7 @@ namespace TeltaZo
     {
       if (this.onListChanged == null)
         return;
-      this.onListChanged((object) this, new ListChangedEventArgs(changedType, index));
+      this.onListChanged(this, new ListChangedEventArgs(changedType, index));
     }
 
     /// <summary>
@@ -137,7 +137,7 @@ namespace TeltaZo
           // Only members whose VisibleAttribute is present and set to visible become columns;
           // unmarked members are left out of the binding entirely.
           if (current.HasAttribute<VisibleAttribute>() && current.Attribute<VisibleAttribute>().visible)
-            propertyDescriptorList.Add((PropertyDescriptor) new BindingObject<T>.ColumnDescriptor(this, current.Display(), current));
+            propertyDescriptorList.Add(new BindingObject<T>.ColumnDescriptor(this, current.Display(), current));
         }
       }
       finally
@@ -151,7 +151,7 @@ namespace TeltaZo
     public int IndexOf(T item)
     {
       // Matching is by reference, so an equal but separate object is not found.
-      return (object) this.obj == (object) item ? 0 : -1;
+      return this.obj == item ? 0 : -1;
     }
 
     public void Insert(int index, T item)
@@ -172,7 +172,7 @@ namespace TeltaZo
 
     public bool Contains(T item)
     {
-      return (object) this.obj == (object) item;
+      return this.obj == item;
     }
 
     public void CopyTo(T[] array, int arrayIndex)
@@ -196,7 +196,7 @@ namespace TeltaZo
 
     IEnumerator IEnumerable.GetEnumerator()
     {
-      yield return (object) this.obj;
+      yield return this.obj;
     }
 
     public bool IsReadOnly => true;
@@ -205,7 +205,7 @@ namespace TeltaZo
 
     public int Count => 1;
 
-    public object SyncRoot => (object) null;
+    public object SyncRoot => null;
 
     public bool IsSynchronized => false;
 
@@ -219,7 +219,7 @@ namespace TeltaZo
       {
         this.obj = value;
         if (this.onReplace != null)
-          this.onReplace((object) this, EventArgs.Empty);
+          this.onReplace(this, EventArgs.Empty);
         // Row index is passed through unchecked; since Count is 1, binders only ever ask for row
         // 0.
         this.RaiseListChanged(ListChangedType.ItemChanged, index);
@@ -230,18 +230,18 @@ namespace TeltaZo
     {
       get
       {
-        return (object) this.obj;
+        return this.obj;
       }
       set
       {
         // A value that is null or not a T is ignored silently, so the held object is never
         // replaced by something of the wrong type.
         T obj = value as T;
-        if ((object) obj == null)
+        if (obj == null)
           return;
         this.obj = obj;
         if (this.onReplace != null)
-          this.onReplace((object) this, EventArgs.Empty);
+          this.onReplace(this, EventArgs.Empty);
         this.RaiseListChanged(ListChangedType.ItemChanged, index);
       }
     }
@@ -253,12 +253,12 @@ namespace TeltaZo
 
     public bool Contains(object value)
     {
-      return (object) this.obj == value;
+      return this.obj == value;
     }
 
     public int IndexOf(object value)
     {
-      return value == (object) this.obj ? 0 : -1;
+      return value == this.obj ? 0 : -1;
     }
 
     public void Insert(int index, object value)
@@ -290,13 +290,13 @@ namespace TeltaZo
 
     public bool IsSorted => false;
 
-    public PropertyDescriptor SortProperty => (PropertyDescriptor) null;
+    public PropertyDescriptor SortProperty => null;
 
     public ListSortDirection SortDirection => ListSortDirection.Descending;
 
     public object AddNew()
     {
-      return (object) null;
+      return null;
     }
 
     public void AddIndex(PropertyDescriptor property)
@@ -324,11 +324,11 @@ namespace TeltaZo
     {
       add
       {
-        this.newHandler = (BindingObject<T>.NewEvent) Delegate.Combine((Delegate) this.newHandler, (Delegate) value);
+        this.newHandler = (BindingObject<T>.NewEvent) Delegate.Combine(this.newHandler, value);
       }
       remove
       {
-        this.newHandler = (BindingObject<T>.NewEvent) Delegate.Remove((Delegate) this.newHandler, (Delegate) value);
+        this.newHandler = (BindingObject<T>.NewEvent) Delegate.Remove(this.newHandler, value);
       }
     }
 
@@ -368,7 +368,7 @@ namespace TeltaZo
         // A null row yields null, so controls bound before an object is set read empty cells
         // rather than throw.
         if (component == null)
-          return (object) null;
+          return null;
         // The raw member value is scaled for display using the member's ScaleAttribute and the
         // owner's vScale table; SetValue passes true to apply the reverse direction before
         // storing.
