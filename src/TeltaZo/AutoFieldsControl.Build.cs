@@ -13,79 +13,79 @@ namespace TeltaZo
     public partial class AutoFieldsControl
     {
         /// <summary>
-        /// The rebuild: drops the old editors, keeps obj and vScale for a later rebuild (gn, go)
+        /// The rebuild: drops the old editors, keeps obj and vScale for a later rebuild (boundObject, go)
         /// and makes one editor per annotated field or property of obj, through the builder of
         /// its definition's kind (a kind with no builder - colour, list, custom - gets none).
-        /// Each member is registered in gp under its name with the definition the caller gave
+        /// Each member is registered in fieldDefinitions under its name with the definition the caller gave
         /// under its key, or none. Groups are laid out one below the other, in group order; the
-        /// groups of members that name a tab go on that tab's page of a tab control (hc) below.
+        /// groups of members that name a tab go on that tab's page of a tab control (tabControl) below.
         /// </summary>
-        private void UncheckDisk(object obj, Dictionary<object, double> vScale)
+        private void Rebuild(object obj, Dictionary<object, double> vScale)
         {
-            if (gx)
+            if (building)
                 return;
-            gx = true;
+            building = true;
             try
             {
-                UncheckDisk();
-                gn = obj;
-                go = vScale;
-                hb = Width;
-                hc = null;
-                gu.Clear();
+                ClearFields();
+                boundObject = obj;
+                scales = vScale;
+                builtWidth = Width;
+                tabControl = null;
+                tabsByName.Clear();
                 // A copy, so that the names registered here do not reach the caller's dictionary.
-                gp = gp == null ? new Dictionary<string, DataDefinitionAttribute>() : new Dictionary<string, DataDefinitionAttribute>(gp);
-                if (gs == null) gs = new HashSet<string>();
-                if (nameHeader == null) nameHeader = new HashSet<string>();
-                if (messageToken == null) messageToken = new HashSet<string>();
-                BuildQueue();
+                fieldDefinitions = fieldDefinitions == null ? new Dictionary<string, DataDefinitionAttribute>() : new Dictionary<string, DataDefinitionAttribute>(fieldDefinitions);
+                if (acceptedNames == null) acceptedNames = new HashSet<string>();
+                if (rejectedNames == null) rejectedNames = new HashSet<string>();
+                if (acceptedClasses == null) acceptedClasses = new HashSet<string>();
+                BuildRejectPatterns();
                 if (obj == null)
                     return;
 
                 // The main class's definition (the caller's for the class name, else the class's
                 // own attribute) heads the class stack; its name joins the keys, after the
                 // prefix, unless ignoreMainClass is set or the class does not ask for it.
-                var main = new ImageList();
-                var tabs = new Dictionary<string, ImageList>();
+                var main = new FieldPage();
+                var tabs = new Dictionary<string, FieldPage>();
                 var classes = new Stack<ClassDefinitionAttribute>();
                 Type type = obj.GetType();
-                ClassDefinitionAttribute classDefinition = ClassDefinition(gq, type.Name, type);
-                string key = gw;
+                ClassDefinitionAttribute classDefinition = ClassDefinition(classDefinitions, type.Name, type);
+                string key = prefix;
                 if (classDefinition != null)
                 {
                     classes.Push(classDefinition);
-                    if (!gy && classDefinition.useAsNamePrefix)
+                    if (!ignoreMainClass && classDefinition.useAsNamePrefix)
                         key = JoinKey(key, classDefinition.name ?? type.Name);
                 }
                 Walk(obj, classes, null, key, main, tabs);
 
                 // With no columnsCount set, two columns: a label and its editor side by side.
                 int columnWidth = Math.Max(1, (ClientSize.Width - Padding.Horizontal) / (columnsCount > 0 ? columnsCount : 2));
-                if (columnWidth != he)
+                if (columnWidth != blockWidth)
                 {
-                    he = columnWidth;
-                    hp = null;
+                    blockWidth = columnWidth;
+                    columnSizes = null;
                 }
-                UncheckDisk(ref hp, 0, he, 0, 0, d_, false, false);
+                FillColumnSizes(ref columnSizes, 0, blockWidth, 0, 0, LayoutColumns, false, false);
                 int top = LayOut(Controls, main, Padding.Top);
                 if (tabs.Count == 0)
                     return;
 
-                hc = new XtraTabControl { Top = top, Width = ClientSize.Width };
+                tabControl = new XtraTabControl { Top = top, Width = ClientSize.Width };
                 int pageHeight = 0;
-                foreach (ImageList tab in tabs.Values.OrderBy(t => t))
+                foreach (FieldPage tab in tabs.Values.OrderBy(t => t))
                 {
-                    tab.ny = hc.TabPages.Add(SirioUti.BuilderQuery(tab.nameHeader, false, true, hd));
-                    tab.edit = tab.ny;
-                    gu[tab.nu] = tab;
-                    pageHeight = Math.Max(pageHeight, LayOut(tab.ny.Controls, tab, Padding.Top));
+                    tab.page = tabControl.TabPages.Add(SirioUti.BuilderQuery(tab.label, false, true, localizerPrefix));
+                    tab.control = tab.page;
+                    tabsByName[tab.name] = tab;
+                    pageHeight = Math.Max(pageHeight, LayOut(tab.page.Controls, tab, Padding.Top));
                 }
-                hc.Height = pageHeight + e_;
-                Controls.Add(hc);
+                tabControl.Height = pageHeight + TabHeaderHeight;
+                Controls.Add(tabControl);
             }
             finally
             {
-                gx = false;
+                building = false;
             }
         }
 
@@ -97,7 +97,7 @@ namespace TeltaZo
         /// does not ask for it, or a member has noPrefixName). A member's key is the keys before
         /// it and its own name joined by "/", as GridObjectHelper keys the definitions.
         /// </summary>
-        private void Walk(object source, Stack<ClassDefinitionAttribute> classes, string namePrefix, string keyPrefix, ImageList main, Dictionary<string, ImageList> tabs)
+        private void Walk(object source, Stack<ClassDefinitionAttribute> classes, string namePrefix, string keyPrefix, FieldPage main, Dictionary<string, FieldPage> tabs)
         {
             var members = source.GetType().GetDataMembers(BindingFlags.Instance | BindingFlags.Public, true)
                 .Select(m => new { member = m, definition = m.GetCustomAttribute<DataDefinitionAttribute>(true) })
@@ -112,43 +112,43 @@ namespace TeltaZo
                 {
                     Type memberType = member.GetMemberType();
                     object value = member.GetValue(source);
-                    ClassDefinitionAttribute nested = ClassDefinition(gq, memberType.Name, member);
-                    if (value == null || !nested.visible || (messageToken.Count > 0 && !messageToken.Contains(memberType.Name)))
+                    ClassDefinitionAttribute nested = ClassDefinition(classDefinitions, memberType.Name, member);
+                    if (value == null || !nested.visible || (acceptedClasses.Count > 0 && !acceptedClasses.Contains(memberType.Name)))
                         continue;
                     classes.Push(nested);
                     Walk(value, classes, nested.useAsNamePrefix ? name : namePrefix, key, main, tabs);
                     classes.Pop();
                     continue;
                 }
-                if (gv.Any(pattern => pattern.IsMatch(name)))
+                if (rejectedPatterns.Any(pattern => pattern.IsMatch(name)))
                     continue;
-                if (!gp.ContainsKey(name))
+                if (!fieldDefinitions.ContainsKey(name))
                 {
                     DataDefinitionAttribute given;
-                    gp.TryGetValue(key, out given);
-                    gp[name] = given;
+                    fieldDefinitions.TryGetValue(key, out given);
+                    fieldDefinitions[name] = given;
                 }
 
-                string tabName = (gp[name] ?? definition).tabName;
-                ImageList tab = main;
+                string tabName = (fieldDefinitions[name] ?? definition).tabName;
+                FieldPage tab = main;
                 if (!string.IsNullOrEmpty(tabName) && !tabs.TryGetValue(tabName, out tab))
                 {
-                    DataDefinitionAttribute tabDefinition = gp[name] ?? definition;
-                    tabs[tabName] = tab = new ImageList { nu = tabName, nameHeader = tabDefinition.tabLabel ?? tabName, activeManager = tabDefinition.tabIndex };
+                    DataDefinitionAttribute tabDefinition = fieldDefinitions[name] ?? definition;
+                    tabs[tabName] = tab = new FieldPage { name = tabName, label = tabDefinition.tabLabel ?? tabName, order = tabDefinition.tabIndex };
                 }
-                Dictionary<string, TextFileStack> groups = tab.nw;
+                Dictionary<string, FieldGroup> groups = tab.groups;
                 switch (definition)
                 {
-                    case StringDefinitionAttribute d: UncheckDisk(classes, groups, d, name, false, 0, member, source); break;
-                    case NumberDefinitionAttribute d: UncheckDisk(classes, groups, d, name, false, 0, member, source); break;
-                    case SelectDefinitionAttribute d: UncheckDisk(classes, groups, d, name, false, 0, member, source); break;
-                    case CheckDefinitionAttribute d: UncheckDisk(classes, groups, d, name, false, 0, member, source); break;
-                    case RadioDefinitionAttribute d: UncheckDisk(classes, groups, d, name, false, 0, member, source); break;
-                    case CustomControlDefinitionAttribute d: UncheckDisk(classes, groups, d, name, false, 0, member, source); break;
-                    case CaptionDefinitionAttribute d: UncheckDisk(classes, groups, d, name, false, 0, member, source); break;
-                    case LabelDefinitionAttribute d: UncheckDisk(classes, groups, d, name, false, 0, member, source); break;
-                    case DummyDefinitionAttribute d: UncheckDisk(classes, groups, d, name, false, 0, member, source); break;
-                    case SeparatorDefinitionAttribute d: UncheckDisk(classes, groups, d, name, false, 0, member, source); break;
+                    case StringDefinitionAttribute d: AddField(classes, groups, d, name, false, 0, member, source); break;
+                    case NumberDefinitionAttribute d: AddField(classes, groups, d, name, false, 0, member, source); break;
+                    case SelectDefinitionAttribute d: AddField(classes, groups, d, name, false, 0, member, source); break;
+                    case CheckDefinitionAttribute d: AddField(classes, groups, d, name, false, 0, member, source); break;
+                    case RadioDefinitionAttribute d: AddField(classes, groups, d, name, false, 0, member, source); break;
+                    case CustomControlDefinitionAttribute d: AddField(classes, groups, d, name, false, 0, member, source); break;
+                    case CaptionDefinitionAttribute d: AddField(classes, groups, d, name, false, 0, member, source); break;
+                    case LabelDefinitionAttribute d: AddField(classes, groups, d, name, false, 0, member, source); break;
+                    case DummyDefinitionAttribute d: AddField(classes, groups, d, name, false, 0, member, source); break;
+                    case SeparatorDefinitionAttribute d: AddField(classes, groups, d, name, false, 0, member, source); break;
                 }
             }
         }
@@ -183,12 +183,12 @@ namespace TeltaZo
         /// Lays the groups of a page out one below the other from top, in group order; returns
         /// the bottom.
         /// </summary>
-        private int LayOut(ControlCollection controls, ImageList page, int top)
+        private int LayOut(ControlCollection controls, FieldPage page, int top)
         {
-            foreach (TextFileStack group in page.nw.Values.OrderBy(g => g))
+            foreach (FieldGroup group in page.groups.Values.OrderBy(g => g))
             {
                 int height;
-                UncheckDisk(controls, group, 0, top, out height, false);
+                LayOutGroup(controls, group, 0, top, out height, false);
                 top += height;
             }
             return top;
@@ -199,8 +199,8 @@ namespace TeltaZo
         /// </summary>
         private void OnDefaultValueSet()
         {
-            foreach (Activity activity in gm)
-                activity.InitTree(go, true);
+            foreach (FieldEntry entry in entries)
+                entry.ReadValue(scales, true);
         }
 
         /// <summary>
@@ -208,8 +208,8 @@ namespace TeltaZo
         /// </summary>
         private void SearchButtonEdit_ButtonPressed(object sender, ButtonPressedEventArgs e)
         {
-            Activity activity = (sender as Control)?.Tag as Activity;
-            hk?.Invoke(this, new OnButtonClickArgs { name = activity?.fieldName });
+            FieldEntry entry = (sender as Control)?.Tag as FieldEntry;
+            onButtonClick?.Invoke(this, new OnButtonClickArgs { name = entry?.fieldName });
         }
     }
 }

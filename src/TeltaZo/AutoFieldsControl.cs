@@ -19,11 +19,11 @@ namespace TeltaZo
 {
     public partial class AutoFieldsControl : PanelControl, ISupportInitialize
     {
-        private static readonly ClassDefinitionAttribute activeManager = new ClassDefinitionAttribute(null, null, ConfigStream.UncheckDisk(5864), ConfigStream.UncheckDisk(5868) != 0, ConfigStream.UncheckDisk(5872), ConfigStream.UncheckDisk(5876) != 0, ConfigStream.UncheckDisk(5880) != 0, ConfigStream.UncheckDisk(5884) != 0, ConfigStream.UncheckDisk(5888) != 0, ConfigStream.UncheckDisk(5892));
+        private static readonly ClassDefinitionAttribute defaultClassDefinition = new ClassDefinitionAttribute(null, null, ConfigStream.UncheckDisk(5864), ConfigStream.UncheckDisk(5868) != 0, ConfigStream.UncheckDisk(5872), ConfigStream.UncheckDisk(5876) != 0, ConfigStream.UncheckDisk(5880) != 0, ConfigStream.UncheckDisk(5884) != 0, ConfigStream.UncheckDisk(5888) != 0, ConfigStream.UncheckDisk(5892));
 
-        private static int gj = ConfigStream.UncheckDisk(5896);
+        private static int defaultModifiedTime = ConfigStream.UncheckDisk(5896);
 
-        private static List<CustomControlDefinition> gk = new List<CustomControlDefinition>();
+        private static List<CustomControlDefinition> customControlDefinitions = new List<CustomControlDefinition>();
 
         public static int columnsCount;
 
@@ -47,89 +47,89 @@ namespace TeltaZo
 
         private static BindingFlags binding;
 
-        private List<Activity> gm = new List<Activity>();
+        private List<FieldEntry> entries = new List<FieldEntry>();
 
-        private object gn;
+        private object boundObject;
 
-        private Dictionary<object, double> go;
+        private Dictionary<object, double> scales;
 
-        private Dictionary<string, DataDefinitionAttribute> gp;
+        private Dictionary<string, DataDefinitionAttribute> fieldDefinitions;
 
-        private Dictionary<string, ClassDefinitionAttribute> gq;
+        private Dictionary<string, ClassDefinitionAttribute> classDefinitions;
 
-        internal bool gr;
+        internal bool ignoreChanges;
 
-        private HashSet<string> gs;
+        private HashSet<string> acceptedNames;
 
-        private List<string> gt;
+        private List<string> attributeKeys;
 
-        private Dictionary<string, ImageList> gu = new Dictionary<string, ImageList>();
+        private Dictionary<string, FieldPage> tabsByName = new Dictionary<string, FieldPage>();
 
-        private HashSet<string> nameHeader;
+        private HashSet<string> rejectedNames;
 
-        private HashSet<string> messageToken;
+        private HashSet<string> acceptedClasses;
 
-        private HashSet<string> nodeHeader = new HashSet<string>();
+        private HashSet<string> unusedNames = new HashSet<string>();
 
-        private HashSet<Regex> gv = new HashSet<Regex>();
+        private HashSet<Regex> rejectedPatterns = new HashSet<Regex>();
 
-        private string gw;
+        private string prefix;
 
-        private bool gx;
+        private bool building;
 
-        private bool gy;
+        private bool ignoreMainClass;
 
-        private List<Control> gz = new List<Control>();
+        private List<Control> initialControls = new List<Control>();
 
-        private bool ha = ConfigStream.UncheckDisk(5856) != 0;
+        private bool collectInitialControls = ConfigStream.UncheckDisk(5856) != 0;
 
-        private int hb;
+        private int builtWidth;
 
-        private XtraTabControl hc;
+        private XtraTabControl tabControl;
 
-        private string hd;
+        private string localizerPrefix;
 
-        private int he;
+        private int blockWidth;
 
-        private LabelPositionType hf;
+        private LabelPositionType labelPosition;
 
-        private int hg = AutoFieldsControl.DefaultModifiedTime;
+        private int modifiedTime = AutoFieldsControl.DefaultModifiedTime;
 
-        private int currentCaption;
+        private int maxColumns;
 
-        private bool hh;
+        private bool delayInitialization;
 
-        private bool urlHeader;
+        private bool accordion;
 
-        private OnInitEvent hi;
+        private OnInitEvent onInit;
 
-        private EventHandler hj;
+        private EventHandler onAfterInit;
 
-        private OnButtonClickEvent hk;
+        private OnButtonClickEvent onButtonClick;
 
-        private OnPopulateSelectEvent hl;
+        private OnPopulateSelectEvent onPopulateSelect;
 
-        internal static OnPopulateSelectEvent hm;
+        internal static OnPopulateSelectEvent onPopulateSelectDefault;
 
-        private OnDefaultValueEvent hn;
+        private OnDefaultValueEvent onDefaultValue;
 
-        internal List<int> hp;
+        internal List<int> columnSizes;
 
-        private System.Windows.Forms.Timer hq;
+        private System.Windows.Forms.Timer saveTimer;
 
-        private DateTime hr;
+        private DateTime lastChangeTime;
 
-        private Control hs;
+        private Control pendingEditor;
 
-        private OnChangeFieldEvent ht;
+        private OnChangeFieldEvent onChangeField;
 
-        private EventHandler hu;
+        private EventHandler onChange;
 
-        private OnVisibleEvent hv;
+        private OnVisibleEvent onVisible;
 
-        private OnEnabledEvent hw;
+        private OnEnabledEvent onEnabled;
 
-        private static int ho = ConfigStream.UncheckDisk(5900);
+        private static int tabHeaderHeight = ConfigStream.UncheckDisk(5900);
 
         public AutoFieldsControl()
         {
@@ -140,11 +140,11 @@ namespace TeltaZo
         {
             get
             {
-                return gj;
+                return defaultModifiedTime;
             }
             set
             {
-                gj = value;
+                defaultModifiedTime = value;
             }
         }
 
@@ -159,18 +159,18 @@ namespace TeltaZo
 
             // A null argument is ignored. Otherwise the definitions are added to a single static
             // list shared by every instance.
-            gk.AddRange(customControls);
+            customControlDefinitions.AddRange(customControls);
         }
 
         internal int widthBlock
         {
             get
             {
-                return he;
+                return blockWidth;
             }
             set
             {
-                he = value;
+                blockWidth = value;
             }
         }
 
@@ -178,11 +178,11 @@ namespace TeltaZo
         {
             get
             {
-                return hf;
+                return labelPosition;
             }
             set
             {
-                hf = value;
+                labelPosition = value;
             }
         }
 
@@ -190,15 +190,15 @@ namespace TeltaZo
         {
             get
             {
-                return hg;
+                return modifiedTime;
             }
             set
             {
-                hg = value;
+                modifiedTime = value;
             }
         }
 
-        public static List<CustomControlDefinition> customControls => gk;
+        public static List<CustomControlDefinition> customControls => customControlDefinitions;
 
         protected override BorderStyles DefaultBorderStyle => (BorderStyles)ConfigStream.UncheckDisk(3540);
 
@@ -267,11 +267,11 @@ namespace TeltaZo
         {
             get
             {
-                return currentCaption;
+                return maxColumns;
             }
             set
             {
-                currentCaption = value;
+                maxColumns = value;
             }
         }
 
@@ -280,15 +280,15 @@ namespace TeltaZo
         {
             get
             {
-                return hh;
+                return delayInitialization;
             }
             set
             {
-                hh = value;
+                delayInitialization = value;
             }
         }
 
-        private int d_
+        private int LayoutColumns
         {
             get
             {
@@ -309,11 +309,11 @@ namespace TeltaZo
         {
             get
             {
-                return urlHeader;
+                return accordion;
             }
             set
             {
-                urlHeader = value;
+                accordion = value;
             }
         }
 
@@ -321,27 +321,27 @@ namespace TeltaZo
         {
         }
 
-        private void UncheckDisk()
+        private void ClearFields()
         {
             // ha makes this branch run only once. It is cleared before the child controls are
             // copied into gz, so later calls do not add the same controls again.
-            if (ha)
+            if (collectInitialControls)
             {
-                ha = ConfigStream.UncheckDisk(3580) != 0;
-                IEnumerator value = this.Controls.GetEnumerator();
+                collectInitialControls = ConfigStream.UncheckDisk(3580) != 0;
+                IEnumerator controls = this.Controls.GetEnumerator();
 
                 try
                 {
-                    while (value.MoveNext())
+                    while (controls.MoveNext())
                     {
-                        Control value2 = (Control)value.Current;
+                        Control control = (Control)controls.Current;
 
-                        gz.Add(value2);
+                        initialControls.Add(control);
                     }
                 }
                 finally
                 {
-                    IDisposable disposable = value as IDisposable;
+                    IDisposable disposable = controls as IDisposable;
                     if (disposable != null)
                     {
                         disposable.Dispose();
@@ -349,13 +349,13 @@ namespace TeltaZo
                 }
             }
 
-            // Clearing gn and go here means a later OnResize rebuild has no object to bind until
+            // Clearing boundObject and go here means a later OnResize rebuild has no object to bind until
             // Reset supplies one again.
-            gn = null;
-            go = null;
+            boundObject = null;
+            scales = null;
 
             this.Controls.Clear();
-            gm.Clear();
+            entries.Clear();
         }
 
         public void Init()
@@ -365,49 +365,49 @@ namespace TeltaZo
 
         public void Reset()
         {
-            // With no OnInit subscriber, Reset falls back to the parameterless rebuild. hd, hc and
+            // With no OnInit subscriber, Reset falls back to the parameterless rebuild. localizerPrefix, tabControl and
             // the selected tab are then left untouched.
-            if (hi == null)
+            if (onInit == null)
             {
-                UncheckDisk();
+                ClearFields();
                 return;
             }
 
-            hd = null;
+            localizerPrefix = null;
             // The walk climbs the parent chain and stops at the first ancestor that supplies a
-            // localizer, or at the root. hd is cleared first so an earlier value cannot stop the
+            // localizer, or at the root. localizerPrefix is cleared first so an earlier value cannot stop the
             // walk early.
-            for (Control control = this.Parent; control != null && hd == null; control = control.Parent)
+            for (Control control = this.Parent; control != null && localizerPrefix == null; control = control.Parent)
             {
                 ILocalizerPrefix localizer = control as ILocalizerPrefix;
                 if (localizer != null)
                 {
-                    hd = localizer.LocalizerPrefix;
+                    localizerPrefix = localizer.LocalizerPrefix;
                 }
             }
 
-            // The current tab index is captured before hc is replaced. It is restored at 402 once
+            // The current tab index is captured before tabControl is replaced. It is restored at 402 once
             // the rebuild has made a new tab control.
-            int num = (hc != null) ? hc.SelectedTabPageIndex : ConfigStream.UncheckDisk(3584);
+            int selectedTab = (tabControl != null) ? tabControl.SelectedTabPageIndex : ConfigStream.UncheckDisk(3584);
 
-            hc = null;
+            tabControl = null;
             OnInitArgs onInitArgs = new OnInitArgs();
-            hi(this, onInitArgs);
-            gp = onInitArgs.vFields;
-            gq = onInitArgs.vClasses;
-            gt = onInitArgs.vAttributeKeys;
-            gs = onInitArgs.vAccept;
-            nameHeader = onInitArgs.vReject;
-            messageToken = onInitArgs.vAcceptClasses;
-            go = onInitArgs.vScale;
-            gw = onInitArgs.prefix;
-            gy = onInitArgs.ignoreMainClass;
+            onInit(this, onInitArgs);
+            fieldDefinitions = onInitArgs.vFields;
+            classDefinitions = onInitArgs.vClasses;
+            attributeKeys = onInitArgs.vAttributeKeys;
+            acceptedNames = onInitArgs.vAccept;
+            rejectedNames = onInitArgs.vReject;
+            acceptedClasses = onInitArgs.vAcceptClasses;
+            scales = onInitArgs.vScale;
+            prefix = onInitArgs.prefix;
+            ignoreMainClass = onInitArgs.ignoreMainClass;
             // A null obj from the OnInit handler means there is nothing to bind. The parameterless
             // rebuild runs instead, and OnAfterInit is not raised.
             if (onInitArgs.obj != null)
             {
-                UncheckDisk(onInitArgs.obj, onInitArgs.vScale);
-                EventHandler eventHandler = hj;
+                Rebuild(onInitArgs.obj, onInitArgs.vScale);
+                EventHandler eventHandler = onAfterInit;
                 if (eventHandler != null)
                 {
                     eventHandler(this, EventArgs.Empty);
@@ -415,25 +415,25 @@ namespace TeltaZo
             }
             else
             {
-                UncheckDisk();
+                ClearFields();
             }
 
             // The saved tab index is restored only when it still lies within the new tab control's
             // page range. A rebuild that yields fewer tabs then cannot select a page that no
             // longer exists.
-            if (hc != null && num >= ConfigStream.UncheckDisk(3588) && num < hc.TabPages.Count)
+            if (tabControl != null && selectedTab >= ConfigStream.UncheckDisk(3588) && selectedTab < tabControl.TabPages.Count)
             {
-                hc.SelectedTabPageIndex = num;
+                tabControl.SelectedTabPageIndex = selectedTab;
             }
         }
 
-        private void BuildQueue()
+        private void BuildRejectPatterns()
         {
-            gv.Clear();
-            // A Regex is collected only for reject entries that end with the given suffix. gv is
+            rejectedPatterns.Clear();
+            // A Regex is collected only for reject entries that end with the given suffix. rejectedPatterns is
             // cleared first, so it always reflects the current nameHeader and never keeps old
             // patterns.
-            IEnumerator<string> enumerator = nameHeader.Where(name => name.EndsWith(char.ConvertFromUtf32(ConfigStream.UncheckDisk(3596)))).GetEnumerator();
+            IEnumerator<string> enumerator = rejectedNames.Where(name => name.EndsWith(char.ConvertFromUtf32(ConfigStream.UncheckDisk(3596)))).GetEnumerator();
 
             try
             {
@@ -441,7 +441,7 @@ namespace TeltaZo
                 {
                     string item = enumerator.Current;
 
-                    gv.Add(new Regex(item.Replace("*", ".*")));
+                    rejectedPatterns.Add(new Regex(item.Replace("*", ".*")));
                 }
             }
             finally
@@ -460,17 +460,17 @@ namespace TeltaZo
         /// </summary>
         public void Reset(OnInitArgs args)
         {
-            gp = args.vFields;
-            gq = args.vClasses;
-            gt = args.vAttributeKeys;
-            gs = args.vAccept;
-            nameHeader = args.vReject;
-            messageToken = args.vAcceptClasses;
-            gw = args.prefix;
-            gy = args.ignoreMainClass;
+            fieldDefinitions = args.vFields;
+            classDefinitions = args.vClasses;
+            attributeKeys = args.vAttributeKeys;
+            acceptedNames = args.vAccept;
+            rejectedNames = args.vReject;
+            acceptedClasses = args.vAcceptClasses;
+            prefix = args.prefix;
+            ignoreMainClass = args.ignoreMainClass;
             if (args.obj != null)
             {
-                UncheckDisk(args.obj, args.vScale);
+                Rebuild(args.obj, args.vScale);
             }
         }
 
@@ -481,9 +481,9 @@ namespace TeltaZo
 
         public void RefreshFields()
         {
-            if (gm != null)
+            if (entries != null)
             {
-                List<Activity>.Enumerator enumerator = gm.GetEnumerator();
+                List<FieldEntry>.Enumerator enumerator = entries.GetEnumerator();
 
                 try
                 {
@@ -491,7 +491,7 @@ namespace TeltaZo
                     {
                         // Each stored field refreshes with the current scale map go. Fields are
                         // not rebuilt, so the layout stays as it is.
-                        enumerator.Current.InitTree(go, ConfigStream.UncheckDisk(3592) != 0);
+                        enumerator.Current.ReadValue(scales, ConfigStream.UncheckDisk(3592) != 0);
                     }
                 }
                 finally
@@ -518,11 +518,11 @@ namespace TeltaZo
         {
             add
             {
-                hi = (OnInitEvent)Delegate.Combine(hi, value);
+                onInit = (OnInitEvent)Delegate.Combine(onInit, value);
             }
             remove
             {
-                hi = (OnInitEvent)Delegate.Remove(hi, value);
+                onInit = (OnInitEvent)Delegate.Remove(onInit, value);
             }
         }
 
@@ -530,11 +530,11 @@ namespace TeltaZo
         {
             add
             {
-                hj = (EventHandler)Delegate.Combine(hj, value);
+                onAfterInit = (EventHandler)Delegate.Combine(onAfterInit, value);
             }
             remove
             {
-                hj = (EventHandler)Delegate.Remove(hj, value);
+                onAfterInit = (EventHandler)Delegate.Remove(onAfterInit, value);
             }
         }
 
@@ -542,11 +542,11 @@ namespace TeltaZo
         {
             add
             {
-                hk = (OnButtonClickEvent)Delegate.Combine(hk, value);
+                onButtonClick = (OnButtonClickEvent)Delegate.Combine(onButtonClick, value);
             }
             remove
             {
-                hk = (OnButtonClickEvent)Delegate.Remove(hk, value);
+                onButtonClick = (OnButtonClickEvent)Delegate.Remove(onButtonClick, value);
             }
         }
 
@@ -554,11 +554,11 @@ namespace TeltaZo
         {
             add
             {
-                hl = (OnPopulateSelectEvent)Delegate.Combine(hl, value);
+                onPopulateSelect = (OnPopulateSelectEvent)Delegate.Combine(onPopulateSelect, value);
             }
             remove
             {
-                hl = (OnPopulateSelectEvent)Delegate.Remove(hl, value);
+                onPopulateSelect = (OnPopulateSelectEvent)Delegate.Remove(onPopulateSelect, value);
             }
         }
 
@@ -570,11 +570,11 @@ namespace TeltaZo
         {
             add
             {
-                hm = (OnPopulateSelectEvent)Delegate.Combine(hm, value);
+                onPopulateSelectDefault = (OnPopulateSelectEvent)Delegate.Combine(onPopulateSelectDefault, value);
             }
             remove
             {
-                hm = (OnPopulateSelectEvent)Delegate.Remove(hm, value);
+                onPopulateSelectDefault = (OnPopulateSelectEvent)Delegate.Remove(onPopulateSelectDefault, value);
             }
         }
 
@@ -582,24 +582,24 @@ namespace TeltaZo
         {
             add
             {
-                hn = (OnDefaultValueEvent)Delegate.Combine(hn, value);
+                onDefaultValue = (OnDefaultValueEvent)Delegate.Combine(onDefaultValue, value);
             }
             remove
             {
-                hn = (OnDefaultValueEvent)Delegate.Remove(hn, value);
+                onDefaultValue = (OnDefaultValueEvent)Delegate.Remove(onDefaultValue, value);
             }
         }
 
-        private static int e_
+        private static int TabHeaderHeight
         {
             get
             {
-                // ho is computed lazily: a zero value means it has not been measured yet. A hidden
+                // tabHeaderHeight is computed lazily: a zero value means it has not been measured yet. A hidden
                 // form with a tab control is built and the tab control's height is compared with
                 // one page's height. The difference is kept as the tab header overhead. The form
-                // is disposed afterwards, so this work happens at most once per process unless ho
+                // is disposed afterwards, so this work happens at most once per process unless tabHeaderHeight
                 // is reset to zero.
-                if (ho == 0)
+                if (tabHeaderHeight == 0)
                 {
                     System.Windows.Forms.Form form = new System.Windows.Forms.Form();
                     XtraTabControl tabControl = new XtraTabControl();
@@ -615,33 +615,33 @@ namespace TeltaZo
                     Size pageSize = tabControl.TabPages[ConfigStream.UncheckDisk(3624)].Size;
                     // The tab height minus the page height gives the space the tab strip takes up,
                     // not counting the page body.
-                    ho = tabHeight - pageSize.Height;
+                    tabHeaderHeight = tabHeight - pageSize.Height;
                     form.Dispose();
                 }
-                return ho;
+                return tabHeaderHeight;
             }
         }
 
-        private static void UncheckDisk(ref List<int> collection, int dataContext, int templateIcon, int proto, int deviceManager, int management, bool bitmapKey, bool databaseCollection)
+        private static void FillColumnSizes(ref List<int> sizes, int unused1, int columnWidth, int unused2, int unused3, int columns, bool unusedFlag1, bool unusedFlag2)
         {
             // The list is built once and kept. Callers must null it to force new positions;
-            // OnResize does this through hp.
-            if (collection != null)
+            // OnResize does this through columnSizes.
+            if (sizes != null)
             {
                 return;
             }
 
-            collection = new List<int>();
+            sizes = new List<int>();
             // Each step adds num, a step derived from templateIcon, to the running position and
             // records it. It then adds a fixed gap. The list ends up holding one entry per
             // iteration, bounded by management.
-            int num = templateIcon - ConfigStream.UncheckDisk(3628);
-            int num2 = ConfigStream.UncheckDisk(3632);
-            for (int i = ConfigStream.UncheckDisk(3636); i < management; i += ConfigStream.UncheckDisk(3644))
+            int step = columnWidth - ConfigStream.UncheckDisk(3628);
+            int position = ConfigStream.UncheckDisk(3632);
+            for (int i = ConfigStream.UncheckDisk(3636); i < columns; i += ConfigStream.UncheckDisk(3644))
             {
-                num2 += num;
-                collection.Add(num2);
-                num2 += ConfigStream.UncheckDisk(3640);
+                position += step;
+                sizes.Add(position);
+                position += ConfigStream.UncheckDisk(3640);
             }
         }
 
@@ -649,24 +649,24 @@ namespace TeltaZo
         {
             base.OnResize(e);
             // The layout is rebuilt only when several conditions all hold. The control must pass
-            // the check used at the top of OnPaint, negated here. gx must be false. hp must be
-            // non-null or delayInit must be false. hb must differ from the value
+            // the check used at the top of OnPaint, negated here. building must be false. columnSizes must be
+            // non-null or delayInit must be false. builtWidth must differ from the value
             // read back from the control. This keeps repeated resizes from rebuilding when nothing
             // changed.
-            if (!DesignMode && !gx && (!this.delayInit || hp != null) && hb != this.Width)
+            if (!DesignMode && !building && (!this.delayInit || columnSizes != null) && builtWidth != this.Width)
             {
                 Size size = this.ClientSize;
                 // A zero width means there is no room to lay fields out, so the rebuild is
-                // skipped. hp is left as it was in that case.
+                // skipped. columnSizes is left as it was in that case.
                 if (size.Width != 0)
                 {
-                    // hp is reassigned before the rebuild so the cached list is not reused for the
+                    // columnSizes is reassigned before the rebuild so the cached list is not reused for the
                     // new size. The helper at 579 fills the list only when it is null.
-                    hp = null;
-                    // The rebuild runs again with the object and scale stored by the last run, gn
+                    columnSizes = null;
+                    // The rebuild runs again with the object and scale stored by the last run, boundObject
                     // and go. OnAfterInit then fires just as it does after Reset.
-                    UncheckDisk(gn, go);
-                    EventHandler eventHandler = hj;
+                    Rebuild(boundObject, scales);
+                    EventHandler eventHandler = onAfterInit;
                     if (eventHandler != null)
                     {
                         eventHandler(this, EventArgs.Empty);

@@ -25,7 +25,7 @@ namespace TeltaZo
     public static class DevExpressUti
         {
         private static readonly object syncRoot = new object();
-        private static bool en=true;
+        private static bool layoutUpgraded=true;
         
         #region Structure
         #region Filters
@@ -253,7 +253,7 @@ namespace TeltaZo
                             // again afterwards, so restores do not pile up subscriptions.
                             bv.BeforeLoadLayout += beforeLoad = (s, e) =>
                                 {
-                                en = false;
+                                layoutUpgraded = false;
                                 };
                             bv.RestoreLayoutFromStream(ms);
                             }
@@ -295,7 +295,7 @@ namespace TeltaZo
                             {
                             bv.BeforeLoadLayout += beforeLoad = (s, e) =>
                                 {
-                                en = false;
+                                layoutUpgraded = false;
                                 };
                             bv.RestoreLayoutFromStream(ms);
                             }
@@ -415,7 +415,7 @@ namespace TeltaZo
         /// </summary>
         private static void OnLayoutUpgrade(object sender, LayoutUpgradeEventArgs e)
             {
-            en = true;
+            layoutUpgraded = true;
             }
 
         public static void RestoreLayoutFromXmlOrReset(this DockManager dockManager, string filename)
@@ -426,11 +426,11 @@ namespace TeltaZo
                 {
                 // en must be cleared before loading, because only OnLayoutUpgrade sets it back to
                 // true; a stale true from an earlier call would make every load look outdated.
-                en = false;
-                string ms = Path.GetTempFileName();
+                layoutUpgraded = false;
+                string tempFile = Path.GetTempFileName();
                 try
                     {
-                    dockManager.SaveLayoutToXml(ms);
+                    dockManager.SaveLayoutToXml(tempFile);
                     // The handler is attached only around the restore from the saved file, so the
                     // restore of the temp file can never set en again.
                     dockManager.LayoutUpgrade += OnLayoutUpgrade;
@@ -439,7 +439,7 @@ namespace TeltaZo
                     // The temp file holds the layout as it was before loading; when a
                     // LayoutUpgrade fired during the load, en is true and that earlier layout is
                     // put back, so an outdated saved layout is replaced by the default one.
-                    if (en) dockManager.RestoreLayoutFromXml(ms); // если сохраненная разметка устарела - то вернем исходное состояние
+                    if (layoutUpgraded) dockManager.RestoreLayoutFromXml(tempFile); // если сохраненная разметка устарела - то вернем исходное состояние
                     }
                 // A missing or unreadable file leaves the current layout as it is.
                 catch { }
@@ -447,7 +447,7 @@ namespace TeltaZo
                     {
                     // Also when a step throws: the handler is removed and the temp file deleted.
                     dockManager.LayoutUpgrade -= OnLayoutUpgrade;
-                    File.Delete(ms);
+                    File.Delete(tempFile);
                     }
                 }
             }

@@ -549,7 +549,7 @@ namespace TeltaZo
             AutoFieldsControl.SelectDefinitionAttribute selectAttribute = att ?? ReflectUti.Attribute<AutoFieldsControl.SelectDefinitionAttribute>(p);
             // A handler attached on this helper takes the place of the shared default populate
             // handler.
-            AutoFieldsControl.OnPopulateSelectEvent populateSelect = onPopulateSelect ?? AutoFieldsControl.hm;
+            AutoFieldsControl.OnPopulateSelectEvent populateSelect = onPopulateSelect ?? AutoFieldsControl.onPopulateSelectDefault;
             if (populateSelect != null) {
                 AutoFieldsControl.OnPopulateSelectArgs u = new AutoFieldsControl.OnPopulateSelectArgs {
                     name = selectAttribute.selectName,

@@ -76,13 +76,13 @@ namespace TeltaZo
             }
         }
 
-        internal Stack<TreeListNode> activeManager;
+        internal Stack<TreeListNode> parents;
 
         public TreeListNode AddNode(string title, object userData = null, int imageIndex = -1)
         {
             // New nodes go under the node on top of activeManager. When there is no stack, they
             // become root nodes (parent id -1).
-            var node = this.AppendNode(new object[] { title }, activeManager == null ? -1 : activeManager.Peek().Id);
+            var node = this.AppendNode(new object[] { title }, parents == null ? -1 : parents.Peek().Id);
             node.Tag = userData;
             node.ImageIndex = imageIndex;
             return node;
@@ -280,9 +280,9 @@ namespace TeltaZo
         /// </summary>
         public void Push(TreeListNode node)
         {
-            if (activeManager == null)
-                activeManager = new Stack<TreeListNode>();
-            activeManager.Push(node);
+            if (parents == null)
+                parents = new Stack<TreeListNode>();
+            parents.Push(node);
         }
 
         /// <summary>
@@ -291,18 +291,18 @@ namespace TeltaZo
         /// </summary>
         public void Pop()
         {
-            var restore = activeManager.Pop();
-            if (activeManager.Count == 0)
-                activeManager = null;
+            var restore = parents.Pop();
+            if (parents.Count == 0)
+                parents = null;
         }
 
         /// <summary>
         /// Yields the given node and then its descendants, depth first, in child order.
         /// </summary>
-        private IEnumerable<TreeListNode> _GetNodes(TreeListNode activeManager)
+        private IEnumerable<TreeListNode> _GetNodes(TreeListNode node)
         {
-            yield return activeManager;
-            foreach (TreeListNode child in activeManager.Nodes)
+            yield return node;
+            foreach (TreeListNode child in node.Nodes)
             {
                 foreach (TreeListNode item in _GetNodes(child))
                 {

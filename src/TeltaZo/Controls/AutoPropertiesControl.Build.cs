@@ -23,7 +23,7 @@ namespace TeltaZo.Controls
         /// ignoreClassName or its class definition says otherwise, and the member name, joined by
         /// "/", as AutoFieldsControl keys them), else its own. Then every value is read.
         /// </summary>
-        private void UncheckDisk(Dictionary<object, double> vScale)
+        private void Rebuild(Dictionary<object, double> vScale)
         {
             scales = vScale;
             Rows.Clear();
@@ -77,7 +77,7 @@ namespace TeltaZo.Controls
                         fieldName = name,
                         fi = member,
                         definition = definition,
-                        highlightTargets = objects,
+                        targets = objects,
                         position = walked.Count,
                         label = GetFieldLabel(definition) ?? name,
                         enabled = definition.enabled,
@@ -87,7 +87,7 @@ namespace TeltaZo.Controls
                 else
                 {
                     field.fi = member;
-                    field.highlightTargets = objects;
+                    field.targets = objects;
                     field.position = walked.Count;
                 }
                 if (definition is ClassDefinitionAttribute nested)
@@ -102,7 +102,7 @@ namespace TeltaZo.Controls
                 }
                 else if (definition is NumberDefinitionAttribute number)
                 {
-                    field.value = number.unitType;
+                    field.unitType = number.unitType;
                     field.precision = NumberUti.isNull(number.decimals) ? Defs.Null : number.decimals;
                 }
                 walked.Add(field);
@@ -159,14 +159,14 @@ namespace TeltaZo.Controls
                 if (type.IsEnum)
                     foreach (object value in Enum.GetValues(type))
                         combo.Properties.Items.Add(new ImageComboBoxItem { Description = value.ToString(), Value = value });
-                (onPopulateSelect ?? hm)?.Invoke(this, new OnPopulateSelectArgs { name = field.fieldName, select = combo.Properties });
+                (onPopulateSelect ?? onPopulateSelectDefault)?.Invoke(this, new OnPopulateSelectArgs { name = field.fieldName, select = combo.Properties });
                 combo.KeyDown += OnImageComboKeyDown;
                 editor = combo;
             }
             else if (field.definition.hasButton)
             {
                 var button = new ButtonEdit();
-                button.ButtonClick += (sender, e) => onCustomClick?.Invoke(this, new OnCustomClickArgs { name = field.fi.Name, fullName = field.fieldName, objs = field.highlightTargets, values = field.highlightTargets.Select(o => field.fi.GetValue(o)).ToList() });
+                button.ButtonClick += (sender, e) => onCustomClick?.Invoke(this, new OnCustomClickArgs { name = field.fi.Name, fullName = field.fieldName, objs = field.targets, values = field.targets.Select(o => field.fi.GetValue(o)).ToList() });
                 editor = button;
             }
             else if (field.locked)

@@ -55,7 +55,7 @@ namespace TeltaZo.Controls
         private Dictionary<string, AutoFieldsControl.DataDefinitionAttribute> fieldDefinitions;
         private Dictionary<string, AutoFieldsControl.ClassDefinitionAttribute> classDefinitions;
         private List<string> attributeKeys;
-        internal bool stateFlag;
+        internal bool ignoreChanges;
         private HashSet<string> acceptedNames;
         private HashSet<string> rejectedNames;
         private string prefix;
@@ -79,7 +79,7 @@ namespace TeltaZo.Controls
         private Type objectType;
         private Timer timer;
         private DateTime lastTime;
-        private Control ownerControl;
+        private Control pendingEditor;
         private OnInitEvent onInit;
         private EventHandler changedHandler;
 
@@ -209,7 +209,7 @@ namespace TeltaZo.Controls
             else if (initArgs.objs != null)
                 this.selectedObjects.AddRange(initArgs.objs);
             
-            UncheckDisk(initArgs.vScale);
+            Rebuild(initArgs.vScale);
         }
 
         /// <summary>
@@ -231,7 +231,7 @@ namespace TeltaZo.Controls
                 this.selectedObjects.Add(args.obj);
             else if (args.objs != null)
                 this.selectedObjects.AddRange(args.objs);
-            UncheckDisk(args.vScale);
+            Rebuild(args.vScale);
         }
 
         public void Renew(Dictionary<object, double> vScale = null)
@@ -244,7 +244,7 @@ namespace TeltaZo.Controls
 
             // Passing null reuses the scales from the last build, so Renew() alone repeats the
             // previous scaling rather than dropping it.
-            UncheckDisk(vScale ?? scales);
+            Rebuild(vScale ?? scales);
         }
 
         /// <summary>
@@ -277,41 +277,41 @@ namespace TeltaZo.Controls
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            ContextStack context = new ContextStack();
+            HeaderRowMatch match = new HeaderRowMatch();
             base.OnMouseDown(e);
             VGridHitInfo hitInfo = this.CalcHitInfo(e.Location);
             if (hitInfo.Row != null)
             {
                 BaseRow row = hitInfo.Row;
-                context.activeManager = row as PcitureEventArgs;
-                if (context.activeManager != null)
+                match.row = row as ItemHeaderRow;
+                if (match.row != null)
                 {
-                    PcitureEventArgs headerRow = context.activeManager;
+                    ItemHeaderRow headerRow = match.row;
                     // row.rect is the icon rectangle stored while drawing the header, so a click
                     // only lands on the icon after that row has been painted at least once.
                     if (headerRow.rect.Contains(e.Location))
                     {
                         // Nothing further happens unless the row passes this check, even when the
                         // click is inside the icon.
-                        if (!headerRow.selected.Delete())
+                        if (!headerRow.item.Delete())
                             return;
                         Field field = headerRow.ParentRow.Tag as Field;
                         field.ReadValue(scales, BaseLibNet2020.ConfigStream.UncheckDisk(9136) != 0);
                         headerRow.ParentRow.ChildRows.Remove(headerRow);
-                        bool result = field.providers.Remove(field.providers.Find(new Predicate<ViewProvider>(context.UncheckDisk)));
+                        bool result = field.sections.Remove(field.sections.Find(new Predicate<ItemSection>(match.Matches)));
 
-                        var providers = field.providers.GetEnumerator();
+                        var sections = field.sections.GetEnumerator();
                         try
                         {
-                            while (providers.MoveNext())
+                            while (sections.MoveNext())
                             {
-                                ViewProvider provider = providers.Current;
-                                provider.header.Properties.Caption = provider.item.title;
+                                ItemSection section = sections.Current;
+                                section.header.Properties.Caption = section.item.title;
                             }
                         }
                         finally
                         {
-                            providers.Dispose();
+                            sections.Dispose();
                         }
                     }
                 }
@@ -320,7 +320,7 @@ namespace TeltaZo.Controls
 
         protected override void RaiseCustomDrawRowHeaderCell(DevExpress.XtraVerticalGrid.Events.CustomDrawRowHeaderCellEventArgs e)
         {
-            PcitureEventArgs row = e.Row as PcitureEventArgs;
+            ItemHeaderRow row = e.Row as ItemHeaderRow;
             // Rows of any other type fall back to the standard header drawing and get no icon or
             // hit rectangle.
             if (row == null)
@@ -377,7 +377,7 @@ namespace TeltaZo.Controls
             if (DesignMode)
                 return;
 
-            UncheckDisk(scales);
+            Rebuild(scales);
         }
 
         private void AddFieldRow(VGridRows rows, Field field)
@@ -399,19 +399,19 @@ namespace TeltaZo.Controls
             int index = rows.Add(editorRow);
             // Category children are added by recursion, so nested fields get their own rows and
             // category rows under this one to any depth.
-            if (field.providers != null)
+            if (field.sections != null)
             {
-                var providers = field.providers.GetEnumerator();
+                var sections = field.sections.GetEnumerator();
                 try
                 {
-                    while (providers.MoveNext())
+                    while (sections.MoveNext())
                     {
-                        ViewProvider provider = providers.Current;
-                        CategoryRow categoryRow = provider.CreateHeaderField();
+                        ItemSection section = sections.Current;
+                        CategoryRow categoryRow = section.CreateHeaderRow();
                         categoryRow.OptionsRow.AllowFocus = BaseLibNet2020.ConfigStream.UncheckDisk(9224) != 0;
                         categoryRow.Expanded = BaseLibNet2020.ConfigStream.UncheckDisk(9228) != 0;
                         int categoryIndex = editorRow.ChildRows.Add(categoryRow);
-                        var children = provider.fields.GetEnumerator();
+                        var children = section.fields.GetEnumerator();
                         try
                         {
                             while (children.MoveNext())
@@ -425,7 +425,7 @@ namespace TeltaZo.Controls
                 }
                 finally
                 {
-                    providers.Dispose();
+                    sections.Dispose();
                 }
             }
 
@@ -470,16 +470,16 @@ namespace TeltaZo.Controls
             }
         }
 
-        private void AddCategoryRow(VGridRows rows, ViewProvider provider)
+        private void AddCategoryRow(VGridRows rows, ItemSection section)
         {
             // A null provider adds no row.
-            if (provider == null)
+            if (section == null)
                 return;
-            CategoryRow categoryRow = provider.CreateHeaderField();
+            CategoryRow categoryRow = section.CreateHeaderRow();
             categoryRow.OptionsRow.AllowFocus = BaseLibNet2020.ConfigStream.UncheckDisk(9244) != 0;
             categoryRow.Expanded = BaseLibNet2020.ConfigStream.UncheckDisk(9248) != 0;
             int index = rows.Add(categoryRow);
-            var children = provider.fields.GetEnumerator();
+            var children = section.fields.GetEnumerator();
             try
             {
                 while (children.MoveNext())

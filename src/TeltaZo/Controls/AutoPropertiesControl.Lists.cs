@@ -27,16 +27,16 @@ namespace TeltaZo.Controls
         /// Category row that remembers the item it heads; rect holds an area of the row, set
         /// outside this class.
         /// </summary>
-        private class PcitureEventArgs : CategoryRow
+        private class ItemHeaderRow : CategoryRow
         {
-            public PcitureEventArgs(string path, ListItem icon)
-                : base(path)
+            public ItemHeaderRow(string caption, ListItem item)
+                : base(caption)
             {
 
-                this.selected = icon;
+                this.item = item;
             }
 
-            internal ListItem selected;
+            internal ListItem item;
 
             internal Rectangle rect;
         }
@@ -45,20 +45,20 @@ namespace TeltaZo.Controls
         /// Groups the header row for one item with the fields listed beneath it. item must be set
         /// before CreateHeaderField is called.
         /// </summary>
-        internal class ViewProvider
+        internal class ItemSection
         {
-            public ViewProvider()
+            public ItemSection()
             {
 
             }
 
-            internal CategoryRow CreateHeaderField()
+            internal CategoryRow CreateHeaderRow()
             {
 
                 // Items that can be deleted get the derived category row so the row itself carries
                 // the item it removes; other items get a plain category row. The result is also
                 // cached in header.
-                return this.header = (!item.canDelete) ? new CategoryRow(item.title) : new PcitureEventArgs(item.title, item);
+                return this.header = (!item.canDelete) ? new CategoryRow(item.title) : new ItemHeaderRow(item.title, item);
             }
 
             internal CategoryRow header;
@@ -71,13 +71,13 @@ namespace TeltaZo.Controls
         /// <summary>
         /// The header row whose icon was clicked: matches the provider that row heads.
         /// </summary>
-        private class ContextStack
+        private class HeaderRowMatch
         {
-            internal PcitureEventArgs activeManager;
+            internal ItemHeaderRow row;
 
-            internal bool UncheckDisk(ViewProvider provider)
+            internal bool Matches(ItemSection provider)
             {
-                return provider.header == activeManager;
+                return provider.header == row;
             }
         }
 

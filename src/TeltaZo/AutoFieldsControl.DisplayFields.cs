@@ -23,52 +23,52 @@ namespace TeltaZo
         /// <summary>
         /// Aggiunge un testo
         /// </summary>
-        private bool UncheckDisk(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, TextFileStack> groups, CaptionDefinitionAttribute definition, string fieldName, bool alternate, int separator, MemberInfo member, object target)
+        private bool AddField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, FieldGroup> groups, CaptionDefinitionAttribute definition, string fieldName, bool alternate, int separator, MemberInfo member, object target)
         {
-            // When gs holds any names it acts as an allow-list, and a field not in it is skipped.
-            // When gs is empty, every field passes this check.
-            if (gs.Count > 0)
+            // When acceptedNames holds any names it acts as an allow-list, and a field not in it is skipped.
+            // When acceptedNames is empty, every field passes this check.
+            if (acceptedNames.Count > 0)
             {
-                if (!gs.Contains(fieldName)) { return false; }
+                if (!acceptedNames.Contains(fieldName)) { return false; }
             }
 
-            // Fields listed in nameHeader are always left out, even if gs allows them.
-            if (this.nameHeader.Contains(fieldName)) { return false; }
+            // Fields listed in nameHeader are always left out, even if acceptedNames allows them.
+            if (this.rejectedNames.Contains(fieldName)) { return false; }
 
-            ClassDefinitionAttribute classDefinition = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.activeManager;
+            ClassDefinitionAttribute classDefinition = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.defaultClassDefinition;
 
             if (!definition.visible) { return false; }
 
             if (target != null)
             {
-                if (!gp.ContainsKey(fieldName)) { return false; }
+                if (!fieldDefinitions.ContainsKey(fieldName)) { return false; }
             }
-            // When there is no target, gp is indexed without a ContainsKey check, so gp must
+            // When there is no target, fieldDefinitions is indexed without a ContainsKey check, so fieldDefinitions must
             // already hold fieldName here or the indexer throws. An entry of another attribute
             // type is ignored and the original definition is kept.
-            CaptionDefinitionAttribute overrideDefinition = gp[fieldName] as CaptionDefinitionAttribute;
+            CaptionDefinitionAttribute overrideDefinition = fieldDefinitions[fieldName] as CaptionDefinitionAttribute;
             if (overrideDefinition != null) { definition = overrideDefinition; }
 
             // This check runs after the override has been applied, so it sees the name of the
             // definition that will actually be shown.
-            if (!UncheckDisk(target, member, definition.name)) { return false; }
+            if (!IsVisible(target, member, definition.name)) { return false; }
 
             // The group name comes from the field's definition first, then from the class on top
             // of the stack, and finally the empty string, so every field lands in some group.
             string groupName = definition.groupLabel ?? (classDefinition.groupLabel ?? String.Empty);
-            TextFileStack group;
+            FieldGroup group;
             if (groups.ContainsKey(groupName))
             {
                 group = groups[groupName];
             }
             else
             {
-                TextFileStack newGroup = new TextFileStack { ns = classDefinition };
+                FieldGroup newGroup = new FieldGroup { classDefinition = classDefinition };
                 // A group with an empty name gets index -1, so the unnamed group sorts before
                 // every named group whose index is zero or more.
-                newGroup.activeManager = string.IsNullOrEmpty(groupName) ? -1 : definition.groupIndex;
-                newGroup.nr = SirioBase.SirioUti.BuilderQuery(groupName, false, false, this.hd);
-                newGroup.nameHeader = classDefinition.size;
+                newGroup.order = string.IsNullOrEmpty(groupName) ? -1 : definition.groupIndex;
+                newGroup.caption = SirioBase.SirioUti.BuilderQuery(groupName, false, false, this.localizerPrefix);
+                newGroup.size = classDefinition.size;
                 group = newGroup;
                 groups[groupName] = group;
             }
@@ -83,7 +83,7 @@ namespace TeltaZo
                 separator = definition.separatorSize;
             }
 
-            Activity args = new Activity(this)
+            FieldEntry entry = new FieldEntry(this)
             {
                 fieldName = fieldName
                 ,
@@ -91,12 +91,12 @@ namespace TeltaZo
                 ,
                 fi = member
                 ,
-                oh = definition
+                definition = definition
             };
 
             BarCaption caption = new BarCaption();
-            caption.Tag = args;
-            caption.Text = SirioBase.SirioUti.BuilderQuery(definition.label, false, false, this.hd);
+            caption.Tag = entry;
+            caption.Text = SirioBase.SirioUti.BuilderQuery(definition.label, false, false, this.localizerPrefix);
             caption.Appearance.TextOptions.HAlignment = definition.alignment == StringAlignment.Near ? HorzAlignment.Near : (definition.alignment == StringAlignment.Center ? HorzAlignment.Center : HorzAlignment.Far);
             // The font size scales with the control's own font. For example, a 9 pt font with
             // fontScale 1.5 gives a 13.5 pt caption.
@@ -106,16 +106,16 @@ namespace TeltaZo
             // The alternate flag and separator size are taken after the definition's own values
             // have been applied, so a definition can switch them on but never turn off a value
             // passed in by the caller.
-            args.detailsControl = caption; args.oc = definition.index; args.nameHeader = definition.labelSize; args.messageToken = 0; args.of = alternate; args.nodeHeader = separator; args.urlHeader = definition.leftOffsetSize;
+            entry.detailsControl = caption; entry.index = definition.index; entry.labelSize = definition.labelSize; entry.editSize = 0; entry.newLine = alternate; entry.separatorSize = separator; entry.leftOffsetSize = definition.leftOffsetSize;
 
             // Only the local copies are reset here; alternate and separator are passed by value,
             // so the caller's values stay as they were and the reset has no effect outside this
             // method.
             alternate = false; separator = 0;
             int position = 0;
-            for (; position < group.nt.Count; position++)
+            for (; position < group.fields.Count; position++)
             {
-                int index = group.nt[position].oc;
+                int index = group.fields[position].index;
                 if (definition.index < index)
                 {
                     // Entries are kept sorted by index: the new entry goes before the first one
@@ -125,12 +125,12 @@ namespace TeltaZo
                     break;
                 }
             }
-            gm.Add(args);
-            group.nt.Insert(position, args);
+            entries.Add(entry);
+            group.fields.Insert(position, entry);
 
-            // The entry is registered in gm and in the group before this call, so anything it does
+            // The entry is registered in entries and in the group before this call, so anything it does
             // can already find the entry.
-            args.InitTree(go, false);
+            entry.ReadValue(scales, false);
 
             return true;
         }
@@ -138,38 +138,38 @@ namespace TeltaZo
         /// <summary>
         /// Aggiunge un testo
         /// </summary>
-        private bool UncheckDisk(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, TextFileStack> groups, LabelDefinitionAttribute definition, string fieldName, bool alternate, int separator, MemberInfo member, object target)
+        private bool AddField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, FieldGroup> groups, LabelDefinitionAttribute definition, string fieldName, bool alternate, int separator, MemberInfo member, object target)
         {
-            if (gs.Count > 0)
+            if (acceptedNames.Count > 0)
             {
-                if (!gs.Contains(fieldName)) { return false; }
+                if (!acceptedNames.Contains(fieldName)) { return false; }
             }
 
-            if (this.nameHeader.Contains(fieldName)) { return false; }
+            if (this.rejectedNames.Contains(fieldName)) { return false; }
 
-            ClassDefinitionAttribute classDefinition = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.activeManager;
+            ClassDefinitionAttribute classDefinition = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.defaultClassDefinition;
 
             if (!definition.visible) { return false; }
 
             if (target != null)
             {
-                if (!gp.ContainsKey(fieldName)) { return false; }
+                if (!fieldDefinitions.ContainsKey(fieldName)) { return false; }
             }
-            LabelDefinitionAttribute overrideDefinition = gp[fieldName] as LabelDefinitionAttribute;
+            LabelDefinitionAttribute overrideDefinition = fieldDefinitions[fieldName] as LabelDefinitionAttribute;
             if (overrideDefinition != null) { definition = overrideDefinition; }
 
             string groupName = definition.groupLabel ?? (classDefinition.groupLabel ?? String.Empty);
-            TextFileStack group;
+            FieldGroup group;
             if (groups.ContainsKey(groupName))
             {
                 group = groups[groupName];
             }
             else
             {
-                TextFileStack newGroup = new TextFileStack { ns = classDefinition };
-                newGroup.activeManager = string.IsNullOrEmpty(groupName) ? -1 : definition.groupIndex;
-                newGroup.nr = SirioBase.SirioUti.BuilderQuery(groupName, false, false, this.hd);
-                newGroup.nameHeader = classDefinition.size;
+                FieldGroup newGroup = new FieldGroup { classDefinition = classDefinition };
+                newGroup.order = string.IsNullOrEmpty(groupName) ? -1 : definition.groupIndex;
+                newGroup.caption = SirioBase.SirioUti.BuilderQuery(groupName, false, false, this.localizerPrefix);
+                newGroup.size = classDefinition.size;
                 group = newGroup;
                 groups[groupName] = group;
             }
@@ -186,7 +186,7 @@ namespace TeltaZo
 
             // The label may come back null. In that case alignment is skipped and the entry is
             // still added with a null control.
-            LabelControl label = this.UncheckDisk((DataDefinitionAttribute)definition);
+            LabelControl label = this.CreateLabel((DataDefinitionAttribute)definition);
             if (label != null)
             {
                 switch (definition.alignment)
@@ -205,7 +205,7 @@ namespace TeltaZo
                 }
             }
 
-            Activity args = new Activity(this)
+            FieldEntry entry = new FieldEntry(this)
             {
                 fieldName = fieldName
                 ,
@@ -213,36 +213,36 @@ namespace TeltaZo
                 ,
                 fi = member
                 ,
-                oh = definition
+                definition = definition
 
                 ,
                 detailsControl = label
                 ,
-                oc = definition.index
+                index = definition.index
                 ,
-                nameHeader = definition.labelSize
+                labelSize = definition.labelSize
                 ,
-                messageToken = 0
+                editSize = 0
                 ,
-                of = alternate
+                newLine = alternate
                 ,
-                nodeHeader = separator
+                separatorSize = separator
                 ,
-                urlHeader = definition.leftOffsetSize
+                leftOffsetSize = definition.leftOffsetSize
             };
 
             alternate = false; separator = 0;
             int position = 0;
-            for (; position < group.nt.Count; position++)
+            for (; position < group.fields.Count; position++)
             {
-                int index = group.nt[position].oc;
+                int index = group.fields[position].index;
                 if (definition.index < index)
                 {
                     break;
                 }
             }
-            gm.Add(args);
-            group.nt.Insert(position, args);
+            entries.Add(entry);
+            group.fields.Insert(position, entry);
 
             return true;
         }
@@ -250,39 +250,39 @@ namespace TeltaZo
         /// <summary>
         /// Aggiunge un dummy
         /// </summary>
-        private bool UncheckDisk(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, TextFileStack> groups, DummyDefinitionAttribute definition, string fieldName, bool alternate, int separator, MemberInfo member, object target)
+        private bool AddField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, FieldGroup> groups, DummyDefinitionAttribute definition, string fieldName, bool alternate, int separator, MemberInfo member, object target)
         {
-            if (gs.Count > 0)
+            if (acceptedNames.Count > 0)
             {
-                if (!gs.Contains(fieldName)) { return false; }
+                if (!acceptedNames.Contains(fieldName)) { return false; }
             }
 
-            if (this.nameHeader.Contains(fieldName)) { return false; }
+            if (this.rejectedNames.Contains(fieldName)) { return false; }
 
-            ClassDefinitionAttribute classDefinition = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.activeManager;
+            ClassDefinitionAttribute classDefinition = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.defaultClassDefinition;
 
             if (!definition.visible) { return false; }
 
             if (target != null)
             {
-                if (!gp.ContainsKey(fieldName)) { return false; }
+                if (!fieldDefinitions.ContainsKey(fieldName)) { return false; }
             }
 
-            DummyDefinitionAttribute overrideDefinition = gp[fieldName] as DummyDefinitionAttribute;
+            DummyDefinitionAttribute overrideDefinition = fieldDefinitions[fieldName] as DummyDefinitionAttribute;
             if (overrideDefinition != null) { definition = overrideDefinition; }
 
             string groupName = definition.groupLabel ?? (classDefinition.groupLabel ?? String.Empty);
-            TextFileStack group;
+            FieldGroup group;
             if (groups.ContainsKey(groupName))
             {
                 group = groups[groupName];
             }
             else
             {
-                TextFileStack newGroup = new TextFileStack { ns = classDefinition };
-                newGroup.activeManager = string.IsNullOrEmpty(groupName) ? -1 : definition.groupIndex;
-                newGroup.nr = SirioBase.SirioUti.BuilderQuery(groupName, false, false, this.hd);
-                newGroup.nameHeader = classDefinition.size;
+                FieldGroup newGroup = new FieldGroup { classDefinition = classDefinition };
+                newGroup.order = string.IsNullOrEmpty(groupName) ? -1 : definition.groupIndex;
+                newGroup.caption = SirioBase.SirioUti.BuilderQuery(groupName, false, false, this.localizerPrefix);
+                newGroup.size = classDefinition.size;
                 group = newGroup;
                 groups[groupName] = group;
             }
@@ -297,7 +297,7 @@ namespace TeltaZo
                 separator = definition.separatorSize;
             }
 
-            Activity args = new Activity(this)
+            FieldEntry entry = new FieldEntry(this)
             {
                 fieldName = fieldName
                 ,
@@ -305,30 +305,30 @@ namespace TeltaZo
                 ,
                 fi = member
                 ,
-                oh = definition
+                definition = definition
             };
 
             PanelControl panel = new PanelControl();
             panel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            panel.Tag = args;
-            panel.Text = SirioBase.SirioUti.BuilderQuery(definition.label, false, false, this.hd);
+            panel.Tag = entry;
+            panel.Text = SirioBase.SirioUti.BuilderQuery(definition.label, false, false, this.localizerPrefix);
 
-            args.detailsControl = panel; args.oc = definition.index; args.nameHeader = definition.labelSize; args.messageToken = 0; args.of = alternate; args.nodeHeader = separator; args.urlHeader = definition.leftOffsetSize;
+            entry.detailsControl = panel; entry.index = definition.index; entry.labelSize = definition.labelSize; entry.editSize = 0; entry.newLine = alternate; entry.separatorSize = separator; entry.leftOffsetSize = definition.leftOffsetSize;
 
             alternate = false; separator = 0;
 
             int position = 0;
 
-            for (; position < group.nt.Count; position++)
+            for (; position < group.fields.Count; position++)
             {
-                int index = group.nt[position].oc;
+                int index = group.fields[position].index;
                 if (definition.index < index)
                 {
                     break;
                 }
             }
-            gm.Add(args);
-            group.nt.Insert(position, args);
+            entries.Add(entry);
+            group.fields.Insert(position, entry);
 
             return true;
         }
@@ -336,34 +336,34 @@ namespace TeltaZo
         /// <summary>
         /// Aggiunge un separatore
         /// </summary>
-        private bool UncheckDisk(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, TextFileStack> groups, SeparatorDefinitionAttribute definition, string fieldName, bool alternate, int separator, MemberInfo member, object target)
+        private bool AddField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, FieldGroup> groups, SeparatorDefinitionAttribute definition, string fieldName, bool alternate, int separator, MemberInfo member, object target)
         {
-            // The separator builder skips the gs and nameHeader filters, so separators are added
+            // The separator builder skips the acceptedNames and nameHeader filters, so separators are added
             // no matter which fields are selected or excluded.
-            ClassDefinitionAttribute classDefinition = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.activeManager;
+            ClassDefinitionAttribute classDefinition = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.defaultClassDefinition;
 
             if (!definition.visible) { return false; }
 
             if (target != null)
             {
-                if (!gp.ContainsKey(fieldName)) { return false; }
+                if (!fieldDefinitions.ContainsKey(fieldName)) { return false; }
             }
 
-            SeparatorDefinitionAttribute overrideDefinition = gp[fieldName] as SeparatorDefinitionAttribute;
+            SeparatorDefinitionAttribute overrideDefinition = fieldDefinitions[fieldName] as SeparatorDefinitionAttribute;
             if (overrideDefinition != null) { definition = overrideDefinition; }
 
             string groupName = definition.groupLabel ?? classDefinition.groupLabel ?? String.Empty;
-            TextFileStack group;
+            FieldGroup group;
             if (groups.ContainsKey(groupName))
             {
                 group = groups[groupName];
             }
             else
             {
-                TextFileStack newGroup = new TextFileStack { ns = classDefinition };
-                newGroup.activeManager = string.IsNullOrEmpty(groupName) ? -1 : definition.groupIndex;
-                newGroup.nr = SirioBase.SirioUti.BuilderQuery(groupName, false, false, this.hd);
-                newGroup.nameHeader = classDefinition.size;
+                FieldGroup newGroup = new FieldGroup { classDefinition = classDefinition };
+                newGroup.order = string.IsNullOrEmpty(groupName) ? -1 : definition.groupIndex;
+                newGroup.caption = SirioBase.SirioUti.BuilderQuery(groupName, false, false, this.localizerPrefix);
+                newGroup.size = classDefinition.size;
                 group = newGroup;
                 groups[groupName] = group;
             }
@@ -373,7 +373,7 @@ namespace TeltaZo
                 alternate = true;
             }
 
-            Activity args = new Activity(this)
+            FieldEntry entry = new FieldEntry(this)
             {
                 fieldName = fieldName
                 ,
@@ -381,9 +381,9 @@ namespace TeltaZo
                 ,
                 fi = member
                 ,
-                oh = definition
+                definition = definition
                 ,
-                of = false
+                newLine = false
             };
 
             LabelControl line = new LabelControl();
@@ -398,23 +398,23 @@ namespace TeltaZo
 
             // The separator size is not copied into nodeHeader, so the entry keeps the default
             // from its construction, and a separator line never gets extra spacing before it.
-            args.detailsControl = line; args.oc = definition.index; args.nameHeader = definition.labelSize; args.messageToken = 0; args.of = alternate; args.urlHeader = definition.leftOffsetSize;
+            entry.detailsControl = line; entry.index = definition.index; entry.labelSize = definition.labelSize; entry.editSize = 0; entry.newLine = alternate; entry.leftOffsetSize = definition.leftOffsetSize;
 
             alternate = false; separator = 0;
 
             int position = 0;
-            for (; position < group.nt.Count; position++)
+            for (; position < group.fields.Count; position++)
             {
-                int index = group.nt[position].oc;
+                int index = group.fields[position].index;
                 if (definition.index < index)
                 {
                     break;
                 }
             }
 
-            gm.Add(args);
+            entries.Add(entry);
 
-            group.nt.Insert(position, args);
+            group.fields.Insert(position, entry);
 
             return true;
 
@@ -427,10 +427,10 @@ namespace TeltaZo
         /// <summary>
         /// Richiesta di default
         /// </summary>
-        private void UncheckDisk(object sender, EditDefault.DefaultValueArgs e)
+        private void OnEditorDefaultValue(object sender, EditDefault.DefaultValueArgs e)
         {
             // If no handler is subscribed, the editor's default value is left untouched.
-            if (hn == null)
+            if (onDefaultValue == null)
             {
                 return;
             }
@@ -439,23 +439,23 @@ namespace TeltaZo
             {
                 return;
             }
-            Activity args = editor.Tag as Activity;
-            if (args == null || string.IsNullOrEmpty(args.fieldName))
+            FieldEntry entry = editor.Tag as FieldEntry;
+            if (entry == null || string.IsNullOrEmpty(entry.fieldName))
             {
                 return;
             }
             OnDefaultValueArgs request = new OnDefaultValueArgs()
             {
-                name = args.fieldName
+                name = entry.fieldName
             };
 
-            hn(this, request);
+            onDefaultValue(this, request);
             // Whatever the handler put in request.value is copied back, including null when it set
             // nothing.
             e.value = request.value;
         }
 
-        private void UncheckDisk(object sender, KeyEventArgs e)
+        private void OnEditorKeyDown(object sender, KeyEventArgs e)
         {
             Control control = sender as Control;
             if (control == null)
@@ -469,7 +469,7 @@ namespace TeltaZo
                 {
                     // Escape closes the combo only when it comes from the control that was last
                     // recorded as open.
-                    if (control == this.hs)
+                    if (control == this.pendingEditor)
                     {
                         this.SaveData();
                     }
@@ -480,7 +480,7 @@ namespace TeltaZo
         /// <summary>
         /// Gestione ESC sulla combobox
         /// </summary>
-        private void BuildQueue(object sender, KeyEventArgs e)
+        private void OnImageComboKeyDown(object sender, KeyEventArgs e)
         {
             ImageComboBoxEdit combo = sender as ImageComboBoxEdit;
             if (combo == null)
@@ -501,9 +501,9 @@ namespace TeltaZo
         /// <summary>
         /// Gestione autoclose sulle combobox
         /// </summary>
-        private void UncheckDisk(object sender, ChangingEventArgs e)
+        private void OnEditorEditValueChanging(object sender, ChangingEventArgs e)
         {
-            if (gr)
+            if (ignoreChanges)
             {
                 return;
             }
@@ -513,26 +513,26 @@ namespace TeltaZo
             {
                 return;
             }
-            // hs is set before the lock is taken, while the timer fields below are set inside it.
-            this.hs = control;
+            // pendingEditor is set before the lock is taken, while the timer fields below are set inside it.
+            this.pendingEditor = control;
 
             lock (this)
             {
                 // Each change moves the timestamp forward, so the tick handler measures the delay
                 // from the last change, not from the first one.
-                this.hr = DateTime.Now;
-                if (hq == null)
+                this.lastChangeTime = DateTime.Now;
+                if (saveTimer == null)
                 {
                     // A single WinForms timer is created lazily and reused. It ticks every second
                     // on the UI thread and is only enabled here.
                     System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
                     timer.Interval = 1000;
-                    hq = timer;
-                    hq.Tick += new System.EventHandler(this.UncheckDisk);
+                    saveTimer = timer;
+                    saveTimer.Tick += new System.EventHandler(this.OnSaveTimerTick);
                 }
-                if (!hq.Enabled)
+                if (!saveTimer.Enabled)
                 {
-                    hq.Enabled = true;
+                    saveTimer.Enabled = true;
                 }
             }
         }
@@ -540,11 +540,11 @@ namespace TeltaZo
         /// <summary>
         /// timer tick per evitare ricliccamento combo
         /// </summary>
-        private void UncheckDisk(object sender, EventArgs e)
+        private void OnSaveTimerTick(object sender, EventArgs e)
         {
             lock (this)
             {
-                TimeSpan elapsed = DateTime.Now.Subtract(hr);
+                TimeSpan elapsed = DateTime.Now.Subtract(lastChangeTime);
                 // The delay threshold is minModifiedTime, and it is
                 // compared in milliseconds. The timer is never disabled here, so once the time has
                 // passed, SaveData runs on every later tick.
@@ -558,7 +558,7 @@ namespace TeltaZo
         /// <summary>
         /// click sulla combobox per chiuderla se visibile
         /// </summary>
-        private void BuildQueue(object sender, EventArgs e)
+        private void SaveIfPending(object sender, EventArgs e)
         {
             Control control = sender as Control;
             if (control == null)
@@ -568,7 +568,7 @@ namespace TeltaZo
 
             lock (this)
             {
-                if (hs == control)
+                if (pendingEditor == control)
                 {
                     SaveData();
                 }
@@ -578,28 +578,28 @@ namespace TeltaZo
         /// <summary>
         /// gestione return del combo
         /// </summary>
-        private void PrintCommand(object sender, EventArgs e)
+        private void OnEditorEditValueChanged(object sender, EventArgs e)
         {
             Control control = sender as Control;
-            // When gr is set, Enter is ignored, just as the change handler returns early when gr
+            // When ignoreChanges is set, Enter is ignored, just as the change handler returns early when ignoreChanges
             // is set.
-            if (control == null || gr)
+            if (control == null || ignoreChanges)
             {
                 return;
             }
 
             lock (this)
             {
-                hs = control;
+                pendingEditor = control;
                 try
                 {
                     SaveData();
                 }
                 finally
                 {
-                    // hs is cleared in the finally block, so even if closing throws, this control
+                    // pendingEditor is cleared in the finally block, so even if closing throws, this control
                     // will not be closed again later by the timer or a click.
-                    hs = null;
+                    pendingEditor = null;
                 }
             }
         }

@@ -23,45 +23,45 @@ namespace TeltaZo
                 // This guard stops re-entry on the same thread. Validation and the change handlers
                 // below can call SaveData again, and the lock alone would not block that because
                 // Monitor is reentrant.
-                if (gr)
+                if (ignoreChanges)
                     return;
-                if (hs == null) return;
+                if (pendingEditor == null) return;
                 try
                 {
                     // The flag is set before validating, so any SaveData call triggered from
                     // validation or from RaiseChanged returns at once. The finally block clears it
                     // even when a step throws.
-                    gr = true;
-                    TextEdit edit = hs as TextEdit;
+                    ignoreChanges = true;
+                    TextEdit edit = pendingEditor as TextEdit;
                     // DoValidate pushes the typed text into the editor value before the activity
                     // trees are refreshed. Editors that are not TextEdit skip this step.
                     edit?.DoValidate();
 
-                    Activity activity = hs.Tag as Activity;
-                    if (activity != null)
+                    FieldEntry entry = pendingEditor.Tag as FieldEntry;
+                    if (entry != null)
                     {
                         // The pending editor's own activity is refreshed first with the default
-                        // arguments. Every other activity in gm is then refreshed with false as
+                        // arguments. Every other activity in entries is then refreshed with false as
                         // the second argument.
-                        activity.InitTree(go);
-                        foreach (Activity ac in gm)
-                            ac.InitTree(go, false);
+                        entry.WriteValue(scales);
+                        foreach (FieldEntry item in entries)
+                            item.ReadValue(scales, false);
                     }
-                    if (hq != null)
+                    if (saveTimer != null)
                     {
-                        hq.Stop();
+                        saveTimer.Stop();
                     }
 
                     // The pending editor is cleared before raising change events. A handler that
                     // calls SaveData or Init then sees no pending edit. An editor that carries no
                     // activity saved nothing, so no change is raised for it.
-                    hs = null;
-                    if (activity != null)
-                        RaiseChanged(activity.fieldName, activity.fi);
+                    pendingEditor = null;
+                    if (entry != null)
+                        RaiseChanged(entry.fieldName, entry.fi);
                 }
                 finally
                 {
-                    gr = false;
+                    ignoreChanges = false;
                 }
             }
         }
@@ -121,20 +121,20 @@ namespace TeltaZo
         /// </summary>
         public void RaiseChanged(string name, MemberInfo fi)
         {
-            hu?.Invoke(this, EventArgs.Empty);
-            if (ht != null)
+            onChange?.Invoke(this, EventArgs.Empty);
+            if (onChangeField != null)
             {
-                OnChangeFieldArgs oh = new OnChangeFieldArgs
+                OnChangeFieldArgs args = new OnChangeFieldArgs
                 {
                     fieldName = name,
                     fi = fi
                 };
 
-                ht(this, oh);
+                onChangeField(this, args);
 
                 // Init is called only when a handler asked for it. Otherwise only defaults are
                 // re-applied, which leaves the existing editors in place.
-                if (oh.reset)
+                if (args.reset)
                     Init();
                 else
                     OnDefaultValueSet();
@@ -143,46 +143,46 @@ namespace TeltaZo
 
             // This runs after Init too, so rebuilt controls also get their enabled and read-only
             // state from OnEnabled subscribers.
-            PrintCommand();
+            RefreshEnabled();
         }
         public event OnChangeFieldEvent OnChangeField
         {
-            add { ht += value; }
-            remove { ht -= value; }
+            add { onChangeField += value; }
+            remove { onChangeField -= value; }
         }
         public event EventHandler OnChange
         {
-            add { hu += value; }
-            remove { hu -= value; }
+            add { onChange += value; }
+            remove { onChange -= value; }
         }
 
         /// <summary>
-        /// Updates two possible registrations of the same field name: the gu entry's editor and the
-        /// first activity in gm with that name. Unknown names are ignored without error.
+        /// Updates two possible registrations of the same field name: the tabsByName entry's editor and the
+        /// first activity in entries with that name. Unknown names are ignored without error.
         /// </summary>
         public void Enable(String fieldname, bool enable)
         {
-            if (gu.ContainsKey(fieldname))
+            if (tabsByName.ContainsKey(fieldname))
             {
-                ImageList alc = gu[fieldname];
-                if (alc.edit != null)
+                FieldPage tab = tabsByName[fieldname];
+                if (tab.control != null)
                 {
                     // The setters are only assigned when the value differs, which avoids raising
                     // EnabledChanged for no change.
-                    if (alc.edit.Enabled != enable)
-                        alc.edit.Enabled = enable;
+                    if (tab.control.Enabled != enable)
+                        tab.control.Enabled = enable;
                 }
             }
-            foreach (Activity ac in gm)
-                if (ac.fieldName == fieldname)
+            foreach (FieldEntry entry in entries)
+                if (entry.fieldName == fieldname)
                 {
                     // The details control follows the base control, but only when the base
                     // control's state actually changes.
-                    if (ac.baseControl != null && ac.baseControl.Enabled != enable)
+                    if (entry.baseControl != null && entry.baseControl.Enabled != enable)
                     {
-                        ac.baseControl.Enabled = enable;
-                        if (ac.detailsControl != null)
-                            ac.detailsControl.Enabled = enable;
+                        entry.baseControl.Enabled = enable;
+                        if (entry.detailsControl != null)
+                            entry.detailsControl.Enabled = enable;
                     }
                     // Only the first matching activity is affected; later duplicates keep their
                     // state.
@@ -196,11 +196,11 @@ namespace TeltaZo
         /// </summary>
         public void Focus(string fieldname)
         {
-            foreach (Activity ac in gm)
-                if (ac.fieldName == fieldname)
+            foreach (FieldEntry entry in entries)
+                if (entry.fieldName == fieldname)
                 {
-                    if (ac.baseControl != null)
-                        ac.baseControl.Focus();
+                    if (entry.baseControl != null)
+                        entry.baseControl.Focus();
                     break;
                 }
         }
@@ -209,9 +209,9 @@ namespace TeltaZo
         /// control's current state. A field that a handler left unchanged therefore keeps its
         /// present enabled and read-only values.
         /// </summary>
-        private void PrintCommand()
+        private void RefreshEnabled()
         {
-            foreach (Activity ac in gm.Where(ac => ac.baseControl != null))
+            foreach (FieldEntry ac in entries.Where(ac => ac.baseControl != null))
             {
                 bool enable = ac.baseControl.Enabled;
                 bool readOnly = ac.baseControl.Properties.ReadOnly;
@@ -228,8 +228,8 @@ namespace TeltaZo
         /// </summary>
         private void RaiseEnabled(object o, MemberInfo fi, string name, ref bool enabled, ref bool readOnly)
         {
-            if (hw == null) return;
-            OnEnabledArgs of = new OnEnabledArgs
+            if (onEnabled == null) return;
+            OnEnabledArgs args = new OnEnabledArgs
             {
                 o = o,
                 fi = fi,
@@ -237,19 +237,19 @@ namespace TeltaZo
                 enabled = enabled,
                 readOnly = readOnly
             };
-            hw(this, of);
-            enabled = of.enabled;
-            readOnly = of.readOnly;
+            onEnabled(this, args);
+            enabled = args.enabled;
+            readOnly = args.readOnly;
         }
         public event OnVisibleEvent OnVisible
         {
-            add { hv += value; }
-            remove { hv -= value; }
+            add { onVisible += value; }
+            remove { onVisible -= value; }
         }
         public event OnEnabledEvent OnEnabled
         {
-            add { hw += value; }
-            remove { hw -= value; }
+            add { onEnabled += value; }
+            remove { onEnabled -= value; }
         }
 
         #region Metadata/Annotations

@@ -225,85 +225,85 @@ namespace TeltaZo
             }
         }
 
-        internal class TextFileStack : IComparable<TextFileStack>
+        internal class FieldGroup : IComparable<FieldGroup>
         {
-            internal int activeManager;
+            internal int order;
 
-            internal string nr;
+            internal string caption;
 
-            internal int nameHeader;
+            internal int size;
 
-            internal List<Activity> nt = new List<Activity>();
+            internal List<FieldEntry> fields = new List<FieldEntry>();
 
-            internal ClassDefinitionAttribute ns;
+            internal ClassDefinitionAttribute classDefinition;
 
             /// <summary>
-            /// True when the group has a name (nr), so that it gets a caption bar; an unnamed group
+            /// True when the group has a name (caption), so that it gets a caption bar; an unnamed group
             /// gets none.
             /// </summary>
-            internal bool UncheckDisk
+            internal bool HasCaption
             {
                 get
                 {
-                    return string.IsNullOrEmpty(nr) ? false : !string.Equals(nr, default(string), StringComparison.OrdinalIgnoreCase);
+                    return string.IsNullOrEmpty(caption) ? false : !string.Equals(caption, default(string), StringComparison.OrdinalIgnoreCase);
                 }
             }
 
             /// <summary>
             /// Orders by activeManager. A null other compares as equal rather than sorting first.
             /// </summary>
-            public int CompareTo(TextFileStack other)
+            public int CompareTo(FieldGroup other)
             {
-                if (other == null || activeManager == other.activeManager)
+                if (other == null || order == other.order)
                 {
                     return 0;
                 }
 
-                return activeManager.CompareTo(other.activeManager);
+                return order.CompareTo(other.order);
             }
         }
 
-        internal class ImageList : IComparable<ImageList>
+        internal class FieldPage : IComparable<FieldPage>
         {
-            internal Control edit;
+            internal Control control;
 
-            internal int activeManager;
+            internal int order;
 
-            internal XtraTabPage ny;
+            internal XtraTabPage page;
 
-            internal string nu;
+            internal string name;
 
-            internal string nameHeader;
+            internal string label;
 
-            internal List<Activity> nv = new List<Activity>();
+            internal List<FieldEntry> fields = new List<FieldEntry>();
 
-            internal Stack<ClassDefinitionAttribute> nx = new Stack<ClassDefinitionAttribute>();
+            internal Stack<ClassDefinitionAttribute> classes = new Stack<ClassDefinitionAttribute>();
 
-            internal Dictionary<string, TextFileStack> nw = new Dictionary<string, TextFileStack>();
+            internal Dictionary<string, FieldGroup> groups = new Dictionary<string, FieldGroup>();
 
             /// <summary>
             /// Pages sort by activeManager. A null other compares as equal.
             /// </summary>
-            public int CompareTo(ImageList other)
+            public int CompareTo(FieldPage other)
             {
-                if (other == null || activeManager == other.activeManager)
+                if (other == null || order == other.order)
                 {
                     return 0;
                 }
 
-                return activeManager.CompareTo(other.activeManager);
+                return order.CompareTo(other.order);
             }
         }
 
         /// <summary>
-        /// Binds one generated editor (baseControl) to its member (fi) on the data object (objs). og is
+        /// Binds one generated editor (baseControl) to its member (fi) on the data object (objs). unitType is
         /// the key used to look up the member's unit factor.
         /// </summary>
-        internal partial class Activity
+        internal partial class FieldEntry
         {
-            private AutoFieldsControl activeManager;
+            private AutoFieldsControl owner;
 
-            internal int currentCaption = 0;
+            internal int decimals = 0;
 
             internal string fieldName;
 
@@ -311,29 +311,29 @@ namespace TeltaZo
 
             internal MemberInfo fi;
 
-            internal int oc;
+            internal int index;
 
             internal Control detailsControl;
 
             internal BaseEdit baseControl;
 
-            internal int nameHeader;
+            internal int labelSize;
 
-            internal int messageToken;
+            internal int editSize;
 
-            internal bool of;
+            internal bool newLine;
 
-            internal int nodeHeader;
+            internal int separatorSize;
 
-            internal object og;
+            internal object unitType;
 
-            internal int urlHeader;
+            internal int leftOffsetSize;
 
-            internal DataDefinitionAttribute oh;
+            internal DataDefinitionAttribute definition;
 
-            internal Activity(AutoFieldsControl activeManager)
+            internal FieldEntry(AutoFieldsControl owner)
             {
-                this.activeManager = activeManager;
+                this.owner = owner;
             }
 
             /// <summary>
@@ -342,7 +342,7 @@ namespace TeltaZo
             /// throws InvalidCastException. Members marked IgnoreSerialization are skipped
             /// entirely.
             /// </summary>
-            internal void InitTree(Dictionary<object, double> factors)
+            internal void WriteValue(Dictionary<object, double> factors)
             {
                 if (fi.HasAttribute<IgnoreSerializationAttribute>())
                 {
@@ -351,13 +351,13 @@ namespace TeltaZo
 
                 // The editor shows values multiplied by a unit factor, so the stored value is the
                 // shown value divided by that factor. For example, with a factor of 1000, an
-                // editor value of 2.5 is stored as 0.0025. If og is null, factors is null, or og
+                // editor value of 2.5 is stored as 0.0025. If unitType is null, factors is null, or unitType
                 // is not a key in factors, the factor stays 1 and the value is stored unchanged.
                 double? scale = 1d;
 
-                if (og != default(object) && factors != default(Dictionary<object, double>))
+                if (unitType != default(object) && factors != default(Dictionary<object, double>))
                 {
-                    scale = factors.TryGetValue(og, out double factor) ? factor : 1d;
+                    scale = factors.TryGetValue(unitType, out double factor) ? factor : 1d;
                 }
 
                 // Validating first makes the editor commit text that is still being typed into

@@ -32,12 +32,12 @@ namespace TeltaZo.Controls
                 // Stays at 1.0 when the field has no factor key or no factor table is given, so
                 // the later division leaves the number as entered.
                 double? factor = 1.0;
-                if (this.value != null)
+                if (this.unitType != null)
                 {
                     if (factors != null)
                     {
                         double found;
-                        factor = factors.TryGetValue(this.value, out found) ? found : 1.0;
+                        factor = factors.TryGetValue(this.unitType, out found) ? found : 1.0;
                     }
                 }
 
@@ -97,31 +97,31 @@ namespace TeltaZo.Controls
                 if (type == typeof(bool))
                 {
                     // An indeterminate check box (shared values differ) has a null EditValue. It
-                    // is forced to false so Convert.ToBoolean gets a value. stateFlag is raised
+                    // is forced to false so Convert.ToBoolean gets a value. ignoreChanges is raised
                     // meanwhile, and its earlier state restored, because this change comes from
                     // code, not the user.
                     if (this.editor.EditValue == null)
                     {
-                        bool previous = this.owner.stateFlag;
-                        this.owner.stateFlag = true;
+                        bool previous = this.owner.ignoreChanges;
+                        this.owner.ignoreChanges = true;
                         try
                         {
                             this.editor.EditValue = false;
                         }
                         finally
                         {
-                            this.owner.stateFlag = previous;
+                            this.owner.ignoreChanges = previous;
                         }
                     }
 
-                    foreach (object item in this.highlightTargets)
+                    foreach (object item in this.targets)
                     {
                         this.AssignValue(this.fi, item, Convert.ToBoolean(this.editor.EditValue));
                     }
                 }
                 else if (type == typeof(int))
                 {
-                    foreach (object item in this.highlightTargets)
+                    foreach (object item in this.targets)
                     {
                         // The int path reads EditValue directly and ignores clamping and the
                         // factor; unparseable input is stored as 0.
@@ -130,28 +130,28 @@ namespace TeltaZo.Controls
                 }
                 else if (type == typeof(double))
                 {
-                    foreach (object item in this.highlightTargets)
+                    foreach (object item in this.targets)
                     {
                         this.AssignValue(this.fi, item, number);
                     }
                 }
                 else if (type == typeof(float))
                 {
-                    foreach (object item in this.highlightTargets)
+                    foreach (object item in this.targets)
                     {
                         this.AssignValue(this.fi, item, (float)number);
                     }
                 }
                 else if (type == typeof(decimal))
                 {
-                    foreach (object item in this.highlightTargets)
+                    foreach (object item in this.targets)
                     {
                         this.AssignValue(this.fi, item, Convert.ToDecimal(number));
                     }
                 }
                 else if (type == typeof(NumberBase))
                 {
-                    foreach (object item in this.highlightTargets)
+                    foreach (object item in this.targets)
                     {
                         // NumberBase members are changed in place through their Value setter
                         // rather than replaced. A setter exception is shown as the editor error
@@ -188,7 +188,7 @@ namespace TeltaZo.Controls
 
                     if (enumValue != null)
                     {
-                        foreach (object item in this.highlightTargets)
+                        foreach (object item in this.targets)
                         {
                             this.AssignValue(this.fi, item, enumValue);
                         }
@@ -214,7 +214,7 @@ namespace TeltaZo.Controls
                                     : Convert.ToString(this.editor.EditValue);
                     }
 
-                    foreach (object item in this.highlightTargets)
+                    foreach (object item in this.targets)
                     {
                         this.AssignValue(this.fi, item, text);
                     }
@@ -225,7 +225,7 @@ namespace TeltaZo.Controls
                 // logic.
                 this.owner.ReadValues(factors);
                 this.owner.Refresh();
-                foreach (object item in this.highlightTargets)
+                foreach (object item in this.targets)
                 {
                     // An object implementing IFieldChanged is notified only through that
                     // interface; IOnFieldChanged is the fallback.
@@ -256,7 +256,7 @@ namespace TeltaZo.Controls
                 double? factor = null;
                 int? decimals = null;
                 object value = null;
-                foreach (object item in this.highlightTargets)
+                foreach (object item in this.targets)
                 {
                     object itemValue = this.fi.GetValue(item);
                     if (itemValue != null)
@@ -305,14 +305,14 @@ namespace TeltaZo.Controls
                     AutoPropertiesControl.ListBase list = value as AutoPropertiesControl.ListBase;
                     if (list != null)
                     {
-                        this.owner.stateFlag = true;
+                        this.owner.ignoreChanges = true;
                         try
                         {
                             this.editor.EditValue = list.ToString();
                         }
                         finally
                         {
-                            this.owner.stateFlag = false;
+                            this.owner.ignoreChanges = false;
                         }
 
                         return;
@@ -321,10 +321,10 @@ namespace TeltaZo.Controls
 
                 factor = 1.0;
                 decimals = null;
-                if (this.value != null && factors != null)
+                if (this.unitType != null && factors != null)
                 {
                     double found;
-                    factor = factors.TryGetValue(this.value, out found) ? found : 1.0;
+                    factor = factors.TryGetValue(this.unitType, out found) ? found : 1.0;
                 }
 
                 if (!Defs.IsNull(this.precision))
@@ -336,9 +336,9 @@ namespace TeltaZo.Controls
 
                 object editValue = null;
                 Type type = this.fi.GetMemberType();
-                // stateFlag is raised for the whole load so editor change events can tell that the
+                // ignoreChanges is raised for the whole load so editor change events can tell that the
                 // change comes from code; the finally block lowers it again even on failure.
-                this.owner.stateFlag = true;
+                this.owner.ignoreChanges = true;
                 try
                 {
                     if (value == null)
@@ -400,7 +400,7 @@ namespace TeltaZo.Controls
                             doubleValue *= factor.Value;
                         }
 
-                        this.owner.stateFlag = true;
+                        this.owner.ignoreChanges = true;
                         this.editor.EditValue = doubleValue;
                     }
                     else if (type == typeof(NumberBase))
@@ -437,7 +437,7 @@ namespace TeltaZo.Controls
                 }
                 finally
                 {
-                    this.owner.stateFlag = false;
+                    this.owner.ignoreChanges = false;
                 }
             }
 
@@ -705,7 +705,7 @@ namespace TeltaZo.Controls
             public override object GetValue(object component)
             {
                 object result = null;
-                foreach (object item in this.field.highlightTargets)
+                foreach (object item in this.field.targets)
                 {
                     object itemValue = this.field.fi.GetValue(item);
                     if ((itemValue == null))

@@ -10,21 +10,21 @@ using DevExpress.XtraEditors.Controls;
 
 namespace TeltaZo {
   public partial class AutoFieldsControl : PanelControl, ISupportInitialize {
-    void UncheckDisk(ControlCollection controls, TextFileStack group, int indent, int startTop, out int height, bool addSpacing) {
-      var painter = new IconInvoker {
-        activeManager = group
+    void LayOutGroup(ControlCollection controls, FieldGroup group, int indent, int startTop, out int height, bool addSpacing) {
+      var painter = new GroupCaptionPainter {
+        group = group
       };
       int left = Padding.Left;
       int top = startTop;
       int posX = left + indent;
       int usedColumns = 0;
       var container = controls;
-      var sizes = hp;
-      var columns = d_;
+      var sizes = columnSizes;
+      var columns = LayoutColumns;
       int rowHeight = 0;
       GroupControl groupButton = null;
       PanelControl groupPanel = null;
-      if (painter.activeManager.UncheckDisk) {
+      if (painter.group.HasCaption) {
         top += BaseLibNet2020.ConfigStream.UncheckDisk(3656);
         var owner = painter;
         var panel = new PanelControl();
@@ -33,17 +33,17 @@ namespace TeltaZo {
         panel.Height = BaseLibNet2020.ConfigStream.UncheckDisk(3664);
         panel.Left = left + BaseLibNet2020.ConfigStream.UncheckDisk(3668);
         panel.Width = ClientSize.Width - BaseLibNet2020.ConfigStream.UncheckDisk(3672);
-        owner.om = panel;
-        painter.om.Paint += painter.UncheckDisk;
-        controls.Add(painter.om);
-        top += painter.om.Height + BaseLibNet2020.ConfigStream.UncheckDisk(3676);
+        owner.panel = panel;
+        painter.panel.Paint += painter.PaintCaption;
+        controls.Add(painter.panel);
+        top += painter.panel.Height + BaseLibNet2020.ConfigStream.UncheckDisk(3676);
       }
 
       bool captionRow = (byte)BaseLibNet2020.ConfigStream.UncheckDisk(3680) != 0;
       bool spaced = (byte)BaseLibNet2020.ConfigStream.UncheckDisk(3684) != 0;
-      foreach(var field in group.nt) {
+      foreach(var field in group.fields) {
         // Caption dei gruppi.
-        if (field.oh is SeparatorDefinitionAttribute) {
+        if (field.definition is SeparatorDefinitionAttribute) {
           // Introduco gli spazi necessari se il campo non è il primo.
           if (rowHeight > BaseLibNet2020.ConfigStream.UncheckDisk(3688)) {
             // Close the row in progress before the caption, so the caption goes below the tallest
@@ -63,7 +63,7 @@ namespace TeltaZo {
           continue;
         }
 
-        if (field.nodeHeader > BaseLibNet2020.ConfigStream.UncheckDisk(3712)) {
+        if (field.separatorSize > BaseLibNet2020.ConfigStream.UncheckDisk(3712)) {
           // Introduco gli spazi necessari se il campo
           // non è il primo e non ci sono spazi aggiunti in precedenza.
           if (!spaced) {
@@ -85,7 +85,7 @@ namespace TeltaZo {
           line.AutoSizeMode = (LabelAutoSizeMode)BaseLibNet2020.ConfigStream.UncheckDisk(3740);
           line.Location = new Point(posX, top);
           // The line is as wide as the columns requested, capped at the group's column count.
-          line.Width = sizes[Math.Min(field.nodeHeader, columns) - BaseLibNet2020.ConfigStream.UncheckDisk(3744)];
+          line.Width = sizes[Math.Min(field.separatorSize, columns) - BaseLibNet2020.ConfigStream.UncheckDisk(3744)];
           line.Height = 2;
           line.LineLocation = (LineLocation)BaseLibNet2020.ConfigStream.UncheckDisk(3752);
           line.LineOrientation = (LabelLineOrientation)BaseLibNet2020.ConfigStream.UncheckDisk(3756);
@@ -101,7 +101,7 @@ namespace TeltaZo {
         if (field.detailsControl != null) {
           if ((int)this.LabelPosition != BaseLibNet2020.ConfigStream.UncheckDisk(3772)
             || (object)field.detailsControl as LabelControl == null) {
-            labelSize = Math.Min(columns, field.nameHeader);
+            labelSize = Math.Min(columns, field.labelSize);
           } else {
             labelSize = 0;
           }
@@ -111,7 +111,7 @@ namespace TeltaZo {
         }
         int labelColumns = labelSize;
 
-        int editColumns = Math.Min(columns, field.messageToken);
+        int editColumns = Math.Min(columns, field.editSize);
         // Shrink the field until label and editor fit in the group's column count. Editor columns
         // are taken away first, and a label column goes only if the pair still overflows. The
         // final branch stops the loop when neither part can shrink any further, which would
@@ -130,7 +130,7 @@ namespace TeltaZo {
         }
 
         // Inserisco il control nella chart.
-        int offsetColumns = Math.Min(field.urlHeader, columns - labelColumns - editColumns);
+        int offsetColumns = Math.Min(field.leftOffsetSize, columns - labelColumns - editColumns);
         // The left offset is a span of columns before the label, sizes[n - 1] wide for n columns,
         // and its gap. With no offset columns, a fixed width is used instead of indexing sizes.
         int offsetWidth = offsetColumns > BaseLibNet2020.ConfigStream.UncheckDisk(3808)
@@ -141,7 +141,7 @@ namespace TeltaZo {
         // Wrap to a new row when the field plus its left offset would go past the column count.
         // Also wrap when the field asks for a new line, but only if the cursor has moved past the
         // row start, so an already empty row is not skipped.
-        if (((usedColumns + fieldColumns + offsetColumns) > columns) || (field.of && posX > left + indent)) {
+        if (((usedColumns + fieldColumns + offsetColumns) > columns) || (field.newLine && posX > left + indent)) {
           usedColumns = 0;
           posX = left + indent;
           top += !captionRow ? rowHeight + BaseLibNet2020.ConfigStream.UncheckDisk(3828) : BaseLibNet2020.ConfigStream.UncheckDisk(3824);
@@ -170,7 +170,7 @@ namespace TeltaZo {
           if (field.detailsControl as BarCaption != null) {
             // Here the field's definition is taken to be a CaptionDefinitionAttribute; a
             // definition of any other type would throw on the cast.
-            if (!((CaptionDefinitionAttribute)field.oh).mini) {
+            if (!((CaptionDefinitionAttribute)field.definition).mini) {
               if (!captionRow) {
                 captionRow = (byte)BaseLibNet2020.ConfigStream.UncheckDisk(3864) != 0;
                 if (!spaced) {
@@ -203,7 +203,7 @@ namespace TeltaZo {
           int editHeight = field.baseControl.Height;
           CheckDefinitionAttribute check;
           if (field.baseControl as MemoEdit != null) {
-            int lines = ((StringDefinitionAttribute)field.oh).rows;
+            int lines = ((StringDefinitionAttribute)field.definition).rows;
             // A multi-line editor is as tall as its lines plus the gaps between them. For example,
             // 3 lines at a line height of 20 give 60 plus two gaps.
             editHeight = lines * this.hRow + (lines - 1) * BaseLibNet2020.ConfigStream.UncheckDisk(3896);
@@ -215,7 +215,7 @@ namespace TeltaZo {
           field.baseControl.Height = editHeight;
           // editColumns must be at least 1 here, or the index becomes -1.
           int editWidth = sizes[editColumns - 0x1];
-          if ((check = field.oh as CheckDefinitionAttribute) != null
+          if ((check = field.definition as CheckDefinitionAttribute) != null
             && !check.nativeLabel) {
             int checkLeft = cursor;
             // Without a native label, the check box is square: its width is set to its height.
@@ -238,7 +238,7 @@ namespace TeltaZo {
           }
           else {
             RadioDefinitionAttribute radio;
-            if ((radio = field.oh as RadioDefinitionAttribute) != null
+            if ((radio = field.definition as RadioDefinitionAttribute) != null
               && !radio.nativeLabel) {
               // Radio buttons follow the same square-and-align rule as check boxes.
               int radioLeft = cursor;
@@ -302,25 +302,25 @@ namespace TeltaZo {
         height = top - startTop;
       }
 
-      ha = BaseLibNet2020.ConfigStream.UncheckDisk(3940) != 0;
+      collectInitialControls = BaseLibNet2020.ConfigStream.UncheckDisk(3940) != 0;
     }
     /// <summary>
     /// Builds the caption label for a definition. It returns null when there is no label text or
     /// when the field's name, or its dummy name, is listed in nameHeader.
     /// </summary>
-    LabelControl UncheckDisk(DataDefinitionAttribute definition) {
+    LabelControl CreateLabel(DataDefinitionAttribute definition) {
       if (string.IsNullOrEmpty(definition.label)) {
         return null;
       }
 
-      if (nameHeader.Contains(definition.name)) {
+      if (rejectedNames.Contains(definition.name)) {
         return null;
       } 
 
-      var nativeLabeDefinitionAttribute = definition as LabelDefinitionAttribute;
-      if (nativeLabeDefinitionAttribute != null) {
-        if (!string.IsNullOrEmpty(nativeLabeDefinitionAttribute.dummyName)) {
-          if (nameHeader.Contains(nativeLabeDefinitionAttribute.dummyName)) {
+      var labelDefinition = definition as LabelDefinitionAttribute;
+      if (labelDefinition != null) {
+        if (!string.IsNullOrEmpty(labelDefinition.dummyName)) {
+          if (rejectedNames.Contains(labelDefinition.dummyName)) {
             return null;
           }
         }
@@ -329,7 +329,7 @@ namespace TeltaZo {
       LabelControl label = new LabelControl();
       label.AllowHtmlString = BaseLibNet2020.ConfigStream.UncheckDisk(4128) != 0;
       label.AllowHtmlTextInToolTip = (DefaultBoolean)BaseLibNet2020.ConfigStream.UncheckDisk(4132);
-      label.Text = SirioBase.SirioUti.BuilderQuery(definition.label, BaseLibNet2020.ConfigStream.UncheckDisk(4136) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(4140) != 0, hd);
+      label.Text = SirioBase.SirioUti.BuilderQuery(definition.label, BaseLibNet2020.ConfigStream.UncheckDisk(4136) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(4140) != 0, localizerPrefix);
       label.UseMnemonic = BaseLibNet2020.ConfigStream.UncheckDisk(4144) != 0;
       label.AutoSizeMode = (LabelAutoSizeMode)(definition.label.Contains(BaseLibNet2020.AddinStream.UncheckDisk(1790)) ? BaseLibNet2020.ConfigStream.UncheckDisk(4148) : BaseLibNet2020.ConfigStream.UncheckDisk(4152));
       label.Appearance.ForeColor = SystemColors.ControlText;
@@ -352,15 +352,15 @@ namespace TeltaZo {
       return label;
     }
     /// <summary>
-    /// Asks the host, through hv, whether a field should be shown. The handler receives the source,
+    /// Asks the host, through onVisible, whether a field should be shown. The handler receives the source,
     /// the member and the name, and it may change visible before the result is read back. With no
     /// handler or no name, a fixed default is returned.
     /// </summary>
-    bool UncheckDisk(object source, MemberInfo member, string name) {
+    bool IsVisible(object source, MemberInfo member, string name) {
       // Serve a nascondere i controlli, 
       // a seconda del dato corrente in input restituisce
       // true o false.
-      if (hv == null || string.IsNullOrEmpty(name)) {
+      if (onVisible == null || string.IsNullOrEmpty(name)) {
         return BaseLibNet2020.ConfigStream.UncheckDisk(4168) != 0;
       }
 
@@ -371,36 +371,36 @@ namespace TeltaZo {
         visible = BaseLibNet2020.ConfigStream.UncheckDisk(4172) != 0
       };
       var visibleArgs = args;
-      hv(this, visibleArgs);
+      onVisible(this, visibleArgs);
       return visibleArgs.visible;
     }
     // Metodo chiamato in autofieldcontrol.
-    bool UncheckDisk(Stack<ClassDefinitionAttribute> classes, Dictionary<string, TextFileStack> groups, CheckDefinitionAttribute definition, string name, bool newLine, int separator, MemberInfo member, object source) {
-      // A non-empty gs acts as a list of allowed names: any other field is dropped.
-      if (gs.Count > BaseLibNet2020.ConfigStream.UncheckDisk(4652)) {
-        if (!gs.Contains(name)) {
+    bool AddField(Stack<ClassDefinitionAttribute> classes, Dictionary<string, FieldGroup> groups, CheckDefinitionAttribute definition, string name, bool newLine, int separator, MemberInfo member, object source) {
+      // A non-empty acceptedNames acts as a list of allowed names: any other field is dropped.
+      if (acceptedNames.Count > BaseLibNet2020.ConfigStream.UncheckDisk(4652)) {
+        if (!acceptedNames.Contains(name)) {
           return BaseLibNet2020.ConfigStream.UncheckDisk(4656) != 0;
         }
       }
 
-      if (this.nameHeader.Contains(name)) {
+      if (this.rejectedNames.Contains(name)) {
         return BaseLibNet2020.ConfigStream.UncheckDisk(4660) != 0;
       }
 
-      // When a source object is present, only names registered in gp are laid out.
-      if (!gp.ContainsKey(name) && source != null) {
+      // When a source object is present, only names registered in fieldDefinitions are laid out.
+      if (!fieldDefinitions.ContainsKey(name) && source != null) {
         return BaseLibNet2020.ConfigStream.UncheckDisk(4664) != 0;
       }
 
       CheckDefinitionAttribute overrideDefinition;
-      // A definition stored in gp for this name replaces the one from the attribute.
-      if ((overrideDefinition = gp[name] as CheckDefinitionAttribute) != null) {
+      // A definition stored in fieldDefinitions for this name replaces the one from the attribute.
+      if ((overrideDefinition = fieldDefinitions[name] as CheckDefinitionAttribute) != null) {
         definition = overrideDefinition;
       }
 
       // The class on top of the stack supplies the group defaults, with activeManager as the
       // fallback when the stack is empty.
-      var classDefinition = DaltaraUti.PeekSecure(classes) ?? AutoFieldsControl.activeManager;
+      var classDefinition = DaltaraUti.PeekSecure(classes) ?? AutoFieldsControl.defaultClassDefinition;
       if (!definition.visible) {
         return BaseLibNet2020.ConfigStream.UncheckDisk(4668) != 0;
       }
@@ -408,18 +408,18 @@ namespace TeltaZo {
       // A field with no group label in either place falls into the group keyed by the empty
       // string.
       string groupName = definition.groupLabel ?? classDefinition.groupLabel ?? string.Empty;
-      TextFileStack group;
+      FieldGroup group;
       if (groups.ContainsKey(groupName)) {
         group = groups[groupName];
       }
       else {
         // Groups are created on first use and reused by name. The group index counts only for
         // named groups.
-        var newGroup = new TextFileStack {
-          ns = classDefinition, 
-          activeManager = string.IsNullOrEmpty(groupName) ? BaseLibNet2020.ConfigStream.UncheckDisk(4672) : definition.groupIndex,
-          nr = SirioBase.SirioUti.BuilderQuery(groupName, BaseLibNet2020.ConfigStream.UncheckDisk(4676) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(4680) != 0, hd),
-          nameHeader = classDefinition.size
+        var newGroup = new FieldGroup {
+          classDefinition = classDefinition, 
+          order = string.IsNullOrEmpty(groupName) ? BaseLibNet2020.ConfigStream.UncheckDisk(4672) : definition.groupIndex,
+          caption = SirioBase.SirioUti.BuilderQuery(groupName, BaseLibNet2020.ConfigStream.UncheckDisk(4676) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(4680) != 0, localizerPrefix),
+          size = classDefinition.size
         };
         group = newGroup;
         groups[groupName] = group;
@@ -433,10 +433,10 @@ namespace TeltaZo {
         separator = definition.separatorSize;
       }
 
-      var field = new Activity(this) {
+      var field = new FieldEntry(this) {
         objs = source,
         fi = member,
-        oh = definition,
+        definition = definition,
         fieldName = name
       };
 
@@ -444,18 +444,18 @@ namespace TeltaZo {
       var checkEdit = new CheckEdit();
       checkEdit.Text = string.Empty;
       checkEdit.Tag = field;
-      checkEdit.ToolTip = SirioBase.SirioUti.BuilderQuery(definition.tooltip, BaseLibNet2020.ConfigStream.UncheckDisk(4692) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(4696) != 0, hd);
+      checkEdit.ToolTip = SirioBase.SirioUti.BuilderQuery(definition.tooltip, BaseLibNet2020.ConfigStream.UncheckDisk(4692) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(4696) != 0, localizerPrefix);
       checkEdit.AllowHtmlTextInToolTip = (DefaultBoolean)BaseLibNet2020.ConfigStream.UncheckDisk(4700);
       checkEdit.Enabled = definition.enabled;
       var edit = checkEdit;
-      edit.EditValueChanged += new EventHandler(PrintCommand);
-      edit.EditValueChanged += BuildQueue;
-      edit.KeyDown += UncheckDisk;
+      edit.EditValueChanged += new EventHandler(OnEditorEditValueChanged);
+      edit.EditValueChanged += SaveIfPending;
+      edit.KeyDown += OnEditorKeyDown;
       if (definition.nativeLabel) {
         if (!string.IsNullOrEmpty(definition.label)) {
           edit.Properties.AllowHtmlDraw = (DefaultBoolean)BaseLibNet2020.ConfigStream.UncheckDisk(4704);
           edit.AllowHtmlTextInToolTip = (DefaultBoolean)BaseLibNet2020.ConfigStream.UncheckDisk(4708);
-          edit.Text = SirioBase.SirioUti.BuilderQuery(definition.label, BaseLibNet2020.ConfigStream.UncheckDisk(4712) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(4716) != 0, hd);
+          edit.Text = SirioBase.SirioUti.BuilderQuery(definition.label, BaseLibNet2020.ConfigStream.UncheckDisk(4712) != 0, BaseLibNet2020.ConfigStream.UncheckDisk(4716) != 0, localizerPrefix);
           edit.Properties.GlyphAlignment = (HorzAlignment)(
             definition.textOnTheRight
             ? BaseLibNet2020.ConfigStream.UncheckDisk(4720)
@@ -470,34 +470,34 @@ namespace TeltaZo {
       } 
 
       field.baseControl = edit;
-      field.oc = definition.index;
+      field.index = definition.index;
       // A check box that draws its own text takes no label columns.
-      field.nameHeader = definition.nativeLabel ? BaseLibNet2020.ConfigStream.UncheckDisk(4744) : definition.labelSize;
-      field.messageToken = definition.editSize;
-      field.of = newLine;
-      field.nodeHeader = separator;
-      field.urlHeader = definition.leftOffsetSize;
+      field.labelSize = definition.nativeLabel ? BaseLibNet2020.ConfigStream.UncheckDisk(4744) : definition.labelSize;
+      field.editSize = definition.editSize;
+      field.newLine = newLine;
+      field.separatorSize = separator;
+      field.leftOffsetSize = definition.leftOffsetSize;
       newLine = false;
       separator = BaseLibNet2020.ConfigStream.UncheckDisk(4752);
       // La caption non è presente quando il campo è di tipo booleano.
       if (!definition.nativeLabel) {
-        field.detailsControl = this.UncheckDisk((DataDefinitionAttribute)definition);
+        field.detailsControl = this.CreateLabel((DataDefinitionAttribute)definition);
       }
 
       int position = BaseLibNet2020.ConfigStream.UncheckDisk(4756);
       // Find the first field with a greater index, so the list stays sorted by index. A field with
       // an equal index is inserted after the existing ones, keeping them in the order they were
       // added.
-      for (position = 0; position < group.nt.Count; position += 1) {
-        int index = group.nt[position].oc;
+      for (position = 0; position < group.fields.Count; position += 1) {
+        int index = group.fields[position].index;
         if (definition.index < index) {
           break;
         }
       }
 
-      field.InitTree(go, false);
-      gm.Add(field);
-      group.nt.Insert(position, field);
+      field.ReadValue(scales, false);
+      entries.Add(field);
+      group.fields.Insert(position, field);
       return BaseLibNet2020.ConfigStream.UncheckDisk(4772) != 0;
     }
   }

@@ -15,63 +15,63 @@ namespace TeltaZo {
         /// <summary>
         /// Generazione del layout del singolo campo, Stringa
         /// </summary>
-        private bool UncheckDisk(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, TextFileStack> groups, StringDefinitionAttribute definition, string fieldName, bool newLine, int separator, MemberInfo member, object fieldValue) {
-            // When the gs list is non-empty it acts as a whitelist, and any field not named in it
+        private bool AddField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, FieldGroup> groups, StringDefinitionAttribute definition, string fieldName, bool newLine, int separator, MemberInfo member, object source) {
+            // When the acceptedNames list is non-empty it acts as a whitelist, and any field not named in it
             // is skipped. An empty list lets every field through.
-            if (this.gs.Count > 0) {
-                if (!this.gs.Contains(fieldName)) {
+            if (this.acceptedNames.Count > 0) {
+                if (!this.acceptedNames.Contains(fieldName)) {
                     return false;
                 }
             }
 
-            // Names in nameHeader are always excluded, even when gs lists them.
-            if (this.nameHeader.Contains(fieldName)) {
+            // Names in nameHeader are always excluded, even when acceptedNames lists them.
+            if (this.rejectedNames.Contains(fieldName)) {
                 return false;
             }
-            // A field that already carries a value is shown only if gp has an entry for it. Fields
-            // with a null value pass this check whether or not gp knows them.
-            if (!this.gp.ContainsKey(fieldName) && fieldValue != null) {
+            // A field that already carries a value is shown only if fieldDefinitions has an entry for it. Fields
+            // with a null value pass this check whether or not fieldDefinitions knows them.
+            if (!this.fieldDefinitions.ContainsKey(fieldName) && source != null) {
                 return false;
             }
 
-            // An entry in gp replaces the attribute-supplied definition entirely, so every setting
+            // An entry in fieldDefinitions replaces the attribute-supplied definition entirely, so every setting
             // below (visibility, group, limits, tooltip) comes from the override when one exists.
-            var data = this.gp[fieldName] as StringDefinitionAttribute;
-            if (data != null) {    // esiste in CampiOggetto ?
+            var overrideDefinition = this.fieldDefinitions[fieldName] as StringDefinitionAttribute;
+            if (overrideDefinition != null) {    // esiste in CampiOggetto ?
                 // When the field's own attribute is a memo, the override is forced to a
                 // single-line editor. This writes to the override object itself, so the change
-                // persists for later uses of that gp entry.
+                // persists for later uses of that fieldDefinitions entry.
                 if (definition.isMemo) {
-                    data.isMemo = false;
+                    overrideDefinition.isMemo = false;
                 }
 
-                definition = data;
+                definition = overrideDefinition;
             }
             // Class-level defaults come from the innermost class on the stack. With an empty stack
             // they come from the shared activeManager.
-            var currentCone = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.activeManager;
-            // Visibility is tested after the override, so a gp entry can hide a field its
+            var classDefinition = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.defaultClassDefinition;
+            // Visibility is tested after the override, so a fieldDefinitions entry can hide a field its
             // attribute shows, and the reverse.
             if (!definition.visible) {
                 return false;
             }
 
             // trova il gruppo su cui disporre il campo o lo crea ex-novo
-            var groupLabel = definition.groupLabel ?? currentCone.groupLabel ?? string.Empty;
-            TextFileStack layout;
+            var groupLabel = definition.groupLabel ?? classDefinition.groupLabel ?? string.Empty;
+            FieldGroup group;
             if (groups.ContainsKey(groupLabel)) {
-                layout = groups[groupLabel];
+                group = groups[groupLabel];
             } else {
                 // The group's order, header text and size are fixed by whichever field creates it
                 // first. The groupIndex of later fields in the same group is ignored.
-                layout = new TextFileStack {
-                    ns = currentCone,
+                group = new FieldGroup {
+                    classDefinition = classDefinition,
                 };
 
-                layout.activeManager = string.IsNullOrEmpty(groupLabel) ? 999 : definition.groupIndex;
-                layout.nr = SirioBase.SirioUti.BuilderQuery(groupLabel, false, true, hd);
-                layout.nameHeader = currentCone.size;
-                groups.Add(groupLabel, layout);
+                group.order = string.IsNullOrEmpty(groupLabel) ? 999 : definition.groupIndex;
+                group.caption = SirioBase.SirioUti.BuilderQuery(groupLabel, false, true, localizerPrefix);
+                group.size = classDefinition.size;
+                groups.Add(groupLabel, group);
             }
 
             // newLine and separator are by-value parameters, so these adjustments affect only the
@@ -83,11 +83,11 @@ namespace TeltaZo {
                 separator = definition.separatorSize;
             }
 
-            var layoutParam = new Activity(this) {
+            var entry = new FieldEntry(this) {
                 fieldName = fieldName,
-                objs = fieldValue,
+                objs = source,
                 fi = member,
-                oh = definition
+                definition = definition
             };
 
             if(!definition.isMemo) {
@@ -108,15 +108,15 @@ namespace TeltaZo {
                     editControl.Properties.ReadOnly = true;
                 } else {
                     var editDefault = new EditDefault();
-                    editDefault.DefaultValue += new EditDefault.DefaultValueHandler(this.UncheckDisk);
+                    editDefault.DefaultValue += new EditDefault.DefaultValueHandler(this.OnEditorDefaultValue);
                     editControl = editDefault;
                 }
 
                 // The entry is attached to the editor so the shared change, validation and key
                 // handlers can find their field from the sender.
-                editControl.Tag = layoutParam;
+                editControl.Tag = entry;
                 editControl.AllowHtmlTextInToolTip = (DefaultBoolean)ConfigStream.UncheckDisk(5112);
-                editControl.ToolTip = SirioBase.SirioUti.BuilderQuery(definition.tooltip, false, true, hd);
+                editControl.ToolTip = SirioBase.SirioUti.BuilderQuery(definition.tooltip, false, true, localizerPrefix);
 
                 // The definition's read-only flag comes first, so it cannot clear the read-only
                 // state of a property that cannot be written.
@@ -133,15 +133,15 @@ namespace TeltaZo {
                 }
 
                 editControl.Enabled = definition.enabled;
-                editControl.EditValueChanging += new ChangingEventHandler(this.UncheckDisk);
-                editControl.LostFocus += this.BuildQueue;
-                editControl.KeyDown += new KeyEventHandler(this.UncheckDisk);
-                layoutParam.baseControl = editControl;
+                editControl.EditValueChanging += new ChangingEventHandler(this.OnEditorEditValueChanging);
+                editControl.LostFocus += this.SaveIfPending;
+                editControl.KeyDown += new KeyEventHandler(this.OnEditorKeyDown);
+                entry.baseControl = editControl;
             } else {
                 var memoControl = new MemoEdit();
-                memoControl.Tag = layoutParam;
+                memoControl.Tag = entry;
                 memoControl.AllowHtmlTextInToolTip = (DefaultBoolean)ConfigStream.UncheckDisk(5136);
-                memoControl.ToolTip = SirioBase.SirioUti.BuilderQuery(definition.tooltip, false, true, hd);
+                memoControl.ToolTip = SirioBase.SirioUti.BuilderQuery(definition.tooltip, false, true, localizerPrefix);
 
                 var memo = memoControl;
                 if (definition.maxLength > 0) {
@@ -149,87 +149,87 @@ namespace TeltaZo {
                 }
                 memo.Enabled = definition.enabled;
                 memo.Properties.ReadOnly = definition.readOnly;
-                memo.EditValueChanging += new ChangingEventHandler(this.UncheckDisk);
-                memo.LostFocus += this.BuildQueue;
-                memo.KeyDown += new KeyEventHandler(this.UncheckDisk);
+                memo.EditValueChanging += new ChangingEventHandler(this.OnEditorEditValueChanging);
+                memo.LostFocus += this.SaveIfPending;
+                memo.KeyDown += new KeyEventHandler(this.OnEditorKeyDown);
                 var prop = member as PropertyInfo;
                 if (prop != null && !!ReflectUti.IsReadOnly(prop)) {
                     memo.Properties.ReadOnly = true;
                 }
 
-                layoutParam.baseControl = memo;
+                entry.baseControl = memo;
             }
             // The read-only flag is applied again through Properties on the finished control,
             // whichever branch created it.
             if (definition.readOnly) {
-                layoutParam.baseControl.Properties.ReadOnly = definition.readOnly;
+                entry.baseControl.Properties.ReadOnly = definition.readOnly;
             }
             // index orders fields within their group, and labelSize, editSize and leftOffsetSize
             // drive the layout pass.
-            layoutParam.oc = definition.index;
-            layoutParam.nameHeader = definition.labelSize;
-            layoutParam.messageToken = definition.editSize;
-            layoutParam.of = newLine;
-            layoutParam.nodeHeader = separator;
-            layoutParam.urlHeader = definition.leftOffsetSize;
+            entry.index = definition.index;
+            entry.labelSize = definition.labelSize;
+            entry.editSize = definition.editSize;
+            entry.newLine = newLine;
+            entry.separatorSize = separator;
+            entry.leftOffsetSize = definition.leftOffsetSize;
 
             newLine = false;
             separator = 0;
 
             // The label is built only after all layout values are set on the entry.
-            layoutParam.detailsControl = this.UncheckDisk(definition);
+            entry.detailsControl = this.CreateLabel(definition);
 
             // This scan finds the first entry whose index is strictly greater, so fields with
             // equal indexes keep arrival order. For example, with existing indexes 1, 3, 3, 5, a
             // new 3 goes to position 3, after both 3s.
             var i = 0;
-            for (i = 0; i < layout.nt.Count; i++) {
-                var curIdx = layout.nt[i].oc;
+            for (i = 0; i < group.fields.Count; i++) {
+                var curIdx = group.fields[i].index;
                 if (definition.index < curIdx) {
                     break;
                 }
             }
 
             // sequenza nell'ordine di inserimento
-            layoutParam.InitTree(this.go, true);
+            entry.ReadValue(this.scales, true);
 
-            // gm collects every generated field across all groups. nt holds only the fields of
+            // entries collects every generated field across all groups. fields holds only the fields of
             // this group, in display order.
-            this.gm.Add(layoutParam);
+            this.entries.Add(entry);
 
-            layout.nt.Insert(i, layoutParam);
+            group.fields.Insert(i, entry);
             return true;
         }
         /// <summary>
         /// Genera il layout per i campi di tipo NumberDefinitionAttribute o derivati
         /// </summary>
-        private bool UncheckDisk(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, TextFileStack> groups, NumberDefinitionAttribute definition, string fieldName, bool newLine, int separator, MemberInfo member, object fieldValue) {
-            if (this.gs.Count > 0) {
-                if (!this.gs.Contains(fieldName)) {
+        private bool AddField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, FieldGroup> groups, NumberDefinitionAttribute definition, string fieldName, bool newLine, int separator, MemberInfo member, object source) {
+            if (this.acceptedNames.Count > 0) {
+                if (!this.acceptedNames.Contains(fieldName)) {
                     return false;
                 }
             }
 
-            if (this.nameHeader.Contains(fieldName)) {
+            if (this.rejectedNames.Contains(fieldName)) {
                 return false;
             }
             // The Number variant reads class defaults before the override and checks visibility
             // both before and after it.
-            var currentCone = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.activeManager;
+            var classDefinition = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.defaultClassDefinition;
             if (!definition.visible) {
                 return false;
             }
 
             // se c'è un valore allora nasconde il campo
-            if (fieldValue != null) {
-                if (!this.gp.ContainsKey(fieldName)) {
+            if (source != null) {
+                if (!this.fieldDefinitions.ContainsKey(fieldName)) {
                     return false;
                 }
             }
 
-            var data = this.gp[fieldName] as NumberDefinitionAttribute;
-            if (data != null) {    // esiste in CampiOggetto ?
-                definition = data;
+            var overrideDefinition = this.fieldDefinitions[fieldName] as NumberDefinitionAttribute;
+            if (overrideDefinition != null) {    // esiste in CampiOggetto ?
+                definition = overrideDefinition;
             }
 
             if (!definition.visible) {
@@ -237,19 +237,19 @@ namespace TeltaZo {
             }
 
             // trova il gruppo su cui disporre il campo o lo crea ex-novo
-            var groupLabel = definition.groupLabel ?? currentCone.groupLabel ?? string.Empty;
-            TextFileStack layout;
+            var groupLabel = definition.groupLabel ?? classDefinition.groupLabel ?? string.Empty;
+            FieldGroup group;
             if (groups.ContainsKey(groupLabel)) {
-                layout = groups[groupLabel];
+                group = groups[groupLabel];
             } else {
-                layout = new TextFileStack {
-                    ns = currentCone,
+                group = new FieldGroup {
+                    classDefinition = classDefinition,
                 };
 
-                layout.activeManager = string.IsNullOrEmpty(groupLabel) ? 999 : definition.groupIndex;
-                layout.nr = SirioBase.SirioUti.BuilderQuery(groupLabel, false, true, hd);
-                layout.nameHeader = currentCone.size;
-                groups.Add(groupLabel, layout);
+                group.order = string.IsNullOrEmpty(groupLabel) ? 999 : definition.groupIndex;
+                group.caption = SirioBase.SirioUti.BuilderQuery(groupLabel, false, true, localizerPrefix);
+                group.size = classDefinition.size;
+                groups.Add(groupLabel, group);
             }
 
             if (definition.beginRow) {
@@ -259,61 +259,61 @@ namespace TeltaZo {
                 separator = definition.separatorSize;
             }
 
-            var layoutParam = new Activity(this) {
+            var entry = new FieldEntry(this) {
                 fieldName = fieldName,
-                objs = fieldValue,
+                objs = source,
                 fi = member,
-                oh = definition
+                definition = definition
             };
 
             // When a unit is set, the scale comes from the vScale table for that unit at build
             // time rather than from the attribute.
-            var scale = definition.unitType != null ? AppleUtil.UnitsUti.scale(definition.unitType, this.go) : definition.scale;
+            var scale = definition.unitType != null ? AppleUtil.UnitsUti.scale(definition.unitType, this.scales) : definition.scale;
             // When the attribute leaves decimals unset, as judged by NumberUti.isNull, two digits are
             // used. NumberUti.countDecimals then derives the digits actually shown from that count and the
             // scale.
             var decimalsDigits = AppleUtil.NumberUti.isNull(definition.decimals) ? 2 : definition.decimals;
             var decimals = AppleUtil.NumberUti.countDecimals(decimalsDigits, scale, true);
-            var newValue = new SpinEdit();
+            var spinEdit = new SpinEdit();
 
-            newValue.ToolTip = SirioBase.SirioUti.BuilderQuery(definition.tooltip, false, true, hd);
-            newValue.AllowHtmlTextInToolTip = (DefaultBoolean)ConfigStream.UncheckDisk(5244);
+            spinEdit.ToolTip = SirioBase.SirioUti.BuilderQuery(definition.tooltip, false, true, localizerPrefix);
+            spinEdit.AllowHtmlTextInToolTip = (DefaultBoolean)ConfigStream.UncheckDisk(5244);
             // The increment is a power of ten matching the shown decimals, negated so that more
             // decimals give a smaller step.
-            newValue.Properties.Increment = Convert.ToDecimal(Math.Pow(ConfigStream.ub(5248), -decimals));
+            spinEdit.Properties.Increment = Convert.ToDecimal(Math.Pow(ConfigStream.ub(5248), -decimals));
 
-            newValue.Properties.IsFloatValue = decimals > ConfigStream.UncheckDisk(5256);
+            spinEdit.Properties.IsFloatValue = decimals > ConfigStream.UncheckDisk(5256);
             // Limits are stored unscaled and multiplied by scale here. For example, min 0.5 with
             // scale 100 gives 50. When only one bound is given, the other takes a fixed configured
             // value so the range stays usable.
             if (!double.IsNaN(definition.min)) {
-                newValue.Properties.MinValue = Convert.ToDecimal(definition.min * scale);
+                spinEdit.Properties.MinValue = Convert.ToDecimal(definition.min * scale);
 
                 if (double.IsNaN(definition.max)) {
-                    newValue.Properties.MaxValue = new decimal(ConfigStream.UncheckDisk(5260));
+                    spinEdit.Properties.MaxValue = new decimal(ConfigStream.UncheckDisk(5260));
                 }
             }
 
             if (!double.IsNaN(definition.max)) {
-                newValue.Properties.MaxValue = Convert.ToDecimal(definition.max * scale);
+                spinEdit.Properties.MaxValue = Convert.ToDecimal(definition.max * scale);
 
                 if (double.IsNaN(definition.min)) {
-                    newValue.Properties.MinValue = new decimal(ConfigStream.UncheckDisk(5264));
+                    spinEdit.Properties.MinValue = new decimal(ConfigStream.UncheckDisk(5264));
                 }
             }
 
-            newValue.Properties.Mask.UseMaskAsDisplayFormat = ConfigStream.UncheckDisk(5268) != 0;
+            spinEdit.Properties.Mask.UseMaskAsDisplayFormat = ConfigStream.UncheckDisk(5268) != 0;
 
-            newValue.Enabled = definition.enabled;
-            newValue.EditValueChanging += new ChangingEventHandler(this.UncheckDisk);
-            newValue.LostFocus += this.BuildQueue;
-            newValue.KeyDown += new KeyEventHandler(this.UncheckDisk);
+            spinEdit.Enabled = definition.enabled;
+            spinEdit.EditValueChanging += new ChangingEventHandler(this.OnEditorEditValueChanging);
+            spinEdit.LostFocus += this.SaveIfPending;
+            spinEdit.KeyDown += new KeyEventHandler(this.OnEditorKeyDown);
 
             // As for strings, the definition's read-only flag comes before the setter check.
-            newValue.Properties.ReadOnly = definition.readOnly;
+            spinEdit.Properties.ReadOnly = definition.readOnly;
             var prop = member as PropertyInfo;
             if (prop != null && !!ReflectUti.IsReadOnly(prop)) {
-                newValue.Properties.ReadOnly = true;
+                spinEdit.Properties.ReadOnly = true;
             }
 
             // The display mask gets one zero per decimal. For example, decimals 3 appends a
@@ -328,71 +328,71 @@ namespace TeltaZo {
             if (!string.IsNullOrEmpty(definition.measureUnit) && (int)definition.unitTarget == ConfigStream.UncheckDisk(5284)) {
                 valuesSuffix += AddinStream.UncheckDisk(874) + definition.measureUnit;
             }
-            newValue.Properties.Mask.EditMask = valuesSuffix;
-            newValue.Tag = layoutParam;
+            spinEdit.Properties.Mask.EditMask = valuesSuffix;
+            spinEdit.Tag = entry;
 
-            layoutParam.baseControl = newValue;
-            layoutParam.oc = definition.index;
-            layoutParam.nameHeader = definition.labelSize;
-            layoutParam.messageToken = definition.editSize;
-            layoutParam.of = newLine;
-            layoutParam.nodeHeader = separator;
-            layoutParam.og = definition.unitType;
-            layoutParam.urlHeader = definition.leftOffsetSize;
+            entry.baseControl = spinEdit;
+            entry.index = definition.index;
+            entry.labelSize = definition.labelSize;
+            entry.editSize = definition.editSize;
+            entry.newLine = newLine;
+            entry.separatorSize = separator;
+            entry.unitType = definition.unitType;
+            entry.leftOffsetSize = definition.leftOffsetSize;
             // The resolved decimal count is kept on the entry for later formatting of the value.
-            layoutParam.currentCaption = decimals;
+            entry.decimals = decimals;
 
             newLine = false;
             separator = 0;
 
-            layoutParam.detailsControl = this.UncheckDisk(definition);
+            entry.detailsControl = this.CreateLabel(definition);
 
             // allinea le labels
-            var dependentLabel = (object)layoutParam.detailsControl as LabelControl;
+            var dependentLabel = (object)entry.detailsControl as LabelControl;
             if (dependentLabel != null) {
                 dependentLabel.Appearance.TextOptions.HAlignment = (HorzAlignment)(definition.alignment == default ? ConfigStream.UncheckDisk(5308) : (int)definition.alignment == ConfigStream.UncheckDisk(5296) ? ConfigStream.UncheckDisk(5304) : ConfigStream.UncheckDisk(5300));
             }
 
             // This is the same stable, index-ordered insertion as in the string case.
             var i = 0;
-            for (i = 0; i < layout.nt.Count; i++) {
-                var curIdx = layout.nt[i].oc;
+            for (i = 0; i < group.fields.Count; i++) {
+                var curIdx = group.fields[i].index;
                 if (definition.index < curIdx) {
                     break;
                 }
             }
 
             // sequenza nell'ordine di inserimento
-            layoutParam.InitTree(this.go, true);
+            entry.ReadValue(this.scales, true);
 
-            this.gm.Add(layoutParam);
+            this.entries.Add(entry);
 
-            layout.nt.Insert(i, layoutParam);
+            group.fields.Insert(i, entry);
             return true;
         }
         /// <summary>
         /// Genera il layout per i campi di tipo CustomControlDefinitionAttribute o derivati
         /// </summary>
-        private bool UncheckDisk(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, TextFileStack> groups, CustomControlDefinitionAttribute definition, string fieldName, bool newLine, int separator, MemberInfo member, object fieldValue) {
-            if (this.gs.Count > 0) {
-                if (!this.gs.Contains(fieldName)) {
+        private bool AddField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, FieldGroup> groups, CustomControlDefinitionAttribute definition, string fieldName, bool newLine, int separator, MemberInfo member, object source) {
+            if (this.acceptedNames.Count > 0) {
+                if (!this.acceptedNames.Contains(fieldName)) {
                     return false;
                 }
             }
 
-            if (this.nameHeader.Contains(fieldName)) {
+            if (this.rejectedNames.Contains(fieldName)) {
                 return false;
             }
-            // Custom controls have no gp override, so the attribute's settings are always used as
+            // Custom controls have no fieldDefinitions override, so the attribute's settings are always used as
             // they are.
-            var currentCone = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.activeManager;
+            var classDefinition = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.defaultClassDefinition;
             if (!definition.visible) {
                 return false;
             }
 
             // se c'è un valore allora nasconde il campo
-            if (fieldValue != null) {
-                if (!this.gp.ContainsKey(fieldName)) {
+            if (source != null) {
+                if (!this.fieldDefinitions.ContainsKey(fieldName)) {
                     return false;
                 }
             }
@@ -402,19 +402,19 @@ namespace TeltaZo {
             }
 
             // trova il gruppo su cui disporre il campo o lo crea ex-novo
-            var groupLabel = definition.groupLabel ?? currentCone.groupLabel ?? string.Empty;
-            TextFileStack layout;
+            var groupLabel = definition.groupLabel ?? classDefinition.groupLabel ?? string.Empty;
+            FieldGroup group;
             if (groups.ContainsKey(groupLabel)) {
-                layout = groups[groupLabel];
+                group = groups[groupLabel];
             } else {
-                layout = new TextFileStack {
-                    ns = currentCone,
+                group = new FieldGroup {
+                    classDefinition = classDefinition,
                 };
 
-                layout.activeManager = string.IsNullOrEmpty(groupLabel) ? 999 : definition.groupIndex;
-                layout.nr = SirioBase.SirioUti.BuilderQuery(groupLabel, false, true, hd);
-                layout.nameHeader = currentCone.size;
-                groups.Add(groupLabel, layout);
+                group.order = string.IsNullOrEmpty(groupLabel) ? 999 : definition.groupIndex;
+                group.caption = SirioBase.SirioUti.BuilderQuery(groupLabel, false, true, localizerPrefix);
+                group.size = classDefinition.size;
+                groups.Add(groupLabel, group);
             }
 
             if (definition.beginRow) {
@@ -424,71 +424,71 @@ namespace TeltaZo {
                 separator = definition.separatorSize;
             }
 
-            var layoutParam = new Activity(this) {
+            var entry = new FieldEntry(this) {
                 fieldName = fieldName,
-                objs = fieldValue,
+                objs = source,
                 fi = member,
-                oh = definition
+                definition = definition
             };
 
             // The control is created from the definition's cc type using the current value,
             // editSize and extra attributes.
-            var newValue = definition.cc.Create(fieldValue, definition.editSize, definition.attributes, hd);
+            var control = definition.cc.Create(source, definition.editSize, definition.attributes, localizerPrefix);
             // The back-reference, name and member let the custom control find its owning panel and
             // the field it edits.
-            newValue.auto = this;
-            newValue.name = fieldName;
-            newValue.fi = member;
+            control.auto = this;
+            control.name = fieldName;
+            control.fi = member;
 
-            newValue.ToolTip = SirioBase.SirioUti.BuilderQuery(definition.tooltip, false, true, hd);
-            newValue.AllowHtmlTextInToolTip = (DefaultBoolean)ConfigStream.UncheckDisk(5384);
+            control.ToolTip = SirioBase.SirioUti.BuilderQuery(definition.tooltip, false, true, localizerPrefix);
+            control.AllowHtmlTextInToolTip = (DefaultBoolean)ConfigStream.UncheckDisk(5384);
 
-            newValue.Enabled = definition.enabled;
-            newValue.EditValueChanging += new ChangingEventHandler(this.UncheckDisk);
-            newValue.LostFocus += this.BuildQueue;
-            newValue.KeyDown += new KeyEventHandler(this.UncheckDisk);
-            newValue.Tag = layoutParam;
+            control.Enabled = definition.enabled;
+            control.EditValueChanging += new ChangingEventHandler(this.OnEditorEditValueChanging);
+            control.LostFocus += this.SaveIfPending;
+            control.KeyDown += new KeyEventHandler(this.OnEditorKeyDown);
+            control.Tag = entry;
             // The print handler is wired only for controls that set noDelay.
-            if (newValue.noDelay) {
-                newValue.EditValueChanged += this.PrintCommand;
+            if (control.noDelay) {
+                control.EditValueChanged += this.OnEditorEditValueChanged;
             }
 
-            layoutParam.baseControl = newValue;
-            layoutParam.oc = definition.index;
-            layoutParam.nameHeader = definition.labelSize;
+            entry.baseControl = control;
+            entry.index = definition.index;
+            entry.labelSize = definition.labelSize;
             // The edit width is read back from the created control, so definition.editSize only
             // influences its construction.
-            layoutParam.messageToken = newValue.size;
-            layoutParam.of = newLine;
-            layoutParam.nodeHeader = separator;
-            layoutParam.urlHeader = definition.leftOffsetSize;
+            entry.editSize = control.size;
+            entry.newLine = newLine;
+            entry.separatorSize = separator;
+            entry.leftOffsetSize = definition.leftOffsetSize;
 
             newLine = false;
             separator = 0;
 
-            layoutParam.detailsControl = this.UncheckDisk(definition);
+            entry.detailsControl = this.CreateLabel(definition);
 
             // allinea le labels
-            var dependentLabel = (object)layoutParam.detailsControl as LabelControl;
+            var dependentLabel = (object)entry.detailsControl as LabelControl;
             if (dependentLabel != null) {
                 dependentLabel.Appearance.TextOptions.HAlignment = (HorzAlignment)(definition.alignment == default ? ConfigStream.UncheckDisk(5408) : (int)definition.alignment == ConfigStream.UncheckDisk(5396) ? ConfigStream.UncheckDisk(5404) : ConfigStream.UncheckDisk(5400));
             }
 
             // This is the same stable, index-ordered insertion as in the other field types.
             var i = 0;
-            for (i = 0; i < layout.nt.Count; i++) {
-                var curIdx = layout.nt[i].oc;
+            for (i = 0; i < group.fields.Count; i++) {
+                var curIdx = group.fields[i].index;
                 if (definition.index < curIdx) {
                     break;
                 }
             }
 
             // sequenza nell'ordine di inserimento
-            layoutParam.InitTree(this.go, true);
+            entry.ReadValue(this.scales, true);
 
-            this.gm.Add(layoutParam);
+            this.entries.Add(entry);
 
-            layout.nt.Insert(i, layoutParam);
+            group.fields.Insert(i, entry);
             return true;
         }
     }

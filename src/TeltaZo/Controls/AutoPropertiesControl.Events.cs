@@ -43,7 +43,7 @@ namespace TeltaZo.Controls {
             lock (this) {
                // Only the editor with a pending change saves; Enter in any other editor does
                // nothing.
-               if (control == ownerControl) {
+               if (control == pendingEditor) {
                   SaveData();
                }
             }
@@ -65,7 +65,7 @@ namespace TeltaZo.Controls {
       private void OnEditorEditValueChanging(object sender, ChangingEventArgs e) {
          // Skips changes raised while a save or this handler is already writing values, which
          // would otherwise loop back into here.
-         if (stateFlag) {
+         if (ignoreChanges) {
             return;
          }
          Control control = sender as Control;
@@ -73,7 +73,7 @@ namespace TeltaZo.Controls {
             return;
          }
          try {
-            stateFlag = true;
+            ignoreChanges = true;
             // The focused row's Tag is preferred over the editor's own Tag, since an in-place grid
             // editor is shared between rows and its Tag may belong to another field.
             BaseRow row = FocusedRow;
@@ -83,9 +83,9 @@ namespace TeltaZo.Controls {
             }
             Field field = tag as Field;
             if (field != null) {
-               // Remembering the editor in ownerControl marks a save as pending; Enter, leaving the
+               // Remembering the editor in pendingEditor marks a save as pending; Enter, leaving the
                // editor or the timer then write it back through SaveData.
-               ownerControl = field.editor;
+               pendingEditor = field.editor;
                field.editor.EditValue = e.NewValue;
             }
             // Each change moves lastTime forward, so the timer only saves after typing has paused
@@ -104,7 +104,7 @@ namespace TeltaZo.Controls {
                }
             }
          } finally {
-            stateFlag = false;
+            ignoreChanges = false;
          }
       }
 
@@ -127,14 +127,14 @@ namespace TeltaZo.Controls {
          lock (this) {
             // Leaving an editor saves only if it is the one holding unsaved input, so moving focus
             // between untouched editors writes nothing.
-            if (ownerControl == control) {
+            if (pendingEditor == control) {
                SaveData();
             }
          }
       }
 
       private void OnEditorEditValueChanged(object sender, EventArgs e) {
-         if (stateFlag) {
+         if (ignoreChanges) {
             return;
          }
          Control control = sender as Control;
@@ -150,24 +150,24 @@ namespace TeltaZo.Controls {
                }
             }
             // A committed value change saves straight away instead of waiting for the timer.
-            ownerControl = control;
+            pendingEditor = control;
             SaveData();
          }
       }
 
       public void SaveData() {
          lock (this) {
-            // stateFlag is the re-entrancy guard shared by the edit handlers and RaiseFieldChanged;
+            // ignoreChanges is the re-entrancy guard shared by the edit handlers and RaiseFieldChanged;
             // while it is set, value changes made by the save itself are ignored rather than
-            // triggering another save. ownerControl null means nothing is pending, so Enter, leave
+            // triggering another save. pendingEditor null means nothing is pending, so Enter, leave
             // and timer ticks after a save do nothing.
-            if (stateFlag || ownerControl == null) {
+            if (ignoreChanges || pendingEditor == null) {
                return;
             }
-            Field field = ownerControl.Tag as Field;
+            Field field = pendingEditor.Tag as Field;
             try {
-               stateFlag = true;
-               TextEdit textEdit = ownerControl as TextEdit;
+               ignoreChanges = true;
+               TextEdit textEdit = pendingEditor as TextEdit;
                if (textEdit != null) {
                   // Validating first pushes the typed text into EditValue before it is applied.
                   textEdit.DoValidate();
@@ -175,12 +175,12 @@ namespace TeltaZo.Controls {
                if (field == null) {
                   // Editors in the grid may carry their row instead of a Field in Tag; the Field
                   // is then taken from the row.
-                  if (ownerControl.Tag is BaseRow row) {
+                  if (pendingEditor.Tag is BaseRow row) {
                      field = row.Tag as Field;
                   }
                }
                if (field != null) {
-                  field.editor = (BaseEdit) ownerControl;
+                  field.editor = (BaseEdit) pendingEditor;
                   field.WriteValue(scales);
                   // Every field's editor is refreshed after one field is applied, since one value
                   // may change what other fields show.
@@ -191,12 +191,12 @@ namespace TeltaZo.Controls {
                if (timer != null) {
                   timer.Enabled = false;
                }
-               ownerControl = null;
+               pendingEditor = null;
             } finally {
-               stateFlag = false;
+               ignoreChanges = false;
             }
-            // Raised after stateFlag is cleared in the finally block, because RaiseFieldChanged
-            // returns early while stateFlag is set. When no Field is found, listeners still get the
+            // Raised after ignoreChanges is cleared in the finally block, because RaiseFieldChanged
+            // returns early while ignoreChanges is set. When no Field is found, listeners still get the
             // call with a null member and a null name.
             RaiseFieldChanged(field != null ? field.fi : null, field != null ? field.fieldName : null);
          }
@@ -204,11 +204,11 @@ namespace TeltaZo.Controls {
 
       private void RaiseFieldChanged(MemberInfo member, string fieldName) {
          lock (this) {
-            if (stateFlag) {
+            if (ignoreChanges) {
                return;
             }
             try {
-               stateFlag = true;
+               ignoreChanges = true;
                // selectedObjects is indexed only after its count is checked, so an empty list
                // raises neither receiver call.
                if (selectedObjects.Count > ConfigStream.UncheckDisk(10392)) {
@@ -235,7 +235,7 @@ namespace TeltaZo.Controls {
                if (handler == null) return;
                handler(this, EventArgs.Empty);
             } finally {
-               stateFlag = false;
+               ignoreChanges = false;
             }
          }
       }
@@ -351,12 +351,12 @@ namespace TeltaZo.Controls {
          if (e.Row == null) return;
          Field f = e.Row.Tag as Field;
 
-         if (f == null || f.highlightTargets.Count == 0)
+         if (f == null || f.targets.Count == 0)
             return;
 
          // Targets that do not implement ICanHighlightField are skipped. Each one highlighted is
          // kept in highlightFields so the next focus change can clear it.
-         foreach (ICanHighlightField li in f.highlightTargets.Select(item => item as ICanHighlightField).Where(item => item != null)) {
+         foreach (ICanHighlightField li in f.targets.Select(item => item as ICanHighlightField).Where(item => item != null)) {
             li.Highlight(f.fieldName);
             highlightFields.Add(li);
          }
@@ -422,20 +422,20 @@ namespace TeltaZo.Controls {
       protected internal partial class Field {
          private AutoPropertiesControl owner;
          internal string fieldName;
-         internal List<object> highlightTargets;
+         internal List<object> targets;
          public MemberInfo fi;
          internal int position;
          internal string label;
          internal BaseEdit editor;
          internal bool changed;
-         internal object value;
+         internal object unitType;
          internal int precision;
          internal bool enabled;
          internal bool visible;
          internal bool locked;
          internal DataDefinitionAttribute definition;
          internal bool expanded;
-         internal List<ViewProvider> providers;
+         internal List<ItemSection> sections;
          internal EditorRow row;
          internal FieldGroup group;
 

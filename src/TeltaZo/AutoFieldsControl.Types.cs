@@ -59,16 +59,16 @@ namespace TeltaZo
 			Combo,
 		}
 
-		internal partial class Activity
+		internal partial class FieldEntry
 		{
 			/// <summary>
 			/// Copies the member value of fi, read through objs, into the editor baseControl, applying any
 			/// scale and level set for the field.
 			/// </summary>
-			internal void InitTree(Dictionary<object, double> factors, bool onlyIfChanged = false)
+			internal void ReadValue(Dictionary<object, double> factors, bool onlyIfChanged = false)
 			{
 				// Returns without touching the editor when the check on fi succeeds.
-				if (g.activeManager.UncheckDisk(this.fi))
+				if (SharedDelegates.Instance.IsNotSerialized(this.fi))
 				{
 					return;
 				}
@@ -79,21 +79,21 @@ namespace TeltaZo
 				scale = ConfigStream.ub(12996);
 				int? level = null;
 				level = default(int?);
-				// The scale lookup in the factors table needs both og and factors; a null factors
+				// The scale lookup in the factors table needs both unitType and factors; a null factors
 				// dictionary leaves the scale from the first call unchanged.
-				if (this.og != null && factors != null)
+				if (this.unitType != null && factors != null)
 				{
-					scale = (double)(object)(factors.TryGetValue(this.og, out double value) ? value : ConfigStream.ub(13004));
+					scale = (double)(object)(factors.TryGetValue(this.unitType, out double value) ? value : ConfigStream.ub(13004));
 				}
-				if (!AppleUtil.NumberUti.isNull(this.currentCaption))
+				if (!AppleUtil.NumberUti.isNull(this.decimals))
 				{
-					level = this.currentCaption;
+					level = this.decimals;
 				}
 				// The loading flag is raised before any branch writes the editor (the bool, colour
 				// and enum branches write it at once) and restored in the finally block, so neither
 				// the load nor an exception thrown while writing leaves it changed.
-				bool saved = this.activeManager.gr;
-				this.activeManager.gr = ConfigStream.UncheckDisk(13032) != 0;
+				bool saved = this.owner.ignoreChanges;
+				this.owner.ignoreChanges = ConfigStream.UncheckDisk(13032) != 0;
 				try
 				{
 					// o stays null when no branch below matches the member type, and that value is
@@ -131,20 +131,20 @@ namespace TeltaZo
 							this.baseControl.Refresh();
 						}
 					}
-					else if (!g.activeManager.UncheckDisk(this.fi) && this.objs != null)
+					else if (!SharedDelegates.Instance.IsNotSerialized(this.fi) && this.objs != null)
 					{
 						this.baseControl.EditValue = this.fi.GetValue(this.objs);
 					}
 				}
 				finally
 				{
-					this.activeManager.gr = saved;
+					this.owner.ignoreChanges = saved;
 				}
 
 			}
 
 			/// <summary>
-			/// The display text is fieldName, which EmulatorStream also matches against its own string.
+			/// The display text is fieldName, which FieldNameMatch also matches against its own string.
 			/// </summary>
 			public override string ToString()
 			{
@@ -223,41 +223,41 @@ namespace TeltaZo
 		/// Holds shared delegates and their handler methods so they are created once and reused.
 		/// </summary>
 		[Serializable]
-		internal sealed class g
+		internal sealed class SharedDelegates
 		{
-			public static Func<string, bool> oi;
-			public static Func<MemberInfo, bool> oj;
-			public static ButtonPressedEventHandler ok;
-			public static Func<Activity, bool> ol;
-			public static readonly g activeManager = new g();
-			public bool UncheckDisk(string text) { if (text.Contains((char)ConfigStream.UncheckDisk(13052))) return ConfigStream.UncheckDisk(13060) != 0; return text.Contains((char)ConfigStream.UncheckDisk(13056)); }
-			public bool UncheckDisk(MemberInfo member) { return member.HasAttribute<XPF.IgnoreSerializationAttribute>(); }
+			public static Func<string, bool> containsMarker;
+			public static Func<MemberInfo, bool> isNotSerialized;
+			public static ButtonPressedEventHandler onButtonPressed;
+			public static Func<FieldEntry, bool> isSerializedField;
+			public static readonly SharedDelegates Instance = new SharedDelegates();
+			public bool ContainsMarker(string text) { if (text.Contains((char)ConfigStream.UncheckDisk(13052))) return ConfigStream.UncheckDisk(13060) != 0; return text.Contains((char)ConfigStream.UncheckDisk(13056)); }
+			public bool IsNotSerialized(MemberInfo member) { return member.HasAttribute<XPF.IgnoreSerializationAttribute>(); }
 			/// <summary>
 			/// Handler with an empty body, so a button press routed here has no effect.
 			/// </summary>
-			public void UncheckDisk(object sender, ButtonPressedEventArgs e) { }
+			public void OnButtonPressed(object sender, ButtonPressedEventArgs e) { }
 			/// <summary>
 			/// An item that has both an editor and objs is decided by the check on fi; every other
 			/// item gets the fixed default.
 			/// </summary>
-			public bool UncheckDisk(Activity item) { if (item.baseControl != null) { if (item.objs != null) return !UncheckDisk(item.fi); } return ConfigStream.UncheckDisk(13064) != 0; }
+			public bool IsSerializedField(FieldEntry item) { if (item.baseControl != null) { if (item.objs != null) return !IsNotSerialized(item.fi); } return ConfigStream.UncheckDisk(13064) != 0; }
 		}
 
-		class IconInvoker
+		class GroupCaptionPainter
 		{
-			public TextFileStack activeManager;
-			public PanelControl om;
+			public FieldGroup group;
+			public PanelControl panel;
 
 			/// <summary>
 			/// The font made here is released in finally even when drawing throws; a null font is
 			/// skipped.
 			/// </summary>
-			public void UncheckDisk(object sender, PaintEventArgs e)
+			public void PaintCaption(object sender, PaintEventArgs e)
 			{
-				Font fontF = new Font(this.om.Font, (FontStyle)ConfigStream.UncheckDisk(13068));
+				Font fontF = new Font(this.panel.Font, (FontStyle)ConfigStream.UncheckDisk(13068));
 				try
 				{
-					TextRenderer.DrawText(e.Graphics, this.activeManager.nr, fontF, new Rectangle(Padding.Empty.Left, Padding.Empty.Top, this.om.Width - Padding.Empty.Horizontal, this.om.Height - Padding.Empty.Vertical), this.om.ForeColor, (TextFormatFlags)(StringAlignment)ConfigStream.UncheckDisk(13072) | TextFormatFlags.VerticalCenter);
+					TextRenderer.DrawText(e.Graphics, this.group.caption, fontF, new Rectangle(Padding.Empty.Left, Padding.Empty.Top, this.panel.Width - Padding.Empty.Horizontal, this.panel.Height - Padding.Empty.Vertical), this.panel.ForeColor, (TextFormatFlags)(StringAlignment)ConfigStream.UncheckDisk(13072) | TextFormatFlags.VerticalCenter);
 				}
 				finally
 				{
@@ -266,41 +266,41 @@ namespace TeltaZo
 			}
 		}
 
-		class ProcessFactory
+		class NameMatch
 		{
-			public string activeManager;
-			public Func<string, bool> oo;
+			public string name;
+			public Func<string, bool> predicate;
 			/// <summary>
 			/// With no stored name every name gets the same fixed result; otherwise names are
 			/// compared with the stored one.
 			/// </summary>
-			public bool UncheckDisk(string name)
+			public bool Matches(string name)
 			{
-				if (this.activeManager != null) return name == this.activeManager;
+				if (this.name != null) return name == this.name;
 				return ConfigStream.UncheckDisk(13076) != 0;
 			}
 		}
-		class DockingPane
+		class DefinitionNameMatch
 		{
-			public string activeManager;
-			public Func<DataDefinitionAttribute, bool> op;
+			public string name;
+			public Func<DataDefinitionAttribute, bool> predicate;
 
 			/// <summary>
 			/// The definition must not be null, since its name is read with no check.
 			/// </summary>
-			public bool UncheckDisk(DataDefinitionAttribute definition)
+			public bool Matches(DataDefinitionAttribute definition)
 			{
-				return definition.name == this.activeManager;
+				return definition.name == this.name;
 			}
 		}
 
-		class EmulatorStream
+		class FieldNameMatch
 		{
-			public string activeManager;
+			public string name;
 
-			public bool UncheckDisk(Activity item)
+			public bool Matches(FieldEntry item)
 			{
-				return item.fieldName == this.activeManager;
+				return item.fieldName == this.name;
 			}
 		}
 
