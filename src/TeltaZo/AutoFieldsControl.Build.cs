@@ -13,7 +13,7 @@ namespace TeltaZo
     public partial class AutoFieldsControl
     {
         /// <summary>
-        /// The rebuild: drops the old editors, keeps obj and vScale for a later rebuild (boundObject, go)
+        /// The rebuild: drops the old editors, keeps obj and vScale for a later rebuild (boundObject, scales)
         /// and makes one editor per annotated field or property of obj, through the builder of
         /// its definition's kind (a kind with no builder - colour, list, custom - gets none).
         /// Each member is registered in fieldDefinitions under its name with the definition the caller gave

@@ -21,7 +21,7 @@ namespace TeltaZo
         private bool AddField(Stack<AutoFieldsControl.ClassDefinitionAttribute> classStack, Dictionary<string, AutoFieldsControl.FieldGroup> groups, AutoFieldsControl.RadioDefinitionAttribute definition, string fieldName, bool newLine, int separator, MemberInfo member, object source)
         {
             // A non-empty this.acceptedNames acts as an allow-list, and an empty one lets every name through.
-            // Names in this.nameHeader are always skipped.
+            // Names in this.rejectedNames are always skipped.
             if (this.acceptedNames.Count > 0 && !this.acceptedNames.Contains(fieldName))
                 return false;
             if (this.rejectedNames.Contains(fieldName))
@@ -57,7 +57,7 @@ namespace TeltaZo
                 group = new AutoFieldsControl.FieldGroup { classDefinition = classDefinition, order = string.IsNullOrEmpty(groupName) ? 0 : definition.groupIndex, caption = SirioUti.BuilderQuery(groupName, true, true, this.localizerPrefix), size = classDefinition.size };
                 groups[groupName] = group;
             }
-            // currentCaption and urlHeader are pending separator values. They are copied into this
+            // newLine and separator are pending separator values. They are copied into this
             // editor's args and then reset, so a separator applies only to the first editor that
             // gets it.
             if (definition.beginRow)
@@ -100,7 +100,7 @@ namespace TeltaZo
             newLine = false;
             separator = 0;
             if (!definition.nativeLabel)
-                entry.detailsControl = this.CreateLabel((AutoFieldsControl.DataDefinitionAttribute)definition);
+                entry.detailsControl = this.CreateLabel(definition);
 
             // Finds the first entry with a larger index, so editors sort by index. Equal indexes
             // keep the order in which they were added.
@@ -171,47 +171,47 @@ namespace TeltaZo
             AutoFieldsControl.FieldEntry entry = new AutoFieldsControl.FieldEntry(this){ objs = source, fi = member, definition = definition, fieldName = fieldName, index = definition.index, labelSize = definition.labelSize, editSize = definition.editSize, newLine = newLine, separatorSize = separator, leftOffsetSize = definition.leftOffsetSize };
             newLine = false;
             separator = 0;
-            entry.detailsControl = this.CreateLabel((AutoFieldsControl.DataDefinitionAttribute)definition);
+            entry.detailsControl = this.CreateLabel(definition);
             ComboBoxEdit comboBoxEdit;
             // Without editEnable an image combo is used: it opens on a single click and cannot be
             // typed into, so only listed values can be picked. The inner check repeats the outer
             // condition and is therefore always true.
             if (!definition.editEnable)
             {
-                ImageComboBoxEdit editValue = new ImageComboBoxEdit();
-                editValue.ToolTip = SirioUti.BuilderQuery(definition.tooltip, true, true, this.localizerPrefix);
-                editValue.AllowHtmlTextInToolTip = DefaultBoolean.True;
-                editValue.Enabled = definition.enabled;
-                editValue.Properties.ReadOnly = definition.readOnly;
-                editValue.Enabled = definition.enabled;
-                editValue.Properties.AllowNullInput = string.IsNullOrEmpty(definition.emptyString) ? DefaultBoolean.False : DefaultBoolean.True;
-                editValue.Properties.NullText = SirioUti.BuilderQuery(definition.emptyString, true, true, this.localizerPrefix);
+                ImageComboBoxEdit imageCombo = new ImageComboBoxEdit();
+                imageCombo.ToolTip = SirioUti.BuilderQuery(definition.tooltip, true, true, this.localizerPrefix);
+                imageCombo.AllowHtmlTextInToolTip = DefaultBoolean.True;
+                imageCombo.Enabled = definition.enabled;
+                imageCombo.Properties.ReadOnly = definition.readOnly;
+                imageCombo.Enabled = definition.enabled;
+                imageCombo.Properties.AllowNullInput = string.IsNullOrEmpty(definition.emptyString) ? DefaultBoolean.False : DefaultBoolean.True;
+                imageCombo.Properties.NullText = SirioUti.BuilderQuery(definition.emptyString, true, true, this.localizerPrefix);
                 if (!definition.editEnable)
                 {
-                    editValue.Properties.ShowDropDown = ShowDropDown.SingleClick;
-                    editValue.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
+                    imageCombo.Properties.ShowDropDown = ShowDropDown.SingleClick;
+                    imageCombo.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
                 }
-                editValue.KeyDown += new KeyEventHandler(this.OnImageComboKeyDown);
-                editValue.EditValueChanged += new EventHandler(this.OnEditorEditValueChanged);
-                editValue.Tag = entry;
-                entry.baseControl = editValue;
-                comboBoxEdit = editValue;
+                imageCombo.KeyDown += new KeyEventHandler(this.OnImageComboKeyDown);
+                imageCombo.EditValueChanged += new EventHandler(this.OnEditorEditValueChanged);
+                imageCombo.Tag = entry;
+                entry.baseControl = imageCombo;
+                comboBoxEdit = imageCombo;
             }
             else
             {
-                ComboBoxEdit editValue = new ComboBoxEdit();
-                editValue.ToolTip = SirioUti.BuilderQuery(definition.tooltip, true, true, this.localizerPrefix);
-                editValue.AllowHtmlTextInToolTip = DefaultBoolean.True;
-                editValue.Enabled = definition.enabled;
-                editValue.Properties.ReadOnly = definition.readOnly;
-                editValue.Enabled = definition.enabled;
-                editValue.Properties.AllowNullInput = string.IsNullOrEmpty(definition.emptyString) ? DefaultBoolean.False : DefaultBoolean.True;
-                editValue.Properties.NullText = SirioUti.BuilderQuery(definition.emptyString, true, true, this.localizerPrefix);
-                editValue.KeyDown += new KeyEventHandler(this.OnImageComboKeyDown);
-                editValue.EditValueChanged += new EventHandler(this.OnEditorEditValueChanged);
-                editValue.Tag = entry;
-                entry.baseControl = editValue;
-                comboBoxEdit = editValue;
+                ComboBoxEdit combo = new ComboBoxEdit();
+                combo.ToolTip = SirioUti.BuilderQuery(definition.tooltip, true, true, this.localizerPrefix);
+                combo.AllowHtmlTextInToolTip = DefaultBoolean.True;
+                combo.Enabled = definition.enabled;
+                combo.Properties.ReadOnly = definition.readOnly;
+                combo.Enabled = definition.enabled;
+                combo.Properties.AllowNullInput = string.IsNullOrEmpty(definition.emptyString) ? DefaultBoolean.False : DefaultBoolean.True;
+                combo.Properties.NullText = SirioUti.BuilderQuery(definition.emptyString, true, true, this.localizerPrefix);
+                combo.KeyDown += new KeyEventHandler(this.OnImageComboKeyDown);
+                combo.EditValueChanged += new EventHandler(this.OnEditorEditValueChanged);
+                combo.Tag = entry;
+                entry.baseControl = combo;
+                comboBoxEdit = combo;
             }
             // The instance handler takes precedence over the static one. With neither set, an
             // enum member still lists its values and every member shows its current value.
@@ -222,7 +222,7 @@ namespace TeltaZo
                 FieldInfo fieldInfo = member as FieldInfo;
                 Type memberType = propertyInfo != null ? propertyInfo.PropertyType : (fieldInfo != null ? fieldInfo.FieldType : typeof(object));
                 if (populateSelectEvent != null && !string.IsNullOrEmpty(definition.selectName))
-                    populateSelectEvent((object)this, new OnPopulateSelectArgs() { name = definition.selectName, select = comboBoxEdit.Properties });
+                    populateSelectEvent(this, new OnPopulateSelectArgs() { name = definition.selectName, select = comboBoxEdit.Properties });
                 // Enum members are listed only when the host handler added nothing. The Clear
                 // call runs on an already empty list.
                 if (comboBoxEdit.Properties.Items.Count == 0 && memberType.IsEnum)
@@ -235,8 +235,7 @@ namespace TeltaZo
                         ImageComboBoxItem comboBoxItem = new ImageComboBoxItem();
                         comboBoxItem.Description = enumValue.GetHint();
                         comboBoxItem.Value = enumValue;
-                        ImageComboBoxItem imageComboBoxItem = comboBoxItem;
-                        comboBoxEdit.Properties.Items.Add((object)imageComboBoxItem);
+                        comboBoxEdit.Properties.Items.Add((object)comboBoxItem);
                     }
                 }
                 // Reads the current member value only when an object is given. A null value
@@ -268,9 +267,8 @@ namespace TeltaZo
                 {
                     ImageComboBoxItem comboBoxItem = new ImageComboBoxItem();
                     comboBoxItem.Description = SirioUti.BuilderQuery(definition.emptyString, true, true, this.localizerPrefix);
-                    comboBoxItem.Value = (object)DBNull.Value;
-                    ImageComboBoxItem imageComboBoxItem = comboBoxItem;
-                    comboBoxEdit.Properties.Items.Insert(0, (object)imageComboBoxItem);
+                    comboBoxItem.Value = DBNull.Value;
+                    comboBoxEdit.Properties.Items.Insert(0, (object)comboBoxItem);
                 }
             }
             int index = 0;

@@ -12,7 +12,7 @@ namespace TeltaZo
     public partial class AutoFieldsControl : PanelControl, System.ComponentModel.ISupportInitialize
     {
         /// <summary>
-        /// Saves the edit in progress, marks the activity trees clean and raises the change
+        /// Saves the edit in progress, reloads the field entries and raises the change
         /// notification. It does nothing while a save is already running or when no editor is
         /// pending.
         /// </summary>
@@ -33,16 +33,15 @@ namespace TeltaZo
                     // even when a step throws.
                     ignoreChanges = true;
                     TextEdit edit = pendingEditor as TextEdit;
-                    // DoValidate pushes the typed text into the editor value before the activity
-                    // trees are refreshed. Editors that are not TextEdit skip this step.
+                    // DoValidate pushes the typed text into the editor value before the field
+                    // entries are refreshed. Editors that are not TextEdit skip this step.
                     edit?.DoValidate();
 
                     FieldEntry entry = pendingEditor.Tag as FieldEntry;
                     if (entry != null)
                     {
-                        // The pending editor's own activity is refreshed first with the default
-                        // arguments. Every other activity in entries is then refreshed with false as
-                        // the second argument.
+                        // The pending editor's own entry writes its value back first. Every entry in
+                        // entries then reloads its editor, with false as the second argument.
                         entry.WriteValue(scales);
                         foreach (FieldEntry item in entries)
                             item.ReadValue(scales, false);
@@ -54,7 +53,7 @@ namespace TeltaZo
 
                     // The pending editor is cleared before raising change events. A handler that
                     // calls SaveData or Init then sees no pending edit. An editor that carries no
-                    // activity saved nothing, so no change is raised for it.
+                    // entry saved nothing, so no change is raised for it.
                     pendingEditor = null;
                     if (entry != null)
                         RaiseChanged(entry.fieldName, entry.fi);
@@ -158,7 +157,7 @@ namespace TeltaZo
 
         /// <summary>
         /// Updates two possible registrations of the same field name: the tabsByName entry's editor and the
-        /// first activity in entries with that name. Unknown names are ignored without error.
+        /// first entry in entries with that name. Unknown names are ignored without error.
         /// </summary>
         public void Enable(String fieldname, bool enable)
         {
@@ -184,14 +183,14 @@ namespace TeltaZo
                         if (entry.detailsControl != null)
                             entry.detailsControl.Enabled = enable;
                     }
-                    // Only the first matching activity is affected; later duplicates keep their
+                    // Only the first matching entry is affected; later duplicates keep their
                     // state.
                     break;
                 }
         }
 
         /// <summary>
-        /// Focuses the first activity whose fieldName matches. A missing name or a null baseControl
+        /// Focuses the first entry whose fieldName matches. A missing name or a null baseControl
         /// does nothing.
         /// </summary>
         public void Focus(string fieldname)
@@ -211,15 +210,15 @@ namespace TeltaZo
         /// </summary>
         private void RefreshEnabled()
         {
-            foreach (FieldEntry ac in entries.Where(ac => ac.baseControl != null))
+            foreach (FieldEntry entry in entries.Where(entry => entry.baseControl != null))
             {
-                bool enable = ac.baseControl.Enabled;
-                bool readOnly = ac.baseControl.Properties.ReadOnly;
-                RaiseEnabled(ac.objs, ac.fi, ac.fieldName, ref enable, ref readOnly);
-                if (ac.detailsControl != null)
-                    ac.detailsControl.Enabled = enable;
-                ac.baseControl.Enabled = enable;
-                ac.baseControl.Properties.ReadOnly = readOnly;
+                bool enable = entry.baseControl.Enabled;
+                bool readOnly = entry.baseControl.Properties.ReadOnly;
+                RaiseEnabled(entry.objs, entry.fi, entry.fieldName, ref enable, ref readOnly);
+                if (entry.detailsControl != null)
+                    entry.detailsControl.Enabled = enable;
+                entry.baseControl.Enabled = enable;
+                entry.baseControl.Properties.ReadOnly = readOnly;
             }
         }
         /// <summary>

@@ -32,7 +32,7 @@ namespace TeltaZo
                 if (!acceptedNames.Contains(fieldName)) { return false; }
             }
 
-            // Fields listed in nameHeader are always left out, even if acceptedNames allows them.
+            // Fields listed in rejectedNames are always left out, even if acceptedNames allows them.
             if (this.rejectedNames.Contains(fieldName)) { return false; }
 
             ClassDefinitionAttribute classDefinition = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.defaultClassDefinition;
@@ -186,7 +186,7 @@ namespace TeltaZo
 
             // The label may come back null. In that case alignment is skipped and the entry is
             // still added with a null control.
-            LabelControl label = this.CreateLabel((DataDefinitionAttribute)definition);
+            LabelControl label = this.CreateLabel(definition);
             if (label != null)
             {
                 switch (definition.alignment)
@@ -338,7 +338,7 @@ namespace TeltaZo
         /// </summary>
         private bool AddField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, FieldGroup> groups, SeparatorDefinitionAttribute definition, string fieldName, bool alternate, int separator, MemberInfo member, object target)
         {
-            // The separator builder skips the acceptedNames and nameHeader filters, so separators are added
+            // The separator builder skips the acceptedNames and rejectedNames filters, so separators are added
             // no matter which fields are selected or excluded.
             ClassDefinitionAttribute classDefinition = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.defaultClassDefinition;
 
@@ -396,7 +396,7 @@ namespace TeltaZo
             line.LineOrientation = LabelLineOrientation.Horizontal;
             line.LineVisible = true;
 
-            // The separator size is not copied into nodeHeader, so the entry keeps the default
+            // The separator size is not copied into separatorSize, so the entry keeps the default
             // from its construction, and a separator line never gets extra spacing before it.
             entry.detailsControl = line; entry.index = definition.index; entry.labelSize = definition.labelSize; entry.editSize = 0; entry.newLine = alternate; entry.leftOffsetSize = definition.leftOffsetSize;
 

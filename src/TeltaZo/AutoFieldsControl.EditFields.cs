@@ -24,12 +24,12 @@ namespace TeltaZo {
                 }
             }
 
-            // Names in nameHeader are always excluded, even when acceptedNames lists them.
+            // Names in rejectedNames are always excluded, even when acceptedNames lists them.
             if (this.rejectedNames.Contains(fieldName)) {
                 return false;
             }
-            // A field that already carries a value is shown only if fieldDefinitions has an entry for it. Fields
-            // with a null value pass this check whether or not fieldDefinitions knows them.
+            // A field of a source object is shown only if fieldDefinitions has an entry for it. Without
+            // a source object, fields pass this check whether or not fieldDefinitions knows them.
             if (!this.fieldDefinitions.ContainsKey(fieldName) && source != null) {
                 return false;
             }
@@ -48,7 +48,7 @@ namespace TeltaZo {
                 definition = overrideDefinition;
             }
             // Class-level defaults come from the innermost class on the stack. With an empty stack
-            // they come from the shared activeManager.
+            // they come from the shared defaultClassDefinition.
             var classDefinition = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.defaultClassDefinition;
             // Visibility is tested after the override, so a fieldDefinitions entry can hide a field its
             // attribute shows, and the reverse.
@@ -96,7 +96,7 @@ namespace TeltaZo {
                 // A property that cannot be written gets a plain or button editor, made read-only.
                 // Anything else, a writable property or a field, gets an EditDefault, which
                 // supplies its default value through a callback.
-                if (prop != null && !!ReflectUti.IsReadOnly(prop)) {
+                if (prop != null && ReflectUti.IsReadOnly(prop)) {
                     if(!definition.hasButton) {
                         editControl = new TextEdit();
                     } else {
@@ -122,7 +122,7 @@ namespace TeltaZo {
                 // state of a property that cannot be written.
                 editControl.Properties.ReadOnly = definition.readOnly;
                 prop = member as PropertyInfo;
-                if (prop != null && !!ReflectUti.IsReadOnly(prop)) {
+                if (prop != null && ReflectUti.IsReadOnly(prop)) {
                     editControl.Properties.ReadOnly = true;
                     editControl.Enabled = ConfigStream.UncheckDisk(5128) != 0;
                 }
@@ -153,7 +153,7 @@ namespace TeltaZo {
                 memo.LostFocus += this.SaveIfPending;
                 memo.KeyDown += new KeyEventHandler(this.OnEditorKeyDown);
                 var prop = member as PropertyInfo;
-                if (prop != null && !!ReflectUti.IsReadOnly(prop)) {
+                if (prop != null && ReflectUti.IsReadOnly(prop)) {
                     memo.Properties.ReadOnly = true;
                 }
 
@@ -312,7 +312,7 @@ namespace TeltaZo {
             // As for strings, the definition's read-only flag comes before the setter check.
             spinEdit.Properties.ReadOnly = definition.readOnly;
             var prop = member as PropertyInfo;
-            if (prop != null && !!ReflectUti.IsReadOnly(prop)) {
+            if (prop != null && ReflectUti.IsReadOnly(prop)) {
                 spinEdit.Properties.ReadOnly = true;
             }
 
@@ -348,7 +348,7 @@ namespace TeltaZo {
             entry.detailsControl = this.CreateLabel(definition);
 
             // allinea le labels
-            var dependentLabel = (object)entry.detailsControl as LabelControl;
+            var dependentLabel = entry.detailsControl as LabelControl;
             if (dependentLabel != null) {
                 dependentLabel.Appearance.TextOptions.HAlignment = (HorzAlignment)(definition.alignment == default ? ConfigStream.UncheckDisk(5308) : (int)definition.alignment == ConfigStream.UncheckDisk(5296) ? ConfigStream.UncheckDisk(5304) : ConfigStream.UncheckDisk(5300));
             }
@@ -469,7 +469,7 @@ namespace TeltaZo {
             entry.detailsControl = this.CreateLabel(definition);
 
             // allinea le labels
-            var dependentLabel = (object)entry.detailsControl as LabelControl;
+            var dependentLabel = entry.detailsControl as LabelControl;
             if (dependentLabel != null) {
                 dependentLabel.Appearance.TextOptions.HAlignment = (HorzAlignment)(definition.alignment == default ? ConfigStream.UncheckDisk(5408) : (int)definition.alignment == ConfigStream.UncheckDisk(5396) ? ConfigStream.UncheckDisk(5404) : ConfigStream.UncheckDisk(5400));
             }

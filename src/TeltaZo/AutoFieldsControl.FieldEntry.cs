@@ -250,7 +250,7 @@ namespace TeltaZo
             }
 
             /// <summary>
-            /// Orders by activeManager. A null other compares as equal rather than sorting first.
+            /// Orders by order. A null other compares as equal rather than sorting first.
             /// </summary>
             public int CompareTo(FieldGroup other)
             {
@@ -282,7 +282,7 @@ namespace TeltaZo
             internal Dictionary<string, FieldGroup> groups = new Dictionary<string, FieldGroup>();
 
             /// <summary>
-            /// Pages sort by activeManager. A null other compares as equal.
+            /// Pages sort by order. A null other compares as equal.
             /// </summary>
             public int CompareTo(FieldPage other)
             {

@@ -26,14 +26,13 @@ namespace TeltaZo {
       PanelControl groupPanel = null;
       if (painter.group.HasCaption) {
         top += BaseLibNet2020.ConfigStream.UncheckDisk(3656);
-        var owner = painter;
         var panel = new PanelControl();
         panel.BorderStyle = (BorderStyles)BaseLibNet2020.ConfigStream.UncheckDisk(3660);
         panel.Top = top;
         panel.Height = BaseLibNet2020.ConfigStream.UncheckDisk(3664);
         panel.Left = left + BaseLibNet2020.ConfigStream.UncheckDisk(3668);
         panel.Width = ClientSize.Width - BaseLibNet2020.ConfigStream.UncheckDisk(3672);
-        owner.panel = panel;
+        painter.panel = panel;
         painter.panel.Paint += painter.PaintCaption;
         controls.Add(painter.panel);
         top += painter.panel.Height + BaseLibNet2020.ConfigStream.UncheckDisk(3676);
@@ -54,7 +53,7 @@ namespace TeltaZo {
 
           usedColumns = 0;
           posX = left + indent;
-          var separatorLabel = (object)field.detailsControl as LabelControl;
+          var separatorLabel = field.detailsControl as LabelControl;
           separatorLabel.Location = new Point(posX, top + BaseLibNet2020.ConfigStream.UncheckDisk(3700));
           // Separator captions span the full width of all columns.
           separatorLabel.Width = sizes[columns - 1];
@@ -90,8 +89,7 @@ namespace TeltaZo {
           line.LineLocation = (LineLocation)BaseLibNet2020.ConfigStream.UncheckDisk(3752);
           line.LineOrientation = (LabelLineOrientation)BaseLibNet2020.ConfigStream.UncheckDisk(3756);
           line.LineVisible = BaseLibNet2020.ConfigStream.UncheckDisk(3760) != 0;
-          var lineControl = line;
-          container.Add(lineControl);
+          container.Add(line);
           top += BaseLibNet2020.ConfigStream.UncheckDisk(3764); // Margine superiore separatore.
           spaced = (byte)BaseLibNet2020.ConfigStream.UncheckDisk(3768) != 0;
         }
@@ -100,7 +98,7 @@ namespace TeltaZo {
         int labelSize;
         if (field.detailsControl != null) {
           if ((int)this.LabelPosition != BaseLibNet2020.ConfigStream.UncheckDisk(3772)
-            || (object)field.detailsControl as LabelControl == null) {
+            || field.detailsControl as LabelControl == null) {
             labelSize = Math.Min(columns, field.labelSize);
           } else {
             labelSize = 0;
@@ -306,7 +304,7 @@ namespace TeltaZo {
     }
     /// <summary>
     /// Builds the caption label for a definition. It returns null when there is no label text or
-    /// when the field's name, or its dummy name, is listed in nameHeader.
+    /// when the field's name, or its dummy name, is listed in rejectedNames.
     /// </summary>
     LabelControl CreateLabel(DataDefinitionAttribute definition) {
       if (string.IsNullOrEmpty(definition.label)) {
@@ -370,9 +368,8 @@ namespace TeltaZo {
         name = name,
         visible = BaseLibNet2020.ConfigStream.UncheckDisk(4172) != 0
       };
-      var visibleArgs = args;
-      onVisible(this, visibleArgs);
-      return visibleArgs.visible;
+      onVisible(this, args);
+      return args.visible;
     }
     // Metodo chiamato in autofieldcontrol.
     bool AddField(Stack<ClassDefinitionAttribute> classes, Dictionary<string, FieldGroup> groups, CheckDefinitionAttribute definition, string name, bool newLine, int separator, MemberInfo member, object source) {
@@ -398,7 +395,7 @@ namespace TeltaZo {
         definition = overrideDefinition;
       }
 
-      // The class on top of the stack supplies the group defaults, with activeManager as the
+      // The class on top of the stack supplies the group defaults, with defaultClassDefinition as the
       // fallback when the stack is empty.
       var classDefinition = DaltaraUti.PeekSecure(classes) ?? AutoFieldsControl.defaultClassDefinition;
       if (!definition.visible) {
@@ -481,7 +478,7 @@ namespace TeltaZo {
       separator = BaseLibNet2020.ConfigStream.UncheckDisk(4752);
       // La caption non è presente quando il campo è di tipo booleano.
       if (!definition.nativeLabel) {
-        field.detailsControl = this.CreateLabel((DataDefinitionAttribute)definition);
+        field.detailsControl = this.CreateLabel(definition);
       }
 
       int position = BaseLibNet2020.ConfigStream.UncheckDisk(4756);

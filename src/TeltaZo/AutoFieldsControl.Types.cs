@@ -75,15 +75,13 @@ namespace TeltaZo
 				// Scale and level start unset; each numeric branch below multiplies by scale only
 				// when it was set, and passes the result through level handling only when level
 				// was set.
-				double? scale = null;
-				scale = ConfigStream.ub(12996);
+				double? scale = ConfigStream.ub(12996);
 				int? level = null;
-				level = default(int?);
 				// The scale lookup in the factors table needs both unitType and factors; a null factors
 				// dictionary leaves the scale from the first call unchanged.
 				if (this.unitType != null && factors != null)
 				{
-					scale = (double)(object)(factors.TryGetValue(this.unitType, out double value) ? value : ConfigStream.ub(13004));
+					scale = factors.TryGetValue(this.unitType, out double value) ? value : ConfigStream.ub(13004);
 				}
 				if (!AppleUtil.NumberUti.isNull(this.decimals))
 				{
@@ -104,8 +102,8 @@ namespace TeltaZo
 					// branch testing the same type as an earlier one is never reached.
 					if (t == typeof(int)) o = (int)this.fi.GetValue(this.objs);
 					else if (t == typeof(double)) { double b = (double)this.fi.GetValue(this.objs); if (scale.HasValue) { b *= scale.Value; } if (!level.HasValue) { o = b; } else o = Math.Round(b, level.Value, ConfigStream.UncheckDisk(13016) != 0 ? MidpointRounding.AwayFromZero : MidpointRounding.ToEven); }
-					else if (t == typeof(decimal)) { double k = (double)decimal.ToDouble((decimal)this.fi.GetValue(this.objs)); if (scale.HasValue) { k *= scale.Value; } if (!level.HasValue) { o = k; } else o = Math.Round(k, level.Value, ConfigStream.UncheckDisk(13020) != 0 ? MidpointRounding.AwayFromZero : MidpointRounding.ToEven); }
-					else if (t == typeof(decimal)) { double n = (double)decimal.ToDouble((decimal)this.fi.GetValue(this.objs)); if (scale.HasValue) { n *= scale.Value; } if (!level.HasValue) { o = n; } else o = Math.Round(n, level.Value, ConfigStream.UncheckDisk(13024) != 0 ? MidpointRounding.AwayFromZero : MidpointRounding.ToEven); }
+					else if (t == typeof(decimal)) { double k = decimal.ToDouble((decimal)this.fi.GetValue(this.objs)); if (scale.HasValue) { k *= scale.Value; } if (!level.HasValue) { o = k; } else o = Math.Round(k, level.Value, ConfigStream.UncheckDisk(13020) != 0 ? MidpointRounding.AwayFromZero : MidpointRounding.ToEven); }
+					else if (t == typeof(decimal)) { double n = decimal.ToDouble((decimal)this.fi.GetValue(this.objs)); if (scale.HasValue) { n *= scale.Value; } if (!level.HasValue) { o = n; } else o = Math.Round(n, level.Value, ConfigStream.UncheckDisk(13024) != 0 ? MidpointRounding.AwayFromZero : MidpointRounding.ToEven); }
 					else if (t == typeof(float)) { double r = Convert.ToDouble((float)this.fi.GetValue(this.objs)); if (scale.HasValue) { r *= scale.Value; } if (!level.HasValue) { o = r; } else o = Math.Round(r, level.Value, ConfigStream.UncheckDisk(13028) != 0 ? MidpointRounding.AwayFromZero : MidpointRounding.ToEven); }
 					else if (t == typeof(string)) { o = this.fi.GetValue(this.objs) as string; if (o == null) { if (this.baseControl.EditValue != null) { this.baseControl.EditValue = null; this.baseControl.Refresh(); } } }
 					else if (t == typeof(bool)) { bool b = (bool)this.fi.GetValue(this.objs); this.baseControl.EditValue = b; }

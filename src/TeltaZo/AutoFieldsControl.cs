@@ -215,51 +215,20 @@ namespace TeltaZo
             Graphics graphics = e.Graphics;
             Pen pen = SystemPens.ControlDark;
             Padding padding = this.Padding;
-            int left = padding.Left;
-            padding = this.Padding;
-            int top = padding.Top;
             Size size = this.ClientSize;
-            int width = size.Width;
-            padding = this.Padding;
             // The right and bottom edges are pulled in by the padding plus a fixed offset, so the
             // lines stay inside the client area.
-            int right = width - padding.Right - ConfigStream.UncheckDisk(3544);
-            size = this.ClientSize;
-            int height = size.Height;
-            padding = this.Padding;
-            graphics.DrawLine(pen, left, top, right, height - padding.Bottom - ConfigStream.UncheckDisk(3548));
+            int right = size.Width - padding.Right - ConfigStream.UncheckDisk(3544);
+            graphics.DrawLine(pen, padding.Left, padding.Top, right, size.Height - padding.Bottom - ConfigStream.UncheckDisk(3548));
 
-            graphics = e.Graphics;
-            pen = SystemPens.ControlDark;
-            size = this.ClientSize;
-            width = size.Width;
-            padding = this.Padding;
             // The second line runs from the right edge back to the left padding, giving the
             // opposite diagonal of the first.
-            int startX = width - padding.Right - ConfigStream.UncheckDisk(3552);
-            padding = this.Padding;
-            int startY = padding.Top;
-            padding = this.Padding;
-            int endX = padding.Left;
-            size = this.ClientSize;
-            height = size.Height;
-            padding = this.Padding;
-            graphics.DrawLine(pen, startX, startY, endX, height - padding.Bottom - ConfigStream.UncheckDisk(3556));
+            int startX = size.Width - padding.Right - ConfigStream.UncheckDisk(3552);
+            graphics.DrawLine(pen, startX, padding.Top, padding.Left, size.Height - padding.Bottom - ConfigStream.UncheckDisk(3556));
 
-            graphics = e.Graphics;
-            pen = SystemPens.ControlDark;
-            padding = this.Padding;
-            int rectLeft = padding.Left;
-            padding = this.Padding;
-            int rectTop = padding.Top;
-            size = this.ClientSize;
-            int rectWidth = size.Width - ConfigStream.UncheckDisk(3560);
-            padding = this.Padding;
-            rectWidth -= padding.Horizontal;
-            size = this.ClientSize;
+            int rectWidth = size.Width - ConfigStream.UncheckDisk(3560) - padding.Horizontal;
             int rectHeight = size.Height - ConfigStream.UncheckDisk(3564);
-            padding = this.Padding;
-            graphics.DrawRectangle(pen, rectLeft, rectTop, rectWidth, rectHeight - padding.Vertical);
+            graphics.DrawRectangle(pen, padding.Left, padding.Top, rectWidth, rectHeight - padding.Vertical);
         }
 
         [DefaultValue(0)]
@@ -294,8 +263,8 @@ namespace TeltaZo
             {
                 int minimum = ConfigStream.UncheckDisk(3568);
                 Size size = this.ClientSize;
-                // The per-column width has a fixed minimum. When maxSize is more than
-                // its threshold, that value caps the width.
+                // The column count has a fixed minimum. When maxSize is more than
+                // its threshold, that value caps the count.
                 int a = Math.Max(minimum, (size.Width + ConfigStream.UncheckDisk(3572)) / this.widthBlock);
                 if (this.maxSize > ConfigStream.UncheckDisk(3576))
                 {
@@ -323,8 +292,8 @@ namespace TeltaZo
 
         private void ClearFields()
         {
-            // ha makes this branch run only once. It is cleared before the child controls are
-            // copied into gz, so later calls do not add the same controls again.
+            // collectInitialControls makes this branch run only once. It is cleared before the child controls are
+            // copied into initialControls, so later calls do not add the same controls again.
             if (collectInitialControls)
             {
                 collectInitialControls = ConfigStream.UncheckDisk(3580) != 0;
@@ -349,7 +318,7 @@ namespace TeltaZo
                 }
             }
 
-            // Clearing boundObject and go here means a later OnResize rebuild has no object to bind until
+            // Clearing boundObject and scales here means a later OnResize rebuild has no object to bind until
             // Reset supplies one again.
             boundObject = null;
             scales = null;
@@ -386,7 +355,7 @@ namespace TeltaZo
                 }
             }
 
-            // The current tab index is captured before tabControl is replaced. It is restored at 402 once
+            // The current tab index is captured before tabControl is replaced. It is restored below once
             // the rebuild has made a new tab control.
             int selectedTab = (tabControl != null) ? tabControl.SelectedTabPageIndex : ConfigStream.UncheckDisk(3584);
 
@@ -431,7 +400,7 @@ namespace TeltaZo
         {
             rejectedPatterns.Clear();
             // A Regex is collected only for reject entries that end with the given suffix. rejectedPatterns is
-            // cleared first, so it always reflects the current nameHeader and never keeps old
+            // cleared first, so it always reflects the current rejectedNames and never keeps old
             // patterns.
             IEnumerator<string> enumerator = rejectedNames.Where(name => name.EndsWith(char.ConvertFromUtf32(ConfigStream.UncheckDisk(3596)))).GetEnumerator();
 
@@ -454,7 +423,7 @@ namespace TeltaZo
         }
 
         /// <summary>
-        /// Unlike Reset(), this overload does not take vScale into go. It passes args.vScale
+        /// Unlike Reset(), this overload does not take vScale into scales. It passes args.vScale
         /// straight to the rebuild. It also never raises OnAfterInit and does nothing when obj is
         /// null.
         /// </summary>
@@ -489,7 +458,7 @@ namespace TeltaZo
                 {
                     while (enumerator.MoveNext())
                     {
-                        // Each stored field refreshes with the current scale map go. Fields are
+                        // Each stored field refreshes with the current scale map scales. Fields are
                         // not rebuilt, so the layout stays as it is.
                         enumerator.Current.ReadValue(scales, ConfigStream.UncheckDisk(3592) != 0);
                     }
@@ -632,9 +601,9 @@ namespace TeltaZo
             }
 
             sizes = new List<int>();
-            // Each step adds num, a step derived from templateIcon, to the running position and
+            // Each step adds step, derived from columnWidth, to the running position and
             // records it. It then adds a fixed gap. The list ends up holding one entry per
-            // iteration, bounded by management.
+            // iteration, bounded by columns.
             int step = columnWidth - ConfigStream.UncheckDisk(3628);
             int position = ConfigStream.UncheckDisk(3632);
             for (int i = ConfigStream.UncheckDisk(3636); i < columns; i += ConfigStream.UncheckDisk(3644))
@@ -661,10 +630,10 @@ namespace TeltaZo
                 if (size.Width != 0)
                 {
                     // columnSizes is reassigned before the rebuild so the cached list is not reused for the
-                    // new size. The helper at 579 fills the list only when it is null.
+                    // new size. FillColumnSizes fills the list only when it is null.
                     columnSizes = null;
                     // The rebuild runs again with the object and scale stored by the last run, boundObject
-                    // and go. OnAfterInit then fires just as it does after Reset.
+                    // and scales. OnAfterInit then fires just as it does after Reset.
                     Rebuild(boundObject, scales);
                     EventHandler eventHandler = onAfterInit;
                     if (eventHandler != null)

@@ -248,7 +248,7 @@ namespace TeltaZo
                             // Panel captions stay as the application sets them and are not
                             // replaced by the captions stored in the layout.
                             bv.SerializationOptions.RestoreDockPanelsText = false;
-                            // The handler clears the shared en flag used by
+                            // The handler clears the shared layoutUpgraded flag used by
                             // RestoreLayoutFromXmlOrReset while this layout loads; it is removed
                             // again afterwards, so restores do not pile up subscriptions.
                             bv.BeforeLoadLayout += beforeLoad = (s, e) =>
@@ -420,11 +420,11 @@ namespace TeltaZo
 
         public static void RestoreLayoutFromXmlOrReset(this DockManager dockManager, string filename)
             {
-            // The lock serializes callers because all of them share the static en flag between
+            // The lock serializes callers because all of them share the static layoutUpgraded flag between
             // subscribing to LayoutUpgrade and reading it.
             lock (syncRoot)
                 {
-                // en must be cleared before loading, because only OnLayoutUpgrade sets it back to
+                // layoutUpgraded must be cleared before loading, because only OnLayoutUpgrade sets it back to
                 // true; a stale true from an earlier call would make every load look outdated.
                 layoutUpgraded = false;
                 string tempFile = Path.GetTempFileName();
@@ -432,12 +432,12 @@ namespace TeltaZo
                     {
                     dockManager.SaveLayoutToXml(tempFile);
                     // The handler is attached only around the restore from the saved file, so the
-                    // restore of the temp file can never set en again.
+                    // restore of the temp file can never set layoutUpgraded again.
                     dockManager.LayoutUpgrade += OnLayoutUpgrade;
                     dockManager.RestoreLayoutFromXml(filename);
                     dockManager.LayoutUpgrade -= OnLayoutUpgrade;
                     // The temp file holds the layout as it was before loading; when a
-                    // LayoutUpgrade fired during the load, en is true and that earlier layout is
+                    // LayoutUpgrade fired during the load, layoutUpgraded is true and that earlier layout is
                     // put back, so an outdated saved layout is replaced by the default one.
                     if (layoutUpgraded) dockManager.RestoreLayoutFromXml(tempFile); // если сохраненная разметка устарела - то вернем исходное состояние
                     }

@@ -80,7 +80,7 @@ namespace TeltaZo
 
         public TreeListNode AddNode(string title, object userData = null, int imageIndex = -1)
         {
-            // New nodes go under the node on top of activeManager. When there is no stack, they
+            // New nodes go under the node on top of parents. When there is no stack, they
             // become root nodes (parent id -1).
             var node = this.AppendNode(new object[] { title }, parents == null ? -1 : parents.Peek().Id);
             node.Tag = userData;

@@ -301,15 +301,15 @@ namespace TeltaZo.Controls {
          }
 
          var wRow = rowsByName[fieldName];
-         Field r = wRow.Tag as Field;
+         Field field = wRow.Tag as Field;
 
          // Nothing is done when the state already matches, so repeated calls do not touch the
          // editor.
-         if (r.enabled == enable) {
+         if (field.enabled == enable) {
             return;
          }
 
-         r.enabled = enable;
+         field.enabled = enable;
          wRow.Properties.RowEdit.OwnerEdit.Enabled = enable;
       }
 
@@ -319,15 +319,15 @@ namespace TeltaZo.Controls {
          }
 
          EditorRow wRow = rowsByName[fieldName];
-         Field r = wRow.Tag as Field;
+         Field field = wRow.Tag as Field;
 
          // Both the Field flag and the row are updated, keeping the stored visibility in step with
          // the grid.
-         if (r.visible == show) {
+         if (field.visible == show) {
             return;
          }
 
-         r.visible = show;
+         field.visible = show;
          wRow.Visible = show;
       }
 

@@ -43,7 +43,7 @@ namespace TeltaZo.Controls
 
         /// <summary>
         /// Groups the header row for one item with the fields listed beneath it. item must be set
-        /// before CreateHeaderField is called.
+        /// before CreateHeaderRow is called.
         /// </summary>
         internal class ItemSection
         {
@@ -69,15 +69,15 @@ namespace TeltaZo.Controls
         }
 
         /// <summary>
-        /// The header row whose icon was clicked: matches the provider that row heads.
+        /// The header row whose icon was clicked: matches the section that row heads.
         /// </summary>
         private class HeaderRowMatch
         {
             internal ItemHeaderRow row;
 
-            internal bool Matches(ItemSection provider)
+            internal bool Matches(ItemSection section)
             {
-                return provider.header == row;
+                return section.header == row;
             }
         }
 

@@ -298,7 +298,7 @@ namespace TeltaZo.Controls
                         Field field = headerRow.ParentRow.Tag as Field;
                         field.ReadValue(scales, BaseLibNet2020.ConfigStream.UncheckDisk(9136) != 0);
                         headerRow.ParentRow.ChildRows.Remove(headerRow);
-                        bool result = field.sections.Remove(field.sections.Find(new Predicate<ItemSection>(match.Matches)));
+                        field.sections.Remove(field.sections.Find(new Predicate<ItemSection>(match.Matches)));
 
                         var sections = field.sections.GetEnumerator();
                         try
@@ -335,21 +335,14 @@ namespace TeltaZo.Controls
                 headerIcon = new Bitmap(BaseLibNet2020.AddinStream.UncheckDisk(7620));
 
             Rectangle bounds = e.Bounds;
-            Size boundsSize = bounds.Size;
-            int side = boundsSize.Height;
-            // bounds is read again before each helper call because the helpers take it by ref, and
-            // reusing one copy could pass on a changed rectangle.
-            bounds = e.Bounds;
+            int side = bounds.Height;
             // The text area is the header width minus a multiple of the row height, which leaves
             // room at the right for the icon.
             int textWidth = bounds.Width - (int)(BaseLibNet2020.ConfigStream.ub(9140) * side);
-            Rectangle textBounds = new Rectangle();
-            bounds = e.Bounds;
-            textBounds = new Rectangle(bounds.Location, new Size(textWidth, side));
+            Rectangle textBounds = new Rectangle(bounds.Location, new Size(textWidth, side));
             // The icon starts just past the text area, offset by a fixed gap, and is sized from
             // the same height so it stays square.
             int iconLeft = textBounds.Right + BaseLibNet2020.ConfigStream.UncheckDisk(9148);
-            bounds = e.Bounds;
             row.rect = new Rectangle(iconLeft, bounds.Top + BaseLibNet2020.ConfigStream.UncheckDisk(9152), side - BaseLibNet2020.ConfigStream.UncheckDisk(9156), side - BaseLibNet2020.ConfigStream.UncheckDisk(9160));
             // The derived font is disposed as soon as the text is drawn; headerIcon is kept for
             // later rows.
@@ -396,7 +389,7 @@ namespace TeltaZo.Controls
             // rowsByName is keyed by field.fieldName, so each field's editor row can be looked up
             // again later by that name.
             rowsByName[field.fieldName] = editorRow;
-            int index = rows.Add(editorRow);
+            rows.Add(editorRow);
             // Category children are added by recursion, so nested fields get their own rows and
             // category rows under this one to any depth.
             if (field.sections != null)
@@ -410,7 +403,7 @@ namespace TeltaZo.Controls
                         CategoryRow categoryRow = section.CreateHeaderRow();
                         categoryRow.OptionsRow.AllowFocus = BaseLibNet2020.ConfigStream.UncheckDisk(9224) != 0;
                         categoryRow.Expanded = BaseLibNet2020.ConfigStream.UncheckDisk(9228) != 0;
-                        int categoryIndex = editorRow.ChildRows.Add(categoryRow);
+                        editorRow.ChildRows.Add(categoryRow);
                         var children = section.fields.GetEnumerator();
                         try
                         {
@@ -456,7 +449,7 @@ namespace TeltaZo.Controls
                             if (lastGroup != groupName && groupCount > BaseLibNet2020.ConfigStream.UncheckDisk(9240))
                             {
                                 lastGroup = groupName;
-                                int groupIndex = field.row.ChildRows.Add(new CategoryRow(groupName));
+                                field.row.ChildRows.Add(new CategoryRow(groupName));
                             }
                             AddFieldRow(field.row.ChildRows, child);
                         }
@@ -472,13 +465,13 @@ namespace TeltaZo.Controls
 
         private void AddCategoryRow(VGridRows rows, ItemSection section)
         {
-            // A null provider adds no row.
+            // A null section adds no row.
             if (section == null)
                 return;
             CategoryRow categoryRow = section.CreateHeaderRow();
             categoryRow.OptionsRow.AllowFocus = BaseLibNet2020.ConfigStream.UncheckDisk(9244) != 0;
             categoryRow.Expanded = BaseLibNet2020.ConfigStream.UncheckDisk(9248) != 0;
-            int index = rows.Add(categoryRow);
+            rows.Add(categoryRow);
             var children = section.fields.GetEnumerator();
             try
             {
@@ -505,7 +498,7 @@ namespace TeltaZo.Controls
                 categoryRow = new CategoryRow(group.name);
                 categoryRow.OptionsRow.AllowFocus = BaseLibNet2020.ConfigStream.UncheckDisk(9252) != 0;
                 categoryRow.Expanded = BaseLibNet2020.ConfigStream.UncheckDisk(9256) != 0;
-                int index = rows.Add(categoryRow);
+                rows.Add(categoryRow);
                 rows = categoryRow.ChildRows;
             }
             var groupFields = group.fields.GetEnumerator();
