@@ -34,7 +34,7 @@ namespace BaseLibNet2020
 			{ 3568, 1 },	// at least one column
 			{ 3572, 0 },	// nothing added to the width before dividing it into columns
 			{ 3576, 0 },	// maxSize 0: no column cap
-			{ 3580, 0 },	// false: the child controls are copied into gz only once
+			{ 3580, 0 },	// false: the child controls are copied into initialControls only once
 			{ 3584, -1 },	// no tab control: no page to select again
 			{ 3588, 0 },	// first page index
 			{ 3592, 0 },	// false: RefreshFields writes every editor, changed or not
@@ -51,7 +51,7 @@ namespace BaseLibNet2020
 			{ 3636, 0 },	// first column
 			{ 3640, 4 },	// gap between columns, added after each span
 			{ 3644, 1 },	// one column per step
-			{ 5856, 1 },	// true: the first rebuild copies the designer's child controls into gz
+			{ 5856, 1 },	// true: the first rebuild copies the designer's child controls into initialControls
 			{ 5860, 3 },	// padding on every side of the panel
 			{ 5864, 0 },	// fallback ClassDefinitionAttribute: size
 			{ 5868, 1 },	// visible
@@ -111,7 +111,7 @@ namespace BaseLibNet2020
 			{ 3928, 8 },	// space above the group button
 			{ 3932, 4 },	// after a caption row
 			{ 3936, 0 },	// false: the group button takes no focus
-			{ 3940, 0 },	// false: generated controls are not copied into gz
+			{ 3940, 0 },	// false: generated controls are not copied into initialControls
 			{ 4128, 1 },	// true: caption markup
 			{ 4132, 0 },	// DefaultBoolean.True
 			{ 4136, 0 },	// localizing flags of the caption
