@@ -89,11 +89,11 @@ namespace TeltaZo {
         /// the control's font.
         /// </summary>
         public static void FillGroup(Control c, Font font, string text, StringAlignment alignment, Padding padding, PaintEventArgs e) {
-            SkinElement tabPageElementInfoNormal = TabSkins.GetSkin(DevExpress.LookAndFeel.UserLookAndFeel.Default)[DevExpress.Skins.TabSkins.SkinTabHeaderLine];
+            SkinElement headerLine = TabSkins.GetSkin(DevExpress.LookAndFeel.UserLookAndFeel.Default)[DevExpress.Skins.TabSkins.SkinTabHeaderLine];
             Font fnt = (font == null) ? c.Font : font;
             string txt = text;
             DevExpressUti.FillGroup(
-                tabPageElementInfoNormal,
+                headerLine,
                 fnt,
                 txt,
                 new Rectangle(0, 0, c.Size.Width, c.Size.Height), alignment, padding, e);

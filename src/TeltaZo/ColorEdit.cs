@@ -21,7 +21,7 @@ namespace TeltaZo {
         /// <summary>
         /// Cached height of a standard TextEdit shared by all instances; 0 means not yet measured.
         /// </summary>
-        static int h;
+        static int textEditHeight;
         string tableName;
         string name;
         bool required;
@@ -100,7 +100,7 @@ namespace TeltaZo {
             get {
                 // Measured once by showing a hidden off-screen form holding a sample TextEdit, so
                 // the height is taken from the live skin and font; it must run on the UI thread.
-                if (h == 0) {
+                if (textEditHeight == 0) {
                     Form frm = new Form();
                     TextEdit txtSample = new TextEdit();
                     frm.Controls.AddRange(new Control[] { txtSample });
@@ -109,10 +109,10 @@ namespace TeltaZo {
                     frm.Size = new Size(100, 0);
                     frm.StartPosition = FormStartPosition.Manual;
                     frm.Show();
-                    h = txtSample.Height;
+                    textEditHeight = txtSample.Height;
                     frm.Dispose();
                 }
-                return h;
+                return textEditHeight;
             }
         }
         public string TableName {
@@ -189,7 +189,7 @@ namespace TeltaZo {
             }
         }
 
-        void OnButtonClick(object sender2, ButtonPressedEventArgs e) {
+        void OnButtonClick(object sender, ButtonPressedEventArgs e) {
             ShowColorDialog();
         }
 

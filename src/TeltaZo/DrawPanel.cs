@@ -995,8 +995,8 @@ namespace TeltaZo
             }
             public override void DoTransform(ref Point3d p)
             {
-                Point3d bb = new Point3d(p);
-                base.DoTransform(ref bb);
+                Point3d baseCopy = new Point3d(p);
+                base.DoTransform(ref baseCopy);
                 p = fullTransf.transform(p);
             }
 
@@ -1061,22 +1061,22 @@ namespace TeltaZo
 
                 // Points are transformed before they are stored, so pick polygons are in screen
                 // space like those from DoPolyg.
-                List<Point3d> ll = new List<Point3d>();
+                List<Point3d> screenPoints = new List<Point3d>();
                 foreach (Point3d p in points)
                 {
                     Point3d t = p;
                     DoTransform(ref t);
-                    ll.Add(t);
+                    screenPoints.Add(t);
                 }
 
                 foreach (Plot.Face f in faces)
                 {
                     Polyg3d pol = new Polyg3d();
-                    pol.Add(ll[f.vertex[0]]);
-                    pol.Add(ll[f.vertex[1]]);
-                    pol.Add(ll[f.vertex[2]]);
+                    pol.Add(screenPoints[f.vertex[0]]);
+                    pol.Add(screenPoints[f.vertex[1]]);
+                    pol.Add(screenPoints[f.vertex[2]]);
                     if (f.vertex[3] >= 0)
-                        pol.Add(ll[f.vertex[3]]);// if is a face4
+                        pol.Add(screenPoints[f.vertex[3]]);// if is a face4
                     pol.filled = true;
                     current.AddPolygon(pol);
                 }
@@ -1086,15 +1086,15 @@ namespace TeltaZo
                 base.Draw(coloredVertex3d);
                 if (current == null)
                     return;
-                Polyg3d pol2 = new Polyg3d();
-                pol2.filled = true;
+                Polyg3d pol = new Polyg3d();
+                pol.filled = true;
                 foreach (Plot.ColoredVertex3d cv in coloredVertex3d)
                 {
                     Point3d p = new Point3d(cv.p);
                     DoTransform(ref p);
-                    pol2.Add(p);
+                    pol.Add(p);
                 }
-                current.AddPolygon(pol2);
+                current.AddPolygon(pol);
             }
         }
         private class ShapeInfo

@@ -54,8 +54,8 @@ namespace TeltaZo {
         /// <summary>
         /// Passes its arguments straight through and adds no logic of its own.
         /// </summary>
-        public Size CalcTextSize(string Text, bool useHotkeyPrefix, LabelAutoSizeMode mode, int predWidth) {
-            return base.CalcTextSize(Text, useHotkeyPrefix, mode, predWidth);
+        public Size CalcTextSize(string text, bool useHotkeyPrefix, LabelAutoSizeMode mode, int predWidth) {
+            return base.CalcTextSize(text, useHotkeyPrefix, mode, predWidth);
         }
 
         protected internal StringInfo StringInfo {

@@ -50,7 +50,7 @@ namespace TeltaZo {
                 // Nothing is drawn when this check holds, so the bar shows no caption then.
                 if (string.IsNullOrEmpty(this.text) == false)
                 {
-                    TextFormatFlags txttoFlag = (TextFormatFlags)ConfigStream.UncheckDisk(6012);
+                    TextFormatFlags flags = (TextFormatFlags)ConfigStream.UncheckDisk(6012);
                     Graphics graphics = Graphics.FromHwnd(this.Handle);
                     // The graphics object, brush and font are released even if drawing throws.
                     try
@@ -61,7 +61,7 @@ namespace TeltaZo {
                         try
                         {
                             using (Font font = new Font(AddinStream.UncheckDisk(2385), Convert.ToSingle(ConfigStream.ub(6028)), (FontStyle)ConfigStream.UncheckDisk(6036)))
-                                TextRenderer.DrawText(graphics, string.Format(this.text, (object)(this.valuePerc * ConfigStream.ub(6020))), font, new Rectangle(ConfigStream.UncheckDisk(6040), ConfigStream.UncheckDisk(6044), this.Width, this.Height), Color.Black, txttoFlag);
+                                TextRenderer.DrawText(graphics, string.Format(this.text, (object)(this.valuePerc * ConfigStream.ub(6020))), font, new Rectangle(ConfigStream.UncheckDisk(6040), ConfigStream.UncheckDisk(6044), this.Width, this.Height), Color.Black, flags);
                             return;
                         }
                         finally
