@@ -91,11 +91,10 @@ namespace TeltaZo {
         public static void FillGroup(Control c, Font font, string text, StringAlignment alignment, Padding padding, PaintEventArgs e) {
             SkinElement headerLine = TabSkins.GetSkin(DevExpress.LookAndFeel.UserLookAndFeel.Default)[DevExpress.Skins.TabSkins.SkinTabHeaderLine];
             Font fnt = (font == null) ? c.Font : font;
-            string txt = text;
             DevExpressUti.FillGroup(
                 headerLine,
                 fnt,
-                txt,
+                text,
                 new Rectangle(0, 0, c.Size.Width, c.Size.Height), alignment, padding, e);
         }
     }

@@ -31,10 +31,9 @@ namespace TeltaZo {
             bgclr = Color.Empty;
             txt = new ButtonEdit();
             txt.Properties.BorderStyle = BorderStyles.Office2003;
-            ButtonEdit textEdit1 = this.txt;
-            textEdit1.Properties.ButtonsStyle = BorderStyles.Office2003;
-            textEdit1.ButtonClick += new ButtonPressedEventHandler(OnButtonClick);
-            Controls.AddRange(new Control[] { textEdit1 });
+            txt.Properties.ButtonsStyle = BorderStyles.Office2003;
+            txt.ButtonClick += new ButtonPressedEventHandler(OnButtonClick);
+            Controls.AddRange(new Control[] { txt });
             Properties.AutoHeight = false;
             Height = TextEditHeight;
             Properties.Appearance.Options.UseBackColor = true;

@@ -51,7 +51,7 @@ namespace TeltaZo {
         /// This attribute only affects the designer and serialization; the field itself still
         /// starts false by default.
         /// </summary>
-        [System.ComponentModel.DefaultValue((bool)false)]
+        [System.ComponentModel.DefaultValue(false)]
         public bool NoScale {
             get => noScale;
             set => noScale = value;

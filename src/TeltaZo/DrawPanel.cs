@@ -832,8 +832,7 @@ namespace TeltaZo
             panel.MouseMove += OnPanelMouseMove;
             panel.MouseUp += OnPanelMouseUp;
 
-            SizeF autoScaleDimensions = new System.Drawing.SizeF(81F, 81F);
-            this.AutoScaleDimensions = autoScaleDimensions;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(81F, 81F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.Controls.Add(panel);
             this.Name = "DrawPanel";
@@ -1159,13 +1158,12 @@ namespace TeltaZo
                 if (polygon == null)
                     return;
 
-                Polyg3d pol = polygon;
-                Plane pl = pol.plane();
-                // Polygons with no plane, as returned by pol.plane(), are skipped. They get no
+                Plane pl = polygon.plane();
+                // Polygons with no plane, as returned by polygon.plane(), are skipped. They get no
                 // pick part and do not widen the bounds.
                 if (pl == null)
                     return;
-                Polyg2d rp = pol.projection();
+                Polyg2d rp = polygon.projection();
                 DRect rect = rp.bounds();
                 ShapePart detail = new ShapePart
                 {

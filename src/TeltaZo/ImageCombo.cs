@@ -56,7 +56,7 @@ namespace TeltaZo
                         if ((EditValue as Enum) == null)
                             return dataValueType.AssistedConvert(EditValue.AssistedString(), false, false);
                         else
-                            return (Enum)EditValue;
+                            return EditValue;
                 return EditValue;
             }
             set
@@ -233,11 +233,11 @@ namespace TeltaZo
             foreach (T item in list)
             {
                 ImageComboBoxItem comboItem = new ImageComboBoxItem();
-                object name = nameProperty.GetValue((object)item);
+                object name = nameProperty.GetValue(item);
                 // A null display name falls back to DataDefault.String instead of leaving the
                 // description null.
                 comboItem.Description = name == null ? DataDefault.String : name.AssistedString();
-                comboItem.Value = idProperty.GetValue((object)item);
+                comboItem.Value = idProperty.GetValue(item);
                 Properties.Items.Add(comboItem);
             }
         }

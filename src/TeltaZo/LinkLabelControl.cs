@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Diagnostics;
 using System.Reflection;
 using BaseLibNet2020;
-using Process = System.Diagnostics.Process;
 
 namespace TeltaZo {
     /// <summary>
@@ -226,7 +225,7 @@ namespace TeltaZo {
                 process?.Dispose();
             }
             catch (Exception err) {
-                DialogResult result = MessageBox.Show(err.Message);
+                MessageBox.Show(err.Message);
             }
         }
         
@@ -257,18 +256,11 @@ namespace TeltaZo {
             }
             ViewInfo.UpdatePaintAppearance();
             Size size = ViewInfo.CalcSizeByTextSize(ViewInfo.CalcTextSize(ViewInfo.DisplayText, ConfigStream.UncheckDisk(5976) != 0, autoSizeMode, proposedSize.Width));
-            int width = size.Width;
             Padding padding = this.Padding;
-            int paddingLeft = padding.Left;
-            padding = this.Padding;
             // Width becomes the measured width plus left and right padding. For example, 100 plus
             // paddings of 3 and 3 gives 106.
-            size.Width = (int)(width + (paddingLeft + padding.Right));
-            int height = size.Height;
-            padding = this.Padding;
-            int paddingTop = padding.Top;
-            padding = this.Padding;
-            size.Height = (int)(height + (paddingTop + padding.Bottom));
+            size.Width += padding.Left + padding.Right;
+            size.Height += padding.Top + padding.Bottom;
             // Limits apply after padding, so the padding counts against the limits.
             size = this.ApplySizeLimits(size);
             if (autoSizeMode == (LabelAutoSizeMode)ConfigStream.UncheckDisk(5980))
@@ -294,19 +286,15 @@ namespace TeltaZo {
             Size limit = this.MaximumSize;
             if (limit.Width > ConfigStream.UncheckDisk(5992))
             {
-                limit = this.MaximumSize;
-                size.Width = (int)Math.Min(limit.Width, size.Width);
+                size.Width = Math.Min(limit.Width, size.Width);
             }
-            limit = this.MaximumSize;
             if (limit.Height > ConfigStream.UncheckDisk(5996))
             {
-                limit = this.MaximumSize;
-                size.Height = (int)Math.Min(limit.Height, size.Height);
+                size.Height = Math.Min(limit.Height, size.Height);
             }
             limit = this.MinimumSize;
-            size.Width = (int)Math.Max(limit.Width, size.Width);
-            limit = this.MinimumSize;
-            size.Height = (int)Math.Max(limit.Height, size.Height);
+            size.Width = Math.Max(limit.Width, size.Width);
+            size.Height = Math.Max(limit.Height, size.Height);
             return size;
         }
         

@@ -69,7 +69,7 @@ namespace TeltaZo {
                 CreateParams cp = base.CreateParams;
                 // The flag is OR-ed onto the base extended style so the styles already set by the
                 // base class are kept.
-                cp.ExStyle = cp.ExStyle | (int)0x20;
+                cp.ExStyle = cp.ExStyle | 0x20;
                 return cp;
             }
         }
@@ -109,13 +109,12 @@ namespace TeltaZo {
         public static void FillGroup(Control c, Font font, string text, StringAlignment alignment, Padding padding, PaintEventArgs e) {
             SkinElement caption = NavPaneSkins.GetSkin(UserLookAndFeel.Default)[NavPaneSkins.SkinCaption];
             Font f = (font == null) ? c.Font : font;
-            string t = text;
             int x = 0;
             int y = 0;
             int clientW = c.ClientSize.Width;
             int clientH = c.ClientSize.Height;
             Rectangle rect = new Rectangle(x, y, clientW, clientH);
-            DevExpressUti.FillGroup(caption, f, t, rect, alignment, padding, e);
+            DevExpressUti.FillGroup(caption, f, text, rect, alignment, padding, e);
         }
     }
 }
