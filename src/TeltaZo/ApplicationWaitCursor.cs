@@ -10,13 +10,13 @@ namespace TeltaZo {
 		private ApplicationWaitCursor() {
 		}
 		private static CursorWait cursorWait = new CursorWait(Cursors.WaitCursor, false);
-		private static EventHandler timerTick = null;
+		private static EventHandler idleHandler = null;
 		private static ApplicationWaitCursor filter = null;
 		private static bool hooked = false;
 
 		static ApplicationWaitCursor() {
 			filter = new ApplicationWaitCursor();
-			timerTick = new EventHandler(CheckCursor);
+			idleHandler = new EventHandler(CheckCursor);
 		}
 
 		public static Cursor Cursor {
@@ -26,11 +26,11 @@ namespace TeltaZo {
 				// null, so repeated sets never register twice. Enabled cannot tell: the filter
 				// turns it off on each mouse move.
 				if (value != null && !hooked) {
-					Application.Idle += timerTick;
+					Application.Idle += idleHandler;
 					Application.AddMessageFilter(filter);
 					hooked = true;
 				} else if (value == null && hooked) {
-					Application.Idle -= timerTick;
+					Application.Idle -= idleHandler;
 					Application.RemoveMessageFilter(filter);
 					hooked = false;
 				}

@@ -48,9 +48,9 @@ namespace TeltaZo {
 		private void StToDoDelayedCallback() {
 			// true means Reset or Dispose signalled within the delay; the event is cleared so the
 			// next wait starts fresh. A signal after a timeout is kept for the wait after Start.
-			bool a = resetEvent.WaitOne(delay, false);
-			bool notReset = a && resetEvent.Reset();
-			if (!a) {
+			bool signaled = resetEvent.WaitOne(delay, false);
+			bool cleared = signaled && resetEvent.Reset();
+			if (!signaled) {
 				// While disabled, a timeout passes with no callback and the loop waits again.
 				if (enabled) {
 					try {
@@ -65,7 +65,7 @@ namespace TeltaZo {
 		private void NotifyOfStExecution() {
 			// Waits with no timeout, so Finish runs only after a Reset or Dispose.
 			bool signaled = resetEvent.WaitOne();
-			bool notReset = resetEvent.Reset();
+			bool cleared = resetEvent.Reset();
 			this.handler.Finish();
 		}
 

@@ -11,7 +11,7 @@ namespace TeltaZo
         XtraForm form;
         SimpleButton cancelButton;
         DevExpress.XtraEditors.TextEdit mainEditor;
-        DevExpress.XtraEditors.LabelControl promptlabel;
+        DevExpress.XtraEditors.LabelControl promptLabel;
         SimpleButton okButton;
 
         public XtraInputBox()
@@ -28,7 +28,7 @@ namespace TeltaZo
 
             mainEditor = new DevExpress.XtraEditors.TextEdit();
             okButton = new DevExpress.XtraEditors.SimpleButton();
-            promptlabel = new DevExpress.XtraEditors.LabelControl();
+            promptLabel = new DevExpress.XtraEditors.LabelControl();
             cancelButton = new DevExpress.XtraEditors.SimpleButton();
 
             ((System.ComponentModel.ISupportInitialize)mainEditor.Properties).BeginInit();
@@ -50,14 +50,14 @@ namespace TeltaZo
             okButton.Text = "OK";
             okButton.Click += new System.EventHandler(okButton_Click);
             
-            // promptlabel
+            // promptLabel
             // 
-            promptlabel.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
-            promptlabel.Location = new System.Drawing.Point(8, 8);
-            promptlabel.Name = "promptLabel";
-            promptlabel.Size = new System.Drawing.Size(292, 20);
-            promptlabel.TabIndex = 0;
-            promptlabel.Text = "Prompt";
+            promptLabel.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
+            promptLabel.Location = new System.Drawing.Point(8, 8);
+            promptLabel.Name = "promptLabel";
+            promptLabel.Size = new System.Drawing.Size(292, 20);
+            promptLabel.TabIndex = 0;
+            promptLabel.Text = "Prompt";
             //
             // cancelButton
             //
@@ -73,7 +73,7 @@ namespace TeltaZo
             form.AcceptButton = okButton;
             form.CancelButton = cancelButton;
             form.ClientSize = new System.Drawing.Size(307, 100);
-            form.Controls.Add(this.promptlabel);
+            form.Controls.Add(this.promptLabel);
             form.Controls.Add(this.cancelButton);
             form.Controls.Add(this.okButton);
             form.Controls.Add(this.mainEditor);
@@ -125,7 +125,7 @@ namespace TeltaZo
         {
             XtraInputBox dlg = new XtraInputBox();
  
-            dlg.promptlabel.Text = prompt;
+            dlg.promptLabel.Text = prompt;
             dlg.form.Text = title;
             // The shorter overloads pass -1 for any coordinate not given; with none given the
             // dialog is centred on its parent, else it is placed at the location.

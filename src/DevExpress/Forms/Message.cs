@@ -20,8 +20,8 @@ namespace DevExpress.Forms
         private Panel panel1;
         private SimpleButton buttonDetails;
         private MemoEdit textBox;
-        private int number;
-        private string title;
+        private int buttonCount;
+        private string applicationName;
         private SimpleButton defaultButton;
         private CheckEdit chekEdit;
         private SimpleButton cancelButton;
@@ -41,7 +41,7 @@ namespace DevExpress.Forms
             this.defaultButtonIndex = BaseLibNet2020.ConfigStream.UncheckDisk(320);
             this.InitializeComponent();
             this.LayoutControls();
-            this.title = _sApplication;
+            this.applicationName = _sApplication;
         }
 
         /// <summary>
@@ -162,11 +162,11 @@ namespace DevExpress.Forms
             }
             // Counted after the removals. This count sets the form width at the end of this method
             // and in AdjustLayout.
-            this.number = vButtons.Count;
-            string itemName = string.Empty;
-            AppendPart(ref itemName, BaseLibNet2020.AddinStream.UncheckDisk(30), this.title);
-            AppendPart(ref itemName, BaseLibNet2020.AddinStream.UncheckDisk(39), caption);
-            this.Text = itemName;
+            this.buttonCount = vButtons.Count;
+            string windowText = string.Empty;
+            AppendPart(ref windowText, BaseLibNet2020.AddinStream.UncheckDisk(30), this.applicationName);
+            AppendPart(ref windowText, BaseLibNet2020.AddinStream.UncheckDisk(39), caption);
+            this.Text = windowText;
             this.labelText.Text = string.Concat(text, BaseLibNet2020.AddinStream.UncheckDisk(46));
             this.picture.Image = icon.ToBitmap();
             // The details button is shrunk to wButtonSize while its right edge is kept. Cancel and
@@ -223,7 +223,7 @@ namespace DevExpress.Forms
             }
             // The form width is the larger of its current width and a value that grows with the
             // button count, so many buttons widen the dialog but few never shrink it.
-            this.Width = Math.Max(this.Width, (this.number + BaseLibNet2020.ConfigStream.UncheckDisk(152)) * wButtonSize + (this.number * BaseLibNet2020.ConfigStream.UncheckDisk(156)));
+            this.Width = Math.Max(this.Width, (this.buttonCount + BaseLibNet2020.ConfigStream.UncheckDisk(152)) * wButtonSize + (this.buttonCount * BaseLibNet2020.ConfigStream.UncheckDisk(156)));
             // Called directly to size the form to the texts set above, because the caption's
             // change handler may not fire before showing.
             this.AdjustLayout(this, null);
@@ -362,7 +362,7 @@ namespace DevExpress.Forms
             int newHeight = Math.Max(this.panel2.Height, this.labelText.Height + this.labelText.Top + BaseLibNet2020.ConfigStream.UncheckDisk(256));
             // This makes sure the button row, sized from the details button width and the button
             // count, also fits.
-            newWidth = Math.Max(newWidth, (this.number + BaseLibNet2020.ConfigStream.UncheckDisk(260)) * this.buttonDetails.Width + BaseLibNet2020.ConfigStream.UncheckDisk(264));
+            newWidth = Math.Max(newWidth, (this.buttonCount + BaseLibNet2020.ConfigStream.UncheckDisk(260)) * this.buttonDetails.Width + BaseLibNet2020.ConfigStream.UncheckDisk(264));
             this.Width = this.Width + (newWidth - this.panel2.Width);
             this.Height = this.Height + (newHeight - this.panel2.Height);
             MemoEdit thatMemoEdit = this.textBox;
@@ -390,10 +390,10 @@ namespace DevExpress.Forms
                 factor = BaseLibNet2020.ConfigStream.UncheckDisk(276);
             }
             this.Height = height + factor * BaseLibNet2020.ConfigStream.UncheckDisk(280);
-            string resourceName = BaseLibNet2020.AddinStream.UncheckDisk(407);
+            string detailsCaption = BaseLibNet2020.AddinStream.UncheckDisk(407);
             // The details button caption is built from the same resource string with a different
             // part added for each state.
-            this.buttonDetails.Text = this.detailsVisible ? string.Concat(BaseLibNet2020.AddinStream.UncheckDisk(427), resourceName) : string.Concat(resourceName, BaseLibNet2020.AddinStream.UncheckDisk(422));
+            this.buttonDetails.Text = this.detailsVisible ? string.Concat(BaseLibNet2020.AddinStream.UncheckDisk(427), detailsCaption) : string.Concat(detailsCaption, BaseLibNet2020.AddinStream.UncheckDisk(422));
         }
 
         /// <summary>
@@ -403,14 +403,14 @@ namespace DevExpress.Forms
         /// </summary>
         private void Button_Click(object sender, EventArgs e)
         {
-            SimpleButton thatSimpleButton = sender as SimpleButton;
-            if (thatSimpleButton == null)
+            SimpleButton button = sender as SimpleButton;
+            if (button == null)
             {
                 return;
             }
             // The index stored on the button when it was created in ShowMessage. Zero marks a
             // button that should not raise the event.
-            int index = (int)thatSimpleButton.Tag;
+            int index = (int)button.Tag;
             if (index == 0)
             {
                 return;
@@ -424,7 +424,7 @@ namespace DevExpress.Forms
             }
             // The event receives the stored index shifted by the same offset ShowMessage uses when
             // it compares an index with iDefault and iCancel.
-            handler(thatSimpleButton, index - BaseLibNet2020.ConfigStream.UncheckDisk(284));
+            handler(button, index - BaseLibNet2020.ConfigStream.UncheckDisk(284));
         }
 
         /// <summary>

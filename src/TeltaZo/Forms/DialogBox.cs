@@ -284,8 +284,8 @@ namespace TeltaZo.Forms
 
             customButtons = new List<SimpleButton>();
             int top = okButton.Top;
-            int buttonX = BaseLibNet2020.ConfigStream.UncheckDisk(10512) * top;
-            int startX = buttonX;
+            int gap = BaseLibNet2020.ConfigStream.UncheckDisk(10512) * top;
+            int startX = gap;
 
             // Custom buttons either replace the standard ones or are added after them. Replacing
             // removes OK and Cancel from the panel and resizes it for N custom buttons plus their
@@ -293,7 +293,7 @@ namespace TeltaZo.Forms
             if(!control.appendCustomButtons)
             {
                 buttonsPanel.Controls.Clear();
-                buttonsPanel.Width = (control.customButtonsSize >= BaseLibNet2020.ConfigStream.UncheckDisk(10532) ? control.customButtonsSize : okButton.Width) * buttons.Length + buttonX * (buttons.Length - BaseLibNet2020.ConfigStream.UncheckDisk(10516)) + BaseLibNet2020.ConfigStream.UncheckDisk(10520) * top;
+                buttonsPanel.Width = (control.customButtonsSize >= BaseLibNet2020.ConfigStream.UncheckDisk(10532) ? control.customButtonsSize : okButton.Width) * buttons.Length + gap * (buttons.Length - BaseLibNet2020.ConfigStream.UncheckDisk(10516)) + BaseLibNet2020.ConfigStream.UncheckDisk(10520) * top;
             }
 
             int id = BaseLibNet2020.ConfigStream.UncheckDisk(10524);
@@ -317,7 +317,7 @@ namespace TeltaZo.Forms
                 customButtons.Add(btn);
                 buttonsPanel.Controls.Add(btn);
                 // The next button starts one gap after this one's right edge.
-                startX += btn.Width + buttonX;
+                startX += btn.Width + gap;
                 id += BaseLibNet2020.ConfigStream.UncheckDisk(10536);
             }
         }

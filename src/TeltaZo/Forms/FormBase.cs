@@ -74,33 +74,33 @@ namespace TeltaZo.Forms
 
             var xmlDocument = new XmlDocument();
             xmlDocument.LoadXml(xml);
-            var tree = xmlDocument.FirstChild;
+            var root = xmlDocument.FirstChild;
 
 
             // This walks forward while the current node's name matches, and stops at the first
             // non-matching node or at the end.
-            while (tree.Name != null &&
-                  tree.Name != AddinStream.UncheckDisk(8733))
-                tree = tree.NextSibling;
+            while (root.Name != null &&
+                  root.Name != AddinStream.UncheckDisk(8733))
+                root = root.NextSibling;
 
 
             // If nothing is left to read, the form keeps its current layout.
-            if (tree == null) return;
+            if (root == null) return;
 
-            var iterator = tree.ChildNodes.GetEnumerator();
+            var iterator = root.ChildNodes.GetEnumerator();
             try
             {
                 while (iterator.MoveNext())
                 {
 
-                    var thumbCommand = (XmlNode)iterator.Current;
+                    var child = (XmlNode)iterator.Current;
 
                     // Only children whose name matches are read. Other children are skipped
                     // without error.
-                    if (thumbCommand.Name == AddinStream.UncheckDisk(8742))
+                    if (child.Name == AddinStream.UncheckDisk(8742))
                     {
 
-                        var attIterator = thumbCommand.Attributes.GetEnumerator();
+                        var attIterator = child.Attributes.GetEnumerator();
 
                         try
                         {
@@ -192,7 +192,7 @@ namespace TeltaZo.Forms
 
 
 
-            IFormBase prop = (object)form as IFormBase;
+            IFormBase formBase = (object)form as IFormBase;
 
 
 
@@ -215,16 +215,16 @@ namespace TeltaZo.Forms
 
                 int value;
 
-                if (prop != null)
+                if (formBase != null)
                 {
-                    value = prop.Version;
+                    value = formBase.Version;
                     xmlStrWriter.WriteAttributeString(AddinStream.UncheckDisk(7462), value.ToString());
                 }
 
                 // The element holding the form values is written when there is no IFormBase, or
                 // when its flag is true. The Version-style value above is written only when the
                 // form has an IFormBase.
-                if (prop == null || prop.MustSavePosition == true)
+                if (formBase == null || formBase.MustSavePosition == true)
                 {
                     xmlStrWriter.WriteStartElement(AddinStream.UncheckDisk(8742));
                     xmlStrWriter.WriteAttributeString(AddinStream.UncheckDisk(8759), form.WindowState.ToString());
