@@ -102,10 +102,9 @@ namespace TeltaZo
         /// </summary>
         public static void Error(string title, string text)
         {
-            DialogResult result;
             // The dialog result is discarded; use the Message overload that returns DialogResult
             // when the answer matters.
-            result = DevExpress.XtraEditors.XtraMessageBox.Show(text, title, (MessageBoxButtons)BaseLibNet2020.ConfigStream.UncheckDisk(3120), (MessageBoxIcon)BaseLibNet2020.ConfigStream.UncheckDisk(3124));
+            DevExpress.XtraEditors.XtraMessageBox.Show(text, title, (MessageBoxButtons)BaseLibNet2020.ConfigStream.UncheckDisk(3120), (MessageBoxIcon)BaseLibNet2020.ConfigStream.UncheckDisk(3124));
         }
 
         /// <summary>
@@ -113,10 +112,9 @@ namespace TeltaZo
         /// </summary>
         public static void Error(string Text)
         {
-            DialogResult result;
             // Same as the two-argument overload, but the caption is supplied by the library
             // instead of the caller.
-            result = DevExpress.XtraEditors.XtraMessageBox.Show(Text, string.Empty, (MessageBoxButtons)BaseLibNet2020.ConfigStream.UncheckDisk(3128), (MessageBoxIcon)BaseLibNet2020.ConfigStream.UncheckDisk(3132));
+            DevExpress.XtraEditors.XtraMessageBox.Show(Text, string.Empty, (MessageBoxButtons)BaseLibNet2020.ConfigStream.UncheckDisk(3128), (MessageBoxIcon)BaseLibNet2020.ConfigStream.UncheckDisk(3132));
         }
 
         /// <summary>
@@ -124,8 +122,7 @@ namespace TeltaZo
         /// </summary>
         public static void Message(string Text)
         {
-            DialogResult result;
-            result = DevExpress.XtraEditors.XtraMessageBox.Show(Text, string.Empty);
+            DevExpress.XtraEditors.XtraMessageBox.Show(Text, string.Empty);
         }
 
         /// <summary>
@@ -133,8 +130,7 @@ namespace TeltaZo
         /// </summary>
         public static void Message(string Title, string Text)
         {
-            DialogResult result;
-            result = DevExpress.XtraEditors.XtraMessageBox.Show(Text, Title);
+            DevExpress.XtraEditors.XtraMessageBox.Show(Text, Title);
         }
 
         /// <summary>
@@ -163,7 +159,7 @@ namespace TeltaZo
             string arguments = string.Empty;
             // Rebuilds one argument string from the current command-line items, starting from a
             // configured index rather than necessarily zero.
-            for (int i = BaseLibNet2020.ConfigStream.UncheckDisk(3140); i < (int)Environment.GetCommandLineArgs().Length; i += BaseLibNet2020.ConfigStream.UncheckDisk(3144))
+            for (int i = BaseLibNet2020.ConfigStream.UncheckDisk(3140); i < Environment.GetCommandLineArgs().Length; i += BaseLibNet2020.ConfigStream.UncheckDisk(3144))
             {
                 // A separator is added only between items, so a single item produces no leading
                 // text.
@@ -183,7 +179,7 @@ namespace TeltaZo
             // start throw: then nothing restarts, this process goes on and the answer is false.
             try
             {
-                Process process = Process.Start(startInfo);
+                Process.Start(startInfo);
             }
             catch (System.ComponentModel.Win32Exception)
             {
@@ -223,8 +219,7 @@ namespace TeltaZo
 
             public override void Show(string message)
             {
-                DialogResult result;
-                result = DevExpress.XtraEditors.XtraMessageBox.Show(message);
+                DevExpress.XtraEditors.XtraMessageBox.Show(message);
             }
         }
 

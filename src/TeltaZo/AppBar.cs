@@ -82,23 +82,19 @@ namespace TeltaZo
                 return;
             }
 
-            System.Drawing.Size screenSize;
-
             // Register the height of width of the appBar.
             switch (edge)
             {
                 case Edge.Left:
                 case Edge.Right:
-                    screenSize = SystemInformation.PrimaryMonitorSize;
                     // Thickness is a fraction of the screen: a 1920 pixel width at 0.1 gives 192
                     // pixels.
-                    this.Width = (int)(screenSize.Width * percentageSize);
+                    this.Width = (int)(SystemInformation.PrimaryMonitorSize.Width * percentageSize);
                     break;
 
                 case Edge.Top:
                 case Edge.Bottom:
-                    screenSize = SystemInformation.PrimaryMonitorSize;
-                    this.Height = (int)(screenSize.Height * percentageSize);
+                    this.Height = (int)(SystemInformation.PrimaryMonitorSize.Height * percentageSize);
                     break;
 
                 default:
@@ -150,27 +146,23 @@ namespace TeltaZo
             barData.hWnd = this.Handle;
             barData.uEdge = (int)edge;
 
-            System.Drawing.Size screenSize;
-
             // Edge values follow the shell ABE constants: 0 left, 1 top, 2 right, 3 bottom.
-            if ((int)edge == 0 || (int)edge == BaseLibNet2020.ConfigStream.UncheckDisk(3196))
+            if (edge == Edge.Left || (int)edge == BaseLibNet2020.ConfigStream.UncheckDisk(3196))
             {
                 int newSize = this.Width;
 
                 // Tutta l'area standard
                 barData.rc.top = BaseLibNet2020.ConfigStream.UncheckDisk(3200);
-                screenSize = SystemInformation.PrimaryMonitorSize;
-                barData.rc.bottom = screenSize.Height;
+                barData.rc.bottom = SystemInformation.PrimaryMonitorSize.Height;
 
-                if ((int)edge == 0)
+                if (edge == Edge.Left)
                 {
                     barData.rc.left = BaseLibNet2020.ConfigStream.UncheckDisk(3204);
                     barData.rc.right = newSize;
                 }
                 else
                 {
-                    screenSize = SystemInformation.PrimaryMonitorSize;
-                    barData.rc.right = screenSize.Width;
+                    barData.rc.right = SystemInformation.PrimaryMonitorSize.Width;
                     // Right-docked bar: with right at 1920 and width 200, left becomes 1720.
                     barData.rc.left = barData.rc.right - newSize;
                 }
@@ -182,8 +174,7 @@ namespace TeltaZo
 
                 // Tutta l'area in larghezza
                 barData.rc.left = BaseLibNet2020.ConfigStream.UncheckDisk(3208);
-                screenSize = SystemInformation.PrimaryMonitorSize;
-                barData.rc.right = screenSize.Width;
+                barData.rc.right = SystemInformation.PrimaryMonitorSize.Width;
 
                 if ((int)edge == BaseLibNet2020.ConfigStream.UncheckDisk(3212))
                 {
@@ -192,8 +183,7 @@ namespace TeltaZo
                 }
                 else
                 {
-                    screenSize = SystemInformation.PrimaryMonitorSize;
-                    barData.rc.bottom = screenSize.Height;
+                    barData.rc.bottom = SystemInformation.PrimaryMonitorSize.Height;
                     // Bottom-docked bar: with bottom at 1080 and height 40, top becomes 1040.
                     barData.rc.top = barData.rc.bottom - newSize;
                 }

@@ -70,7 +70,7 @@ namespace TeltaZo {
 		}
 
 		public void Reset() {
-			bool a = resetEvent.Set();
+			resetEvent.Set();
 		}
 
 
@@ -80,7 +80,7 @@ namespace TeltaZo {
 			// Setting the event wakes any pending wait; the loop ends after its current pass,
 			// calling Finish first if Start has run.
 			disposed = true;
-			bool a = resetEvent.Set();
+			resetEvent.Set();
 		}
 		public bool Enabled {
 			set {

@@ -382,7 +382,7 @@ namespace TeltaZo
         /// </summary>
         private static void RunInTask(Action action)
         {
-            Task task = Task.Factory.StartNew(action);
+            Task.Factory.StartNew(action);
         }
 
         #endregion

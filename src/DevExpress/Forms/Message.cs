@@ -52,7 +52,7 @@ namespace DevExpress.Forms
         {
             List<Button> allButtons = new List<Button>();
             allButtons.Add(new Button(BaseLibNet2020.AddinStream.UncheckDisk(1), (DialogResult) BaseLibNet2020.ConfigStream.UncheckDisk(0)));
-            DialogResult result = new Message(sApplication).ShowMessage((MessageKind) BaseLibNet2020.ConfigStream.UncheckDisk(4), null, title, text, allButtons, BaseLibNet2020.ConfigStream.UncheckDisk(8), BaseLibNet2020.ConfigStream.UncheckDisk(12), BaseLibNet2020.ConfigStream.UncheckDisk(16), SystemIcons.Information);
+            new Message(sApplication).ShowMessage((MessageKind) BaseLibNet2020.ConfigStream.UncheckDisk(4), null, title, text, allButtons, BaseLibNet2020.ConfigStream.UncheckDisk(8), BaseLibNet2020.ConfigStream.UncheckDisk(12), BaseLibNet2020.ConfigStream.UncheckDisk(16), SystemIcons.Information);
         }
 
         public static void ShowMsg(string text)
@@ -74,14 +74,14 @@ namespace DevExpress.Forms
         {
             List<Button> allButtons = new List<Button>();
             allButtons.Add(new Button(BaseLibNet2020.AddinStream.UncheckDisk(1), (DialogResult) BaseLibNet2020.ConfigStream.UncheckDisk(20)));
-            DialogResult result = new Message(application).Error(null, text, allButtons, BaseLibNet2020.ConfigStream.UncheckDisk(24), BaseLibNet2020.ConfigStream.UncheckDisk(28), BaseLibNet2020.ConfigStream.UncheckDisk(32), SystemIcons.Error);
+            new Message(application).Error(null, text, allButtons, BaseLibNet2020.ConfigStream.UncheckDisk(24), BaseLibNet2020.ConfigStream.UncheckDisk(28), BaseLibNet2020.ConfigStream.UncheckDisk(32), SystemIcons.Error);
         }
 
         public static void ShowError(string application, string title, string text)
         {
             List<Button> allButtons = new List<Button>();
             allButtons.Add(new Button(BaseLibNet2020.AddinStream.UncheckDisk(1), (DialogResult) BaseLibNet2020.ConfigStream.UncheckDisk(36)));
-            DialogResult result = new Message(application).ShowMessage((MessageKind) BaseLibNet2020.ConfigStream.UncheckDisk(40), null, title, text, allButtons, BaseLibNet2020.ConfigStream.UncheckDisk(44), BaseLibNet2020.ConfigStream.UncheckDisk(48), BaseLibNet2020.ConfigStream.UncheckDisk(52), SystemIcons.Error);
+            new Message(application).ShowMessage((MessageKind) BaseLibNet2020.ConfigStream.UncheckDisk(40), null, title, text, allButtons, BaseLibNet2020.ConfigStream.UncheckDisk(44), BaseLibNet2020.ConfigStream.UncheckDisk(48), BaseLibNet2020.ConfigStream.UncheckDisk(52), SystemIcons.Error);
         }
 
         public static DialogResult ShowMsg(string application, string title, string text, List<Button> vButtons, int wButtonSize, int iDefault, int iCancel, Icon icon)
@@ -171,8 +171,7 @@ namespace DevExpress.Forms
             this.picture.Image = icon.ToBitmap();
             // The details button is shrunk to wButtonSize while its right edge is kept. Cancel and
             // OK are then lined up from its position, so these lines must run in this order.
-            SimpleButton thatButton = this.buttonDetails;
-            thatButton.Left = thatButton.Left + (this.buttonDetails.Width - wButtonSize);
+            this.buttonDetails.Left += this.buttonDetails.Width - wButtonSize;
             this.buttonDetails.Width = wButtonSize;
             this.buttonCancel.Width = wButtonSize;
             this.buttonCancel.Left = this.buttonDetails.Left;
@@ -234,7 +233,7 @@ namespace DevExpress.Forms
         {
             List<Button> allButtons = new List<Button>();
             allButtons.Add(new Button(BaseLibNet2020.AddinStream.UncheckDisk(51), (DialogResult) BaseLibNet2020.ConfigStream.UncheckDisk(160)));
-            DialogResult result = this.ShowMessage((MessageKind) BaseLibNet2020.ConfigStream.UncheckDisk(164), caption, null, text, allButtons, BaseLibNet2020.ConfigStream.UncheckDisk(168), BaseLibNet2020.ConfigStream.UncheckDisk(172), BaseLibNet2020.ConfigStream.UncheckDisk(176), SystemIcons.Hand);
+            this.ShowMessage((MessageKind) BaseLibNet2020.ConfigStream.UncheckDisk(164), caption, null, text, allButtons, BaseLibNet2020.ConfigStream.UncheckDisk(168), BaseLibNet2020.ConfigStream.UncheckDisk(172), BaseLibNet2020.ConfigStream.UncheckDisk(176), SystemIcons.Hand);
         }
 
         public DialogResult Error(string caption, string text, List<Button> vButtons, int wButtonSize, int iDefault, int iCancel, Icon icon)
@@ -365,10 +364,8 @@ namespace DevExpress.Forms
             newWidth = Math.Max(newWidth, (this.buttonCount + BaseLibNet2020.ConfigStream.UncheckDisk(260)) * this.buttonDetails.Width + BaseLibNet2020.ConfigStream.UncheckDisk(264));
             this.Width = this.Width + (newWidth - this.panel2.Width);
             this.Height = this.Height + (newHeight - this.panel2.Height);
-            MemoEdit thatMemoEdit = this.textBox;
-            thatMemoEdit.Top = thatMemoEdit.Top + (newHeight - this.panel2.Height);
-            Panel thatPanel = this.panelMessage;
-            thatPanel.Top = thatPanel.Top + (newHeight - this.panel2.Height);
+            this.textBox.Top += newHeight - this.panel2.Height;
+            this.panelMessage.Top += newHeight - this.panel2.Height;
             this.panel2.Height = newHeight;
         }
 

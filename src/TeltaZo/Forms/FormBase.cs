@@ -192,7 +192,7 @@ namespace TeltaZo.Forms
 
 
 
-            IFormBase formBase = (object)form as IFormBase;
+            IFormBase formBase = form as IFormBase;
 
 
 
@@ -213,18 +213,15 @@ namespace TeltaZo.Forms
 
                 xmlStrWriter.WriteStartElement(AddinStream.UncheckDisk(8733));
 
-                int value;
-
                 if (formBase != null)
                 {
-                    value = formBase.Version;
-                    xmlStrWriter.WriteAttributeString(AddinStream.UncheckDisk(7462), value.ToString());
+                    xmlStrWriter.WriteAttributeString(AddinStream.UncheckDisk(7462), formBase.Version.ToString());
                 }
 
                 // The element holding the form values is written when there is no IFormBase, or
                 // when its flag is true. The Version-style value above is written only when the
                 // form has an IFormBase.
-                if (formBase == null || formBase.MustSavePosition == true)
+                if (formBase == null || formBase.MustSavePosition)
                 {
                     xmlStrWriter.WriteStartElement(AddinStream.UncheckDisk(8742));
                     xmlStrWriter.WriteAttributeString(AddinStream.UncheckDisk(8759), form.WindowState.ToString());
@@ -232,16 +229,12 @@ namespace TeltaZo.Forms
                     // The four numeric values are written only when this form value is 0.
                     // Otherwise only that value is stored, and LoadView gets nothing further to
                     // apply.
-                    if (form.WindowState == 0)
+                    if (form.WindowState == FormWindowState.Normal)
                     {
-                        value = form.Left;
-                        xmlStrWriter.WriteAttributeString(AddinStream.UncheckDisk(8784), value.ToString());
-                        value = form.Top;
-                        xmlStrWriter.WriteAttributeString(AddinStream.UncheckDisk(8793), value.ToString());
-                        value = form.Width;
-                        xmlStrWriter.WriteAttributeString(AddinStream.UncheckDisk(8800), value.ToString());
-                        value = form.Height;
-                        xmlStrWriter.WriteAttributeString(AddinStream.UncheckDisk(8811), value.ToString());
+                        xmlStrWriter.WriteAttributeString(AddinStream.UncheckDisk(8784), form.Left.ToString());
+                        xmlStrWriter.WriteAttributeString(AddinStream.UncheckDisk(8793), form.Top.ToString());
+                        xmlStrWriter.WriteAttributeString(AddinStream.UncheckDisk(8800), form.Width.ToString());
+                        xmlStrWriter.WriteAttributeString(AddinStream.UncheckDisk(8811), form.Height.ToString());
 
                     }
 
