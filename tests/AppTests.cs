@@ -25,7 +25,7 @@ namespace BaseLibNet2020.Tests
 			return box.Controls.OfType<SimpleButton>().Single(b => b.DialogResult == result);
 		}
 
-		// Job 1: Error and Message show a box with the caption and the text; the overload with
+		// Error and Message show a box with the caption and the text; the overload with
 		// buttons gives the pressed button's result and focuses the asked default button.
 		[Fact]
 		public void ErrorAndMessageShowTheTextAndGiveThePressedButton()
@@ -69,7 +69,7 @@ namespace BaseLibNet2020.Tests
 			});
 		}
 
-		// Job 1: the executable's folder, file name and product name; the administrator check
+		// The executable's folder, file name and product name; the administrator check
 		// answers for the current user (under Mono: a member of the group root), and an
 		// administrator's ElevatePrivileges returns at once.
 		[Fact]
@@ -90,7 +90,7 @@ namespace BaseLibNet2020.Tests
 				Assert.True(App.ElevatePrivileges());
 		}
 
-		// Job 1: App registers its application with the maker's library, which shows its waits
+		// App registers its application with the maker's library, which shows its waits
 		// (a wait cursor) and messages through it.
 		[Fact]
 		public void TheRegisteredApplicationShowsWaitsAndMessages()

@@ -62,7 +62,7 @@ namespace BaseLibNet2020.Tests
 			return string.Join(",", Row(dialog).Select(b => b.Text.StartsWith("s") ? "Cancel" : b.Text));
 		}
 
-		// Job 3: the window shows the content's title, its description above the content and the
+		// The window shows the content's title, its description above the content and the
 		// content, with OK and Cancel under it; OK closes with OK unless the content's OK clears
 		// close. A fixed-size dialog fits its content and padding.
 		[Fact]

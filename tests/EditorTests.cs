@@ -30,7 +30,7 @@ namespace BaseLibNet2020.Tests
 			return edit.Controls.OfType<TextBox>().Single();
 		}
 
-		// Job 1: binding and value of an editor, typing, Clear and held-back change events.
+		// Binding and value of an editor, typing, Clear and held-back change events.
 		[Fact]
 		public void TextEdit_CarriesBindingAndValue()
 		{
@@ -123,18 +123,18 @@ namespace BaseLibNet2020.Tests
 			}
 		}
 
-		// Job 2: definitions loaded from nested sections reach the editors that name them.
+		// Definitions loaded from nested sections reach the editors that name them.
 		[Fact]
 		public void LoadXml_DefinitionsConfigureEditors()
 		{
-			Fields.LoadXml("<Fields><Job2><Car>"
+			Fields.LoadXml("<Fields><Fleet><Car>"
 				+ "<String name='plate' label='Plate' required='true' maxLength='8' tooltip='Number plate'/>"
 				+ "<Engine><Numeric name='power' label='Power' min='10' max='500' decimals='1' unit='kW' required='true'/></Engine>"
-				+ "</Car></Job2></Fields>");
+				+ "</Car></Fleet></Fields>");
 			using (Form form = NewForm()) {
-				TeltaZo.TextEdit text = new TeltaZo.TextEdit { FieldDefinition = "Job2/Car/plate" };
-				TeltaZo.ButtonEdit button = new TeltaZo.ButtonEdit { fieldDefinition = "Job2/Car/plate" };
-				TeltaZo.SpinEdit spin = new TeltaZo.SpinEdit { FieldDefinition = "Job2/Car/Engine/power", Decimals = Defs.Null };
+				TeltaZo.TextEdit text = new TeltaZo.TextEdit { FieldDefinition = "Fleet/Car/plate" };
+				TeltaZo.ButtonEdit button = new TeltaZo.ButtonEdit { fieldDefinition = "Fleet/Car/plate" };
+				TeltaZo.SpinEdit spin = new TeltaZo.SpinEdit { FieldDefinition = "Fleet/Car/Engine/power", Decimals = Defs.Null };
 				form.Controls.AddRange(new Control[] { text, button });
 				Show(form, spin);
 
@@ -150,15 +150,15 @@ namespace BaseLibNet2020.Tests
 			}
 		}
 
-		// Job 3: the unit and decimals of a SpinEdit, and a label taken from the definition.
+		// The unit and decimals of a SpinEdit, and a label taken from the definition.
 		[Fact]
 		public void SpinEditUnitAndDecimals_LabelFromDefinition()
 		{
-			Fields.LoadXml("<Fields><Job3><Numeric name='length' label='Length' unit='m' decimals='3'/></Job3></Fields>");
+			Fields.LoadXml("<Fields><Sizes><Numeric name='length' label='Length' unit='m' decimals='3'/></Sizes></Fields>");
 			using (Form form = NewForm()) {
-				TeltaZo.SpinEdit spin = new TeltaZo.SpinEdit { FieldDefinition = "Job3/length", Unit = "mm", Decimals = 2 };
+				TeltaZo.SpinEdit spin = new TeltaZo.SpinEdit { FieldDefinition = "Sizes/length", Unit = "mm", Decimals = 2 };
 				TeltaZo.SpinEdit plain = new TeltaZo.SpinEdit();
-				TeltaZo.LabelControl label = new TeltaZo.LabelControl { fieldDefinition = "Job3/length", Text = "designer" };
+				TeltaZo.LabelControl label = new TeltaZo.LabelControl { fieldDefinition = "Sizes/length", Text = "designer" };
 				form.Controls.AddRange(new Control[] { spin, plain });
 				Show(form, label);
 
@@ -250,7 +250,7 @@ namespace BaseLibNet2020.Tests
 			}
 		}
 
-		// Job 4: the input box returns the typed text on OK and the default on Cancel.
+		// The input box returns the typed text on OK and the default on Cancel.
 		[Fact]
 		public void XtraInputBox_ReturnsTypedTextOrDefault()
 		{
@@ -260,7 +260,7 @@ namespace BaseLibNet2020.Tests
 			Assert.Equal("default", RunInputBox(false, out prompt));
 		}
 
-		// Job 5: BarCaption paints its background and its caption where its alignment puts it.
+		// BarCaption paints its background and its caption where its alignment puts it.
 		[Fact]
 		public void BarCaption_PaintsCaption()
 		{

@@ -31,7 +31,7 @@ namespace BaseLibNet2020.Tests
 			return captions.Select((c, i) => new Message.Button(c, results[i])).ToList();
 		}
 
-		// Job 2: the list's buttons in list order with the asked width, default and cancel; the
+		// The list's buttons in list order with the asked width, default and cancel; the
 		// pressed index is reported and its result returned. ShowMessage collapses the details
 		// (memo hidden, the form shorter by their height) and the last button takes the place of
 		// the hidden Details button, 12 px from the right edge.
