@@ -11,7 +11,7 @@ namespace BaseLibNet2020
 	{
 		private static readonly Dictionary<int, double> table = new Dictionary<int, double>
 		{
-			// BaseLibNet2020/BaseLibNet2020.cs
+			// TeltaZo/BindingDictionary.cs
 			{ 324, 20 },	// BindingFlags Instance | Public: the key property read by GetKey
 			{ 328, 0 },	// ListChangedType.Reset: Reset(dictionary) reloads the whole list
 			{ 332, 0 },	// index of that Reset notice
@@ -63,7 +63,7 @@ namespace BaseLibNet2020
 			{ 5892, 2147483647 },	// order: Int32.MaxValue, after every ordered class
 			{ 5896, 2000 },	// DefaultModifiedTime: an edit is saved 2 s after the last change
 			{ 5900, 0 },	// tab header height not measured yet
-			// TeltaZo/AutoFieldsControl.2.cs
+			// TeltaZo/AutoFieldsControl.Layout.cs
 			{ 3656, 6 },	// space above a group caption
 			{ 3660, 1 },	// BorderStyles.NoBorder: the caption panel has no frame
 			{ 3664, 20 },	// group caption height
@@ -150,7 +150,7 @@ namespace BaseLibNet2020
 			{ 4752, 0 },	// separator used up
 			{ 4756, 0 },	// first position
 			{ 4772, 1 },	// true: laid out
-			// TeltaZo/AutoFieldsControl.4.cs
+			// TeltaZo/AutoFieldsControl.EditFields.cs
 			{ 5112, 0 },	// DefaultBoolean.True: tooltip markup
 			{ 5128, 1 },	// true: the read-only editor of a property that cannot be written stays enabled
 			{ 5136, 0 },	// DefaultBoolean.True
@@ -170,7 +170,7 @@ namespace BaseLibNet2020
 			{ 5400, 1 },	// HorzAlignment.Near (as 5300)
 			{ 5404, 2 },	// HorzAlignment.Center
 			{ 5408, 3 },	// HorzAlignment.Far (as 5308)
-			// TeltaZo/AutoFieldsControl.8.cs
+			// TeltaZo/AutoFieldsControl.Types.cs
 			{ 12996, 1 },	// scale 1: the value shows as stored
 			{ 13004, 1 },	// factor of a unit the table lacks
 			{ 13012, 0 },	// flag of the factor lookup (not read)
@@ -656,7 +656,7 @@ namespace BaseLibNet2020
 			{ 10456, 1 },	// useAsNamePrefix
 			{ 10460, 2147483647 },	// order: Int32.MaxValue, after every ordered class
 			{ 10464, 2000 },	// DefaultModifiedTime: an edit is saved 2 s after the last change
-			// TeltaZo/Controls/AutoPropertiesControl.3.cs
+			// TeltaZo/Controls/AutoPropertiesControl.Events.cs
 			{ 10320, 13 },	// Keys.Enter saves the pending edit
 			{ 10328, 46 },	// Keys.Delete clears a choice that allows no value
 			{ 10340, 100 },	// the save timer ticks every 100 ms
